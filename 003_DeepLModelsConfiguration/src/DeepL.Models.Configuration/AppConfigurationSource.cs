@@ -1,0 +1,3 @@
+namespace DeepL.Models.Configuration;
+
+public enum AppConfigurationSource { MachineRegistry, UserRegistry, Environment, Cli, LocalSettings, Default }

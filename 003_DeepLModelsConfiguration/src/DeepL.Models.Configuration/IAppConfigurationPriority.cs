@@ -1,0 +1,6 @@
+namespace DeepL.Models.Configuration;
+
+internal interface IAppConfigurationPriority
+{
+    AppConfigurationSource[] GetPriotizedListOfConfigurationSources();
+}

@@ -1,0 +1,9 @@
+namespace DeepL.Models.Configuration;
+
+public interface IAppConfigurationRegistry
+{
+    IEnumerable<string> RegisteredSettingNames { get; }
+    IAppConfigurationSetting<T> RegisterAppConfigurationSetting<T>(string uniqueName, T defaultValue, bool showInLog = false);
+    IAppConfigurationSetting? GetAppConfigurationSettingByName(string uniqueName);
+    IAppConfigurationSetting<T>? GetAppConfigurationSettingByName<T>(string uniqueName);
+}

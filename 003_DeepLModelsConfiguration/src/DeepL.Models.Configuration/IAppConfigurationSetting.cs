@@ -1,0 +1,16 @@
+using DeepL.Models.Configuration.Types;
+
+namespace DeepL.Models.Configuration;
+
+public interface IAppConfigurationSetting
+{
+    bool ShowInLog { get; }
+}
+
+public interface IAppConfigurationSetting<T>: IAppConfigurationSetting
+{
+    string Name { get; }
+    T DefaultValue { get; }
+
+    internal IAppConfigurationSettingType<T> SettingType { get; }
+}

@@ -1,0 +1,6 @@
+namespace DeepL.Models.Configuration;
+
+internal interface IAppConfigurationStorages
+{
+    IAppConfigurationStorage? GetStorageForSetting(string settingName);
+}

@@ -1,0 +1,6 @@
+namespace DeepL.Models.Configuration;
+
+internal interface IAppConfigurationStoragesProvider
+{
+    IEnumerable<IAppConfigurationStorage> Storages { get; }
+}

@@ -1,0 +1,5 @@
+using DeepL.Models.Messages;
+
+namespace DeepL.ViewModels.Messages;
+
+public sealed class ChooseFileToTranslate : Message;

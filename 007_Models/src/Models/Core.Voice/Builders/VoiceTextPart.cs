@@ -1,0 +1,3 @@
+namespace DeepL.Models.Voice.Builders;
+
+public sealed record VoiceTextPart(TimeSpan StartTime, TimeSpan EndTime, string Text, bool IsTentative);

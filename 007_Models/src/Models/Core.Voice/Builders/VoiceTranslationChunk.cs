@@ -1,0 +1,3 @@
+namespace DeepL.Models.Voice.Builders;
+
+public sealed record VoiceTranslationChunk(string Text);

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace DeepL.Models.Voice.Builders;
+
+public interface IVoiceTranslation
+{
+	string FullText { get; }
+	IList<VoiceTextPart> Parts { get; }
+}

@@ -1,0 +1,5 @@
+using System.Runtime.CompilerServices;
+
+namespace DeepL.ViewModels.Localization;
+
+internal class AssemblyInfo;

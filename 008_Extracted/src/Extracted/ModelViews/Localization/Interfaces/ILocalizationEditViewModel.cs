@@ -1,0 +1,10 @@
+using System.Collections.ObjectModel;
+
+namespace DeepL.ViewModels.Localization;
+
+public interface ILocalizationEditViewModel
+{
+    ReadOnlyObservableCollection<ILocalizationEditEntryViewModel> Entries { get; }
+
+    void SetKeysLocalization();
+}

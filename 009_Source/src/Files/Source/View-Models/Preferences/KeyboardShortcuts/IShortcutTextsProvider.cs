@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.Preferences.KeyboardShortcuts;
+
+public interface IShortcutTextsProvider
+{
+    IShortcutPreferenceTexts GetTexts( KeyboardShortcutPreferenceUsage usage );
+}

@@ -1,0 +1,8 @@
+namespace DeepL.ViewModels.Preferences.KeyboardShortcuts;
+
+public enum KeyboardShortcutPreferenceUsage
+{
+    TranslateText,
+    RewriteText,
+    ScreenCapture
+}

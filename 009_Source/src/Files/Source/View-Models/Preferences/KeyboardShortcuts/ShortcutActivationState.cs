@@ -1,0 +1,8 @@
+namespace DeepL.ViewModels.Preferences.KeyboardShortcuts;
+
+public enum ShortcutActivationState
+{
+    Default,
+    Custom,
+    Deactivated
+}

@@ -1,0 +1,5 @@
+namespace DeepL.Persistence.Configuration.Proxy;
+
+internal class AssemblyInfo
+{
+}

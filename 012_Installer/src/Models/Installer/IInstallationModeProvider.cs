@@ -1,0 +1,14 @@
+namespace DeepL.ViewModels.Installer;
+
+public interface IInstallationModeProvider
+{
+    InstallationMode InstallationMode { get; }
+}
+
+public enum InstallationMode
+{
+    Unspecified,
+    None,
+    Maschine,
+    User
+}

@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.Installer;
+
+public interface IIsFirstRunChecker
+{
+    bool IsFirstRun { get; }
+}

@@ -1,0 +1,9 @@
+namespace DeepL.Models.FeatureUsageHistory
+{
+    public enum FeatureUsageUserType
+    {
+        Anonymous,
+        Free,
+        Pro
+    }
+}

@@ -1,0 +1,34 @@
+using DeepL.Utilities.Attributes;
+
+namespace DeepL.Models.FeatureUsageHistory
+{
+    public enum Features
+    {
+        [InternalValue("unspecified")]
+        Unspecified,
+        [InternalValue("translate_shortcut")]
+        TranslateShortcut,
+        [InternalValue("write_shortcut")]
+        WriteShortcut,
+        [InternalValue("ocr_shortcut")]
+        ScreenCaptureShortcut,
+        [InternalValue("quick_translate")]
+        QuickTranslate,
+        [InternalValue("quick_write")]
+        QuickWrite,
+        [InternalValue("floating_icon")]
+        FloatingIcon,
+        [InternalValue("quick_translate_replace")]
+        QuickTranslateReplace,
+        [InternalValue("quick_write_replace")]
+        QuickWriteReplace,
+        [InternalValue("settings")]
+        Settings,
+        [InternalValue("history_entry")]
+        HistoryEntry,
+        [InternalValue("image_translation")]
+        ImageTranslation,
+        [InternalValue("document_translate_shortcut")]
+        DocumentTranslateShortcut
+    }
+}

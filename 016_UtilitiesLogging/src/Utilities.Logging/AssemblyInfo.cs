@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("DeepLTests")]
+
+namespace DeepL.Utilities.Logging;
+
+internal class AssemblyInfo
+{
+}

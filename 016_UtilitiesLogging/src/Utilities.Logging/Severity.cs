@@ -1,0 +1,10 @@
+namespace DeepL.Utilities.Logging;
+
+public enum Severity
+{
+    Debug,
+    Info,
+    Warning,
+    Error,
+    Fatal
+}

@@ -1,0 +1,11 @@
+using System.Windows.Controls;
+
+namespace DeepL.Views.Browser;
+
+public partial class BlockedForLegalReasonsMessage : UserControl
+{
+    public BlockedForLegalReasonsMessage()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,6 @@
+namespace DeepL.Views.Browser.Initialization;
+
+internal interface ICefLibraryLoader
+{
+    bool IsError { get; }
+}

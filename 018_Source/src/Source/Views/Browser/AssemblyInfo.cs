@@ -1,0 +1,10 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("Views.Tests")]
+[assembly: InternalsVisibleTo(DeepL.ViewModels.AssemblyInfo.DynamicAssemblyName)]
+
+namespace DeepL.Views.Browser;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,5 @@
+namespace DeepL.ViewModels.About;
+
+internal class AssemblyInfo
+{
+}

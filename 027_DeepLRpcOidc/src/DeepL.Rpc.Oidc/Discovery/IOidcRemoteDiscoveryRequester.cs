@@ -1,0 +1,6 @@
+namespace DeepL.Rpc.Oidc.Discovery;
+
+internal interface IOidcRemoteDiscoveryRequester
+{
+    Task<string> GetDiscoveryDataAsync(CancellationToken cancellationToken = default);
+}

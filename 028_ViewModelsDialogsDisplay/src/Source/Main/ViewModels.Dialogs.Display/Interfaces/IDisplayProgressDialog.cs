@@ -1,0 +1,15 @@
+namespace DeepL.ViewModels.Dialogs.Display;
+
+public interface IProgressDialog
+{
+    string Message { get; set; }
+    void Close();
+}
+
+public interface IDisplayProgressDialog
+{
+    IProgressDialog Show(string message);
+    IProgressDialog Show(string message, Action cancelCallback);
+
+    IProgressDialog Show(string message, CancellationTokenSource tokenSource);
+}

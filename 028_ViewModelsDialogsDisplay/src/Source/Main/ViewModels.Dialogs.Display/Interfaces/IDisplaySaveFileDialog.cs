@@ -1,0 +1,17 @@
+namespace DeepL.ViewModels.Dialogs.Display;
+
+public interface IDisplaySaveFileDialog
+{
+    string Show(
+        string title, 
+        IEnumerable<Tuple<string, string>> filterExtensions,
+        string? initialDirectory = null, 
+        string? initalFilename = null);
+    
+    string Show(
+        string title, 
+        string filterText, 
+        string filterExtension,
+        string? initialDirectory = null,
+        string? initalFilename = null);
+}

@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.Dialogs.Display;
+
+public interface IFolderDialogFactory
+{
+    IDisplayFolderDialog Create();
+}

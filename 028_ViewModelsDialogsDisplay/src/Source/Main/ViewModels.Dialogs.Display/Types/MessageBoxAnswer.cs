@@ -1,0 +1,10 @@
+namespace DeepL.ViewModels.Dialogs.Display;
+
+public enum MessageBoxAnswer
+{
+    Undefined,
+    Ok,
+    Cancel,
+    Yes,
+    No
+}

@@ -1,0 +1,3 @@
+namespace DeepL.Models.Messages {
+    internal class AssemblyInfo { }
+}

@@ -1,0 +1,3 @@
+namespace DeepL.Models.Messages.FavoriteTranslations {
+    public class FavoriteTranslationsError : Message { }
+}

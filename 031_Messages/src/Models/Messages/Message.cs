@@ -1,0 +1,3 @@
+namespace DeepL.Models.Messages {
+    public abstract class Message { }
+}

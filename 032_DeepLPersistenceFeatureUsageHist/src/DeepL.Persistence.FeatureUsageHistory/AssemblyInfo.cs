@@ -1,0 +1,5 @@
+namespace DeepL.Persistence.FeatureUsageHistory;
+
+internal class AssemblyInfo
+{
+}

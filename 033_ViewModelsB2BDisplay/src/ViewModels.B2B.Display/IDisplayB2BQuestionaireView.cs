@@ -1,0 +1,7 @@
+namespace DeepL.ViewModels.B2B.Display
+{
+    public interface IDisplayB2BQuestionaireView
+    {
+        IB2BQuestionaireAnswers Show();
+    }
+}

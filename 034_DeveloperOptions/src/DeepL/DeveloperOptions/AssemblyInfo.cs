@@ -1,0 +1,5 @@
+namespace DeepL.Persistence.DeveloperOptions;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,5 @@
+namespace DeepL.Models.Utm;
+
+internal class AssemblyInfo
+{
+}

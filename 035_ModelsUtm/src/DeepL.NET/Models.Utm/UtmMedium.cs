@@ -1,0 +1,17 @@
+namespace DeepL.Models.Utm;
+
+public enum UtmMedium
+{
+	Unspecified,
+	App
+}
+
+public static class UtmMediumExtensions
+{
+	public static string ToParameterString(this UtmMedium utmMedium) =>
+        utmMedium switch
+		{
+			UtmMedium.App => "app",
+			_ => string.Empty
+		};
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("Tests.Views.MiniDeepL")]
+
+namespace DeepL.Views.MiniDeepL;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,3 @@
+namespace DeepL.Utilities.Statsig;
+
+internal class AssemblyInfo;

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("DeepL.Testing.ViewModels.Preferences.Display")]
+
+namespace DeepL.ViewModels.Preferences.Display;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.Preferences.Display;
+
+public interface IDisplayPreferencesView
+{
+  void Show(ShowPreferencePage showPreferencePage);
+}

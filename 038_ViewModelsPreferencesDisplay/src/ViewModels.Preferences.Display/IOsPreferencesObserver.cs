@@ -1,0 +1,8 @@
+using System.Reactive;
+
+namespace DeepL.ViewModels.Preferences.Display;
+
+public interface IOsPreferencesObserver
+{
+  IObservable<Unit> ObserveSettingsChanges { get; }
+}

@@ -1,0 +1,8 @@
+using System.Globalization;
+
+namespace DeepL.Models.Browser;
+
+internal interface IFooterTextProvider
+{
+    string GetFooterText(CultureInfo cultureInfo);
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Threading.Tasks;
+using DeepL.Models.Oidc.Api;
+using DeepL.Utilities.DI;
+using DeepL.Utilities.Logging;
+
+namespace DeepL.Models.Browser;
+
+public class TextPasterLoggingDecorator : ITextPaster, IDecorator<ITextPaster>
+{
+    private readonly ILogger logger;
+    private readonly ITextPaster innerHandler;
+
+    public TextPasterLoggingDecorator(ITextPaster innerHandler, ILogger logger)
+    {
+        this.logger = logger;
+        this.innerHandler = innerHandler;
+    }
+
+    public Task<bool> PasteAsync(TransformedTextInfo transformedTextInfo,
+        ITextTransformationRequest transformationRequest, UserProduct userProduct)
+    {
+        try
+        {
+            logger.Info("{MethodName}: pasting #{TextLength} characters into app {SorceAppName}.",
+                nameof(PasteAsync), transformedTextInfo.Text.Length, transformationRequest?.ProcessInfo.DisplayName ?? string.Empty);
+            return innerHandler.PasteAsync(transformedTextInfo, transformationRequest, userProduct);
+        }
+        catch (COMException e)
+        {
+            logger.Warning("{Method} failed: {Exception}", nameof(PasteAsync), e);
+            return Task.FromResult(false);
+        }
+        catch (Exception e)
+        {
+            logger.Error("{Method} failed: {Exception}", nameof(PasteAsync), e);
+            return Task.FromResult(false);
+        }
+    }
+
+    public Task WriteToClipboardAsync(TransformedTextInfo transformedTextInfo,
+        ITextTransformationRequest transformationRequest, UserProduct userProduct)
+    {
+        try
+        {
+            logger.Info(nameof(WriteToClipboardAsync) + $": handling #{transformedTextInfo.Text.Length} characters.");
+            return innerHandler.WriteToClipboardAsync(transformedTextInfo, transformationRequest, userProduct);
+        }
+        catch (Exception e)
+        {
+            logger.Warning("{Method} failed: {Exception}", nameof(WriteToClipboardAsync), e);
+            return Task.CompletedTask;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace DeepL.Models.Statistics.Domain;
+
+public class AppQuitStatistic : Statistic
+{
+    public AppQuitStatistic() : base()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("Models.Statistics.Domain.Tests")]
+
+namespace DeepL.Models.Statistics.Domain;
+
+internal class AssemblyInfo
+{
+}

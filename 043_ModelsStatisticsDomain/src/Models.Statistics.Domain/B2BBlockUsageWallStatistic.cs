@@ -1,0 +1,13 @@
+namespace DeepL.Models.Statistics.Domain;
+
+public class B2BBlockUsageWallStatistic(B2BBlockUsageWallStatistic.Action userAction) : ViewTrackingStatistic(ViewOpenedKind.LoginWall)
+{
+    public enum Action
+    {
+        BlockUsageDisplayedForAnonymousAccount,
+        BlockUsageDisplayedForFreeAccount,
+        BlockUsageDisplayedForSubscriptionExpired,
+    }
+
+    public Action UserAction { get; } = userAction;
+}

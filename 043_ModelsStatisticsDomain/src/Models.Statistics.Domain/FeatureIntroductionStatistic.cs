@@ -1,0 +1,27 @@
+namespace DeepL.Models.Statistics.Domain;
+
+public class FeatureIntroductionStatistic(FeatureIntroductionStatistic.Action action) : ViewTrackingStatistic(ViewOpenedKind.FeatureIntroduction)
+{
+    public enum Action
+    {
+        Unspecified,
+        FlowStarted,
+        PageShown,
+        FlowFinished,
+    }
+    public enum Page
+    {
+        Unspecified,
+        Assistant,
+    }
+    public enum ClosingTrigger
+    {
+        Unspecified,
+        XButton,
+        AcceptButton,
+        SettingsButton
+    }
+    public Action FeatureIntroductionAction { get; } = action;
+    public Page FeatureIntroductionPage { get; init; }
+    public ClosingTrigger FeatureIntroductionClosingTrigger { get; init; }
+}

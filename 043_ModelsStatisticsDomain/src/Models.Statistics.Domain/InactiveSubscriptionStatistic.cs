@@ -1,0 +1,12 @@
+namespace DeepL.Models.Statistics.Domain;
+
+public class InactiveSubscriptionStatistic(InactiveSubscriptionStatistic.Action action) : ViewOpenedStatistic(ViewOpenedKind.InactiveSubscriptionWarning)
+{
+    public enum Action
+    {
+        DialogOpened,
+        OpenAccountPageButtonClicked
+    }
+
+    public Action UserAction { get; } = action;
+}

@@ -1,0 +1,8 @@
+namespace DeepL.Models.Statistics.Domain;
+
+public sealed class InstalledStatistic : Statistic
+{
+    public InstalledStatistic() : base()
+    {
+    }
+}

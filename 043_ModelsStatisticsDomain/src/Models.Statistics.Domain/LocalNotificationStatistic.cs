@@ -1,0 +1,12 @@
+namespace DeepL.Models.Statistics.Domain;
+
+public class LocalNotificationStatistic : Statistic
+{
+    public string Topic { get; }
+    public LocalNotificationStatisticKind Kind { get; }
+    public LocalNotificationStatistic(string topic, LocalNotificationStatisticKind kind)
+    {
+        Topic = topic;
+        Kind = kind;
+    }
+}

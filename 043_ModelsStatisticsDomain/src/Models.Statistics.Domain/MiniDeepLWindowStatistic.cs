@@ -1,0 +1,45 @@
+namespace DeepL.Models.Statistics.Domain;
+
+public class MiniDeepLWindowStatistic : Statistic
+{
+    public enum Action
+    {
+        MiniDeepLOpened,
+        MiniDeepLClosed,
+        TabClicked
+    }
+
+    public enum OpenType
+    {
+        Unspecified,
+        ViaShortcut,
+        ViaAssistant,
+        ViaOnboarding
+    }
+
+    public enum CloseType
+    {
+        Unspecified,
+        WindowLostFocus,
+        UserPressedCloseShortcut,
+        UserPressedXButton,
+        SettingsOpened
+    }
+
+    public enum Page
+    {
+        Unspecified,
+        QuickTranslate,
+        QuickWrite
+    }
+
+    public MiniDeepLWindowStatistic(Action userAction) : base()
+    {
+        UserAction = userAction;
+    }
+
+    public Action UserAction { get; }
+    public CloseType CloseReason { get; init; } = CloseType.Unspecified;
+    public OpenType OpenReason { get; init; } = OpenType.Unspecified;
+    public Page MiniDeepLPage { get; init; } = Page.Unspecified;
+}

@@ -1,0 +1,22 @@
+namespace DeepL.Models.Statistics.Domain;
+
+public sealed class OidcStatistic(OidcStatistic.Action userAction) : Statistic
+{
+    public enum Action
+    {
+        UserLogin,
+        AutomaticLogin,
+        UserLogout,
+        AutomaticLogout,
+        StatisticSessionIdChanged,
+        InvoluntaryLogoutBannerShown,
+        OidcLoginSuccess,
+        UserLoginRequestFromWindowsNotification,
+        UserCancelledLogin,
+        OidcLoginFailed,
+    }
+
+    public Action UserAction { get; } = userAction;
+
+    public Guid? AccountId { get; init; }
+}

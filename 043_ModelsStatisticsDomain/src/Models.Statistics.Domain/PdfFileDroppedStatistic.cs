@@ -1,0 +1,5 @@
+namespace DeepL.Models.Statistics.Domain;
+
+public class PdfFileDroppedStatistic(ViewOpenedKind viewOpenedKind) : ViewTrackingStatistic(viewOpenedKind)
+{
+}

@@ -1,0 +1,17 @@
+namespace DeepL.Models.Statistics.Domain;
+
+public class ShortcutTriggeredStatistic(ShortcutTriggeredStatistic.Usage usedFrom, string sourceAppName, bool isBlocked, bool isDefaultShortcut) : Statistic
+{
+    public enum Usage
+    {
+        ScreenCapture,
+        Translate,
+        Write,
+        DocumentTranslate
+    }
+
+    public Usage UsedFrom { get; } = usedFrom;
+    public string SourceAppName { get; } = sourceAppName;
+    public bool IsBlocked { get; } = isBlocked;
+    public bool IsDefaultShortcut { get; } = isDefaultShortcut;
+}

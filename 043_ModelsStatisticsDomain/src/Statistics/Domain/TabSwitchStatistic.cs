@@ -1,0 +1,17 @@
+namespace DeepL.Models.Statistics.Domain;
+
+public class TabSwitchStatistic(TabSwitchStatistic.Tab tab) : Statistic
+{
+    public enum Tab
+    {
+        Translator,
+        DocumentTranslator,
+        HistoryAndSaved,
+        Write,
+        ImageTranslator
+    }
+
+    public Tab SwitchedTab { get; } = tab;
+
+    public override string ToString() => base.ToString() + $" (to tab {SwitchedTab})";
+}

@@ -1,0 +1,3 @@
+namespace DeepL.Models.Statistics.Domain;
+
+public class TranslationHistoryBackClickStatistic() : ViewTrackingStatistic(ViewOpenedKind.History);

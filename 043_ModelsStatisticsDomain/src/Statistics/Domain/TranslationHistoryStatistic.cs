@@ -1,0 +1,27 @@
+namespace DeepL.Models.Statistics.Domain;
+
+public class TranslationHistoryStatistic : ViewTrackingStatistic
+{
+    public enum Action
+    {
+        ItemSaved,
+        ItemUnsaved,
+        ItemDeleted,
+        HistoryCleared,
+        OptInShown,
+        ConsentGiven,
+        ConsentDeclined,
+        HistoryEnabled,
+        HistoryDisabled
+    }
+
+    public TranslationHistoryStatistic(Action performedAction, int? historyItemsCount = null)
+        : base(ViewOpenedKind.History)
+    {
+        PerformedAction = performedAction;
+        HistoryItemsCount = historyItemsCount;
+    }
+
+    public Action PerformedAction { get; }
+    public int? HistoryItemsCount { get; }
+}

@@ -1,0 +1,5 @@
+namespace DeepL.Models.Statistics.Domain;
+
+public sealed class UninstalledStatistic : Statistic
+{
+}

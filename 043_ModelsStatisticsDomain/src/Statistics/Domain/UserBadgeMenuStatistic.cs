@@ -1,0 +1,17 @@
+namespace DeepL.Models.Statistics.Domain;
+
+public class UserBadgeMenuStatistic : ViewTrackingStatistic
+{
+    public enum UserBadgeMenuItem
+    {
+        Account,
+        Logout
+    }
+
+    public UserBadgeMenuItem Item { get; }
+
+    public UserBadgeMenuStatistic(UserBadgeMenuItem item, ViewOpenedKind viewOpenedKind) : base(viewOpenedKind)
+    {
+        Item = item;
+    }
+}

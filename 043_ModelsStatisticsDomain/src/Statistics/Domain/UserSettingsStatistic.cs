@@ -1,0 +1,23 @@
+namespace DeepL.Models.Statistics.Domain;
+
+public class UserSettingsStatistic : Statistic
+{
+    public enum Action
+    {
+        ContextualPopupActivated,
+        ContextualPopupDeactivated,
+        WriteShortcutActivated,
+        WriteShortcutDeactivated,
+        ShortcutActivated,
+        ShortcutDeactivated,
+        ScreenCaptureShortcutActivated,
+        ScreenCaptureShortcutDeactivated,
+    }
+
+    public UserSettingsStatistic(Action userAction)
+    {
+        UserAction = userAction;
+    }
+
+    public Action UserAction { get; }
+}

@@ -1,0 +1,5 @@
+namespace DeepL.Models.Statistics.Domain;
+
+public class ViewOpenedStatistic(ViewOpenedKind viewOpenedKind) : ViewTrackingStatistic(viewOpenedKind)
+{
+}

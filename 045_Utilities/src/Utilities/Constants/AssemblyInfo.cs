@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("unittests")]
+
+namespace DeepL.Utilities.Constants;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,7 @@
+namespace DeepL.Models.Oidc.Api;
+
+public enum AuthorizationMode
+{
+    Login,
+    SignUp
+}

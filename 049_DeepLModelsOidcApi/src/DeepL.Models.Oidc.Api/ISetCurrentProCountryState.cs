@@ -1,0 +1,6 @@
+namespace DeepL.Models.Oidc.Api;
+
+public interface ISetCurrentProCountryState
+{
+    ProCountryState ProCountry { set; }
+}

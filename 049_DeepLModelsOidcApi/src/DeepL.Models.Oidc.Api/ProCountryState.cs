@@ -1,0 +1,8 @@
+namespace DeepL.Models.Oidc.Api;
+
+public enum ProCountryState
+{
+    Unknown,
+    ProCountry,
+    NonProCountry
+}

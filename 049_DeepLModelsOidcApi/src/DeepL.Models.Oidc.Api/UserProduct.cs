@@ -1,0 +1,9 @@
+namespace DeepL.Models.Oidc.Api;
+
+public enum UserProduct
+{
+    TextTranslator,
+    Write,
+    DocumentTranslator,
+    VoiceConversations
+}

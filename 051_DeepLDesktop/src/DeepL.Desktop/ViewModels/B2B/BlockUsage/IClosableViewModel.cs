@@ -1,0 +1,10 @@
+namespace DeepL.ViewModels.B2B.BlockUsage;
+
+public interface IClosableViewModel
+{
+    DialogResult Result { get; }
+
+    IDialogClosingHandler ResultHandler { get; set; }
+
+    void OnViewClosing();
+}

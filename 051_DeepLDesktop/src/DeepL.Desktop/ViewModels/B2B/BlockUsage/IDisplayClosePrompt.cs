@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.B2B.BlockUsage;
+
+public interface IDisplayClosePrompt
+{
+    void Show(Action onClosingAppAction = null);
+}

@@ -1,0 +1,5 @@
+namespace DeepL.Utilities.Environment;
+
+class AssemblyInfo
+{
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace DeepL.Utilities.Ipc;
+
+public interface IIpcReader : IDisposable
+{
+    T Read<T>() where T : class;
+}

@@ -1,0 +1,12 @@
+using System.Diagnostics.CodeAnalysis;
+using DeepL.Utilities.Url;
+
+namespace DeepL.Models.Routing;
+
+[ExcludeFromCodeCoverage]
+public interface IOidcRouteConfiguration
+{
+    IUrl RedirectUrl { get; }
+
+    IUrl DiscoveryUrl { get; }
+}

@@ -1,0 +1,9 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace DeepL.Models.Routing;
+
+[ExcludeFromCodeCoverage]
+public sealed record class UrlError(
+    string Tag,
+    Exception Exception
+    );

@@ -1,0 +1,8 @@
+using DeepL.Utilities.DI.Attributes;
+
+namespace DeepL.Utilities.Shell;
+
+internal class AssemblyInfo
+{
+
+}

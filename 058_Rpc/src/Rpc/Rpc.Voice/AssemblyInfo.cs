@@ -1,0 +1,7 @@
+using System.Runtime.CompilerServices;
+
+namespace DeepL.Rpc.Voice;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.MainWindow;
+
+internal interface IRewriteShortcutUsageSpecification
+{
+	bool IsAllowed();
+}

@@ -1,0 +1,7 @@
+namespace DeepL.ViewModels.MainWindow;
+
+public enum MainWindowOverlay
+{
+	None,
+	About
+}

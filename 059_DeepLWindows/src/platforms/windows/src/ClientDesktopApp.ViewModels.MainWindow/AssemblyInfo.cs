@@ -1,0 +1,5 @@
+namespace DeepL.ViewModels.MainWindow;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("Tests.Unit")]
+
+namespace DeepL.Models.Redact;
+
+internal class AssemblyInfo
+{
+}

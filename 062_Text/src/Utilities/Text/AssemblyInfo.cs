@@ -1,0 +1,3 @@
+namespace DeepL.Utilities.Text;
+
+class AssemblyInfo { }

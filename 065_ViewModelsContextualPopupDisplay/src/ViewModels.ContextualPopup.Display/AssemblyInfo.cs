@@ -1,0 +1,3 @@
+namespace DeepL.ViewModels.ContextualPopup.Display;
+
+internal class AssemblyInfo;

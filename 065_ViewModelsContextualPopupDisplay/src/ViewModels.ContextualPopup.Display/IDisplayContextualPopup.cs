@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.ContextualPopup.Display;
+
+public interface IDisplayContextualPopup
+{
+    void Show(ContextualPopupRequest request);
+}

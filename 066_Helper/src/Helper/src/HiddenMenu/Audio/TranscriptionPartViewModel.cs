@@ -1,0 +1,3 @@
+namespace DeepL.ViewModels.HiddenMenu.Audio;
+
+internal sealed record TranscriptionPartViewModel(string Text, bool IsConcluded) : ITranscriptionPartViewModel;

@@ -1,0 +1,3 @@
+namespace DeepL.ViewModels.HiddenMenu.Audio;
+
+internal sealed record TranslationPartViewModel(string Text, bool IsConcluded) : ITranslationPartViewModel;

@@ -1,0 +1,12 @@
+namespace DeepL.ViewModels.HiddenMenu.Configuration;
+
+public interface IHiddenMenuAppConfigurationSettingViewModel
+{
+    string SourceName { get; }
+
+    string Name { get; }
+
+    string Value { get; }
+
+    bool IsReadOnly { get; }
+}

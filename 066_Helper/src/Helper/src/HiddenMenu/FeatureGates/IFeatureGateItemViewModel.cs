@@ -1,0 +1,23 @@
+using DeepL.Models.FeatureGates;
+
+namespace DeepL.ViewModels.HiddenMenu.FeatureGates;
+
+public enum FeatureGateOverwriteState
+{
+    Remote,
+    On,
+    Off
+}
+
+public interface IFeatureGateItemViewModel
+{
+    FeatureGateItem FeatureGateItem { get; }
+
+    string GateName { get; }
+
+    string RemoteStatus { get; }
+
+    string User { get; }
+
+    FeatureGateOverwriteState SelectedOverrideState { get; set; }
+}

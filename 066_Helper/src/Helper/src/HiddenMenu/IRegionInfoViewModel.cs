@@ -1,0 +1,8 @@
+using System.Globalization;
+
+namespace DeepL.ViewModels.HiddenMenu;
+
+public interface IRegionInfoViewModel
+{
+    RegionInfo CurrentRegionInfo { get; }
+}

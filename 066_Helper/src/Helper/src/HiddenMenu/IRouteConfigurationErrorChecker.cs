@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.HiddenMenu;
+
+public interface IRouteConfigurationErrorChecker
+{
+    void CheckRouteConfigurationsAndShowDialog();
+}

@@ -1,0 +1,5 @@
+namespace DeepL.ViewModels.HiddenMenu;
+
+internal class AssemblyInfo
+{
+}

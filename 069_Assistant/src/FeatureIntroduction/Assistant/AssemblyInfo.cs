@@ -1,0 +1,3 @@
+namespace DeepL.ViewModels.FeatureIntroduction.Assistant;
+
+class AssemblyInfo;

@@ -1,0 +1,7 @@
+using System.Runtime.CompilerServices;
+
+namespace DeepL.Views.MiniDeepL.QuickTranslate;
+
+class AssemblyInfo
+{
+}

@@ -1,0 +1,6 @@
+using System.Runtime.CompilerServices;
+
+namespace DeepL.Utilities.Program;
+
+class AssemblyInfo
+{ }

@@ -1,0 +1,12 @@
+namespace DeepL.ViewModels.Browser;
+
+public interface IDeepLBrowserDebugMenu
+{
+    IBrowserViewModel BrowserViewModel { get; }
+
+    IJavascriptBridge JavascriptBridge { get; }
+
+    void ReloadPage();
+
+    bool TryShowDevTools();
+}

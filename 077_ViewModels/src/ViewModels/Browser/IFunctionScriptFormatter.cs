@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.Browser;
+
+public interface IFunctionScriptFormatter
+{
+    string GetFunctionScript(string interfaceName, string functionName, params object[] parameters);
+}

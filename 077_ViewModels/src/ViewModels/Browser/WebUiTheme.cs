@@ -1,0 +1,7 @@
+namespace DeepL.ViewModels.Browser;
+
+public enum WebUiTheme
+{
+    Light,
+    Dark,
+}

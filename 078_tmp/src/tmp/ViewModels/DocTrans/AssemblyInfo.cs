@@ -1,0 +1,10 @@
+using System.Runtime.CompilerServices;
+using DeepL.ViewModels;
+
+[assembly: InternalsVisibleTo("Tests.ViewModels.Unit")]
+
+namespace DeepL.ViewModels.DocTrans;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,5 @@
+namespace DeepL.Models.B2B;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,43 @@
+using System.Globalization;
+using DeepL.Models.FeatureUsageHistory;
+using DeepL.Models.Statistics.Domain;
+using DeepL.ViewModels.ContextualPopup.Display;
+
+namespace DeepL.ViewModels.MiniDeepL.QuickTranslate.Statistics;
+
+public enum MiniDeepLQuickTranslateCloseReason
+{
+    Unspecified = 0,
+    TextReplaced,
+    SignUpOpened,
+    TryProOpened,
+    LoginOpened,
+    TextCopied,
+    AppOpened,
+    UpgradeOpened
+}
+
+public enum MiniDeepLQuickTranslateTrigger
+{
+    Unspecified = 0,
+    KeyboardShortcut,
+    MouseClick
+}
+
+internal interface IQuickTranslateTracker
+{
+    void RecordQuickTranslateStatistic(
+        MiniDeepLQuickTranslateStatistic.Action action,
+        CultureInfo? newTargetLanguage = null,
+        MiniDeepLQuickTranslateTrigger trigger = MiniDeepLQuickTranslateTrigger.Unspecified,
+        MiniDeepLQuickTranslateCloseReason closeReason = MiniDeepLQuickTranslateCloseReason.Unspecified);
+
+    void RecordQuickTranslateCloseStatistic(MiniDeepLQuickTranslateCloseReason closeReason);
+
+    void RecordFeatureUsage(Features feature);
+}
+
+internal interface IQuickTranslateTrackerFactory
+{
+    IQuickTranslateTracker Create(ContextualPopupRequest request);
+}

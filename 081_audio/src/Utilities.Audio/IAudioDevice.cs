@@ -1,0 +1,6 @@
+namespace DeepL.Utilities.Audio;
+
+public interface IAudioDevice : IDisposable
+{
+	string Name { get; }
+}

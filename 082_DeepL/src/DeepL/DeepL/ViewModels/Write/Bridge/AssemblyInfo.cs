@@ -1,0 +1,5 @@
+namespace DeepL.ViewModels.Write.Bridge;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,15 @@
+using System.Windows;
+using System.Windows.Media.Effects;
+using System.Windows.Controls;
+using System.Windows.Media.Media3D;
+
+namespace DeepL.Views.FeaturesModal
+{
+    public partial class DictionaryAndAlternativesPageImage
+    {
+        public DictionaryAndAlternativesPageImage()
+        {
+            InitializeComponent();
+        }
+    }
+}

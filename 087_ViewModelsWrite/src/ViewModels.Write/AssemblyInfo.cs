@@ -1,0 +1,5 @@
+namespace DeepL.ViewModels.Write;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,5 @@
+namespace DeepL.Models.Browser.Extensions;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,15 @@
+namespace DeepL.Models.Browser.Extensions;
+
+public enum BrowserExtensionState
+{
+    Unspecified,
+    NotInstalled,
+    Deactivated,
+    Activated
+}
+
+
+public interface IBrowserExtensionDetector
+{
+    BrowserExtensionState BrowserExtensionState { get; }
+}

@@ -1,0 +1,7 @@
+namespace DeepL.Utilities.Registry;
+
+public enum RegistrySpace
+{
+    CurrentUser,
+    LocalMachine
+}

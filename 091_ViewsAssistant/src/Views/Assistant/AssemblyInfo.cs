@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("Tests.DependencyInjection")]
+
+namespace DeepL.Views.Assistant;
+
+internal class AssemblyInfo
+{
+}

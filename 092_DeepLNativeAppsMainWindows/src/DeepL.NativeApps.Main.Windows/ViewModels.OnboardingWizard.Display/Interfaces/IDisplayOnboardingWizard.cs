@@ -1,0 +1,8 @@
+namespace DeepL.ViewModels.OnboardingWizard.Display;
+
+public interface IDisplayOnboardingWizard
+{
+    bool IsShowing { get; }
+
+    void Show();
+}

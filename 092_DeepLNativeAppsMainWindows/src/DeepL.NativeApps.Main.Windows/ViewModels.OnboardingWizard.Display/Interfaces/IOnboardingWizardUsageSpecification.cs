@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.OnboardingWizard.Display;
+
+public interface IOnboardingWizardUsageSpecification
+{
+    public bool IsAllowed();
+}

@@ -1,0 +1,10 @@
+using System.Runtime.CompilerServices;
+
+
+[assembly: InternalsVisibleTo("ViewModels.OnboardingWizard")]
+
+namespace DeepL.ViewModels.OnboardingWizard.Display;
+
+internal class AssemblyInfo
+{
+}

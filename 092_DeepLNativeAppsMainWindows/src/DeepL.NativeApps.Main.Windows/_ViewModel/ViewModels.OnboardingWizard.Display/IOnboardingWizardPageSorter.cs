@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.OnboardingWizard.Display;
+
+public interface IOnboardingWizardPageSorter
+{
+    int DetermineOrder(OnboardingWizardPageIdentifier identifier);
+}

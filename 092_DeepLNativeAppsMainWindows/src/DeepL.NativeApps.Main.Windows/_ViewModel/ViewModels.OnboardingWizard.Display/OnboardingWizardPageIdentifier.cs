@@ -1,0 +1,8 @@
+namespace DeepL.ViewModels.OnboardingWizard.Display;
+
+public enum OnboardingWizardPageIdentifier
+{
+    BlockFreeUsageLogin,
+    Login,
+    TranslateShortcut
+}

@@ -1,0 +1,7 @@
+namespace DeepL.ViewModels.Oidc.Display
+{
+    public interface IDisplayUserMigrationView
+    {
+        void Show();
+    }
+}

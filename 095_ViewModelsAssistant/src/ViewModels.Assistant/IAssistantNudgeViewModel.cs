@@ -1,0 +1,9 @@
+using System.Windows.Input;
+
+namespace DeepL.ViewModels.Assistant;
+
+public interface IAssistantNudgeViewModel
+{
+    bool IsNudgeVisible { get; }
+    ICommand CloseNudgeCommand { get; }
+}

@@ -1,0 +1,7 @@
+namespace DeepL.ViewModels.Assistant;
+
+public interface IAssistantUsageSpecification
+{
+
+    bool IsAllowed();
+}

@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.Assistant;
+
+internal interface IAutomationClickTrigger
+{
+    bool IsLeftMouseButtonPressed { get; }
+}

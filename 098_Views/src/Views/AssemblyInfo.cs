@@ -1,0 +1,5 @@
+namespace DeepL.Views;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,9 @@
+using System.Windows.Threading;
+
+namespace DeepL.Views
+{
+    public interface IApp
+    {
+        Dispatcher Dispatcher { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DeepL.Views
+{
+    public interface IAppRemovalContext
+    {
+        void Run(string applicationInstanceId);
+    }
+}

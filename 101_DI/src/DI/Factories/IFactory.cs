@@ -1,0 +1,6 @@
+namespace DeepL.DI.Factories;
+
+internal interface IFactory<out T>
+{
+    public T Create();
+}

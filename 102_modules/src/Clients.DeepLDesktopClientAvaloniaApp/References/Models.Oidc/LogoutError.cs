@@ -1,0 +1,7 @@
+namespace DeepL.Models.Oidc;
+
+public enum LogoutError {
+    None,
+    UserCancelled,
+    Other
+}

@@ -1,0 +1,5 @@
+namespace DeepL.Models.Oidc;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,9 @@
+namespace DeepL.Models.Oidc;
+
+public enum AuthorizationError {
+    None,
+    InvalidCredentials,
+    UserCancelled,
+    ExternalBrowserError,
+    Other
+}

@@ -1,0 +1,7 @@
+namespace DeepL.Models.Oidc;
+
+#nullable enable
+
+public interface IInactiveSubscriptionWarningPresenter {
+    Task<InactiveSubscriptionWarningAnswer> ShowWarningAsync();
+}

@@ -1,0 +1,7 @@
+namespace DeepL.Models.Oidc;
+
+public enum InactiveSubscriptionWarningAnswer {
+    Continue,
+    Cancel,
+    Inconclusive
+}

@@ -1,0 +1,9 @@
+namespace DeepL.Models.Oidc;
+
+public enum RenewError {
+    None,
+    NoAccess,
+    UserCancelled,
+    Other,
+    TransientError
+}

@@ -1,0 +1,9 @@
+namespace DeepL.ViewModels.Translator.Bridge;
+
+public enum ExportStatus
+{
+	NoData,
+	UserCancelled,
+	Error,
+	Success
+}

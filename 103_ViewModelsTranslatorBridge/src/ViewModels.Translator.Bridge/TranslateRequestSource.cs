@@ -1,0 +1,13 @@
+namespace DeepL.ViewModels.Translator.Bridge;
+
+public enum TranslateRequestSource
+{
+	Unspecified,
+	Shortcut,
+	PdfText,
+	ScreenCapture,
+	QuickTranslate,
+	ImageTranslation,
+	Write,
+	BrowserExtension
+}

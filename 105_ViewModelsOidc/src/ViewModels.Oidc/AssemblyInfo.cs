@@ -1,0 +1,16 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+[assembly: InternalsVisibleTo("DeepL-Tests.ViewModels.Oidc")]
+
+#if DEBUG
+[assembly: InternalsVisibleTo("DynamicProxyGenAssembly2")]
+#endif
+
+[assembly: ComVisible(false)]
+
+namespace DeepL.ViewModels.Oidc;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("Tests.ViewModels.FeatureIntroduction.Display")]
+
+namespace DeepL.ViewModels.FeatureIntroduction.Display;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,7 @@
+namespace DeepL.ViewModels.FeatureIntroduction.Display;
+
+public interface IDisplayAssistantFeatureIntroduction
+{
+    void Show();
+    void Hide();
+}

@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.FeatureIntroduction.Display;
+
+public interface IFeatureIntroductionUsageSpecification
+{
+    bool IsAllowed();
+}

@@ -1,0 +1,5 @@
+namespace DeepL.ViewModels.Browser.Download;
+
+internal class AssemblyInfo
+{
+}

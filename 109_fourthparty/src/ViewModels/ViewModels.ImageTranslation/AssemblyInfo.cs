@@ -1,0 +1,6 @@
+using DeepL.Utilities.DI;
+
+namespace DeepL.ViewModels.ImageTranslation;
+
+[AssemblyPartAttribute("ViewModels.MainWindow")]
+internal class AssemblyInfo;

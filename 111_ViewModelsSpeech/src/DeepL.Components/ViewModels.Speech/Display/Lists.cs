@@ -1,0 +1,16 @@
+namespace DeepL.ViewModels.Speech;
+
+public enum SpeechRestartAsAdminResponseViewModel
+{
+    Cancel,
+    Restart
+}
+
+public enum SpeechInstallStep
+{
+    Unspecified,
+    NotStarted,
+    Installing,
+    Success,
+    Error
+}

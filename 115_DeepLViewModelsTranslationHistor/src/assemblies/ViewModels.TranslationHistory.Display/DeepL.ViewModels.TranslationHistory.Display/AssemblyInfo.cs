@@ -1,0 +1,7 @@
+using System.Runtime.CompilerServices;
+
+namespace DeepL.ViewModels.TranslationHistory.Display {
+
+  class AssemblyInfo {
+  }
+}

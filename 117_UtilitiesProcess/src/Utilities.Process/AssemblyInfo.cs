@@ -1,0 +1,6 @@
+namespace DeepL.Utilities.Process
+{
+    class AssemblyInfo
+    {
+    }
+}

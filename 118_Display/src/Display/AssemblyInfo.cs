@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("ViewModels.Speech.Display.Tests")]
+
+namespace DeepL.ViewModels.Speech.Display;
+
+internal class AssemblyInfo
+{
+}

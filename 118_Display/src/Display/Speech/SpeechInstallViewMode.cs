@@ -1,0 +1,10 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace DeepL.ViewModels.Speech.Display;
+
+[ExcludeFromCodeCoverage]
+public enum SpeechInstallViewMode
+{
+    CompleteInfo,
+    Minimal,
+}
