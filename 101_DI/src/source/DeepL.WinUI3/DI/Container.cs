@@ -1,16 +1,3 @@
-global using System;
-global using System.Reflection;
-global using System.IO;
-global using System.Threading;
-global using System.Diagnostics;
-global using System.Linq;
-global using System.Collections.Concurrent;
-global using System.Collections.Generic;
-global using System.Text;
-global using System.Threading.Tasks;
-global using System.Collections;
-global using MrMeeseeks.DIE;
-global using MrMeeseeks.DIE.Configuration.Attributes;
 namespace DeepL.DI {
     internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRange_0_9, Container.ITransientScope_1_27, global::System.IAsyncDisposable, global::System.IDisposable
     {

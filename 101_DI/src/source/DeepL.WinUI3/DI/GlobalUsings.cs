@@ -1,0 +1,13 @@
+global using System;
+global using System.Reflection;
+global using System.IO;
+global using System.Threading;
+global using System.Diagnostics;
+global using System.Linq;
+global using System.Collections.Concurrent;
+global using System.Collections.Generic;
+global using System.Text;
+global using System.Threading.Tasks;
+global using System.Collections;
+global using MrMeeseeks.DIE;
+global using MrMeeseeks.DIE.Configuration.Attributes;

@@ -1,0 +1,7 @@
+namespace DeepL.Utilities.DI;
+
+internal enum ContainerInstanceMode
+{
+    Singleton,
+    Scoped,
+}

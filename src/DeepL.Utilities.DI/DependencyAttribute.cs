@@ -1,0 +1,8 @@
+namespace DeepL.Utilities.DI;
+
+// Registration marker read by the container generator only.
+[AttributeUsage(AttributeTargets.Class)]
+internal sealed class DependencyAttribute<TService> : Attribute
+{
+    public bool IsSingleInstance { get; set; }
+}

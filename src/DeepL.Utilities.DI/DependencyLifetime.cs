@@ -1,0 +1,6 @@
+namespace DeepL.Utilities.DI;
+
+internal enum DependencyLifetime
+{
+    Singleton,
+}

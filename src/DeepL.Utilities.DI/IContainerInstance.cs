@@ -1,0 +1,4 @@
+namespace DeepL.Utilities.DI;
+
+// Lifetime marker: one instance per container (singleton).
+public interface IContainerInstance;

@@ -1,0 +1,7 @@
+namespace DeepL.Utilities.DI;
+
+internal enum InjectionScope
+{
+    RootDependency,
+    ExecutionUnit,
+}

@@ -1,0 +1,5 @@
+namespace DeepL.Utilities.DI;
+
+// Registration marker read by the container generator only.
+[AttributeUsage(AttributeTargets.Class)]
+internal sealed class RegisterTransientAttribute : Attribute;

@@ -1,0 +1,3 @@
+namespace DeepL.Utilities.Events;
+
+public interface IEventAggregator : IEventPublisher, IEventObserver;

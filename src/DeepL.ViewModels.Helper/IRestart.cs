@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.Helper;
+
+public interface IRestart
+{
+    void Restart(RestartAdminMode restartAdminMode = RestartAdminMode.NonAdmin);
+}

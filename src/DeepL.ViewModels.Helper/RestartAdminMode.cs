@@ -1,0 +1,11 @@
+namespace DeepL.ViewModels.Helper;
+
+public enum RestartAdminMode
+{
+    /// <summary>Restart with the admin rights the app has now.</summary>
+    NonAdmin,
+    AsAdmin,
+    NotAdmin,
+    ForceNoAdmin,
+    OverridableMachineWide
+}

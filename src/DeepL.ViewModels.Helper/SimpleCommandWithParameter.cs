@@ -1,0 +1,3 @@
+namespace DeepL.ViewModels.Helper;
+
+public sealed class SimpleCommandWithParameter<T>(Action<T> execute) : SimpleCommand<T>(execute);

@@ -1,0 +1,8 @@
+namespace DeepL.ViewModels.Helper;
+
+public enum UiStringWeight
+{
+    Medium,
+    SemiBold,
+    Bold
+}

@@ -1,0 +1,8 @@
+using System.Globalization;
+
+namespace MrMeeseeks.ResXToViewModelGenerator;
+
+public interface ITextsOptionViewModel
+{
+    CultureInfo CultureInfo { get; }
+}
