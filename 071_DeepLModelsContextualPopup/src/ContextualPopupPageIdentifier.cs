@@ -25,4 +25,5 @@ public enum ContextualPopupPageIdentifier
     ///     Identifier for the "Quick Write" page.
     /// </summary>
     QuickWrite,
+    File, RewritePage, Translation, Translator, WritingAssistant,
 }

@@ -17,10 +17,10 @@ internal sealed class AppConfigurationRegistry : IAppConfigurationRegistry, ICon
         this.typeMapper = typeMapper;
     }
 
-    public IAppConfigurationSetting<T> RegisterAppConfigurationSetting<T>(string uniqueName, T defaultValue, bool showInLog = false)
+    public IAppConfigurationSetting<T> RegisterAppConfigurationSetting<T>(string uniqueName, T defaultValue, bool showInLog = false, bool isProtectedValue = false, bool settingIsEditableByUser = false)
     {
         var settingType = (IAppConfigurationSettingType<T>)typeMapper.Map<T>();
-        var setting = new AppConfigurationSetting<T>(uniqueName, settingType, defaultValue, showInLog);
+        var setting = new AppConfigurationSetting<T>(uniqueName, settingType, defaultValue, showInLog && !isProtectedValue) { IsEditableByUser = settingIsEditableByUser };
         
         AddAppConfigurationSetting(setting);
 

@@ -1,3 +1,3 @@
 namespace DeepL.Models.Configuration;
 
-public enum AppConfigurationSource { MachineRegistry, UserRegistry, Environment, Cli, LocalSettings, Default }
+public enum AppConfigurationSource { MachineRegistry, UserRegistry, Environment, Cli, LocalSettings, SourceLocalAppData, Default }

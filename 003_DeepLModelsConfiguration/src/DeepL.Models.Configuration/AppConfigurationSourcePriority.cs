@@ -8,6 +8,7 @@ internal sealed class AppConfigurationSourcePriority : IAppConfigurationPriority
         AppConfigurationSource.Environment,
         AppConfigurationSource.Cli,
         AppConfigurationSource.LocalSettings,
+        AppConfigurationSource.SourceLocalAppData,
         AppConfigurationSource.Default,
     ];
     

@@ -1,5 +1,6 @@
 using DeepL.Utilities.DI;
 using DeepL.Utilities.Environment;
+using EnvironmentVariableTarget = DeepL.Utilities.Environment.EnvironmentVariableTarget;
 using System.Linq;
 
 namespace DeepL.Models.Configuration;

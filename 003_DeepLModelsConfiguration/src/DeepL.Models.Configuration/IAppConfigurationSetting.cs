@@ -5,6 +5,7 @@ namespace DeepL.Models.Configuration;
 public interface IAppConfigurationSetting
 {
     bool ShowInLog { get; }
+    bool IsEditableByUser { get; }
 }
 
 public interface IAppConfigurationSetting<T>: IAppConfigurationSetting

@@ -230,7 +230,7 @@ public sealed class ProgramLogger : ILogger
 
         // specialized for program logs / no enrichers
         var logFilePath = Path.Combine(
-            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
+            global::System.Environment.GetFolderPath(global::System.Environment.SpecialFolder.ApplicationData),
             "DeepL_SE", "logs", "deepl-program.log");
 
         var config = new LoggerConfiguration();

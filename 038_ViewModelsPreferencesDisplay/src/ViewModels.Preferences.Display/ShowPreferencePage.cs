@@ -10,4 +10,6 @@ public enum ShowPreferencePage
   Developer,
   FilesAndTranslation,
   KeyboardShortcuts,
+  Default, MainWindowPage, OcrTranslation, PageGeneral, RelatedOptions, Shortcut, ShortcutSettings, Shortcuts,
+  TranslationHistory,
 }

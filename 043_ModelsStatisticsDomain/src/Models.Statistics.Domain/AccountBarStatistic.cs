@@ -8,6 +8,7 @@ public class AccountBarStatistic(AccountBarStatistic.Action userAction, ViewOpen
     {
         SignUp,
         Upgrade,
-        UpgradePlan
+        UpgradePlan,
+        SignUpClicked, UpgradeClicked,
     }
 }

@@ -10,12 +10,15 @@ public class AssistantStatistic(AssistantStatistic.Action userAction) : ViewOpen
         AssistantActivated,
         AssistantDeactivated,
         TranslationStarted,
+        ActivateAssistant, DeactivateAssistant, DeactivateAssistantForApp, DeactivateAssistantGlobally,
+        QuickTranslate,
     }
     public enum DeactivationTrigger
     {
         Unspecified,
         AssistantContextMenu,
         FromSettings,
+        None, PopupMenu, Preferences,
     }
 
     public Action UserAction { get; } = userAction;

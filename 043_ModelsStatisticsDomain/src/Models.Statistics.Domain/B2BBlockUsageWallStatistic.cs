@@ -7,6 +7,7 @@ public class B2BBlockUsageWallStatistic(B2BBlockUsageWallStatistic.Action userAc
         BlockUsageDisplayedForAnonymousAccount,
         BlockUsageDisplayedForFreeAccount,
         BlockUsageDisplayedForSubscriptionExpired,
+        ConfirmExpiredSubscription, LogInToDeepL, SwitchAccount,
     }
 
     public Action UserAction { get; } = userAction;

@@ -15,7 +15,8 @@ public class BurgerMenuStatistic(BurgerMenuStatistic.BurgerMenuItem item, ViewOp
         Preferences,
         Account,
         Logout,
-        CheckForUpdates
+        CheckForUpdates,
+        AccountPage, AppFeatures, CrossPromotion, Exit, OpenedClassic, PrivacyPolicy, Settings,
     }
 
     public BurgerMenuItem Item { get; } = item;

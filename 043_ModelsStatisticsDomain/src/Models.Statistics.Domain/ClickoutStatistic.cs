@@ -13,7 +13,8 @@ public class ClickoutStatistic(
         WriteProClickout,
         ExternalClickout,
         FreeRegistration,
-        AccountUpgrade
+        AccountUpgrade,
+        SignUp,
     }
 
     public ClickoutType Type { get; } = type;

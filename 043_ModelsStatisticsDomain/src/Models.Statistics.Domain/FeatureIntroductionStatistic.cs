@@ -8,18 +8,21 @@ public class FeatureIntroductionStatistic(FeatureIntroductionStatistic.Action ac
         FlowStarted,
         PageShown,
         FlowFinished,
+        Closing, Screen, Start,
     }
     public enum Page
     {
         Unspecified,
         Assistant,
+        AssistantStart,
     }
     public enum ClosingTrigger
     {
         Unspecified,
         XButton,
         AcceptButton,
-        SettingsButton
+        SettingsButton,
+        Accepted, Closing, Preferences,
     }
     public Action FeatureIntroductionAction { get; } = action;
     public Page FeatureIntroductionPage { get; init; }

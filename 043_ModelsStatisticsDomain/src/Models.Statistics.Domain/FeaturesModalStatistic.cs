@@ -17,7 +17,10 @@ public class FeaturesModalStatistic : ViewTrackingStatistic
         WritePageClicked,
         ShortcutPageSettingsClicked,
         ScreenCapturePageSettingsClicked,
-        WritePageTryWriteProClicked
+        WritePageTryWriteProClicked,
+        DictionaryAndAlternativesClicked, DocumentClicked, FeatureTeasersClosed, FeatureTeasersOpened,
+        FormalityClicked, Glossary, Insert, OpenScreenCaptureSettings, OpenShortcutSettings, OpenWrite,
+        ScreenCapture, Shortcut, Write,
     }
 
     public enum OpenedFrom
@@ -29,7 +32,9 @@ public class FeaturesModalStatistic : ViewTrackingStatistic
         Nudge,
         ImageTranslation,
         ImageTranslationError,
-        WriteToolbar
+        WriteToolbar,
+        In_App, MainWindow, MainWindowButton, None, TranslateToolbar, TranslateToolbarMore,
+        TranslateToolbarSection, WriteButton, WriteButtonSection,
     }
 
     public FeaturesModalStatistic(Action action,

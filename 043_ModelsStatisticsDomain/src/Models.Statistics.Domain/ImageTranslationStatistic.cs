@@ -3,44 +3,47 @@ using System.Globalization;
 namespace DeepL.Models.Statistics.Domain;
 
 public class ImageTranslationStatistic(
-    ImageTranslationStatistic.Action userAction,
-    ImageTranslationStatistic.Trigger userTrigger = ImageTranslationStatistic.Trigger.Unspecified,
-    ImageTranslationStatistic.ErrorCase error = ImageTranslationStatistic.ErrorCase.Unspecified,
-    string? fileExtension = null,
-    long? fileSizeBytes = null,
-    CultureInfo? selectedSourceLanguage = null,
-    CultureInfo? selectedTargetLanguage = null,
-    int? detectedTextLength = 0
+    ImageTranslationStatistic.Action Action,
+    ImageTranslationStatistic.Trigger Trigger = ImageTranslationStatistic.Trigger.Unspecified,
+    ImageTranslationStatistic.ErrorCase Error = ImageTranslationStatistic.ErrorCase.Unspecified,
+    string? Extension = null,
+    long? SizeBytes = null,
+    CultureInfo? SelectedSourceLanguage = null,
+    CultureInfo? SelectedTargetLanguage = null,
+    int? DetectedTextLength = 0
 ) : ViewTrackingStatistic(ViewOpenedKind.ImageTranslator)
 {
-    public Action UserAction { get; } = userAction;
+    public Action UserAction { get; } = Action;
     public enum Action
     {
         ImageFileTextDetectionStarted,
         ImageFileTextDetectionSuccessful,
         ImageFileTextDetectionFailed,
         UploadButtonClicked,
-        NudgeClosed
+        NudgeClosed,
+        ExtractFailed, ExtractImageFromFile, ExtractSuccessful, OpenedForFilePick,
     }
-    public Trigger UserTrigger { get; } = userTrigger;
+    public Trigger UserTrigger { get; } = Trigger;
     public enum Trigger
     {
         Unspecified,
         SelectedFile,
-        DroppedFile
+        DroppedFile,
+        DragAndDrop, FilePicker,
     }
-    public ErrorCase Error { get; } = error;
+    public ErrorCase Error { get; } = Error;
 
     public enum ErrorCase
     {
         Unspecified,
         Generic,
-        NoTextFound
+        NoTextFound,
+        OcrFailed, Unknown,
     }
 
-    public string? FileExtension { get; } = fileExtension;
-    public long? FileSizeBytes { get; } = fileSizeBytes;
-    public CultureInfo? SelectedSourceLanguage { get; } = selectedSourceLanguage;
-    public CultureInfo? SelectedTargetLanguage { get; } = selectedTargetLanguage;
-    public int? DetectedTextLength { get; } = detectedTextLength;
+    public string? FileExtension { get; } = Extension;
+    public long? FileSizeBytes { get; } = SizeBytes;
+    public CultureInfo? SelectedSourceLanguage { get; } = SelectedSourceLanguage;
+    public CultureInfo? SelectedTargetLanguage { get; } = SelectedTargetLanguage;
+    public int? DetectedTextLength { get; } = DetectedTextLength;
 }

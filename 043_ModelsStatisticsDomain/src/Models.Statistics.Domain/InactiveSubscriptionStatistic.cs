@@ -5,7 +5,8 @@ public class InactiveSubscriptionStatistic(InactiveSubscriptionStatistic.Action 
     public enum Action
     {
         DialogOpened,
-        OpenAccountPageButtonClicked
+        OpenAccountPageButtonClicked,
+        GoToAccount, Opened,
     }
 
     public Action UserAction { get; } = action;

@@ -1,15 +1,16 @@
 namespace DeepL.Models.Statistics.Domain;
 
-public class InsertStatistic(ViewOpenedKind viewOpenedKind, string processName, InsertStatistic.InsertTrigger trigger, bool wasSuccessful) : ViewTrackingStatistic(viewOpenedKind)
+public class InsertStatistic(ViewOpenedKind viewOpenedKind, string appName, InsertStatistic.InsertTrigger insertTrigger, bool hasChanged) : ViewTrackingStatistic(viewOpenedKind)
 {
     public enum InsertTrigger
     {
         Unspecified,
         Click,
-        Shortcut
+        Shortcut,
+        OutputBoxInsert, OutputBoxRegenerate, OutputBoxRevert,
     }
 
-    public string ProcessName { get; } = processName;
-    public bool WasSuccessful { get; } = wasSuccessful;
-    public InsertTrigger Trigger { get; } = trigger;
+    public string ProcessName { get; } = appName;
+    public bool WasSuccessful { get; } = hasChanged;
+    public InsertTrigger Trigger { get; } = insertTrigger;
 }

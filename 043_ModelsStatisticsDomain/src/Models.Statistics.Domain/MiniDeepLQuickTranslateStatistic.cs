@@ -23,12 +23,19 @@ public class MiniDeepLQuickTranslateStatistic : Statistic
         ProUserLimitReached,
         CloseWindow,
         InvoluntaryLogoutMessageShown,
+        Close, CopyTranslationSuccessful, OpenTargetLanguagePopup, OpeningPage, Paste, PasteFailed,
+        PasteOpened, PasteSuccessful, ProTextTooLongForQuickTranslate,
+        QuickTranslateShortcutTextTooLongForApp, Replace, SelectTargetLanguage, UseCloseOpenInApp,
+        UseErrorLogout, UseErrorSourceTextTooLongFree, UseErrorSourceTextTooLongLoggedOut,
+        UseErrorSourceTextTooLongPro, UseTranslationCanceled, UseTranslationFinished,
+        UseTranslationSameSourceAndTargetLanguage, UseTranslationStarted,
     }
     public enum Trigger
     {
         Unspecified,
         KeyboardShortcut,
         MouseClick,
+        Unknown,
     }
     public enum Error
     {
@@ -39,6 +46,7 @@ public class MiniDeepLQuickTranslateStatistic : Statistic
         TooManyRequests,
         SameSourceAndTargetLanguage,
         QuotaLimitReached,
+        None,
     }
     public enum CloseType
     {
@@ -50,6 +58,7 @@ public class MiniDeepLQuickTranslateStatistic : Statistic
         TextCopied,
         AppOpened,
         UpgradeOpened,
+        Copy, InputApp, Login, None, OpenDeepLTranslator, SignUp, Trial, Upgrade,
     }
 
     public MiniDeepLQuickTranslateStatistic(Action userAction, CultureInfo targetLanguage, int sourceTextLength) : base()

@@ -22,7 +22,11 @@ public class MiniDeepLQuickWriteStatistic : Statistic
         ProUserLimitReached,
         AnonymousUserLimitReached,
         FreeUserLimitReached,
-        InvoluntaryLogoutMessageShown
+        InvoluntaryLogoutMessageShown,
+        CharacterLimitReachedAnonymous, CharacterLimitReachedFree, Close, ErrorF, LimitReachedPro,
+        LoggedOutWithMiniDeepl, OpenInApp, OpenStyles, QuickWriteShortcutTextTooLongForApp,
+        ReplaceTextCompleted, ReplaceTextUsed, RewriteC, RewriteF, Rewrite_Unsupported_MaxCharsReached,
+        StyleSelectionApply, StyleSelectionReset,
     }
     public enum Trigger
     {

@@ -6,7 +6,8 @@ public class MiniDeepLWindowStatistic : Statistic
     {
         MiniDeepLOpened,
         MiniDeepLClosed,
-        TabClicked
+        TabClicked,
+        Close, Open, SwitchPage,
     }
 
     public enum OpenType
@@ -14,7 +15,8 @@ public class MiniDeepLWindowStatistic : Statistic
         Unspecified,
         ViaShortcut,
         ViaAssistant,
-        ViaOnboarding
+        ViaOnboarding,
+        CopyHotkey, OverlayButton, TrayIcon,
     }
 
     public enum CloseType
@@ -23,14 +25,16 @@ public class MiniDeepLWindowStatistic : Statistic
         WindowLostFocus,
         UserPressedCloseShortcut,
         UserPressedXButton,
-        SettingsOpened
+        SettingsOpened,
+        ClickedOutside, CloseShortcut, Settings, XButton,
     }
 
     public enum Page
     {
         Unspecified,
         QuickTranslate,
-        QuickWrite
+        QuickWrite,
+        FileTranslation, TextTranslation,
     }
 
     public MiniDeepLWindowStatistic(Action userAction) : base()

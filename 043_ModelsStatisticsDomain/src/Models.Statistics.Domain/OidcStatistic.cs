@@ -14,6 +14,8 @@ public sealed class OidcStatistic(OidcStatistic.Action userAction) : Statistic
         UserLoginRequestFromWindowsNotification,
         UserCancelledLogin,
         OidcLoginFailed,
+        AuthorizationError, CancelledByUser, FirstLoginSuccessful, InitialLogin, Login,
+        LoginButtonClickedFromLogoutBanner, Logout, SessionExpired, StartupFailed, StartupSuccess, Token401,
     }
 
     public Action UserAction { get; } = userAction;

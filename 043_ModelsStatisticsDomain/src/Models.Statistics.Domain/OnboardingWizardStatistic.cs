@@ -1,6 +1,6 @@
 namespace DeepL.Models.Statistics.Domain;
 
-public class OnboardingWizardStatistic(OnboardingWizardStatistic.Action action, OnboardingWizardStatistic.Step onStep = OnboardingWizardStatistic.Step.Unspecified, OnboardingWizardStatistic.QuickTranslateCloseReason quickTranslateCloseReason = OnboardingWizardStatistic.QuickTranslateCloseReason.Unspecified) : ViewTrackingStatistic(ViewOpenedKind.OnboardingWizard)
+public class OnboardingWizardStatistic(OnboardingWizardStatistic.Action action, OnboardingWizardStatistic.Step step = OnboardingWizardStatistic.Step.Unspecified, OnboardingWizardStatistic.QuickTranslateCloseReason captureType = OnboardingWizardStatistic.QuickTranslateCloseReason.Unspecified) : ViewTrackingStatistic(ViewOpenedKind.OnboardingWizard)
 {
     public enum Action
     {
@@ -18,6 +18,10 @@ public class OnboardingWizardStatistic(OnboardingWizardStatistic.Action action, 
         QuickTranslateTextReplacedOnTranslateShortcutPage,
         QuickTranslateTranslationFailedOnTranslateShortcutPage,
         ContinueClickedOnTranslateShortcutPage,
+        EnterOnboardingWizard, ExitOnboardingWizard, FinishOnboardingPage4, FreeTrialButtonClicked,
+        LoginButtonClicked, OnboardingStepViewStart, PasteInEditor, Presentation, QuickTranslateGestureUsed,
+        QuickTranslateWindowClosed, ReplaceText, SkipLoginAndFreeTrialButtonClick, StartOnboardingCtrlCC,
+        UNSPECIFIED,
     }
     public enum Step
     {
@@ -28,6 +32,8 @@ public class OnboardingWizardStatistic(OnboardingWizardStatistic.Action action, 
         TranslateShortcutPageShortcutPressed,
         TranslateShortcutPageQuickTranslateOpen,
         TranslateShortcutPageContinue,
+        EditWaitPage4, LogInRequired, LoginMainPage2, ReplacePage4, TranslateStartPage4, Unknown,
+        WriteStartPage4,
     }
     public enum QuickTranslateCloseReason
     {
@@ -36,9 +42,10 @@ public class OnboardingWizardStatistic(OnboardingWizardStatistic.Action action, 
         UserClickedXButton,
         UserPressedCloseShortcut,
         LostFocus,
+        ClickedOutside, CloseShortcut, Unknown, XButton,
     }
 
     public Action UserAction { get; } = action;
-    public Step OnStep { get; } = onStep;
-    public QuickTranslateCloseReason QuickTranslateClosingReason { get; } = quickTranslateCloseReason;
+    public Step OnStep { get; } = step;
+    public QuickTranslateCloseReason QuickTranslateClosingReason { get; } = captureType;
 }

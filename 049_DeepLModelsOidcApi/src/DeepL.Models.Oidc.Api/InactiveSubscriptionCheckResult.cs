@@ -3,5 +3,7 @@ namespace DeepL.Models.Oidc.Api;
 public enum InactiveSubscriptionCheckResult
 {
     Continue,
-    Cancel
+    Cancel,
+    Ok = Continue, // revision skew: InteractiveTextClient
+    IsActive = Continue // revision skew: WriteBridge
 }

@@ -13,37 +13,37 @@ public record UserFeaturesFavoritesLimits
     /// <summary>
     /// Maximum length of the title in characters.
     /// </summary>
-    public required int MaxTitleLength { get; init; }
+    public int MaxTitleLength { get; init; }
 
     /// <summary>
     /// Maximum length of the content in characters.
     /// </summary>
-    public required int MaxContentLength { get; init; }
+    public int MaxContentLength { get; init; }
 
     /// <summary>
     /// Maximum number of revisions per favorite.
     /// </summary>
-    public required int MaxRevisionCount { get; init; }
+    public int MaxRevisionCount { get; init; }
 
     /// <summary>
     /// Maximum number of translations per user.
     /// </summary>
-    public required int MaxTranslationsCount { get; init; }
+    public int MaxTranslationsCount { get; init; }
 
     /// <summary>
     /// Maximum number of translations per page when listing translations with revisions.
     /// </summary>
-    public required int MaxPageSizeForListTranslationsWithRevisions { get; init; }
+    public int MaxPageSizeForListTranslationsWithRevisions { get; init; }
 
     /// <summary>
     /// Maximum number of translations per page when listing translations without revisions.
     /// </summary>
-    public required int MaxPageSizeForListTranslationsWithoutRevisions { get; init; }
+    public int MaxPageSizeForListTranslationsWithoutRevisions { get; init; }
 
     /// <summary>
     /// Maximum number of revisions per page when listing revisions.
     /// </summary>
-    public required int MaxPageSizeForRevisions { get; init; }
+    public int MaxPageSizeForRevisions { get; init; }
 }
 
 /// <summary>
@@ -54,12 +54,12 @@ public record UserFeaturesTranslationHistory
     /// <summary>
     /// Maximum duration of a translation history entry.
     /// </summary>
-    public required TimeSpan MaxEntryDuration { get; init; }
+    public TimeSpan MaxEntryDuration { get; init; }
 
     /// <summary>
     /// Translation history access right.
     /// </summary>
-    public required UserFeaturesAccessRight TranslationHistoryAccess { get; init; }
+    public UserFeaturesAccessRight TranslationHistoryAccess { get; init; }
 }
 
 /// <summary>
@@ -70,7 +70,7 @@ public record UserFeaturesQuickTranslate
     /// <summary>
     /// Maximum number of characters per request.
     /// </summary>
-    public required int MaxCharactersPerRequest { get; init; }
+    public int MaxCharactersPerRequest { get; init; }
 }
 
 /// <summary>
@@ -82,7 +82,7 @@ public record UserFeaturesVirality
     /// Whether to add a footer to the translated text that commercially visible text from the user is translated with
     /// DeepL.
     /// </summary>
-    public required bool AddFooterToTranslatedText { get; init; }
+    public bool AddFooterToTranslatedText { get; init; }
 }
 
 /// <summary>
@@ -93,22 +93,22 @@ public record UserFeaturesApi
     /// <summary>
     /// Whether the user can manage API keys.
     /// </summary>
-    public required bool CanManageApiKeys { get; init; }
+    public bool CanManageApiKeys { get; init; }
 
     /// <summary>
     /// Service level for the user's API key.
     /// </summary>
-    public required UserFeaturesServiceLevel ServiceLevel { get; init; }
+    public UserFeaturesServiceLevel ServiceLevel { get; init; }
 
     /// <summary>
     /// Service level for cat tools.
     /// </summary>
-    public required UserFeaturesServiceLevel CatToolsServiceLevel { get; init; }
+    public UserFeaturesServiceLevel CatToolsServiceLevel { get; init; }
 
     /// <summary>
     /// Maximum number of API keys.
     /// </summary>
-    public required int MaxApiKeyCount { get; init; }
+    public int MaxApiKeyCount { get; init; }
 }
 
 /// <summary>
@@ -119,27 +119,27 @@ public record UserFeaturesIntegrations
     /// <summary>
     /// Whether the user can use the Microsoft Word add-in.
     /// </summary>
-    public required bool CanUseMsWordAddin { get; init; }
+    public bool CanUseMsWordAddin { get; init; }
 
     /// <summary>
     /// Maximum number of characters per request for the Microsoft Word add-in.
     /// </summary>
-    public required int MsWordAddinMaxCharacterCountPerRequest { get; init; }
+    public int MsWordAddinMaxCharacterCountPerRequest { get; init; }
 
     /// <summary>
     /// Whether the user can use the browser extension.
     /// </summary>
-    public required bool CanUseBrowerExtension { get; init; }
+    public bool CanUseBrowerExtension { get; init; }
 
     /// <summary>
     /// Whether the user can use the browser extension to translate full pages.
     /// </summary>
-    public required bool CanUseBrowserExtensionFullPageTranslation { get; init; }
+    public bool CanUseBrowserExtensionFullPageTranslation { get; init; }
 
     /// <summary>
     /// Browser extension customizations that are active.
     /// </summary>
-    public required string[] BrowserExtensionCustomizations { get; init; } = [];
+    public string[] BrowserExtensionCustomizations { get; init; } = [];
 }
 
 /// <summary>
@@ -150,7 +150,7 @@ public record UserFeaturesAccount
     /// <summary>
     /// Whether the user can delete their own account.
     /// </summary>
-    public required bool CanSelfDelete { get; init; }
+    public bool CanSelfDelete { get; init; }
 }
 
 /// <summary>
@@ -161,17 +161,17 @@ public record UserFeaturesWrite : IUserFeaturesProduct
     /// <summary>
     /// Service level for the user.
     /// </summary>
-    public required UserFeaturesServiceLevel ServiceLevel { get; init; }
+    public UserFeaturesServiceLevel ServiceLevel { get; init; }
 
     /// <summary>
     /// Maximum character count per request that DeepL Write can process.
     /// </summary>
-    public required int MaxCharactersCountPerRequest { get; init; }
+    public int MaxCharactersCountPerRequest { get; init; }
 
     /// <summary>
     /// Whether the user can access writing styles.
     /// </summary>
-    public required bool CanAccessWritingStyles { get; init; }
+    public bool CanAccessWritingStyles { get; init; }
 
     /// <inheritdoc/>
     public UserProduct ProductId => UserProduct.Write;

@@ -4,5 +4,8 @@ public enum TranslationHistoryUserConsentState
 {
     Unspecified,
     ConsentGiven,
-    ConsentDeclined
+    ConsentDeclined,
+    OptedIn = ConsentGiven,
+    OptedOut = ConsentDeclined,
+    Active = ConsentGiven
 }

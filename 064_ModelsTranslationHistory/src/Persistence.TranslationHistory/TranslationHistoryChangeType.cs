@@ -4,5 +4,7 @@ public enum TranslationHistoryChangeType
 {
     Add,
     Update,
-    Remove
+    Remove,
+    Added = Add,
+    Deleted = Remove
 }

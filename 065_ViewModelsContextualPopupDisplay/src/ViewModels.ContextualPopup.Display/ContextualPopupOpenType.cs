@@ -21,4 +21,6 @@ public enum ContextualPopupOpenType
     /// The popup is in the onboarding page. 
     /// </summary>
     Onboarding,
+    AutomaticNoAction, DeepLShortcut, MiniDeepLQuickTranslateDemo, MouseShortClickShortcut, Referral,
+    Shortcut, ShowOnboarding, TrayIcon, Unspecified = Unspecifed, XButton,
 }

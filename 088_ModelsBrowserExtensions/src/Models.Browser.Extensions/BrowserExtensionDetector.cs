@@ -5,7 +5,8 @@ public enum BrowserExtensionState
     Unspecified,
     NotInstalled,
     Deactivated,
-    Activated
+    Activated,
+    Installed = Activated
 }
 
 

@@ -1,4 +1,7 @@
+using System;
 using DeepL.Models.Configuration;
+using DeepL.Utilities.Environment;
+using DeepL.Utilities.Logging;
 using DeepL.Utilities.Program;
 using Xunit;
 
@@ -17,17 +20,25 @@ public class AppConfigurationStoragesTests
     }
 
     [Fact]
-    public void CommandLineConfigWinsOverLocalStorageOnlyForTheSettingsItNames()
+    public void EnvironmentBeatsCommandLineWhichBeatsLocalStorage()
     {
-        var cli = new CliAppConfigurationStorage(new ProgramArguments(["--config:proxy.address=http://127.0.0.1:3128"]));
-        var local = new LocalSettings();
-        var storages = new AppConfigurationStorages(
-            new AppConfigurationStoragesProvider { Storages = [local, cli] },
-            new AppConfigurationSourcePriority());
+        Environment.SetEnvironmentVariable("DEEPL_APP_PROXY_HOST", "127.0.0.2");
+        try
+        {
+            var environment = new EnvironmentAppConfigurationStorage(new EnvironmentVariableManager(NullLogger.Instance));
+            var cli = new CliAppConfigurationStorage(new ProgramArguments(["--config:proxy.host=127.0.0.3", "--config:proxy.port=3128"]));
+            var local = new LocalSettings();
+            var storages = new AppConfigurationStorages(
+                new AppConfigurationStoragesProvider { Storages = [local, cli, environment] },
+                new AppConfigurationSourcePriority());
 
-        var proxyStorage = storages.GetStorageForSetting("proxy.address");
-        Assert.Same(cli, proxyStorage);
-        Assert.Equal("http://127.0.0.1:3128", proxyStorage!.GetValue("proxy.address"));
-        Assert.Same(local, storages.GetStorageForSetting("proxy.user"));
+            Assert.Equal("127.0.0.2", storages.GetStorageForSetting("proxy.host")!.GetValue("proxy.host"));
+            Assert.Equal("3128", storages.GetStorageForSetting("proxy.port")!.GetValue("proxy.port"));
+            Assert.Same(local, storages.GetStorageForSetting("proxy.username"));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("DEEPL_APP_PROXY_HOST", null);
+        }
     }
 }

@@ -3,7 +3,9 @@ namespace DeepL.Models.Utm;
 public enum UtmMedium
 {
 	Unspecified,
-	App
+	App,
+	Windows,
+	MenuApp
 }
 
 public static class UtmMediumExtensions

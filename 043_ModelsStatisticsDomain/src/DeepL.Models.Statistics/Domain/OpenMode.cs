@@ -41,4 +41,7 @@ public enum OpenMode
     /// A file was selected in the application, and the shortcut was used to open it in the Document Translator.
     /// </summary>
     DocumentShortcut,
+    AssistantShortcut, ContextMenu_Classic_empty, DocumentTranslateWithShortcut,
+    IndependentMiniDeepLOnShortcutForProUser, MainWindow, MiniDeepLProFallback, MiniDeepL_Shortcut_Classic,
+    MiniDeepL_Shortcut_Classic_tooLongInputForPro, OpenedByDocument, Shortcut_Classic,
 }

@@ -24,5 +24,10 @@ public enum ViewOpenedKind
     LoginWall,
     InactiveSubscriptionWarning,
     Assistant,
-    FeatureIntroduction
+    FeatureIntroduction,
+    ApiErrorWebView, AssistantPopup, Desktop, DocumentTranslatorExtension, ExternalSite, HistoryOptIn, IMG,
+    InactiveSubscriptionDialog, IntegratedWrite, IntegratedWriteFooter, Link, LocalDocTransBridge,
+    MiniDeepLFilesTranslationPage, MiniDeepLTextTranslationPage, NoView, None, Oidc, Onboarding,
+    OnboardingBlockFreeLoginPageVisitPrivacyPolicy, OpenOtherViewEvent, SettingsWindow, SignUpFlow,
+    TextTranslation, Unknown, WriteView,
 }

@@ -3,11 +3,13 @@ namespace DeepL.Models.Statistics.Domain;
 public enum ExcludedApplicationStatisticForScenario
 {
     Shortcut,
-    Assistant
+    Assistant,
+    ClipboardUpload, Translation,
 }
 
 public enum ExcludedApplicationStatisticKind
 {
     Added,
-    Removed
+    Removed,
+    AssistantDeactivated, List, Removal,
 }

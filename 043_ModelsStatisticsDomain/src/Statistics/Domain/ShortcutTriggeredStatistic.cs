@@ -7,7 +7,8 @@ public class ShortcutTriggeredStatistic(ShortcutTriggeredStatistic.Usage usedFro
         ScreenCapture,
         Translate,
         Write,
-        DocumentTranslate
+        DocumentTranslate,
+        DocumentTranslation, Rewrite, Translation,
     }
 
     public Usage UsedFrom { get; } = usedFrom;

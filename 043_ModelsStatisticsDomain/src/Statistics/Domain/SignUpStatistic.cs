@@ -30,7 +30,8 @@ public class SignUpStatistic(SignUpStatistic.Action userAction) : ViewTrackingSt
         /// <summary>
         /// User has canceled the sign-up.
         /// </summary>
-        SignUpCanceledByUser
+        SignUpCanceledByUser,
+        CancelledByUser, FailedDueToAuthtokenNotFound, Started, Successful,
     }
 
     public Action UserAction { get; } = userAction;

@@ -15,7 +15,12 @@ public class SpeechStatistic(CultureInfo language, SpeechStatistic.SpeechAction 
         InstallCancelClicked,
         InstallationCancelled,
         InstallationSuccessful,
-        InstallationError
+        InstallationError,
+        SpeechInstall_InstallationCanceled, SpeechInstall_InstallationFailed,
+        SpeechInstall_InstallationSucceeded, SpeechInstall_PageShown,
+        SpeechInstall_PageShown_UserClickCancelInstall, SpeechInstall_PageShown_UserClickInstall,
+        SpeechNotAvailable_NotAvailable_Shown, SpeechRestartAsAdmin_ClickedCancel,
+        SpeechRestartAsAdmin_ClickedRestart, SpeechRestartAsAdmin_Shown,
     }
 
     public CultureInfo Language { get; } = language;

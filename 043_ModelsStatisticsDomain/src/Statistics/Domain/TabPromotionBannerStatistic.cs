@@ -7,13 +7,15 @@ public class TabPromotionBannerStatistic : ViewTrackingStatistic
         TextTranslator,
         Write,
         DocTrans,
-        ImageTranslation
+        ImageTranslation,
+        DocumentTranslation,
     }
 
     public enum Action
     {
         BannerDisplayed,
-        BannerDismissed
+        BannerDismissed,
+        Close, Closed, Dismiss, Display, Displayed,
     }
 
     private static ViewOpenedKind Map(BannerTab tab) => tab switch
@@ -25,10 +27,10 @@ public class TabPromotionBannerStatistic : ViewTrackingStatistic
         _ => ViewOpenedKind.Unspecified
     };
 
-    public TabPromotionBannerStatistic(BannerTab bannerTab, Action userAction) : base(Map(bannerTab))
+    public TabPromotionBannerStatistic(BannerTab bannerTab, Action action) : base(Map(bannerTab))
     {
         Tab = bannerTab;
-        UserAction = userAction;
+        UserAction = action;
     }
 
     public BannerTab Tab { get; }

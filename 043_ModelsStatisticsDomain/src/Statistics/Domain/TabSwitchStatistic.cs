@@ -8,7 +8,8 @@ public class TabSwitchStatistic(TabSwitchStatistic.Tab tab) : Statistic
         DocumentTranslator,
         HistoryAndSaved,
         Write,
-        ImageTranslator
+        ImageTranslator,
+        DocTrans, History,
     }
 
     public Tab SwitchedTab { get; } = tab;

@@ -12,7 +12,9 @@ public class TranslationHistoryStatistic : ViewTrackingStatistic
         ConsentGiven,
         ConsentDeclined,
         HistoryEnabled,
-        HistoryDisabled
+        HistoryDisabled,
+        AllItemsDeleted, OptInWindowDisplayed, Opted_in, Opted_out, SingleItemDeleted, UserConsentDenied,
+        UserConsentGiven,
     }
 
     public TranslationHistoryStatistic(Action performedAction, int? historyItemsCount = null)

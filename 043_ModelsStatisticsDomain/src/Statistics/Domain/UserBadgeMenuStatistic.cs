@@ -5,7 +5,8 @@ public class UserBadgeMenuStatistic : ViewTrackingStatistic
     public enum UserBadgeMenuItem
     {
         Account,
-        Logout
+        Logout,
+        AccountPage,
     }
 
     public UserBadgeMenuItem Item { get; }

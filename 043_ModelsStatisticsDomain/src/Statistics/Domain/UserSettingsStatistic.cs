@@ -12,6 +12,9 @@ public class UserSettingsStatistic : Statistic
         ShortcutDeactivated,
         ScreenCaptureShortcutActivated,
         ScreenCaptureShortcutDeactivated,
+        ActivateScreenCapture, ActivateToggleRewriteShortcut, ActivateTranslateShortcut,
+        DeactivateScreenCapture, DeactivateToggleRewriteShortcut, DeactivateTranslateShortcut, QuickAccessApp,
+        QuickAccessTranslator,
     }
 
     public UserSettingsStatistic(Action userAction)

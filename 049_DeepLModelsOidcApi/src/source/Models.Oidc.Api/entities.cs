@@ -21,7 +21,7 @@ namespace DeepL.Models.Oidc.Api
 
         public bool CanUseFormality { get; init; }
 
-        public IDictionary<string, long> FileSizeLimitsInBytes { get; init; }
+        public IDictionary<string, long> FileSizeLimitsInBytes { get; init; } = new Dictionary<string, long>();
 
         public bool CanSpecifyOutputFormat { get; init; }
 

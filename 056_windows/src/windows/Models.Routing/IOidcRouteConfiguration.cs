@@ -3,7 +3,6 @@ using DeepL.Utilities.Url;
 
 namespace DeepL.Models.Routing;
 
-[ExcludeFromCodeCoverage]
 public interface IOidcRouteConfiguration
 {
     IUrl RedirectUrl { get; }

@@ -5,6 +5,7 @@ namespace DeepL.Models.Routing;
 public enum RegionalizedService
 {
     OneShot,
+    Ita = OneShot, // revision skew: InteractiveTextClient resolves the ITA one-shot route by this name
 }
 
 public interface IRegionalizedServiceMapper

@@ -6,6 +6,7 @@ public enum RouteServer
     Test,
     Local,
     Direct,
+    Default = Live, // revision skew: SessionManagerConfiguration
 }
 
 public interface IServerInformation

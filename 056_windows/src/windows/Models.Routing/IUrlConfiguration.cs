@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace DeepL.Models.Routing;
 
-[ExcludeFromCodeCoverage]
 public interface IUrlConfiguration
 {
     bool HasErrors { get; }

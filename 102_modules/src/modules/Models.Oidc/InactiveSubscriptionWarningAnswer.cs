@@ -3,5 +3,8 @@ namespace DeepL.Models.Oidc;
 public enum InactiveSubscriptionWarningAnswer {
     Continue,
     Cancel,
-    Inconclusive
+    Inconclusive,
+    OK = Continue, // revision skew: InactiveSubscriptionChecker
+    Canceled = Cancel, // revision skew: InactiveSubscriptionWarningPresenter
+    AlreadyVisible = Inconclusive // revision skew: InactiveSubscriptionWarningPresenter
 }

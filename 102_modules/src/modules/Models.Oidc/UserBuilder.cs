@@ -1,5 +1,4 @@
 using DeepL.Models.Oidc.Api;
-using DeepL.Models.Oidc.Extensions;
 using DeepL.Utilities.DI;
 
 namespace DeepL.Models.Oidc;

@@ -1,9 +1,9 @@
 namespace DeepL.Models.Voice.Builders;
 
-internal sealed class VoiceTranscriptionBuilder(TimeSpan? buffer = null) : IVoiceTranscription
+internal sealed class VoiceTranscriptionBuilder(TimeSpan? bufferTime = null) : IVoiceTranscription
 {
     private readonly TimeSpan
-                       buffer            = buffer ?? TimeSpan.FromSeconds(10);
+                       buffer            = bufferTime ?? TimeSpan.FromSeconds(10);
     private readonly SortedList<TimeSpan, VoiceTextPart>
                        transcriptionParts = [];
     private readonly object  ioLock = new();

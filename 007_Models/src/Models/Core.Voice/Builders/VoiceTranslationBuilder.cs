@@ -1,9 +1,9 @@
 namespace DeepL.Models.Voice.Builders;
 
-internal sealed class VoiceTranslationBuilder(TimeSpan? buffer = null) : IVoiceTranslation
+internal sealed class VoiceTranslationBuilder(TimeSpan? bufferTime = null) : IVoiceTranslation
 {
     private readonly TimeSpan
-                       buffer            = buffer ?? TimeSpan.FromSeconds(10);
+                       buffer            = bufferTime ?? TimeSpan.FromSeconds(10);
     private readonly SortedList<TimeSpan, VoiceTextPart>
                        translationParts = [];
     private readonly object  ioLock = new();

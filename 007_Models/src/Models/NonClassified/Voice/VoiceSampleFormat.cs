@@ -7,5 +7,7 @@ public enum VoiceSampleFormat
 	Signed32,
 	Signed64,
 	Float,
-	Double
+	Double,
+	Pcm16LowByteFirst = Signed16, PcmFloat32LowByteFirst = Float, PcmFloat64LowByteFirst = Double,
+	Pcm8Signed, Pcm16HighByteFirst, PcmFloat32HighByteFirst,
 }

@@ -14,7 +14,7 @@ sealed class TextDiffer : ITextDiffer, IContainerInstance {
         //NOTE: Ignore case here, as change of capitalization is not important for the user when comparing code outputs.
         var diffResult = SideBySideDiffBuilder.Diff(Differ.Instance, oldText, newText,
                                                     ignoreCase: true, ignoreWhiteSpace: false,
-                                                    new LineChunker(), new WordChunker());
+                                                    lineChunker: new LineChunker(), wordChunker: new WordChunker());
 
         //NOTE: HasDifferences == false means there are zero lines in the NewText because it's just *one* line that is unchanged.
         // We have to take care of the trivial case where no lines are different for this to work.

@@ -1,0 +1,6 @@
+namespace DeepL.Models.ABExperimentation;
+
+internal sealed class AbManageExperimentsConfiguration : IAbManageExperimentsConfiguration
+{
+    public TimeSpan UpdateInterval => TimeSpan.FromHours(2);
+}

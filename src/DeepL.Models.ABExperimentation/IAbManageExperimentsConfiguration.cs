@@ -1,0 +1,6 @@
+namespace DeepL.Models.ABExperimentation;
+
+public interface IAbManageExperimentsConfiguration
+{
+    TimeSpan UpdateInterval { get; }
+}

@@ -1,0 +1,6 @@
+namespace DeepL.Models.NativeMessaging;
+
+public interface INativeMessageReceivedStatisticSender
+{
+    void Send(NativeMessage message);
+}

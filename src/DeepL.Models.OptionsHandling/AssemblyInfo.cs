@@ -1,0 +1,5 @@
+namespace DeepL.Models.OptionsHandling;
+
+internal class AssemblyInfo
+{
+}

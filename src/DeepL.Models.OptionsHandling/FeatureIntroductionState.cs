@@ -1,0 +1,8 @@
+namespace DeepL.Models.OptionsHandling;
+
+public enum FeatureIntroductionState
+{
+    Unknown,
+    NotStarted,
+    Completed,
+}

@@ -1,0 +1,9 @@
+namespace DeepL.Models.Statistics.ClientInformation;
+
+public enum StatisticUiTheme
+{
+    Undefined,
+    Light,
+    Dark,
+    System
+}

@@ -1,0 +1,9 @@
+namespace DeepL.Models.Statistics;
+
+public enum BrowserExtensionStatisticState
+{
+    Unspecified,
+    NotInstalled,
+    Activated,
+    Deactivated
+}

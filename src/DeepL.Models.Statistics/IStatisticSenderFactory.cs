@@ -1,0 +1,6 @@
+namespace DeepL.Models.Statistics;
+
+public interface IStatisticSenderFactory
+{
+    IStatisticSender Create();
+}

@@ -1,0 +1,6 @@
+namespace DeepL.Models.Tooling.Features;
+
+public interface ITextTranslationRequester
+{
+    Task<TextTranslationResult> TranslateAsync(TextTranslationRequest translationRequest, CancellationToken cancellationToken = default);
+}

@@ -1,0 +1,9 @@
+using System.Globalization;
+
+namespace DeepL.Models.Tooling.Features;
+
+public sealed record TextTranslationResult(
+    CultureInfo SourceLanguage,
+    CultureInfo TargetLanguage,
+    string SourceText,
+    string TargetText);

@@ -1,0 +1,8 @@
+namespace DeepL.Models.Translator;
+
+public enum FormalityMode
+{
+    Automatic,
+    Formal,
+    Informal
+}

@@ -1,0 +1,6 @@
+namespace DeepL.Persistence.ABExperimentation;
+
+public sealed class AbExperimentationOverridesEntity
+{
+    public List<AbExperimentOverwriteEntity> Overrides { get; set; } = [];
+}

@@ -1,0 +1,3 @@
+namespace DeepL.Persistence.ABExperimentation;
+
+internal interface IAbExperimentationOverridesRepository : IRepository<AbExperimentationOverridesEntity>;

@@ -1,0 +1,3 @@
+namespace DeepL.Persistence.DeveloperOptions;
+
+internal interface IDeveloperOptionsRepository : IRepository<DeveloperOptionsEntity>;

@@ -1,0 +1,5 @@
+namespace DeepL.Persistence.Option;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,6 @@
+using DeepL.Models.TranslationHistory;
+
+namespace DeepL.Persistence.TranslationHistory;
+
+// The translation history of one user (see TranslationHistoryDatabaseRepository).
+internal interface ITranslationHistoryDatabaseRepository : IDatabaseRepository<TranslationHistoryItem>;

@@ -1,0 +1,5 @@
+using DeepL.Models.TranslationHistory;
+
+namespace DeepL.Persistence.TranslationHistory;
+
+internal interface ITranslationHistoryUserConsentDatabaseRepository : IDatabaseRepository<TranslationHistoryUserConsent>;

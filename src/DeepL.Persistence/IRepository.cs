@@ -1,0 +1,8 @@
+namespace DeepL.Persistence;
+
+public interface IRepository<T>
+{
+    T Entity { get; }
+
+    void Save();
+}

@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.Settings;
+
+public enum LoginWallState
+{
+    Unknown
+}

@@ -1,0 +1,8 @@
+namespace Utilities.DotNet;
+
+// Names of the projects that assemblies declare InternalsVisibleTo for. The namespace is `Utilities.DotNet`
+// because its user imports it at file level (089_UtilitiesRegistry/.../AssemblyInfo.cs).
+public static class DotNetProject
+{
+    public const string UnitTests = "DeepL.Tests";
+}

@@ -1,0 +1,7 @@
+// Stand-in for Statsig (not served; no network): the environment tiers.
+namespace Statsig;
+
+public enum EnvironmentTier
+{
+    Production
+}
