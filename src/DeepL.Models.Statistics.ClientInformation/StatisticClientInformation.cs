@@ -1,4 +1,5 @@
 using System.Globalization;
+using DeepL.Models.ABExperimentation;
 using DeepL.Models.Configuration;
 
 namespace DeepL.Models.Statistics.ClientInformation;
@@ -21,4 +22,7 @@ public sealed class StatisticClientInformation
 
     // App configuration settings not at their default: setting name -> where it is configured.
     public IDictionary<string, AppConfigurationSource> AppConfiguration { get; } = new Dictionary<string, AppConfigurationSource>();
+
+    // The A/B experiments the app runs with (set by StatisticHub).
+    public IReadOnlyList<IAbExperiment> AbExperiments { get; set; } = [];
 }

@@ -1,6 +1,7 @@
 using DeepL.Models.Oidc.Api;
 using DeepL.Models.OptionsHandling;
 using DeepL.Utilities;
+using DeepL.Utilities.Native;
 using DeepL.ViewModels.Settings;
 
 namespace DeepL.Persistence.Option.Entities;
@@ -17,6 +18,9 @@ internal sealed class Options
     public bool IsCustomTranslateTextKeyEnabled { get; set; }
     public bool IsScreenCaptureEnabled { get; set; } = true;
     public bool IsRewriteTextEnabled { get; set; } = true;
+    public ShortcutKey TranslateTextCustomKey { get; set; } = ShortcutKey.DefaultCustomTextShortcutKey;
+    public ShortcutKey ScreenCaptureKey { get; set; } = ShortcutKey.DefaultScreenCaptureShortcutKey;
+    public ShortcutKey RewriteTextKey { get; set; } = ShortcutKey.DefaultRewriteTextShortcutKey;
 
     public List<ProcessInfo> ProcessBlacklist { get; set; } = [];
 

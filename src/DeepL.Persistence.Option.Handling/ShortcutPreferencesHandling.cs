@@ -3,24 +3,28 @@ using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using DeepL.Models.OptionsHandling;
+using DeepL.Models.Shortcuts;
 using DeepL.Persistence.Option.Entities;
 using DeepL.Utilities.DI;
 using DeepL.Utilities.Extensions;
+using DeepL.Utilities.Native;
 
 namespace DeepL.Persistence.Option.Handling;
 
-// Which shortcuts are on. The keys themselves (and the check against ReservedShortcuts) come with ShortcutKey.
+// Which shortcuts are on and their keys. A stored key that is reserved (e.g. Ctrl + C) reads as the default.
 internal sealed class ShortcutPreferencesHandling : IShortcutPreferencesHandling, IContainerInstance, IDisposable
 {
     private readonly IRepository<Options> repository;
+    private readonly IReservedShortcuts reservedShortcuts;
     private readonly CompositeDisposable compositeDisposable = new();
     private readonly Subject<Unit> customShortcutKeyChanges;
     private readonly Subject<Unit> screenCaptureChanges;
     private readonly Subject<Unit> rewriteTextChanges;
 
-    public ShortcutPreferencesHandling(IRepository<Options> repository)
+    public ShortcutPreferencesHandling(IRepository<Options> repository, IReservedShortcuts reservedShortcuts)
     {
         this.repository = repository;
+        this.reservedShortcuts = reservedShortcuts;
         customShortcutKeyChanges = new Subject<Unit>().DisposeLaterBy(compositeDisposable);
         screenCaptureChanges = new Subject<Unit>().DisposeLaterBy(compositeDisposable);
         rewriteTextChanges = new Subject<Unit>().DisposeLaterBy(compositeDisposable);
@@ -36,10 +40,22 @@ internal sealed class ShortcutPreferencesHandling : IShortcutPreferencesHandling
         set => Set(repository.Entity.IsCustomTranslateTextKeyEnabled, value, options => options.IsCustomTranslateTextKeyEnabled = value, customShortcutKeyChanges);
     }
 
+    public ShortcutKey TranslateTextCustomKey
+    {
+        get => NotReserved(repository.Entity.TranslateTextCustomKey, ShortcutKey.DefaultCustomTextShortcutKey);
+        set => Set(repository.Entity.TranslateTextCustomKey, value, options => options.TranslateTextCustomKey = value, customShortcutKeyChanges);
+    }
+
     public bool IsScreenCaptureEnabled
     {
         get => repository.Entity.IsScreenCaptureEnabled;
         set => Set(repository.Entity.IsScreenCaptureEnabled, value, options => options.IsScreenCaptureEnabled = value, screenCaptureChanges);
+    }
+
+    public ShortcutKey ScreenCaptureKey
+    {
+        get => NotReserved(repository.Entity.ScreenCaptureKey, ShortcutKey.DefaultScreenCaptureShortcutKey);
+        set => Set(repository.Entity.ScreenCaptureKey, value, options => options.ScreenCaptureKey = value, screenCaptureChanges);
     }
 
     public bool IsRewriteTextEnabled
@@ -48,9 +64,20 @@ internal sealed class ShortcutPreferencesHandling : IShortcutPreferencesHandling
         set => Set(repository.Entity.IsRewriteTextEnabled, value, options => options.IsRewriteTextEnabled = value, rewriteTextChanges);
     }
 
-    private void Set(bool oldValue, bool newValue, Action<Options> set, ISubject<Unit> changes)
+    public ShortcutKey RewriteTextKey
     {
-        if (oldValue == newValue)
+        get => NotReserved(repository.Entity.RewriteTextKey, ShortcutKey.DefaultRewriteTextShortcutKey);
+        set => Set(repository.Entity.RewriteTextKey, value, options => options.RewriteTextKey = value, rewriteTextChanges);
+    }
+
+    public bool IsDefaultRewriteShortcut => RewriteTextKey == ShortcutKey.DefaultRewriteTextShortcutKey;
+
+    private ShortcutKey NotReserved(ShortcutKey shortcutKey, ShortcutKey defaultShortcutKey) =>
+        reservedShortcuts.IsReservedShortcut(shortcutKey) ? defaultShortcutKey : shortcutKey;
+
+    private void Set<T>(T oldValue, T newValue, Action<Options> set, ISubject<Unit> changes)
+    {
+        if (EqualityComparer<T>.Default.Equals(oldValue, newValue))
         {
             return;
         }

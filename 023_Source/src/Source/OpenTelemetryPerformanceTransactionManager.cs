@@ -44,7 +44,7 @@ internal sealed partial class OpenTelemetryPerformanceTransactionManager : ICont
         tracerProvider = CreateTracerProvider();
     }
 
-    private void ConfigureGrpc(GrpcClientInstrumentationOptions options)
+    private void ConfigureGrpc(GrpcClientTraceInstrumentationOptions options)
     {
         options.EnrichWithHttpRequestMessage += EnrichRequestWithTraceId;
     }

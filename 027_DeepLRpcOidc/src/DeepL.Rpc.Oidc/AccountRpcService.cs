@@ -39,8 +39,7 @@ internal sealed class AccountRpcService : GrpcClientBase<AccountService.AccountS
             {
                 AppType = AppType.Translator
             }, new CallOptions(headers: metadataProvider.Value.Metadata, cancellationToken: cancellationToken,
-                deadline: GetDeadline(),
-                waitForReady: true)));
+                deadline: GetDeadline()).WithWaitForReady(true)));
         logger.Info("Getting user features finished");
         var userFeatures = UserFeaturesBuilder.Create(response);
         logger.Info("Build user features: {UserFeatures}", userFeatures);
@@ -61,8 +60,7 @@ internal sealed class AccountRpcService : GrpcClientBase<AccountService.AccountS
                     AppType = AppType.Translator,
                     PlanId = planId
                 }, new CallOptions(headers: metadataProvider.Value.Metadata, cancellationToken: cancellationToken,
-                    deadline: GetDeadline(),
-                    waitForReady: true)));
+                    deadline: GetDeadline()).WithWaitForReady(true)));
 
             cached = UserFeaturesBuilder.Create(response, planId);
             logger.Info("Getting user features for '{PlanId}' finished", planId);

@@ -1,5 +1,6 @@
 namespace DeepL.Rpc.Oidc;
 
+using System.Net.Http;
 using IdentityModel.OidcClient;
 
 internal interface IOidcHttpClientFactory

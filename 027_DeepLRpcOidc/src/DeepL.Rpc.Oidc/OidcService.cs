@@ -155,12 +155,12 @@ internal sealed class OidcService : IOidcService
     {
         return error switch
         {
-            "access_denied" => AuthorizationError.RefreshTokenRequired,
-            "invalid_grant" => AuthorizationError.RefreshTokenRequired,
-            "expired_token" => AuthorizationError.RefreshTokenRequired,
-            "UserCancel" => AuthorizationError.Cancelled,
-            "browser_error" => AuthorizationError.BrowserError,
-            _ => AuthorizationError.Unknown
+            "access_denied" => AuthorizationError.InvalidCredentials,
+            "invalid_grant" => AuthorizationError.InvalidCredentials,
+            "expired_token" => AuthorizationError.InvalidCredentials,
+            "UserCancel" => AuthorizationError.UserCancelled,
+            "browser_error" => AuthorizationError.ExternalBrowserError,
+            _ => AuthorizationError.Other
         };
     }
 
@@ -228,8 +228,8 @@ internal sealed class OidcService : IOidcService
     {
         return error switch
         {
-            "UserCancel" => LogoutError.Cancelled,
-            _ => LogoutError.BrowserError
+            "UserCancel" => LogoutError.UserCancelled,
+            _ => LogoutError.Other
         };
     }
 

@@ -1,6 +1,5 @@
 using DeepL.Utilities.DI;
 using DeepL.Utilities.Logging;
-using IdentityModel.OidcClient;
 using IdentityModel.OidcClient.Results;
 using Polly;
 using Polly.CircuitBreaker;

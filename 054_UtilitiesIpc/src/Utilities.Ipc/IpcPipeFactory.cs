@@ -9,11 +9,12 @@ public sealed class IpcPipeFactory
     private const string localComputer = ".";
 
     private readonly string pipeName;
-    private readonly PipeSecurity pipeSecurity;
+    private readonly PipeSecurity? pipeSecurity;
 
     public IpcPipeFactory(IpcPipeConfig config)
     {
         pipeName = config.Name;
+        if (!OperatingSystem.IsWindows()) return; // pipe access rules exist on Windows only
         var sid = new SecurityIdentifier(WellKnownSidType.AuthenticatedUserSid, null);
         pipeSecurity = new PipeSecurity();
 
@@ -25,6 +26,8 @@ public sealed class IpcPipeFactory
 
     public NamedPipeServerStream CreateServer()
     {
+        if (pipeSecurity is null)
+            return new NamedPipeServerStream(pipeName, PipeDirection.In, NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
         return NamedPipeServerStreamAcl.Create(pipeName, PipeDirection.In, NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Byte,
             PipeOptions.Asynchronous, 0, 0, pipeSecurity);
     }

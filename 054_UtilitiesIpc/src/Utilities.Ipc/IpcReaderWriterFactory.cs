@@ -2,6 +2,7 @@ using System.IO;
 using System.Text;
 using DeepL.Utilities.Json;
 using Newtonsoft.Json;
+using JsonConvert = DeepL.Utilities.Json.JsonConvert;
 
 namespace DeepL.Utilities.Ipc;
 

@@ -9,10 +9,10 @@ public interface IAudioService
 	IAudioCapture CreateAudioCapture(
 		IAudioService.AudioCaptureType audioCaptureType,
 		int sampleRate = 16000,
-		int bits = 16,
-		TimeSpan? bufferDuration = null,
-		IAudioDevice? capturingDevice = null,
-		string? writeRecordingToFile = null);
+		int bitDepth = 16,
+		TimeSpan? bufferTime = null,
+		IAudioDevice? audioDevice = null,
+		string? filePathIfCapturesToFile = null);
 
 	public enum AudioCaptureType
 	{

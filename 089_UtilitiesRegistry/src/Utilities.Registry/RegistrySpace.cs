@@ -3,5 +3,7 @@ namespace DeepL.Utilities.Registry;
 public enum RegistrySpace
 {
     CurrentUser,
-    LocalMachine
+    LocalMachine,
+    User = CurrentUser,
+    Machine = LocalMachine
 }

@@ -9,6 +9,10 @@ public enum WriteStyle
     /// No specific write style is specified, resulting in default formatting behavior.
     /// </summary>
     Unspecified,
+    // revision skew: callers name "no style" Default (QuickWrite), PreferNoStyle (InteractiveTextClient), Wording (IInteractiveTextClientRequestFactory)
+    Default = Unspecified,
+    PreferNoStyle = Unspecified,
+    Wording = Unspecified,
 
     /// <summary>
     /// Simplifies the text by using plain, familiar vocabulary and short sentences.

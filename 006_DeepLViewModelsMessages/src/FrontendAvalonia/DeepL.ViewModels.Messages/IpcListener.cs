@@ -1,10 +1,8 @@
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using DeepL.Utilities.Constants;
-using DeepL.Utilities.Error;
 using DeepL.Utilities.Events;
 using DeepL.Utilities.Ipc;
-using DeepL.Utilities.Logger;
 using DeepL.Utilities.Scheduling;
 
 namespace DeepL.ViewModels.Messages;

@@ -1,5 +1,6 @@
 namespace DeepL.Rpc.Oidc.Browser;
 
+using System.Net.Http;
 using DeepL.Models.Oidc.Api;
 using DeepL.Rpc.Http;
 using IdentityModel.OidcClient;

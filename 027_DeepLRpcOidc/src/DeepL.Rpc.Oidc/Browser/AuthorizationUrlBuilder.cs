@@ -15,7 +15,7 @@ internal sealed class AuthorizationUrlBuilder : IAuthorizationUrlBuilder
 
     public string Build(IUrl baseUrl, AuthorizationInfo authorizationInfo)
     {
-        if (authorizationInfo.AuthorizationMode == AuthorizationMode.Registration)
+        if (authorizationInfo.AuthorizationMode == AuthorizationMode.SignUp)
         {
             var builder = baseUrl
                 .AppendQuery(new SimpleUrlQuery("prompt", "create"))

@@ -8,6 +8,7 @@ using DeepL.Models.OptionsHandling;
 using DeepL.Models.Routing;
 using DeepL.Utilities.DI;
 using DeepL.Utilities.Extensions.UriStringExtensions;
+using DeepL.Utilities.Logging;
 using DeepL.Utilities.Process;
 using DeepL.Utilities.Url;
 using IdentityModel.OidcClient;

@@ -77,7 +77,7 @@ internal sealed class LocalDiscoveryDataProvider : ILocalDiscoveryDataProvider
     
     private string DetermineLocalFilename()
     {
-        var localDiscoveryFile = ServerInformation.Server == RouteServer.TestServer
+        var localDiscoveryFile = ServerInformation.Server == RouteServer.Test
             ? AppSpecificPaths.LocalOidcDiscoveryTestFile
             : AppSpecificPaths.LocalOidcDiscoveryFile;
         return localDiscoveryFile;

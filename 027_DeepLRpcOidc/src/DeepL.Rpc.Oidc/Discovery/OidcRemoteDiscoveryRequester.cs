@@ -3,6 +3,7 @@ namespace DeepL.Rpc.Oidc.Discovery;
 using DeepL.Models.Routing;
 using DeepL.Rpc.Http;
 using DeepL.Utilities.DI;
+using DeepL.Utilities.Logging;
 
 internal sealed class OidcRemoteDiscoveryRequester : IOidcRemoteDiscoveryRequester, IContainerInstance
 {

@@ -1,6 +1,7 @@
 namespace DeepL.Rpc.Oidc.Discovery;
 
 using DeepL.Utilities.DI;
+using DeepL.Utilities.Logging;
 using Newtonsoft.Json;
 
 internal sealed class RemoteDiscoveryDataProvider : IRemoteDiscoveryDataProvider, IContainerInstance

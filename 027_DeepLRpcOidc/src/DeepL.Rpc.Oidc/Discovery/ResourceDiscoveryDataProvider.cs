@@ -2,6 +2,7 @@ namespace DeepL.Rpc.Oidc.Discovery;
 
 using System.Reflection;
 using DeepL.Models.Routing;
+using DeepL.Utilities.Logging;
 
 internal sealed class ResourceDiscoveryDataProvider : IResourceDiscoveryDataProvider
 {

@@ -42,7 +42,7 @@ internal sealed class LegacyRenewRequester : ILegacyRenewRequester
         {
             AccessToken = response.AccessToken,
             AccessTokenExpiration = DateTimeOffset.Now.AddSeconds(response.ExpiresIn),
-            Error = RenewError.Success,
+            Error = RenewError.None,
             ErrorText = string.Empty,
             NewRefreshToken = response.RefreshToken,
             NewIdentityToken = response.IdentityToken,
@@ -62,7 +62,7 @@ internal sealed class LegacyRenewRequester : ILegacyRenewRequester
                 Address = oidcClient.Options.ProviderInformation.TokenEndpoint,
                 ClientId = oidcClient.Options.ClientId,
                 ClientSecret = oidcClient.Options.ClientSecret,
-                ClientAssertion = await oidcClient.Options.GetClientAssertionAsync(),
+                ClientAssertion = oidcClient.Options.ClientAssertion,
                 ClientCredentialStyle = oidcClient.Options.TokenClientCredentialStyle,
                 RefreshToken = refreshToken.Token,
                 Parameters =
@@ -101,11 +101,11 @@ internal sealed class LegacyRenewRequester : ILegacyRenewRequester
     {
         return error switch
         {
-            "access_denied" => RenewError.AccessDenied,
-            "invalid_grant" => RenewError.AccessDenied,
-            "expired_token" => RenewError.AccessDenied,
-            "UserCancel" => RenewError.Cancelled,
-            _ => RenewError.WellKnownCodes,
+            "access_denied" => RenewError.NoAccess,
+            "invalid_grant" => RenewError.NoAccess,
+            "expired_token" => RenewError.NoAccess,
+            "UserCancel" => RenewError.UserCancelled,
+            _ => RenewError.Other,
         };
     }
 

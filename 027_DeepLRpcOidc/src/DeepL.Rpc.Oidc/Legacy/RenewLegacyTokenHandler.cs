@@ -59,7 +59,7 @@ internal sealed class RenewLegacyTokenHandler : IRenewLegacyTokenHandler
         {
             AccessToken = oldAccessToken.Token,
             AccessTokenExpiration = oldAccessToken.ExpiresAt,
-            Error = RenewError.ConnectionError,
+            Error = RenewError.TransientError,
             ErrorText = string.Empty,
         };
     }
@@ -70,7 +70,7 @@ internal sealed class RenewLegacyTokenHandler : IRenewLegacyTokenHandler
         {
             AccessToken = string.Empty,
             AccessTokenExpiration = DateTimeOffset.MinValue,
-            Error = RenewError.WellKnownCodes,
+            Error = RenewError.Other,
             ErrorText = $"{exception.GetType().Name}: {exception.Message}",
         };
     }

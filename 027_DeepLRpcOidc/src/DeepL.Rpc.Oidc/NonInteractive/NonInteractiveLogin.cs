@@ -24,7 +24,7 @@ internal sealed class NonInteractiveLogin : INonInteractiveLogin
     {
         try
         {
-            using var client = CreateClient(oidcClient.Options);
+            var client = CreateClient(oidcClient.Options);
 
             var request = new PasswordTokenRequest
             {
@@ -42,13 +42,13 @@ internal sealed class NonInteractiveLogin : INonInteractiveLogin
                 var errorResult = new AuthorizationResult();
                 if (token.Error is not null)
                 {
-                    errorResult.Error = MapLoginError(token.Error);
+                    errorResult = errorResult with { Error = MapLoginError(token.Error) };
                 }
                 else
                 {
-                    errorResult.Error = AuthorizationError.WellKnownCodes;
+                    errorResult = errorResult with { Error = AuthorizationError.Other };
                 }
-                errorResult.ErrorText = token.ErrorDescription ?? string.Empty;
+                errorResult = errorResult with { ErrorText = token.ErrorDescription ?? string.Empty };
 
                 return errorResult;
             }
@@ -58,7 +58,7 @@ internal sealed class NonInteractiveLogin : INonInteractiveLogin
             {
                 return new AuthorizationResult
                 {
-                    Error = AuthorizationError.WellKnownCodes,
+                    Error = AuthorizationError.Other,
                     ErrorText = "Cannot read identity token",
                 };
             }
@@ -76,7 +76,7 @@ internal sealed class NonInteractiveLogin : INonInteractiveLogin
                     : Guid.Empty,
                 UserName = GetClaimValueOrEmpty(idToken.Claims, "name"),
                 UserEmail = GetClaimValueOrEmpty(idToken.Claims, "email"),
-                Error = AuthorizationError.Success,
+                Error = AuthorizationError.None,
                 ErrorText = string.Empty,
             };
 
@@ -86,7 +86,7 @@ internal sealed class NonInteractiveLogin : INonInteractiveLogin
         {
             return new AuthorizationResult
             {
-                Error = AuthorizationError.WellKnownCodes,
+                Error = AuthorizationError.Other,
                 ErrorText = ex.ToString(),
             };
         }
@@ -117,11 +117,11 @@ internal sealed class NonInteractiveLogin : INonInteractiveLogin
     {
         return error switch
         {
-            "access_denied" => AuthorizationError.AccessDenied,
-            "invalid_grant" => AuthorizationError.AccessDenied,
-            "expired_token" => AuthorizationError.AccessDenied,
-            "UserCancel" => AuthorizationError.Cancelled,
-            _ => AuthorizationError.WellKnownCodes,
+            "access_denied" => AuthorizationError.InvalidCredentials,
+            "invalid_grant" => AuthorizationError.InvalidCredentials,
+            "expired_token" => AuthorizationError.InvalidCredentials,
+            "UserCancel" => AuthorizationError.UserCancelled,
+            _ => AuthorizationError.Other,
         };
     }
 }

@@ -24,6 +24,8 @@ public interface IRouteConfiguration : IUrlConfiguration
 
     IUrl AccountUrl { get; }
 
+    IUrl AbExperimentationUrl { get; }
+
     IUrl StatisticsUrl { get; }
 
     IUrl ItaOneShotUrl { get; }

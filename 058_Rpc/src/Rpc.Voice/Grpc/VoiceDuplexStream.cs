@@ -23,7 +23,7 @@ internal sealed class VoiceDuplexStream : IDisposable, ITransient
     private static readonly VoiceResponse.ResponseOneofCase[] responseCasesNotLogged =
     [
         VoiceResponse.ResponseOneofCase.StreamAudioChunkResponse,
-        VoiceResponse.ResponseOneofCase.ObtainTranspiledStreamDataResponse,
+        VoiceResponse.ResponseOneofCase.ObtainTranscriptionStreamDataResponse,
         VoiceResponse.ResponseOneofCase.ObtainTranslationStreamDataResponse
     ];
     private static readonly VoiceRequest.RequestOneofCase[] requestCasesNotLogged =

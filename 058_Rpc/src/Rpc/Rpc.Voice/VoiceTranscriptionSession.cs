@@ -1,3 +1,4 @@
+using DeepL.Models.Voice;
 using DeepL.Models.Voice.Builders;
 using DeepL.PB.Voice;
 using DeepL.Rpc.Voice.Grpc;

@@ -83,9 +83,8 @@ internal sealed class NAudioCapture : IAudioCapture, IDisposable
 			audioOutputCapture.StartRecording();
 		}
 
-		waveBuffer = new BufferedWaveProvider(waveFormat)
+		waveBuffer = new BufferedWaveProvider(waveFormat, captureMetrics.MaxBufferedDuration)
 		{
-			BufferDuration = captureMetrics.MaxBufferedDuration,
 			DiscardOnBufferOverflow = true,
 			ReadFully = false,
 		};
@@ -130,7 +129,7 @@ internal sealed class NAudioCapture : IAudioCapture, IDisposable
 		int index,
 		int length)
 	{
-		int bytesRead = waveBuffer?.Read(data, index, length) ?? 0;
+		int bytesRead = waveBuffer?.Read(data.AsSpan(index, length)) ?? 0;
 
 		captureMetrics.BufferedDuration = waveBuffer?.BufferedDuration ?? TimeSpan.Zero;
 		captureMetrics.BufferedByteCount = waveBuffer?.BufferedBytes ?? 0;

@@ -28,4 +28,7 @@ public enum FeatureGate
     /// </summary>
     [FeatureGateValue("pt-1446-send-feature-usage-history")]
     SendFeatureUsageHistoryGate = 3,
+    // revision skew: UrlResolverFactory names the regionalization gate (cell addresses, RegionalizedUrlResolver) NextGenCheckout
+    [FeatureGateValue("pt-1598-ecosystem-windows-regionalization-support")]
+    NextGenCheckout = RegionalizationSupportGate,
 }

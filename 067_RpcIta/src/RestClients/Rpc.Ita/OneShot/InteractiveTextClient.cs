@@ -132,6 +132,8 @@ internal sealed class InteractiveTextClient : IInteractiveTextClient, IContainer
         return new DetectLanguageResult(DetectionWasSuccessful: true, translationResult.SourceLanguage);
     }
 
+    async Task<TextLanguageDetectionResponse> ITextLanguageDetector.DetectLanguageAsync(TextTranslationRequest translationRequest, CancellationToken cancellationToken) => new((await DetectLanguageAsync(translationRequest, cancellationToken)).DetectedLanguage!);
+
     public async Task<System.Globalization.CultureInfo?> TryDetectLanguageAsync(TextTranslationRequest translationRequest,
         TimeSpan? timeout = null)
     {
@@ -391,7 +393,7 @@ internal sealed class InteractiveTextClient : IInteractiveTextClient, IContainer
                 retryCount: mayRetryCount,
                 sleepDurationProvider: retryAttempt =>
                     TimeSpan.FromSeconds(Math.Pow(2, retryAttempt - 1)),
-                onRetry: (lastException, waitTime, tryCount, _) =>
+                onRetryAsync: (lastException, waitTime, tryCount, _) =>
                 {
                     Logger.Info(
                         "Translation via ita one-shot failed. Retrying after {WaitTime} seconds. (Try {TryCount} of {MaxTries}). Exception: {Exception}",

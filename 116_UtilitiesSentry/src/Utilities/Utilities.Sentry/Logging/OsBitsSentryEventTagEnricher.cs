@@ -9,7 +9,7 @@ namespace DeepL.Utilities.Sentry.Logging
 
         public OsBitsSentryEventTagEnricher()
         {
-            bitTag["os.bits"] = Environment.Is64BitOperatingSystem ? "64" : "32";
+            bitTag["os.bits"] = global::System.Environment.Is64BitOperatingSystem ? "64" : "32";
         }
 
         public IDictionary<string, string> GetTagsForSentryEvent()

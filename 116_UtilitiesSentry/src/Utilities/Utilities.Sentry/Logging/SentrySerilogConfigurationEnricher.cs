@@ -7,6 +7,7 @@ using Sentry.Serilog;
 using DeepL.Utilities.Logging;
 using Serilog;
 using Serilog.Events;
+using ILogger = DeepL.Utilities.Logging.ILogger;
 
 namespace DeepL.Utilities.Sentry.Logging
 {

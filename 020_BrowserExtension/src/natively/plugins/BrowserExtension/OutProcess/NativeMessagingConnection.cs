@@ -39,7 +39,7 @@ internal sealed class NativeMessagingConnection(
 		{
 			var writer = new StreamWriter(pipeServer, new UTF8Encoding(false), 65536, true)
 			{
-				NewLine = Environment.NewLine,
+				NewLine = System.Environment.NewLine,
 			};
 			SendMessages(writer);
 		});

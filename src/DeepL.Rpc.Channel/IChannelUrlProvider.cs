@@ -1,0 +1,7 @@
+namespace DeepL.Rpc.Channel;
+
+// The address a gRPC channel connects to.
+public interface IChannelUrlProvider
+{
+    Uri Address { get; }
+}

@@ -1,0 +1,6 @@
+namespace DeepL.Rpc.Oidc.Discovery;
+
+// The discovery data requested from the discovery endpoint (OidcRemoteDiscoveryRequester).
+internal interface IRemoteDiscoveryDataProvider : IDiscoveryDataProvider
+{
+}

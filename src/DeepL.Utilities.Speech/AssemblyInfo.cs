@@ -1,0 +1,5 @@
+namespace DeepL.Utilities.Speech;
+
+internal class AssemblyInfo
+{
+}

@@ -1,0 +1,9 @@
+namespace DeepL.Utilities.Speech;
+
+// One text being read aloud.
+public interface ISpeaking
+{
+    bool IsSpeaking { get; }
+
+    void Cancel();
+}

@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Immutable;
+using System.Globalization;
+using System.Linq;
+using System.Reactive;
+using System.Reactive.Linq;
+using System.Threading.Tasks;
+using DeepL.Models.App;
+using DeepL.Models.Configuration;
+using DeepL.Models.Configuration.Types;
+using DeepL.Models.FeatureGates;
+using DeepL.Models.Localization;
+using DeepL.Models.Oidc;
+using DeepL.Models.Oidc.Api;
+using DeepL.Models.OptionsHandling;
+using DeepL.Models.Proxy;
+using DeepL.Models.Redact;
+using DeepL.Models.RequestHeader;
+using DeepL.Models.Routing;
+using DeepL.Models.Tooling;
+using DeepL.Models.Tooling.Features;
+using DeepL.Models.Write;
+using DeepL.Rpc.Http;
+using DeepL.Rpc.Interceptors;
+using DeepL.Rpc.Ita.OneShot;
+using DeepL.StandIn;
+using DeepL.Utilities;
+using DeepL.Utilities.Culture;
+using DeepL.Utilities.Environment;
+using DeepL.Utilities.Logging;
+using DeepL.Utilities.Program;
+using DeepL.ViewModels.HiddenMenu.UserFeaturesOverride;
+using DeepL.ViewModels.Localization;
+using DeepL.ViewModels.Routing;
+using DeepL.ViewModels.Settings;
+using MrMeeseeks.ResXToViewModelGenerator;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace DeepL.Tests.Rpc;
+
+public sealed class InteractiveTextClientTests : IAsyncLifetime
+{
+    private StandInServer server = null!;
+
+    private sealed class App : IAppInfo
+    {
+        public Version Version => new(3, 4, 5);
+        public string SemanticVersion => "3.4.5";
+        public Guid InstanceId => Guid.Parse("6f1c3a52-8d1e-4a5b-9c4e-2b7d0e9f1a33");
+        public string OsVersion => "10.0";
+    }
+
+    // The UI culture (WPF-bound in the program); not read for the one-shot routes.
+    private sealed class UiCulture : ICurrentCultureInfo
+    {
+        public CultureInfo CurrentCulture => CultureInfo.GetCultureInfo("en-US");
+        public CultureInfo OsCulture => CurrentCulture;
+    }
+
+    // Statsig is not reachable here: every gate is off, as with the Statsig stand-in.
+    private sealed class GatesOff : IFeatureGatesManager
+    {
+        public bool IsOn(FeatureGate featureGate) => false;
+    }
+
+    // Renewing a token needs a signed-in user; these tests run anonymously.
+    private sealed class NoSignIn : IOidcService
+    {
+        public Task<AuthorizationResult> AuthorizeAsync(AuthorizationInfo authorizationInfo, bool useExternalBrowser = false, System.Threading.CancellationToken cancellationToken = default) => throw new NotSupportedException();
+        public Task<AuthorizationResult> LoginAsync(string username, System.Security.SecureString password, System.Threading.CancellationToken cancellationToken = default) => throw new NotSupportedException();
+        public Task<RenewResult> RenewAsync(AccessToken currentAccessToken, RefreshToken refreshToken, System.Threading.CancellationToken cancellationToken = default) => throw new NotSupportedException();
+        public Task<LogoutResult> LogoutAsync(RefreshToken refreshToken, bool useExternalBrowser = false, System.Threading.CancellationToken cancellationToken = default) => throw new NotSupportedException();
+        public string? GetRefreshTokenData(RefreshToken refreshToken, string type) => null;
+        public string? GetAccessTokenData(AccessToken accessToken, string type) => null;
+    }
+
+    // Account preferences and the inactive-subscription dialog (window) of a user with an active subscription.
+    private sealed class AccountPreferences : IAccountPreferencesHandling
+    {
+        public bool HasInactiveSubscriptionWindowBeenShown { get; set; }
+        public Guid ActiveGlossaryId => Guid.Empty;
+    }
+
+    private sealed class NoWarning : IInactiveSubscriptionWarningPresenter
+    {
+        public Task<InactiveSubscriptionWarningAnswer> ShowWarningAsync() => throw new NotSupportedException();
+    }
+
+    // The developer options file of the hidden menu does not exist here.
+    private sealed class NoDeveloperOptions : IReadDeveloperOptions
+    {
+        public ImmutableList<Tuple<string, string>> TranslatorUrlQueryParameters => [];
+        public ImmutableList<Tuple<string, string>> WriteUrlQueryParameters => [];
+        public ImmutableList<Tuple<string, string>> DocTransUrlQueryParameters => [];
+        public bool GrpcDebugLogging => false;
+        public bool ActivityDebugLogging => false;
+        public string? BetaChannelRoute => null;
+        public string? JiraRoute => null;
+        public string TestBrowserAuthentication => "";
+        public string XDeepLOptions => "";
+        public int TranslationHistoryMinItemCount => 0;
+        public TimeSpan SessionIdUpdateInterval => TimeSpan.Zero;
+        public TimeSpan AbExperimentsUpdateInterval => TimeSpan.Zero;
+        public int QuickTranslateProMaxCharacterCount => 0;
+        public int QuickWriteProMaxCharacterCount => 0;
+        public bool UseInternalBrowserForOidc => false;
+        public bool SimulateCefError => false;
+    }
+
+    public Task InitializeAsync()
+    {
+        server = StandInServer.Start();
+        return Task.CompletedTask;
+    }
+
+    public async Task DisposeAsync() => await server.DisposeAsync();
+
+    [Fact]
+    public async Task QuickTranslateGetsTheServicesTranslationOfEachText()
+    {
+        var client = CreateClient();
+
+        var first = await client.TranslateAsync(new TextTranslationRequest("Hello, how are you?", CultureInfos.German));
+        var second = await client.TranslateAsync(new TextTranslationRequest("Das ist nicht schlecht", CultureInfos.EnglishUs));
+
+        Assert.Equal(("[DE] Hello, how are you?", "en"), (first.TargetText, first.SourceLanguage.Name.ToLowerInvariant()));
+        Assert.Equal(("[EN-US] Das ist nicht schlecht", "de"), (second.TargetText, second.SourceLanguage.Name.ToLowerInvariant()));
+        // An anonymous (free) user is served by the free route.
+        Assert.Equal(["/free/v1/translate", "/free/v1/translate"], server.ReceivedRequests.Select(request => request.Path));
+    }
+
+    [Fact]
+    public async Task WithTheProxyPreferenceActiveRequestsGoThroughTheProxy()
+    {
+        // The service's host does not resolve; only the proxy (the stand-in, which takes absolute-form requests) reaches it.
+        var client = CreateClient(settings => settings with { ItaOneShotRoute = "http://oneshot.invalid/free" },
+            "--config:proxy.active=true", "--config:proxy.host=127.0.0.1", $"--config:proxy.port={server.Port}");
+
+        var result = await client.TranslateAsync(new TextTranslationRequest("Hello", CultureInfos.German));
+
+        Assert.Equal("[DE] Hello", result.TargetText);
+    }
+
+    [Fact]
+    public async Task ServiceErrorsBecomeTheErrorsTheMiniDeepLShows()
+    {
+        var client = CreateClient();
+
+        // 456: the run's character quota is used up.
+        server.SetQuota(10);
+        await Assert.ThrowsAsync<QuotaLimitReachedException>(() =>
+            client.TranslateAsync(new TextTranslationRequest("More than ten characters", CultureInfos.German)));
+
+        // 400 language_not_supported: Quick Write cannot improve Dutch.
+        server.SetQuota(null);
+        await Assert.ThrowsAsync<WriteLanguageNotSupportedException>(() =>
+            client.RewriteTextAsync("Dit is een tekst", CultureInfos.Dutch, WriteStyle.Default));
+    }
+
+    [Fact]
+    public async Task QuickWriteGetsTheServicesImprovement()
+    {
+        var client = CreateClient();
+
+        var response = await client.RewriteTextAsync("the meeting is   tomorrow", CultureInfos.English, WriteStyle.Default);
+
+        Assert.Equal("The meeting is tomorrow.", response.RewrittenText);
+        Assert.Equal("en", response.DetectedLanguage.Name);
+    }
+
+    // InteractiveTextClient as the container joins it (101_DI), on the settings of the stand-in's environment file.
+    // programArguments: the command line's --config: settings (e.g. the proxy preference).
+    private InteractiveTextClient CreateClient(Func<SettingsDto, SettingsDto>? changeSettings = null, params string[] programArguments)
+    {
+        var settings = JsonConvert.DeserializeObject<SettingsDto>(server.CreateSettingsJson())!;
+        settings = changeSettings?.Invoke(settings) ?? settings;
+        var logger = NullLogger.Instance;
+        var app = new App();
+        var serverInformation = new ServerInformation(settings);
+        var currentUser = new CurrentUser(new UserFeaturesOverride(), serverInformation, logger);
+        var currentUserFeatures = new CurrentUserFeatures(logger, currentUser);
+        var currentIdentity = new CurrentIdentity(new DateTimeOffsetSource(), new NoSignIn(), logger, currentUser);
+        var registry = new AppConfigurationRegistry(new AppConfigurationSettingTypeMapper());
+        var proxyHandling = new InstanceProxyHandling(registry, new AppConfiguration(logger,
+            new AppConfigurationStorages(new AppConfigurationStoragesProvider { Storages = [new CliAppConfigurationStorage(new ProgramArguments(programArguments))] }, new AppConfigurationSourcePriority()),
+            registry));
+        var redactor = new Redactor(new Lazy<ICurrentIdentity>(currentIdentity), new Lazy<IAppInfo>(app));
+        var traceDataBuffer = new TraceDataBuffer
+        {
+            DateTimeOffsetSource = new DateTimeOffsetSource(), Logger = logger, UrlLoggingFilter = new UrlLoggingFilter()
+        };
+        var httpClientBuilderStore = new HttpClientBuilderStore(configuration => new HttpClientBuild(configuration, proxyHandling,
+            currentUser, new CommonRequestHeaderProvider(app),
+            handler => new HttpClientAccessTokenDelegate(handler, currentIdentity),
+            (userAgent, handler) => new HttpClientCustomUserAgentDelegate(handler, userAgent),
+            (severity, handler) => new HttpClientLoggingDelegate(handler, severity, traceDataBuffer, redactor, logger, new RunMode(), serverInformation)));
+        var routes = new RouteConfiguration(settings, new BaseRouteConfiguration(settings), app, new CultureParameterWorkaround(), new UiCulture());
+        var urlResolverFactory = new UrlResolverFactory(new GatesOff(), new RegionalizedServiceMapper(routes), currentUser);
+
+        return new InteractiveTextClient(serverInformation, () => new HttpClientBuilder(httpClientBuilderStore),
+            currentUserFeatures, new NoDeveloperOptions(), urlResolverFactory)
+        {
+            Cultures = new Cultures(logger, new CurrentTextsViewModel()),
+            InactiveSubscriptionChecker = new InactiveSubscriptionChecker(currentUserFeatures, new AccountPreferences(), new NoWarning(), logger),
+            Logger = logger,
+            InteractiveTextClientCache = new InteractiveTextClientCache { DateTimeOffsetSource = new DateTimeOffsetSource() },
+            InteractiveTextClientRequestFactory = new InteractiveTextClientRequestFactory { AppInfo = app }
+        };
+    }
+}
