@@ -1,5 +1,0 @@
-namespace DeepL.Models.OptionsHandling;
-
-public interface ITextTranslatorConfigurationHandling : IBrowserConfigurationHandling
-{
-}
