@@ -5,7 +5,6 @@ using System.Reactive.Concurrency;
 using System.Reactive.Subjects;
 using System.Threading.Tasks;
 using DeepL.Models.ABExperimentation;
-using DeepL.Models.App;
 using DeepL.Models.Session;
 using DeepL.Persistence;
 using DeepL.Persistence.ABExperimentation;
@@ -18,22 +17,6 @@ namespace DeepL.Tests.Models;
 
 public class AbFlagSystemTests
 {
-    private sealed class Paths(string directory) : IAppSpecificPaths
-    {
-        public string DeepLAppDataDirectory => directory;
-        public string ExecutableDirectory => "";
-        public string DefaultZeroInstallDirectory => "";
-        public string DeveloperOptionsFile => "";
-        public string HiddenMenuFolder => "";
-        public string HiddenMenuEnvironmentConfigFile => "";
-        public string FeatureGatesDatabaseFile => "";
-        public string FeatureUsageHistoryDatabaseFile => "";
-        public string TranslationHistoryConsentFile => "";
-        public string StatsigStorageDirectory => "";
-        public string LocalOidcDiscoveryFile => "";
-        public string LocalOidcDiscoveryTestFile => "";
-    }
-
     private sealed class Session : ISessionManager
     {
         public Subject<Guid> Starts { get; } = new();
@@ -52,21 +35,13 @@ public class AbFlagSystemTests
         public IScheduler BackgroundScheduler => ImmediateScheduler.Instance;
     }
 
-    private sealed class Info : IAppInfo
-    {
-        public Version Version => new(1, 0);
-        public string SemanticVersion => "1.0.0";
-        public Guid InstanceId => Guid.NewGuid();
-        public string OsVersion => "";
-    }
-
     [Fact]
     public void AnOverwriteBeatsTheAssignedVariantAndTheServerAnswerReplacesThePersistedOne()
     {
         var directory = Directory.CreateTempSubdirectory().FullName;
         try
         {
-            var paths = new Paths(directory);
+            var paths = new TempAppSpecificPaths(directory);
             var logger = NullLogger.Instance;
             var serializer = new JsonPersistenceSerializer(logger);
             Func<string, IStreamProvider> streams = path => new FileStreamProvider(path);
@@ -93,7 +68,7 @@ public class AbFlagSystemTests
                 logger,
                 new Lazy<IAbFlagSystem>(() => flagSystem!),
                 new Schedulers(),
-                new Info(),
+                new FakeAppInfo(),
                 new Lazy<IAbFlagSystemOverwriteContainer>(() => overwrites));
             flagSystem = new AbFlagSystem(manageExperiments, overwrites, choosers, (variant, reason) => new AbReasonedVariantChoice(variant, reason));
 

@@ -1,9 +1,7 @@
 using System;
-using System.IO;
 using System.Threading.Tasks;
 using DeepL.Models.Oidc;
 using DeepL.Models.Oidc.Api;
-using DeepL.Models.OptionsHandling;
 using DeepL.Utilities.Logging;
 using Xunit;
 
@@ -17,12 +15,6 @@ public class InactiveSubscriptionCheckerTests
             new() { Subscription = new() { HasInactiveSubscriptionWarning = hasInactiveSubscriptionWarning } };
 
         public IObservable<UserFeatures> ObserveUserFeatureChanges => throw new NotSupportedException();
-    }
-
-    private sealed class AccountPreferences : IAccountPreferencesHandling
-    {
-        public bool HasInactiveSubscriptionWindowBeenShown { get; set; }
-        public Guid ActiveGlossaryId => Guid.Empty;
     }
 
     private sealed class Warning(InactiveSubscriptionWarningAnswer answer) : IInactiveSubscriptionWarningPresenter
@@ -39,7 +31,7 @@ public class InactiveSubscriptionCheckerTests
     private static async Task<(InactiveSubscriptionCheckResult Result, int Shown, bool MarkedShown)> CheckAsync(
         bool inactive, bool shownBefore, InactiveSubscriptionWarningAnswer answer)
     {
-        var preferences = new AccountPreferences { HasInactiveSubscriptionWindowBeenShown = shownBefore };
+        var preferences = new FakeAccountPreferences { HasInactiveSubscriptionWindowBeenShown = shownBefore };
         var warning = new Warning(answer);
         var result = await new InactiveSubscriptionChecker(new Features(inactive), preferences, warning, NullLogger.Instance).CheckAsync();
         return (result, warning.Shown, preferences.HasInactiveSubscriptionWindowBeenShown);

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
-using DeepL.Models.App;
 using DeepL.Models.Statistics;
 using DeepL.Models.Statistics.Domain;
 using DeepL.Models.Statistics.Enricher;
-using DeepL.Utilities.Culture;
 using DeepL.Utilities.Logging;
 using Xunit;
 
@@ -20,9 +17,9 @@ public class MultiStatisticEnricherTests
         var instanceId = Guid.NewGuid();
         var enricher = new MultiStatisticEnricher(logger,
         [
-            new CultureStatisticEnricher { CurrentCultureInfo = new FixedCultureInfo() },
+            new CultureStatisticEnricher { CurrentCultureInfo = new FakeCultureInfo("de-DE") },
             new FailingEnricher(),
-            new AppInfoStatisticEnricher(new FixedAppInfo(instanceId))
+            new AppInfoStatisticEnricher(new FakeAppInfo("1.2.3", instanceId, "10.0.19045"))
         ]);
         var statistic = new AppQuitStatistic();
 
@@ -36,20 +33,6 @@ public class MultiStatisticEnricherTests
     private sealed class FailingEnricher : IStatisticEnricher
     {
         public void Enrich(Statistic statistic) => throw new InvalidOperationException("source not available");
-    }
-
-    private sealed class FixedCultureInfo : ICurrentCultureInfo
-    {
-        public CultureInfo CurrentCulture { get; } = CultureInfo.GetCultureInfo("de-DE");
-        public CultureInfo OsCulture { get; } = CultureInfo.GetCultureInfo("en-US");
-    }
-
-    private sealed class FixedAppInfo(Guid instanceId) : IAppInfo
-    {
-        public Version Version { get; } = new(1, 2, 3);
-        public string SemanticVersion => "1.2.3";
-        public Guid InstanceId { get; } = instanceId;
-        public string OsVersion => "10.0.19045";
     }
 
     private sealed class RecordingLogger : ILogger

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Reactive.Linq;
-using DeepL.Models.App;
 using DeepL.Models.Oidc.Api;
 using DeepL.Models.TranslationHistory;
 using DeepL.Persistence.TranslationHistory;
@@ -54,7 +52,7 @@ public sealed class TranslationHistoryConsentTests : IDisposable
     private (TranslationHistoryConsent, TranslationHistoryHandling) Create()
     {
         var paths = new TempAppSpecificPaths(directory);
-        var logger = new NullLogger();
+        var logger = NullLogger.Instance;
         var consent = new TranslationHistoryConsent(new TranslationHistoryUserConsentDatabaseRepository(paths), logger);
         var handling = new TranslationHistoryHandling(
             userId => new TranslationHistoryDatabaseRepository(userId, paths) { Logger = logger, FileSystem = new FileSystem(lines => new IniFile(lines)) },
@@ -67,35 +65,10 @@ public sealed class TranslationHistoryConsentTests : IDisposable
 
     public void Dispose() => Directory.Delete(directory, recursive: true);
 
-    private sealed class TempAppSpecificPaths(string root) : IAppSpecificPaths
-    {
-        public string ExecutableDirectory => root;
-        public string DeepLAppDataDirectory => root;
-        public string DefaultZeroInstallDirectory => Path.Combine(root, "0install");
-        public string DeveloperOptionsFile => Path.Combine(root, "developer-options.json");
-        public string HiddenMenuFolder => Path.Combine(root, "HiddenMenu");
-        public string HiddenMenuEnvironmentConfigFile => Path.Combine(root, "environments.json");
-        public string FeatureGatesDatabaseFile => Path.Combine(root, "feature-gates.db");
-        public string FeatureUsageHistoryDatabaseFile => Path.Combine(root, "feature-usage-history.db");
-        public string TranslationHistoryConsentFile => Path.Combine(root, "translation-history-consent.db");
-        public string StatsigStorageDirectory => Path.Combine(root, "statsig");
-        public string LocalOidcDiscoveryFile => Path.Combine(root, "oidc-discovery.json");
-        public string LocalOidcDiscoveryTestFile => Path.Combine(root, "oidc-discovery-test.json");
-    }
-
     // The signed-out user with the offline features (the real CurrentUser talks to the account service).
     private sealed class OfflineCurrentUser : ICurrentUser
     {
         public IObservable<IUser> ObserveUserChanges => Observable.Never<IUser>();
         public IUser User => AnonymousUser.AnonymousOffline;
-    }
-
-    private sealed class NullLogger : ILogger
-    {
-        public void Log(Severity severity, string template, params object[] args) { }
-        public bool IsEnabled(Severity severity) => false;
-        public IDisposable LogStartAndEnd(Severity severity, string procedureName = "") => this;
-        public void CloseAndFlush() { }
-        public void Dispose() { }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Net.Http;
 using System.Net.Http.Json;
 using System.Threading.Tasks;
@@ -7,7 +6,6 @@ using DeepL.Models.Localization;
 using DeepL.Models.Oidc.Api;
 using DeepL.Rpc.Oidc;
 using DeepL.StandIn;
-using DeepL.Utilities.Culture;
 using DeepL.Utilities.Logging;
 using DeepL.ViewModels.Routing;
 using Xunit;
@@ -16,19 +14,13 @@ namespace DeepL.Tests.Rpc;
 
 public class AccountRpcServiceTests
 {
-    private sealed class UiCulture : ICurrentCultureInfo
-    {
-        public CultureInfo CurrentCulture => CultureInfo.GetCultureInfo("en-US");
-        public CultureInfo OsCulture => CultureInfo.GetCultureInfo("en-US");
-    }
-
     [Fact]
     public async Task TheSignedInUserHasFreeFeaturesUntilTheAccountServiceAnswersAProPlan()
     {
         await using var server = StandInServer.Start();
         var plumbing = new GrpcPlumbing(server);
         var routes = new RouteConfiguration(plumbing.Settings, new BaseRouteConfiguration(plumbing.Settings), plumbing.AppInfo,
-            new CultureParameterWorkaround(), new UiCulture());
+            new CultureParameterWorkaround(), new FakeCultureInfo());
         using var accountRpcService = new AccountRpcService(new Lazy<DeepL.Rpc.IMetadataProvider>(plumbing.MetadataProvider),
             routes, plumbing.Context, NullLogger.Instance);
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Immutable;
 using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -11,8 +10,6 @@ using DeepL.Models.Oidc.Api;
 using DeepL.Models.Proxy;
 using DeepL.Models.Redact;
 using DeepL.Models.RequestHeader;
-using DeepL.Models.Routing;
-using DeepL.Models.OptionsHandling;
 using DeepL.Rpc;
 using DeepL.Rpc.Channel;
 using DeepL.Rpc.Http;
@@ -33,14 +30,6 @@ namespace DeepL.Tests.Rpc;
 // so no OIDC server is asked for a token).
 internal sealed class GrpcPlumbing
 {
-    private sealed class App : IAppInfo
-    {
-        public Version Version => new(25, 1, 0);
-        public string SemanticVersion => "25.1.0";
-        public Guid InstanceId { get; } = Guid.NewGuid();
-        public string OsVersion => "10.0.19045";
-    }
-
     private sealed class NobodySignedIn : ICurrentIdentity
     {
         public IObservable<AccessToken> ObserveAccessTokenChanges => Observable.Return(AccessToken.None);
@@ -62,26 +51,6 @@ internal sealed class GrpcPlumbing
         }
     }
 
-    private sealed class NoDeveloperOptions : IReadDeveloperOptions
-    {
-        public ImmutableList<Tuple<string, string>> TranslatorUrlQueryParameters => [];
-        public ImmutableList<Tuple<string, string>> WriteUrlQueryParameters => [];
-        public ImmutableList<Tuple<string, string>> DocTransUrlQueryParameters => [];
-        public bool GrpcDebugLogging => false;
-        public bool ActivityDebugLogging => false;
-        public string? BetaChannelRoute => null;
-        public string? JiraRoute => null;
-        public string TestBrowserAuthentication => "";
-        public string XDeepLOptions => "";
-        public int TranslationHistoryMinItemCount => 0;
-        public TimeSpan SessionIdUpdateInterval => TimeSpan.Zero;
-        public TimeSpan AbExperimentsUpdateInterval => TimeSpan.Zero;
-        public int QuickTranslateProMaxCharacterCount => 0;
-        public int QuickWriteProMaxCharacterCount => 0;
-        public bool UseInternalBrowserForOidc => false;
-        public bool SimulateCefError => false;
-    }
-
     public GrpcPlumbing(StandInServer server)
     {
         var grpcRoute = server.GrpcAddress.ToString();
@@ -95,7 +64,7 @@ internal sealed class GrpcPlumbing
         };
 
         var logger = NullLogger.Instance;
-        var app = new App();
+        var app = new FakeAppInfo("25.1.0", Guid.NewGuid(), "10.0.19045");
         AppInfo = app;
         var serverInformation = new ServerInformation(Settings);
         var identity = new NobodySignedIn();

@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Immutable;
-using System.Globalization;
 using System.Linq;
-using System.Reactive;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
 using DeepL.Models.App;
@@ -12,7 +9,6 @@ using DeepL.Models.FeatureGates;
 using DeepL.Models.Localization;
 using DeepL.Models.Oidc;
 using DeepL.Models.Oidc.Api;
-using DeepL.Models.OptionsHandling;
 using DeepL.Models.Proxy;
 using DeepL.Models.Redact;
 using DeepL.Models.RequestHeader;
@@ -25,7 +21,6 @@ using DeepL.Rpc.Interceptors;
 using DeepL.Rpc.Ita.OneShot;
 using DeepL.StandIn;
 using DeepL.Utilities;
-using DeepL.Utilities.Culture;
 using DeepL.Utilities.Environment;
 using DeepL.Utilities.Logging;
 using DeepL.Utilities.Program;
@@ -42,21 +37,6 @@ namespace DeepL.Tests.Rpc;
 public sealed class InteractiveTextClientTests : IAsyncLifetime
 {
     private StandInServer server = null!;
-
-    private sealed class App : IAppInfo
-    {
-        public Version Version => new(3, 4, 5);
-        public string SemanticVersion => "3.4.5";
-        public Guid InstanceId => Guid.Parse("6f1c3a52-8d1e-4a5b-9c4e-2b7d0e9f1a33");
-        public string OsVersion => "10.0";
-    }
-
-    // The UI culture (WPF-bound in the program); not read for the one-shot routes.
-    private sealed class UiCulture : ICurrentCultureInfo
-    {
-        public CultureInfo CurrentCulture => CultureInfo.GetCultureInfo("en-US");
-        public CultureInfo OsCulture => CurrentCulture;
-    }
 
     // Statsig is not reachable here: every gate is off, as with the Statsig stand-in.
     private sealed class GatesOff : IFeatureGatesManager
@@ -75,37 +55,10 @@ public sealed class InteractiveTextClientTests : IAsyncLifetime
         public string? GetAccessTokenData(AccessToken accessToken, string type) => null;
     }
 
-    // Account preferences and the inactive-subscription dialog (window) of a user with an active subscription.
-    private sealed class AccountPreferences : IAccountPreferencesHandling
-    {
-        public bool HasInactiveSubscriptionWindowBeenShown { get; set; }
-        public Guid ActiveGlossaryId => Guid.Empty;
-    }
-
+    // The inactive-subscription dialog (window) of a user with an active subscription.
     private sealed class NoWarning : IInactiveSubscriptionWarningPresenter
     {
         public Task<InactiveSubscriptionWarningAnswer> ShowWarningAsync() => throw new NotSupportedException();
-    }
-
-    // The developer options file of the hidden menu does not exist here.
-    private sealed class NoDeveloperOptions : IReadDeveloperOptions
-    {
-        public ImmutableList<Tuple<string, string>> TranslatorUrlQueryParameters => [];
-        public ImmutableList<Tuple<string, string>> WriteUrlQueryParameters => [];
-        public ImmutableList<Tuple<string, string>> DocTransUrlQueryParameters => [];
-        public bool GrpcDebugLogging => false;
-        public bool ActivityDebugLogging => false;
-        public string? BetaChannelRoute => null;
-        public string? JiraRoute => null;
-        public string TestBrowserAuthentication => "";
-        public string XDeepLOptions => "";
-        public int TranslationHistoryMinItemCount => 0;
-        public TimeSpan SessionIdUpdateInterval => TimeSpan.Zero;
-        public TimeSpan AbExperimentsUpdateInterval => TimeSpan.Zero;
-        public int QuickTranslateProMaxCharacterCount => 0;
-        public int QuickWriteProMaxCharacterCount => 0;
-        public bool UseInternalBrowserForOidc => false;
-        public bool SimulateCefError => false;
     }
 
     public Task InitializeAsync()
@@ -176,7 +129,7 @@ public sealed class InteractiveTextClientTests : IAsyncLifetime
         var settings = JsonConvert.DeserializeObject<SettingsDto>(server.CreateSettingsJson())!;
         settings = changeSettings?.Invoke(settings) ?? settings;
         var logger = NullLogger.Instance;
-        var app = new App();
+        var app = new FakeAppInfo(instanceId: Guid.Parse("6f1c3a52-8d1e-4a5b-9c4e-2b7d0e9f1a33"));
         var serverInformation = new ServerInformation(settings);
         var currentUser = new CurrentUser(new UserFeaturesOverride(), serverInformation, logger);
         var currentUserFeatures = new CurrentUserFeatures(logger, currentUser);
@@ -195,14 +148,14 @@ public sealed class InteractiveTextClientTests : IAsyncLifetime
             handler => new HttpClientAccessTokenDelegate(handler, currentIdentity),
             (userAgent, handler) => new HttpClientCustomUserAgentDelegate(handler, userAgent),
             (severity, handler) => new HttpClientLoggingDelegate(handler, severity, traceDataBuffer, redactor, logger, new RunMode(), serverInformation)));
-        var routes = new RouteConfiguration(settings, new BaseRouteConfiguration(settings), app, new CultureParameterWorkaround(), new UiCulture());
+        var routes = new RouteConfiguration(settings, new BaseRouteConfiguration(settings), app, new CultureParameterWorkaround(), new FakeCultureInfo());
         var urlResolverFactory = new UrlResolverFactory(new GatesOff(), new RegionalizedServiceMapper(routes), currentUser);
 
         return new InteractiveTextClient(serverInformation, () => new HttpClientBuilder(httpClientBuilderStore),
             currentUserFeatures, new NoDeveloperOptions(), urlResolverFactory)
         {
             Cultures = new Cultures(logger, new CurrentTextsViewModel()),
-            InactiveSubscriptionChecker = new InactiveSubscriptionChecker(currentUserFeatures, new AccountPreferences(), new NoWarning(), logger),
+            InactiveSubscriptionChecker = new InactiveSubscriptionChecker(currentUserFeatures, new FakeAccountPreferences(), new NoWarning(), logger),
             Logger = logger,
             InteractiveTextClientCache = new InteractiveTextClientCache { DateTimeOffsetSource = new DateTimeOffsetSource() },
             InteractiveTextClientRequestFactory = new InteractiveTextClientRequestFactory { AppInfo = app }

@@ -38,31 +38,6 @@ public class OidcServiceTests : IDisposable
 {
     private readonly string directory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "deepl-tests-" + Guid.NewGuid())).FullName;
 
-    // The app's data folder, here a temporary one (the local discovery file is written there).
-    private sealed class Paths(string directory) : IAppSpecificPaths
-    {
-        public string ExecutableDirectory => directory;
-        public string DeepLAppDataDirectory => directory;
-        public string DefaultZeroInstallDirectory => "";
-        public string DeveloperOptionsFile => Path.Combine(directory, "developer-options.json");
-        public string HiddenMenuFolder => "";
-        public string HiddenMenuEnvironmentConfigFile => "";
-        public string FeatureGatesDatabaseFile => "";
-        public string FeatureUsageHistoryDatabaseFile => "";
-        public string TranslationHistoryConsentFile => "";
-        public string StatsigStorageDirectory => "";
-        public string LocalOidcDiscoveryFile => Path.Combine(directory, "discovery.json");
-        public string LocalOidcDiscoveryTestFile => Path.Combine(directory, "discovery-test.json");
-    }
-
-    private sealed class App : IAppInfo
-    {
-        public Version Version => new(3, 4, 5);
-        public string SemanticVersion => "3.4.5";
-        public Guid InstanceId => Guid.Empty;
-        public string OsVersion => "10.0";
-    }
-
     // The sign-in windows (internal browser, system browser) are Windows-only; the password sign-in opens none.
     private sealed class NoBrowser : IOidcBrowser
     {
@@ -75,7 +50,7 @@ public class OidcServiceTests : IDisposable
     {
         await using var server = StandInServer.Start();
         var settings = JsonConvert.DeserializeObject<SettingsDto>(server.CreateSettingsJson())!;
-        var (oidcService, currentIdentity) = Create(settings, new Paths(directory));
+        var (oidcService, currentIdentity) = Create(settings, new TempAppSpecificPaths(directory));
 
         var login = await oidcService.LoginAsync(StandInServer.UserName, StandInServer.Password.ToSecureString());
 
@@ -108,13 +83,13 @@ public class OidcServiceTests : IDisposable
         var currentUser = new CurrentUser(new UserFeaturesOverride(), serverInformation, logger);
         CurrentIdentity? currentIdentity = null;
 
-        var redactor = new Redactor(new Lazy<ICurrentIdentity>(() => currentIdentity!), new Lazy<IAppInfo>(() => new App()));
+        var redactor = new Redactor(new Lazy<ICurrentIdentity>(() => currentIdentity!), new Lazy<IAppInfo>(() => new FakeAppInfo()));
         var traceDataBuffer = new TraceDataBuffer
         {
             DateTimeOffsetSource = new DateTimeOffsetSource(), Logger = logger, UrlLoggingFilter = new UrlLoggingFilter()
         };
         var httpClientBuilderStore = new HttpClientBuilderStore(configuration => new HttpClientBuild(configuration, proxyHandling,
-            currentUser, new CommonRequestHeaderProvider(new App()),
+            currentUser, new CommonRequestHeaderProvider(new FakeAppInfo()),
             handler => new HttpClientAccessTokenDelegate(handler, currentIdentity!),
             (userAgent, handler) => new HttpClientCustomUserAgentDelegate(handler, userAgent),
             (severity, handler) => new HttpClientLoggingDelegate(handler, severity, traceDataBuffer, redactor, logger, new RunMode(), serverInformation)));

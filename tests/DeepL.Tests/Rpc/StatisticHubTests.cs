@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using DeepL.Models.ABExperimentation;
-using DeepL.Models.App;
 using DeepL.Models.Localization;
 using DeepL.Models.Statistics;
 using DeepL.Models.Statistics.Domain;
@@ -13,7 +11,6 @@ using DeepL.Models.Statistics.Enricher;
 using DeepL.Rpc.Statistics;
 using DeepL.Rpc.Statistics.Resilience;
 using DeepL.StandIn;
-using DeepL.Utilities.Culture;
 using DeepL.Utilities.Events;
 using DeepL.Utilities.FileSystem;
 using DeepL.Utilities.Logging;
@@ -35,9 +32,9 @@ public class StatisticHubTests
         await using var server = StandInServer.Start();
         var plumbing = new GrpcPlumbing(server);
         var logger = NullLogger.Instance;
-        var app = new App();
+        var app = new FakeAppInfo(instanceId: Guid.NewGuid());
         var routes = new RouteConfiguration(plumbing.Settings, new BaseRouteConfiguration(plumbing.Settings), app,
-            new CultureParameterWorkaround(), new UiCulture());
+            new CultureParameterWorkaround(), new FakeCultureInfo());
         // Every mapper, as the container lists them
         var mappers = LoadableTypes(typeof(IStatisticMapper).Assembly)
             .Where(type => typeof(IStatisticMapper).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface)
@@ -79,20 +76,6 @@ public class StatisticHubTests
         {
             return exception.Types.OfType<Type>();
         }
-    }
-
-    private sealed class App : IAppInfo
-    {
-        public Version Version => new(3, 4, 5);
-        public string SemanticVersion => "3.4.5";
-        public Guid InstanceId { get; } = Guid.NewGuid();
-        public string OsVersion => "10.0";
-    }
-
-    private sealed class UiCulture : ICurrentCultureInfo
-    {
-        public CultureInfo CurrentCulture => CultureInfo.GetCultureInfo("en-US");
-        public CultureInfo OsCulture => CultureInfo.GetCultureInfo("en-US");
     }
 
     private sealed class NoUiTestDirectory : IUiTestDataDirectoryProvider

@@ -15,26 +15,10 @@ public class GetSettingsTests : IDisposable
 {
     private readonly string directory = Path.Combine(Path.GetTempPath(), "deepl-tests-" + Guid.NewGuid());
 
-    private sealed class Paths(string directory) : IAppSpecificPaths
-    {
-        public string HiddenMenuFolder => Path.Combine(directory, "HiddenMenu");
-        public string HiddenMenuEnvironmentConfigFile => Path.Combine(HiddenMenuFolder, "environments.json");
-        public string DeepLAppDataDirectory => directory;
-        public string ExecutableDirectory => "";
-        public string DefaultZeroInstallDirectory => "";
-        public string DeveloperOptionsFile => "";
-        public string FeatureGatesDatabaseFile => "";
-        public string FeatureUsageHistoryDatabaseFile => "";
-        public string TranslationHistoryConsentFile => "";
-        public string StatsigStorageDirectory => "";
-        public string LocalOidcDiscoveryFile => "";
-        public string LocalOidcDiscoveryTestFile => "";
-    }
-
     [Fact]
     public void TheEnvironmentSelectedInTheHiddenMenuIsUsedElseTheBuiltInSettings()
     {
-        var paths = new Paths(directory);
+        var paths = new TempAppSpecificPaths(directory);
         var fileSystem = new FileSystem(lines => new IniFile(lines));
         var builtIn = new OriginalSettings();
 

@@ -1,7 +1,4 @@
-using System;
-using System.IO;
 using System.Globalization;
-using DeepL.Models.App;
 using DeepL.Models.Localization;
 using DeepL.Utilities.Culture;
 using DeepL.Utilities.Logging;
@@ -14,32 +11,9 @@ namespace DeepL.Tests.ViewModels;
 
 public class RouteConfigurationTests
 {
-    private sealed class UiCulture : ICurrentCultureInfo
-    {
-        public CultureInfo CurrentCulture { get; set; } = CultureInfo.GetCultureInfo("pt-BR");
-        public CultureInfo OsCulture => CultureInfo.GetCultureInfo("en-US");
-    }
-
-    private sealed class App : IAppInfo
-    {
-        public Version Version => new(3, 4, 5);
-        public string SemanticVersion => "3.4.5";
-        public Guid InstanceId => Guid.Empty;
-        public string OsVersion => "10.0";
-    }
-
     private sealed class HiddenMenu(bool available) : IHiddenMenuAvailable
     {
         public bool IsHiddenMenuAvailable => available;
-    }
-
-    private sealed class NoLogger : ILogger
-    {
-        public void Log(Severity severity, string template, params object[] args) { }
-        public bool IsEnabled(Severity severity) => false;
-        public IDisposable LogStartAndEnd(Severity severity, string procedureName = "") => new MemoryStream();
-        public void CloseAndFlush() { }
-        public void Dispose() { }
     }
 
     private static (TextTranslatorRouteConfiguration, WriteRouteConfiguration, DocTransRouteConfiguration) Create(
@@ -49,8 +23,8 @@ public class RouteConfigurationTests
         var cultureParameter = new CultureParameterWorkaround();
         var server = new ServerInformation(settings);
         var hiddenMenu = new HiddenMenu(hiddenMenuAvailable);
-        var logger = new NoLogger();
-        var app = new App();
+        var logger = NullLogger.Instance;
+        var app = new FakeAppInfo();
         return (new TextTranslatorRouteConfiguration(settings, culture, cultureParameter, baseRoutes, server, hiddenMenu, logger, app),
             new WriteRouteConfiguration(settings, culture, cultureParameter, baseRoutes, server, hiddenMenu, logger, app),
             new DocTransRouteConfiguration(settings, culture, cultureParameter, baseRoutes, server, hiddenMenu, logger, app));
@@ -59,7 +33,7 @@ public class RouteConfigurationTests
     [Fact]
     public void PageUrlsAreTheAddressWithTheCurrentUiLocaleThePageAndTheAppVersion()
     {
-        var culture = new UiCulture();
+        var culture = new FakeCultureInfo("pt-BR");
         var (translator, write, docTrans) = Create(
             new SettingsDto { Server = "live", Address = "https://www.translator.example", AddressFull = "https://other.example/t" },
             culture, hiddenMenuAvailable: true);
@@ -87,11 +61,11 @@ public class RouteConfigurationTests
             AddressFull = "https://branch.translator.example/translator?x=1", WriteAddressFull = ""
         };
 
-        var (translator, write, _) = Create(settings, new UiCulture(), hiddenMenuAvailable: true);
+        var (translator, write, _) = Create(settings, new FakeCultureInfo("pt-BR"), hiddenMenuAvailable: true);
         Assert.Equal("https://branch.translator.example/translator?x=1", translator.FullTextTranslatorPageUrl!.FullPathWithQuery);
         Assert.Null(write.FullWritePageUrl);
 
-        var (withoutHiddenMenu, _, _) = Create(settings, new UiCulture(), hiddenMenuAvailable: false);
+        var (withoutHiddenMenu, _, _) = Create(settings, new FakeCultureInfo("pt-BR"), hiddenMenuAvailable: false);
         Assert.Null(withoutHiddenMenu.FullTextTranslatorPageUrl);
     }
 }

@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Immutable;
+using System.Globalization;
+using System.IO;
+using DeepL.Models.App;
+using DeepL.Models.OptionsHandling;
+using DeepL.Persistence;
+using DeepL.Persistence.Option;
+using DeepL.Utilities.Culture;
+using DeepL.Utilities.Logging;
+using DeepL.ViewModels.App;
+
+namespace DeepL.Tests;
+
+// Stand-ins several test files share. A fake only one test uses stays in that test's file.
+
+// The running program's version and identity (read from the assembly and the registry in the program).
+internal sealed class FakeAppInfo(string version = "3.4.5", Guid instanceId = default, string osVersion = "10.0") : IAppInfo
+{
+    public Version Version { get; } = Version.Parse(version);
+    public string SemanticVersion => version;
+    public Guid InstanceId => instanceId;
+    public string OsVersion => osVersion;
+}
+
+// The UI culture (WPF-bound in the program); settable as the language preference changes it.
+internal sealed class FakeCultureInfo(string culture = "en-US", string osCulture = "en-US") : ICurrentCultureInfo
+{
+    public CultureInfo CurrentCulture { get; set; } = CultureInfo.GetCultureInfo(culture);
+    public CultureInfo OsCulture { get; } = CultureInfo.GetCultureInfo(osCulture);
+}
+
+// The app's data folders and files, all in one temporary folder.
+internal sealed class TempAppSpecificPaths(string root) : IAppSpecificPaths, IAppSpecificPathsViewModel
+{
+    public string ExecutableDirectory => root;
+    public string DeepLAppDataDirectory => root;
+    public string DeepLLocalAppDataDirectory => root;
+    public string DeepLLocalAppDataZeroInstallMigrationFlagFile => Path.Combine(root, "0install-migrated");
+    public string DefaultZeroInstallDirectory => Path.Combine(root, "0install");
+    public string UserSettingsFile => Path.Combine(root, "UserSettings.json");
+    public string DefaultCacheDirectory => Path.Combine(root, "cache");
+    public string RoamingCacheDirectory => Path.Combine(root, "roaming-cache");
+    public string CefSharpLogFile => Path.Combine(root, "cef.log");
+    public string DeveloperOptionsFile => Path.Combine(root, "developer-options.json");
+    public string HiddenMenuFolder => Path.Combine(root, "HiddenMenu");
+    public string HiddenMenuEnvironmentConfigFile => Path.Combine(HiddenMenuFolder, "environments.json");
+    public string FeatureGatesDatabaseFile => Path.Combine(root, "feature-gates.db");
+    public string FeatureUsageHistoryDatabaseFile => Path.Combine(root, "feature-usage-history.db");
+    public string TranslationHistoryConsentFile => Path.Combine(root, "translation-history-consent.db");
+    public string StatsigStorageDirectory => Path.Combine(root, "statsig");
+    public string LocalOidcDiscoveryFile => Path.Combine(root, "oidc-discovery.json");
+    public string LocalOidcDiscoveryTestFile => Path.Combine(root, "oidc-discovery-test.json");
+}
+
+// The developer options file of the hidden menu does not exist here.
+internal sealed class NoDeveloperOptions : IReadDeveloperOptions
+{
+    public ImmutableList<Tuple<string, string>> TranslatorUrlQueryParameters => [];
+    public ImmutableList<Tuple<string, string>> WriteUrlQueryParameters => [];
+    public ImmutableList<Tuple<string, string>> DocTransUrlQueryParameters => [];
+    public bool GrpcDebugLogging => false;
+    public bool ActivityDebugLogging => false;
+    public string? BetaChannelRoute => null;
+    public string? JiraRoute => null;
+    public string TestBrowserAuthentication => "";
+    public string XDeepLOptions => "";
+    public int TranslationHistoryMinItemCount => 0;
+    public TimeSpan SessionIdUpdateInterval => TimeSpan.Zero;
+    public TimeSpan AbExperimentsUpdateInterval => TimeSpan.Zero;
+    public int QuickTranslateProMaxCharacterCount => 0;
+    public int QuickWriteProMaxCharacterCount => 0;
+    public bool UseInternalBrowserForOidc => false;
+    public bool SimulateCefError => false;
+}
+
+// The account preferences (settings file) of a user; whether the inactive-subscription window was shown.
+internal sealed class FakeAccountPreferences : IAccountPreferencesHandling
+{
+    public bool HasInactiveSubscriptionWindowBeenShown { get; set; }
+    public Guid ActiveGlossaryId => Guid.Empty;
+}
+
+internal static class OptionsRepositories
+{
+    // The settings file repository as the container makes it, on the settings file in the folder.
+    public static OptionsRepository Open(string directory)
+    {
+        var logger = NullLogger.Instance;
+        var repository = new OptionsRepository(
+            new TempAppSpecificPaths(directory),
+            path => new FileStreamProvider(path),
+            new JsonPersistenceSerializer(logger),
+            new FakeAppInfo(),
+            logger);
+        repository.Initialize(); // as the container does
+        return repository;
+    }
+}
