@@ -5,4 +5,4 @@ using DeepL.Utilities.DI;
 namespace DeepL.Persistence.Option.Handling;
 
 internal sealed class TextTranslatorConfigurationHandling(IRepository<Options> repository)
-    : BrowserConfigurationHandling(repository, options => options.TextTranslatorConfiguration), IContainerInstance;
+    : BrowserConfigurationHandling(repository, options => options.TextTranslatorConfiguration), ITextTranslatorConfigurationHandling, IContainerInstance;

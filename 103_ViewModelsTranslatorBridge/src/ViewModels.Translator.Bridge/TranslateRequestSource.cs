@@ -9,5 +9,9 @@ public enum TranslateRequestSource
 	QuickTranslate,
 	ImageTranslation,
 	Write,
-	BrowserExtension
+	BrowserExtension,
+	ShortcutMainWindow,
+	FromAssistantNonSpecialized,
+	OpenedInTranslateSent,
+	Ocr
 }

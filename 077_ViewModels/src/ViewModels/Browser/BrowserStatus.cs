@@ -18,4 +18,17 @@ public enum BrowserStatus
     ///     The legal reason could have been due to consent not being provided or, for example, a geo-restriction.
     /// </summary>
     LegalReasonsError,
+
+    LoadingInitializing,
+    Offline,
+    NotAvailable,
+
+    // Names other revisions use for the states above.
+    LoadingStarted = PageLoading,
+    LoadedFinishing = PageReady,
+    LoadedOk = JavaScriptReady,
+    DocumentReady = JavaScriptReady,
+    LoadingError = Error,
+    CefInitializationError = InitError,
+    LoadedBlocked = LegalReasonsError,
 }

@@ -5,7 +5,6 @@ using DeepL.Models.Routing;
 using DeepL.Utilities.Environment;
 using DeepL.Utilities.Json;
 using DeepL.Utilities.Logging;
-using Newtonsoft.Json;
 
 
 namespace DeepL.ViewModels.Browser

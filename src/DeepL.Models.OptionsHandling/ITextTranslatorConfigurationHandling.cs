@@ -1,0 +1,5 @@
+namespace DeepL.Models.OptionsHandling;
+
+public interface ITextTranslatorConfigurationHandling : IBrowserConfigurationHandling
+{
+}
