@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.Clipboard;
+
+public interface IWindowsClipboardWriter
+{
+    void SetWindowsClipboardContents(string text);
+}

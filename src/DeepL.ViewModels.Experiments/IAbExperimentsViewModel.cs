@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.Experiments;
+
+public interface IAbExperimentsViewModel
+{
+    string ExperimentsStringForWeb { get; }
+}

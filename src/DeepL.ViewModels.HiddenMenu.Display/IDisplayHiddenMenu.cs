@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.HiddenMenu.Display;
+
+public interface IDisplayHiddenMenu
+{
+    void Show();
+}

@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.MainWindow.Display;
+
+public interface IMainWindowBlockStateToggler
+{
+    void ToggleBlockState(bool isBlocked);
+}

@@ -1,0 +1,7 @@
+namespace DeepL.ViewModels.Notifications;
+
+public enum SystemNotificationType
+{
+    ForegroundVisible,
+    Error,
+}

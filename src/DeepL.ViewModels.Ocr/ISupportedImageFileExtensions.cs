@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace DeepL.ViewModels.Ocr;
+
+public interface ISupportedImageFileExtensions
+{
+    IReadOnlyCollection<string> SupportedFileExtensions { get; }
+}

@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.OptionsHandling;
+
+public interface ICefConfigurationHandlingProxy
+{
+    string? LastStartedCefVersion { get; set; }
+}

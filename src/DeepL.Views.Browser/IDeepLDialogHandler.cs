@@ -1,0 +1,7 @@
+using CefSharp;
+
+namespace DeepL.Views.Browser;
+
+public interface IDeepLDialogHandler : IDialogHandler
+{
+}

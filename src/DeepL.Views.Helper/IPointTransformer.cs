@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace DeepL.Views.Helper;
+
+public interface IPointTransformer
+{
+    Point ToLogicPoint(Point devicePoint);
+}

@@ -1,0 +1,8 @@
+using System.Drawing;
+
+namespace DeepL.Views.Helper;
+
+public interface IScreenSizeHelper
+{
+    Rectangle TotalScreenSizeInPixels { get; }
+}
