@@ -10,4 +10,20 @@ public static class CollectionExtensions
             collection.Add(item);
         }
     }
+
+    /// <summary>Runs the action for each item, and the separator action between two items.</summary>
+    public static void ForEach<T>(this IEnumerable<T> items, Action<T> action, Action separator)
+    {
+        var isFirst = true;
+        foreach (var item in items)
+        {
+            if (!isFirst)
+            {
+                separator();
+            }
+
+            action(item);
+            isFirst = false;
+        }
+    }
 }

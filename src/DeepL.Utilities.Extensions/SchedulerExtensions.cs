@@ -9,6 +9,11 @@ public static class SchedulerExtensions
         where TScheduler : IScheduler =>
         Scheduler.Schedule(scheduler, action);
 
+    // Runs the function on the scheduler, its result unused.
+    public static IDisposable Schedule<TScheduler, TResult>(this TScheduler scheduler, Func<TResult> function)
+        where TScheduler : IScheduler =>
+        Scheduler.Schedule(scheduler, () => { function(); });
+
     // Runs the asynchronous function on the scheduler; the task completes (or faults) when the function has run.
     public static Task ScheduleAsync<TScheduler>(this TScheduler scheduler, Func<Task> function)
         where TScheduler : IScheduler
@@ -27,5 +32,14 @@ public static class SchedulerExtensions
             }
         });
         return completion.Task;
+    }
+
+    // Runs the asynchronous function on the scheduler; the task completes with its result.
+    public static async Task<TResult> ScheduleAsync<TScheduler, TResult>(this TScheduler scheduler, Func<Task<TResult>> function)
+        where TScheduler : IScheduler
+    {
+        TResult result = default!;
+        await scheduler.ScheduleAsync(async () => { result = await function(); });
+        return result;
     }
 }

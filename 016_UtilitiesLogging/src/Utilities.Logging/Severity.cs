@@ -6,5 +6,6 @@ public enum Severity
     Info,
     Warning,
     Error,
-    Fatal
+    Fatal,
+    Critical = Fatal
 }

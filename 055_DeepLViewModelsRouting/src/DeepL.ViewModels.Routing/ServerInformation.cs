@@ -9,7 +9,9 @@ public enum RouteServerViewModel
     Live,
     Test,
     Local,
-    Direct
+    Direct,
+    Prod = Live,
+    TestServer = Test
 }
 
 public interface IServerInformationViewModel

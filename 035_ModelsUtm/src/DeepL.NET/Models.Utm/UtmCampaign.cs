@@ -51,7 +51,9 @@ public enum UtmCampaign
 	QuickTranslateUpgrade,
 	QuickWrite,
 	QuickWriteUpgrade,
-	QuickWriteSignUp
+	QuickWriteSignUp,
+	doc_trans_url_prompt_banner = DocTransPromotionBar,
+	WriteMessageOnBackOfFree = WritePromotionBar
 }
 
 public static class UtmCampaignExtensions

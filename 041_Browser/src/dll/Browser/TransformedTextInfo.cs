@@ -9,13 +9,17 @@ public class TransformedTextInfo
         Unspecified,
         Click,
         Shortcut,
+        Revert,
+        Regenerate,
+        Other,
     }
 
     public enum Selection
     {
         Unspecified,
         Full,
-        Partial
+        Partial,
+        All = Full
     }
 
     public CultureInfo TextLanguage { get; }

@@ -14,4 +14,6 @@ public enum DocTransSaveFolderStrategy
     /// Ask the user every time a document should be exported.
     /// </summary>
     AlwaysAsk,
+
+    AskUser = AlwaysAsk,
 }
