@@ -1,0 +1,7 @@
+namespace DeepL.ViewModels.Ocr.Display;
+
+public enum ScreenCaptureViewTrigger
+{
+    ButtonClick,
+    TextExtractionSuggestion,
+}

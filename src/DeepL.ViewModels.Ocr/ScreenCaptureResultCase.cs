@@ -1,0 +1,7 @@
+namespace DeepL.ViewModels.Ocr;
+
+public enum ScreenCaptureResultCase
+{
+    Cancelled,
+    Success,
+}
