@@ -192,9 +192,15 @@ namespace CefSharp
     {
     }
 
-    /// <summary>Named by the container only; no member is called.</summary>
+    /// <summary>Only the callback the translator page's handler implements; the stand-in runs no script, so it is never raised.</summary>
     public interface IRenderProcessMessageHandler
     {
+        void OnUncaughtException(IWebBrowser chromiumWebBrowser, IBrowser browser, IFrame frame, JavascriptException exception);
+    }
+
+    public class JavascriptException
+    {
+        public string Message { get; set; } = string.Empty;
     }
 }
 

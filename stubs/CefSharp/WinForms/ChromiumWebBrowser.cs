@@ -38,6 +38,9 @@ namespace CefSharp.WinForms
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IFocusHandler? FocusHandler { get; set; }
 
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IRenderProcessMessageHandler? RenderProcessMessageHandler { get; set; }
+
         public IBrowserSettings BrowserSettings { get; } = new StandInBrowserSettings();
 
         public IJavascriptObjectRepository JavascriptObjectRepository { get; } = new JavascriptObjectRepository();
