@@ -1,0 +1,57 @@
+using System;
+using DeepL.Models.Localization;
+using DeepL.Models.Oidc.Api;
+using DeepL.Models.Translator;
+using DeepL.ViewModels.MainWindow.Display;
+using DeepL.ViewModels.Translator.Bridge;
+using Xunit;
+
+namespace DeepL.Tests.ViewModels.Browser;
+
+public class TranslatorTabTests
+{
+    [Fact]
+    public void ATranslateRequestReachesThePageWithItsTextAndLanguagesAndThePagesTranslationComesBack()
+    {
+        var tabs = new Tabs(AnonymousUser.AnonymousOffline);
+        tabs.TranslatorBridge.OnPageReady(); // the page calls the bound object once it is ready
+        string? translation = null;
+        tabs.TranslatorBridge.ObserveTargetTextChanges.Subscribe(text => translation = text);
+
+        tabs.Translator.Translate(
+            new TextTranslatorRequest("Hello world", "Notepad", new TranslatorState(CultureInfos.English, CultureInfos.German, "Hello world")),
+            TranslateRequestSource.Shortcut,
+            new SelectedText("Hello world", "Notepad"));
+
+        Assert.Equal([MainWindowPage.Translator], tabs.Window.Pages);
+        Assert.Equal(
+            [
+                """window.appBridge.applyTranslatorState({"sourceLang":"en","targetLang":"de","sourceText":"Hello world"});""",
+                """window.appBridge.translate({"text":"Hello world","formattedText":{},"source":"Shortcut","sourceAppName":"Notepad"});"""
+            ],
+            tabs.TranslatorPage.Scripts);
+        Assert.True(tabs.TranslatorBridge.IsTranslating);
+
+        tabs.TranslatorBridge.OnTranslationReady("Hallo Welt");
+
+        Assert.Equal("Hallo Welt", translation);
+        Assert.False(tabs.TranslatorBridge.IsTranslating);
+    }
+
+    [Fact]
+    public void ATextFromAnotherProgramWaitsForThePageToBeReady()
+    {
+        var tabs = new Tabs(AnonymousUser.AnonymousOffline);
+
+        tabs.TranslationRequests.HandleRequestAsync(new SelectedText("Guten Morgen", "Mail"), TranslateRequestSource.ShortcutMainWindow);
+
+        Assert.Equal([MainWindowPage.Translator], tabs.Window.Pages);
+        Assert.Empty(tabs.TranslatorPage.Scripts);
+
+        tabs.TranslatorBridge.OnPageReady();
+
+        Assert.Equal(
+            ["""window.appBridge.translate({"text":"Guten Morgen","formattedText":{},"source":"ShortcutMainWindow","sourceAppName":"Mail"});"""],
+            tabs.TranslatorPage.Scripts);
+    }
+}
