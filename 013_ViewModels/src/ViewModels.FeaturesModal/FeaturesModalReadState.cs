@@ -8,7 +8,7 @@ namespace DeepL.ViewModels.FeaturesModal;
 
 internal sealed class FeaturesModalReadState : IFeaturesModalReadState
 {
-    private readonly BehaviorSubject<bool> isAnyPageUnreadSubject = new(initialValue: true);
+    private readonly BehaviorSubject<bool> isAnyPageUnreadSubject = new(true);
     private readonly CompositeDisposable compositeDisposable = new();
     private readonly IList<IFeaturesModalPageViewModel> pageViewModels;
 

@@ -4,5 +4,5 @@ namespace DeepL.ViewModels.Assistant;
 
 public interface IAssistantLocationResolver
 {
-    (int x, int y) DetermineAssistantLocation(AutomationBoundingBox fullAutomationBoundingBox, AutomationBoundingBox[] boundingBoxParts);
+    (int X, int Y) DetermineAssistantLocation(AutomationBoundingBox fullAutomationBoundingBox, AutomationBoundingBox[] boundingBoxParts);
 }

@@ -9,5 +9,6 @@ public enum TranslateRequestSource
 	QuickTranslate,
 	ImageTranslation,
 	Write,
-	BrowserExtension
+	BrowserExtension,
+	FromAssistantNonSpecialized,
 }

@@ -5,6 +5,7 @@ using DeepL.Models.Oidc.Api;
 using DeepL.Models.Statistics.Domain;
 using DeepL.Models.Utm;
 using DeepL.ViewModels.Dialogs.Display;
+using DeepL.ViewModels.FeaturesModal.Display;
 using DeepL.ViewModels.Helper;
 using DeepL.Utilities.DI;
 using DeepL.Utilities.Events;

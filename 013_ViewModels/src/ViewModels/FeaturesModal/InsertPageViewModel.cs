@@ -2,6 +2,7 @@ using DeepL.Models.Oidc.Api;
 using DeepL.Models.Statistics.Domain;
 using DeepL.Utilities.DI;
 using DeepL.Utilities.Events;
+using DeepL.ViewModels.FeaturesModal.Display;
 using DeepL.ViewModels.Helper;
 using MrMeeseeks.ResXToViewModelGenerator;
 

@@ -9,6 +9,7 @@ using DeepL.Utilities.DI;
 using DeepL.Utilities.Events;
 using DeepL.Utilities.Extensions;
 using DeepL.Utilities.Native;
+using DeepL.ViewModels.FeaturesModal.Display;
 using DeepL.ViewModels.Helper;
 using DeepL.ViewModels.Localization;
 using DeepL.ViewModels.Preferences.Display;

@@ -8,6 +8,7 @@ using DeepL.Models.Statistics.Domain;
 using DeepL.Utilities.DI;
 using DeepL.Utilities.Events;
 using DeepL.Utilities.Extensions;
+using DeepL.ViewModels.FeaturesModal.Display;
 using DeepL.ViewModels.Helper;
 using DeepL.ViewModels.Preferences.Display;
 using MrMeeseeks.ResXToViewModelGenerator;

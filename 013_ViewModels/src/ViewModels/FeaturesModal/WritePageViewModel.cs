@@ -11,6 +11,7 @@ using DeepL.Utilities.Extensions;
 using DeepL.Utilities.Scheduling;
 using DeepL.ViewModels.MainWindow;
 using DeepL.ViewModels.MainWindow.Display;
+using DeepL.ViewModels.FeaturesModal.Display;
 using DeepL.ViewModels.Helper;
 using MrMeeseeks.ResXToViewModelGenerator;
 

@@ -1,4 +1,5 @@
 using DeepL.Utilities.Extensions;
+using System.Reactive;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Windows;

@@ -1,4 +1,3 @@
-using DeepL.Utilities.Controls;
 using DeepL.Utilities.DI;
 using DeepL.Utilities.Extensions;
 using DeepL.Utilities.Logging;

@@ -51,7 +51,11 @@ public enum UtmCampaign
 	QuickTranslateUpgrade,
 	QuickWrite,
 	QuickWriteUpgrade,
-	QuickWriteSignUp
+	QuickWriteSignUp,
+	FeaturesModalDocumentsTryPro = FeatureModalDocumentTranslation,
+	FeaturesModalFormalitySittingTryPro = FeatureModalFormality,
+	GlossaryFeaturesModalTryPro = FeatureModalGlossary,
+	WinOnboarding = OnboardingSignUp,
 }
 
 public static class UtmCampaignExtensions

@@ -92,7 +92,7 @@ internal sealed class OnboardingTranslateShortcutPageViewModel : AbstractOnboard
     {
         get
         {
-            if (!currentCultureInfo.CurrentCulture.TwoLetterISOLanguageName.Equals("ko"))
+            if (currentCultureInfo.CurrentCulture.TwoLetterISOLanguageName.Equals("ko"))
             {
                 return koreanText;
             }

@@ -1,4 +1,5 @@
 using System.Reactive;
+using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using DeepL.Utilities;
 using DeepL.Utilities.Native;

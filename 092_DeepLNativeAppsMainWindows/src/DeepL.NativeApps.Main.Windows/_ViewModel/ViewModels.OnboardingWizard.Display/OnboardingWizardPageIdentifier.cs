@@ -4,5 +4,7 @@ public enum OnboardingWizardPageIdentifier
 {
     BlockFreeUsageLogin,
     Login,
-    TranslateShortcut
+    TranslateShortcut,
+    LoginPage = Login,
+    TranslateShortcutPage = TranslateShortcut,
 }

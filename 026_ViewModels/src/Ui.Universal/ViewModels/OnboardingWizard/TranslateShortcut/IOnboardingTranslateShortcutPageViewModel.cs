@@ -1,10 +1,11 @@
 using DeepL.ViewModels.ContextualPopup.Display;
 using DeepL.ViewModels.OnboardingWizard.Display;
+using System.ComponentModel;
 using System.Windows.Input;
 
 namespace DeepL.ViewModels.OnboardingWizard.TranslateShortcut;
 
-public interface IOnboardingTranslateShortcutPageViewModel : IOnboardingWizardPageViewModel
+public interface IOnboardingTranslateShortcutPageViewModel : IOnboardingWizardPageViewModel, INotifyPropertyChanged
 {
     OnboardingTranslateShortcutStep CurrentStep { get; }
     ICommand SelectTextCommand { get; }

@@ -4,7 +4,6 @@ using DeepL.Models.Oidc.Api;
 using DeepL.Utilities.DI;
 using DeepL.Utilities.Extensions;
 using DeepL.Utilities.Scheduling;
-using DeepL.Utilities.ThreadGuarding;
 using DeepL.ViewModels.MainWindow.Display;
 using DeepL.ViewModels.OnboardingWizard.Display;
 

@@ -50,5 +50,6 @@ public enum DialogResult
 {
     Cancel,
     No,
-    Yes
+    Yes,
+    UpgradeSubscriptionClicked = Yes,
 }

@@ -1,0 +1,36 @@
+using System.Reactive.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using DeepL.Utilities.Scheduling;
+using DeepL.ViewModels.FeatureIntroduction.Assistant;
+
+namespace DeepL.Views.FeatureIntroduction.Assistant;
+
+// The assistant's introduction ("select a text, click the icon to translate") over the main window.
+public sealed class AssistantFeatureIntroductionWindow : Window
+{
+    public AssistantFeatureIntroductionWindow(
+        IAssistantFeatureIntroductionViewModel viewModel,
+        Window parentWindow,
+        IHaveMainScheduler haveMainScheduler)
+    {
+        DataContext = viewModel;
+        Owner = parentWindow;
+        SizeToContent = SizeToContent.WidthAndHeight;
+        Content = new StackPanel
+        {
+            Children =
+            {
+                new Button { Command = viewModel.AcceptCommand, Content = viewModel.CurrentTextsViewModel.CurrentTexts.FeatureIntroduction_FloatingIcon_SelectText },
+                new Button { Command = viewModel.CloseCommand, Content = "×" }
+            }
+        };
+
+        var closeSubscription = viewModel.ObserveCloseSignals
+            .Take(1)
+            .ObserveOn(haveMainScheduler.MainScheduler)
+            .Subscribe(_ => Close());
+        Closed += (_, _) => closeSubscription.Dispose();
+        ContentRendered += (_, _) => viewModel.OnShow();
+    }
+}
