@@ -212,6 +212,8 @@ public interface ISettableTextsViewModel
     string translationHistory_optIn_knowMore { get; set; }
     string try_pro_for_free { get; set; }
     string try_pro_for_free_short { get; set; }
+    string validation_notEmpty { get; set; }
+    string validation_numberRange { get; set; }
     string windows_admin { get; set; }
     string windows_languageSettings { get; set; }
 }

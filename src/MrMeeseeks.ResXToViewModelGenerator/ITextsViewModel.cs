@@ -212,6 +212,8 @@ public interface ITextsViewModel
     string translationHistory_optIn_knowMore { get; }
     string try_pro_for_free { get; }
     string try_pro_for_free_short { get; }
+    string validation_notEmpty { get; }
+    string validation_numberRange { get; }
     string windows_admin { get; }
     string windows_languageSettings { get; }
 

@@ -212,6 +212,8 @@ internal sealed class TextsViewModel : ITextsViewModel, ISettableTextsViewModel
     public string translationHistory_optIn_knowMore { get; set; } = "Learn more in our {0}.";
     public string try_pro_for_free { get; set; } = "Try DeepL Pro for free";
     public string try_pro_for_free_short { get; set; } = "Try Pro for free";
+    public string validation_notEmpty { get; set; } = "Please enter a value.";
+    public string validation_numberRange { get; set; } = "Please enter a number from {0} to {1}.";
     public string windows_admin { get; set; } = "Administrator";
     public string windows_languageSettings { get; set; } = "Windows language settings";
 

@@ -24,7 +24,7 @@ internal sealed class PreferencesViewModel : ViewModelBase, IPreferencesViewMode
     private readonly IDisplayMessageBox displayMessageBox;
     private readonly IFeatureUsageHistory featureUsageHistory;
     private readonly IMessageBoxButtonInfoFactory messageBoxButtonInfoFactory;
-    private readonly ShowPreferencePage startPage;
+    private readonly ShowPreferencePage? startPage;
     private readonly IEventPublisher eventPublisher;
 
     private IPreferencesPageViewModel selectedPage;
@@ -33,7 +33,7 @@ internal sealed class PreferencesViewModel : ViewModelBase, IPreferencesViewMode
     private readonly Subject<Unit> closeSignals = new();
     private readonly CompositeDisposable compositeDisposable = new();
 
-    public PreferencesViewModel(ShowPreferencePage startPage,
+    public PreferencesViewModel(ShowPreferencePage? startPage,
                                 ICurrentTextsViewModel currentTextsViewModel,
                                 IEmptyPreferencesPageViewModel emptyPreferencesPageViewModel,
                                 IDialogConfigurationHandling dialogConfigurationHandling,
@@ -153,7 +153,7 @@ internal sealed class PreferencesViewModel : ViewModelBase, IPreferencesViewMode
         eventPublisher.Publish(new ViewOpenedStatistic(ViewOpenedKind.SettingsWindow));
     }
 
-    public void NavigateTo(ShowPreferencePage showPreferencePage)
+    public void NavigateTo(ShowPreferencePage? showPreferencePage)
     {
         var p = Pages.FirstOrDefault(p => p.ShowPreferencePage == showPreferencePage);
         if (p != null)

@@ -2,5 +2,5 @@ namespace DeepL.ViewModels.Preferences.Display;
 
 public interface IDisplayPreferencesView
 {
-  void Show(ShowPreferencePage showPreferencePage);
+  void Show(ShowPreferencePage? showPreferencePage);
 }

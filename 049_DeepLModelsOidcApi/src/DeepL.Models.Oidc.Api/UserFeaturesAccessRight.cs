@@ -22,5 +22,10 @@ public enum UserFeaturesAccessRight
     /// <summary>
     /// Privacy consent might be needed
     /// </summary>
-    ConsentIfNeeded = 3
+    ConsentIfNeeded = 3,
+
+    // revision skew: the preferences and hidden-menu view models
+    Granted = Yes,
+    Allowed = Yes,
+    NotAllowed = No,
 }

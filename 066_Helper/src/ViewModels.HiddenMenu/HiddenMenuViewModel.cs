@@ -2,7 +2,6 @@ using System;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using DeepL.ViewModels.Localization;
-using DeepL.Utilities.Behavior;
 using System.Windows.Input;
 using DeepL.Models.Configuration;
 using DeepL.Models.OptionsHandling;
@@ -14,22 +13,18 @@ using DeepL.ViewModels.HiddenMenu.Configuration;
 using DeepL.ViewModels.HiddenMenu.Experiments;
 using DeepL.ViewModels.HiddenMenu.FeatureGates;
 using DeepL.ViewModels.HiddenMenu.FeatureUsageHistory;
-using DeepL.Utilities.Aop;
 using DeepL.Utilities.Extensions;
 using DeepL.ViewModels.HiddenMenu.Audio;
 using DeepL.Utilities.Events;
 using DeepL.Utilities.Scheduling;
 using DeepL.Models.Oidc.Api;
 using DeepL.ViewModels.HiddenMenu.BrExt;
-using DeepL.ViewModels.HiddenMenu.Configuration.DynamicProperties;
 using DeepL.ViewModels.HiddenMenu.Display;
 using DeepL.ViewModels.HiddenMenu.UserFeaturesOverride;
 using DeepL.ViewModels.MainWindow.Display;
 using DeepL.ViewModels.Notifications;
 using DeepL.Utilities.Shell;
-using DeepL.Utilities.Extensions.Reactive;
 
-using static DeepL.DependencyInjection.ContainerRootMarkerViewModels;
 
 namespace DeepL.ViewModels.HiddenMenu;
 

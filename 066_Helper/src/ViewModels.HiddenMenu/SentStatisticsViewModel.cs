@@ -7,7 +7,6 @@ using DeepL.Utilities.Scheduling;
 using DeepL.ViewModels.Helper;
 using System.Windows.Input;
 using System.Reactive.Linq;
-using DeepL.Utilities.Extensions.Reactive;
 
 namespace DeepL.ViewModels.HiddenMenu;
 

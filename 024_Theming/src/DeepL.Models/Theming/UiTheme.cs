@@ -22,5 +22,7 @@ namespace DeepL.Models.Theming;
 		/// <summary>
 		/// The dark UI theme is used.
 		/// </summary>
-		Dark = 3
+		Dark = 3,
+
+		System = OsTheme, // revision skew: AccessibilityPreferencesPageViewModel
 	}

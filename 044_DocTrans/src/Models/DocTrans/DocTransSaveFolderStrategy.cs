@@ -14,4 +14,8 @@ public enum DocTransSaveFolderStrategy
     /// Ask the user every time a document should be exported.
     /// </summary>
     AlwaysAsk,
+
+    // revision skew: FilesAndTranslationPreferencesPageViewModel
+    OpenAfterTranslation = SelectedOnce,
+    AskWhereToSave = AlwaysAsk,
 }

@@ -40,5 +40,5 @@ public interface IPreferencesViewModel : INotifyPropertyChanged
     ///     Navigates to the given page
     /// </summary>
     /// <param name="showPreferencePage"></param>
-    public void NavigateTo( ShowPreferencePage showPreferencePage );
+    public void NavigateTo( ShowPreferencePage? showPreferencePage );
 }

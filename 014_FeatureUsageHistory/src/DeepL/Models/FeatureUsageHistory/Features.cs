@@ -24,6 +24,8 @@ namespace DeepL.Models.FeatureUsageHistory
         QuickWriteReplace,
         [InternalValue("settings")]
         Settings,
+        [InternalValue("settings")]
+        PreferencesWindowShown = Settings, // revision skew: PreferencesViewModel
         [InternalValue("history_entry")]
         HistoryEntry,
         [InternalValue("image_translation")]

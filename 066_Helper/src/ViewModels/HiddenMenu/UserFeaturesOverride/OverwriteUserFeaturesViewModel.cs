@@ -102,7 +102,7 @@ internal sealed class OverwriteUserFeaturesViewModel : ViewModelBase, IOverwrite
         IIdentityManager identityManager,
         IEventPublisher eventPublisher)
     {
-        IsServerNotLive = serverInformation.Server != Server.Live;
+        IsServerNotLive = serverInformation.Server != RouteServer.Live;
         this.userFeaturesOverride             = userFeaturesOverride;
         this.docTransViewModelFactory         = docTransViewModelFactory;
         ResetToCurrentUserFeaturesCommand     = new SimpleCommand(ClearUserFeaturesOverrideMethod);

@@ -7,4 +7,5 @@ public enum TranslationHistoryOptInResponse {
   Unspecified,
   ConsentGiven,
   ConsentDeclined,
+  OptIn = ConsentGiven, // revision skew: FilesAndTranslationPreferencesPageViewModel
 }

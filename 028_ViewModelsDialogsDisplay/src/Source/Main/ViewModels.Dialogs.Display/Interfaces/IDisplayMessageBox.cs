@@ -5,10 +5,10 @@ public interface IDisplayMessageBox
     /// <summary>
     ///     Shows a messagebox with an underlying overlay blocking interactions of things outside the box.
     /// </summary>
-    /// <param name="title">The title of the messagebox.</param>
-    /// <param name="message">The message shown by the messagebox.</param>
+    /// <param name="caption">The title of the messagebox.</param>
+    /// <param name="text">The message shown by the messagebox.</param>
     /// <param name="buttons">The button definitions shown by the messagebox. Please set a cancel button when applicable.</param>
-    MessageBoxAnswer ShowDialog(string title, string message, IReadOnlyList<MessageBoxButtonInfo> buttons);
+    MessageBoxAnswer ShowDialog(string caption, string text, IReadOnlyList<MessageBoxButtonInfo> buttons);
 
     /// <summary>
     ///     Shows a messagebox with an underlying overlay blocking interactions of things outside the box.

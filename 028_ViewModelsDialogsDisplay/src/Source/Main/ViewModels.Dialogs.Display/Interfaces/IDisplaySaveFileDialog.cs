@@ -10,7 +10,7 @@ public interface IDisplaySaveFileDialog
     
     string Show(
         string title, 
-        string filterText, 
+        string filterName, 
         string filterExtension,
         string? initialDirectory = null,
         string? initalFilename = null);

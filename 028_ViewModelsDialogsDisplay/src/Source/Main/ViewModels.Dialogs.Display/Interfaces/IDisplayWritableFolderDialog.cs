@@ -5,7 +5,8 @@ public interface IDisplayWritableFolderDialog
     public enum AskFirst
     {
         AsNormal,
-        AsError
+        AsError,
+        SelectedFolder = AsNormal, // revision skew: FilesAndTranslationPreferencesPageViewModel
     }
     
     string Show(AskFirst askFirst, string? startDirectory = null);

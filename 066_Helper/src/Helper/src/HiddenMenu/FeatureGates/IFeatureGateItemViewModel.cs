@@ -6,7 +6,8 @@ public enum FeatureGateOverwriteState
 {
     Remote,
     On,
-    Off
+    Off,
+    None = Remote, // revision skew: FeatureGateItemViewModel
 }
 
 public interface IFeatureGateItemViewModel

@@ -9,7 +9,7 @@ namespace DeepL.Views.Preferences;
 internal sealed class DisplayPreferencesView : IDisplayPreferencesView, IContainerInstance
 {
     private readonly IHaveMainScheduler haveMainScheduler;
-    private readonly Func<ShowPreferencePage, PreferencesViewDisplay> displayFactory;
+    private readonly Func<ShowPreferencePage?, PreferencesViewDisplay> displayFactory;
 
     private PreferencesViewDisplay currentDisplay;
 
