@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reactive.Linq;
 using DeepL.Models.Close;
 using DeepL.Models.FeatureUsageHistory;
@@ -17,7 +18,9 @@ using DeepL.Utilities.Native;
 using DeepL.ViewModels.Dialogs.Display;
 using DeepL.ViewModels.HiddenMenu.UserFeaturesOverride;
 using DeepL.ViewModels.Notifications;
+using DeepL.Utilities;
 using DeepL.ViewModels.Preferences;
+using DeepL.ViewModels.Preferences.Advanced;
 using DeepL.ViewModels.Preferences.Display;
 using DeepL.ViewModels.Preferences.General;
 using DeepL.ViewModels.Preferences.KeyboardShortcuts;
@@ -66,6 +69,12 @@ public sealed class PreferencesWindowTests : IDisposable
         public bool RecordUsage(string feature) => true;
         public bool DeleteAll() => true;
         public FeatureUsageHistoryItem GetUsageHistory(string feature) => throw new NotSupportedException();
+    }
+
+    // The list of running apps (Windows processes): the user picks this one.
+    private sealed class PickApp(ProcessInfo app) : IDisplayAppListView
+    {
+        public ProcessInfo? Show(IEnumerable<ProcessInfo> appsToIgnore) => app;
     }
 
     private ICurrentUserFeatures UserFeatures()
@@ -132,6 +141,24 @@ public sealed class PreferencesWindowTests : IDisposable
         Assert.Equal(new ShortcutKey(Key.W, ctrl: true), stored);
         Assert.Equal(new KeysStroke(Key.W), rewriteShortcut.Key);
         Assert.EndsWith("is already used by Windows.", Assert.Single(notifications).Text);
+    }
+
+    [Fact]
+    public void TheAdvancedPageBlocksTheAppChosenFromTheAppList()
+    {
+        var repository = OptionsRepositories.Open(directory);
+        var blacklist = new ProcessBlacklistHandling([], repository, NullLogger.Instance);
+        var window = CreateWindow(repository, ShowPreferencePage.Advanced, new UsageRecords());
+        var advancedPage = new AdvancedPreferencesPageViewModel(window,
+            new BlockedAppsPreferencesViewModel(blacklist, new ImmediateMainScheduler(), events, app => new BlockedAppViewModel(app, blacklist, events)),
+            null!, new PickApp(new ProcessInfo("notepad", "Notepad", "notepad.exe", true, true)), texts, new ImmediateMainScheduler(), UserFeatures());
+
+        advancedPage.SelectAppsToBlockCommand.Execute(null);
+
+        Assert.Equal(["Notepad"], advancedPage.BlockedAppsPreferencesViewModel.BlockedApps.Select(app => app.AppName));
+        var stored = new ProcessBlacklistHandling([], OptionsRepositories.Open(directory), NullLogger.Instance).GetProcessBlacklist();
+        Assert.Equal("notepad", Assert.Single(stored).ProcessName);
+        Assert.False(window.ShowInactivityOverlay);
     }
 
     public void Dispose() => Directory.Delete(directory, true);

@@ -26,7 +26,7 @@ internal sealed class TranslateShortcutPreferenceViewModel : AbstractShortcutPre
     private readonly IShortcutStatusChanger shortcutStatusChanger;
     private readonly IDisplayPreferencesView displayPreferencesView;
     private readonly IShortcutPreferencesHandling shortcutPreferencesHandling;
-    private readonly CompositeDisposable compositeDisposable;
+    private readonly CompositeDisposable compositeDisposable = new();
     private bool isEditable;
 
     public override KeyboardShortcutPreferenceUsage Usage => KeyboardShortcutPreferenceUsage.TranslateText;
