@@ -7,6 +7,9 @@ using System.Threading.Tasks;
 using DeepL.Models.ABExperimentation;
 using DeepL.Models.Localization;
 using DeepL.Models.Session;
+using DeepL.Models.Statistics;
+using DeepL.PB.Analytics.Windows;
+using DeepL.Rpc.Statistics;
 using DeepL.Persistence;
 using DeepL.Persistence.ABExperimentation;
 using DeepL.StandIn;
@@ -113,6 +116,20 @@ public sealed class HiddenMenuTests : IDisposable
         Assert.Single(experimentsTab.ExperimentOverrides);
         Assert.Equal("Experiment web-test already exists.", Assert.Single(notifications).Text);
         Assert.Equal("78.web-test.1.0", experimentsForWeb.ExperimentsStringForWeb);
+    }
+
+    [Fact]
+    public void TheStatisticsTabListsTheSentStatisticsUpToTheKeptNumber()
+    {
+        var sentStatistics = new SentStatisticManager((statistic, response) => new SentStatistic(statistic, response));
+        var statisticsTab = new SentStatisticsViewModel(sentStatistics, sent => new SentStatisticViewModel(sent),
+            new DeepL.Tests.ViewModels.Preferences.ProxyPreferencesTests.ImmediateMainScheduler());
+
+        for (var eventId = 1; eventId <= sentStatistics.MaxSentStatistics + 1; eventId++)
+            sentStatistics.OnStatisticSent(new WindowsStatistic { EventId = eventId, EventName = "event", PageName = "page", Timestamp = Google.Protobuf.WellKnownTypes.Timestamp.FromDateTimeOffset(DateTimeOffset.UnixEpoch) }, ISentStatistic.SendResponse.Successfully);
+
+        Assert.Equal(sentStatistics.MaxSentStatistics, statisticsTab.SentStatistics.Count);
+        Assert.Equal([2, sentStatistics.MaxSentStatistics + 1], new[] { statisticsTab.SentStatistics[0].EventId, statisticsTab.SentStatistics[^1].EventId });
     }
 
     // The Experiments tab and the web experiments string as the container joins them, on the overrides file.
