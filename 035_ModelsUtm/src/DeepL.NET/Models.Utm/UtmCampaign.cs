@@ -52,6 +52,10 @@ public enum UtmCampaign
 	QuickWrite,
 	QuickWriteUpgrade,
 	QuickWriteSignUp,
+	FeaturesModalDocumentsTryPro = FeatureModalDocumentTranslation,
+	FeaturesModalFormalitySittingTryPro = FeatureModalFormality,
+	GlossaryFeaturesModalTryPro = FeatureModalGlossary,
+	WinOnboarding = OnboardingSignUp,
 	doc_trans_url_prompt_banner = DocTransPromotionBar,
 	WriteMessageOnBackOfFree = WritePromotionBar
 }

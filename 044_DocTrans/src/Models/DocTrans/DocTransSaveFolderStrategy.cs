@@ -15,5 +15,8 @@ public enum DocTransSaveFolderStrategy
     /// </summary>
     AlwaysAsk,
 
+    // revision skew: FilesAndTranslationPreferencesPageViewModel
+    OpenAfterTranslation = SelectedOnce,
+    AskWhereToSave = AlwaysAsk,
     AskUser = AlwaysAsk,
 }
