@@ -11,4 +11,7 @@ public class UiStringPart
 
     /// <summary>null: the style of the surrounding text</summary>
     public UiStringFontStyle? FontStyle { get; init; }
+
+    /// <summary>null: the colour of the surrounding text; else "#aarrggbb"</summary>
+    public string? Color { get; init; }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using DeepL.Models.Browser;
+using DeepL.Models.Statistics.Domain;
 using DeepL.Models.Tooling.Features;
 using DeepL.Models.Translator;
 using DeepL.Utilities.DI;

@@ -9,6 +9,7 @@ using System.Windows.Input;
 using DeepL.Models.Oidc.Api;
 using DeepL.Models.OptionsHandling;
 using DeepL.Models.Statistics.Domain;
+using DeepL.Models.Tooling;
 using DeepL.Models.Tooling.Features;
 using DeepL.Utilities.DI;
 using DeepL.Utilities.Extensions;

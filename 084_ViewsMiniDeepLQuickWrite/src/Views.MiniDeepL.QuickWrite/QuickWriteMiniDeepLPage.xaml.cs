@@ -10,6 +10,7 @@ using DeepL.ViewModels.MiniDeepL.QuickWrite;
 using DeepL.Views.Icons;
 using DeepL.Views.MiniDeepL.QuickWrite.Nudge;
 using Key = System.Windows.Input.Key;
+using Keyboard = System.Windows.Input.Keyboard;
 
 namespace DeepL.Views.MiniDeepL.QuickWrite;
 

@@ -6,5 +6,6 @@ namespace DeepL.Models.Write;
 public enum WriteStyleScope
 {
     Style,
-    Tone
+    Tone,
+    Content = Style
 }

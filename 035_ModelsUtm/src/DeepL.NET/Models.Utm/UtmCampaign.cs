@@ -51,7 +51,10 @@ public enum UtmCampaign
 	QuickTranslateUpgrade,
 	QuickWrite,
 	QuickWriteUpgrade,
-	QuickWriteSignUp
+	QuickWriteSignUp,
+	FreeAccountRegisterView = QuickTranslateSignUp,
+	FreeAccountTryPro = QuickTranslateTryPro,
+	FreeAccountUpgrade = QuickTranslateUpgrade
 }
 
 public static class UtmCampaignExtensions

@@ -29,6 +29,14 @@ namespace DeepL.Models.FeatureUsageHistory
         [InternalValue("image_translation")]
         ImageTranslation,
         [InternalValue("document_translate_shortcut")]
-        DocumentTranslateShortcut
+        DocumentTranslateShortcut,
+        [InternalValue("quick_translate")]
+        MiniDeeplQuickTranslate = QuickTranslate,
+        [InternalValue("quick_write")]
+        MiniDeepLWrite = QuickWrite,
+        [InternalValue("quick_translate_replace")]
+        MiniDeepL = QuickTranslateReplace,
+        [InternalValue("quick_write_replace")]
+        PluginTransform = QuickWriteReplace
     }
 }

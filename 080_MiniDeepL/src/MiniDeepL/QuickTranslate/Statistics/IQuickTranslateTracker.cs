@@ -32,6 +32,13 @@ internal interface IQuickTranslateTracker
         MiniDeepLQuickTranslateTrigger trigger = MiniDeepLQuickTranslateTrigger.Unspecified,
         MiniDeepLQuickTranslateCloseReason closeReason = MiniDeepLQuickTranslateCloseReason.Unspecified);
 
+    // The same, as callers of a later revision name the arguments.
+    void RecordQuickTranslateStatistic(
+        MiniDeepLQuickTranslateStatistic.Action action,
+        MiniDeepLQuickTranslateCloseReason MiniDeepLQuickTranslateCloseReason,
+        MiniDeepLQuickTranslateTrigger MiniDeepLQuickTranslateTrigger) =>
+        RecordQuickTranslateStatistic(action, null, MiniDeepLQuickTranslateTrigger, MiniDeepLQuickTranslateCloseReason);
+
     void RecordQuickTranslateCloseStatistic(MiniDeepLQuickTranslateCloseReason closeReason);
 
     void RecordFeatureUsage(Features feature);

@@ -4,6 +4,7 @@ using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using DeepL.Models.Oidc.Api;
+using DeepL.Models.Tooling;
 using DeepL.Models.Tooling.Features;
 using DeepL.Models.Write;
 using DeepL.Utilities.DI;

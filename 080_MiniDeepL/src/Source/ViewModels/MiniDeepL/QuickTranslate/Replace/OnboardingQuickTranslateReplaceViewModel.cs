@@ -6,6 +6,7 @@ using DeepL.ViewModels.MiniDeepL.QuickTranslate.Translation;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using DeepL.Models.FeatureUsageHistory;
+using DeepL.Models.Statistics.Domain;
 
 namespace DeepL.ViewModels.MiniDeepL.QuickTranslate.Replace;
 

@@ -7,14 +7,11 @@ using DeepL.ViewModels.MiniDeepL.QuickTranslate.Statistics;
 using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Reactive.Concurrency;
-using DeepL.ViewModels.Translator.Bridge.SourceTextLanguageProvider;
 using DeepL.Models.Localization;
 using DeepL.Models.Statistics.Domain;
-using DeepL.ViewModels.MiniDeepL.QuickTranslate.Events;
 using DeepL.ViewModels.MiniDeepL.QuickTranslate.Translation;
 using DeepL.Utilities.DI;
 using DeepL.Utilities.Scheduling;
-using DeepL.ViewModels.MiniDeepL.QuickTranslate.Text;
 
 namespace DeepL.ViewModels.MiniDeepL.QuickTranslate.TargetLanguage;
 

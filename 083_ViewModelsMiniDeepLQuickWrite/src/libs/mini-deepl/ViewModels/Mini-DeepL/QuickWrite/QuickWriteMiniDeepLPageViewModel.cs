@@ -24,6 +24,7 @@ using DeepL.Models.OptionsHandling;
 using DeepL.Models.FeatureUsageHistory;
 using DeepL.Models.Statistics.Domain;
 using System.Linq;
+using MrMeeseeks.ResXToViewModelGenerator;
 
 namespace DeepL.ViewModels.MiniDeepL.QuickWrite;
 
