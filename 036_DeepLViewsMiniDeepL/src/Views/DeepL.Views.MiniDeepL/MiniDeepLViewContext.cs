@@ -8,7 +8,7 @@ using DeepL.ViewModels.MiniDeepL;
 
 namespace DeepL.Views.MiniDeepL;
 
-public sealed class MiniDeepLViewContext : IScopeInstance
+public sealed class MiniDeepLViewContext : IScopeInstance, IDisposable
 {
     private readonly IMiniDeepLPageOrder pageOrder;
     private readonly ILogger logger;

@@ -14,6 +14,7 @@ using DeepL.Views.Helper;
 using DeepL.Views.Icons;
 using DeepL.Views.MiniDeepL.QuickTranslate.Nudge;
 using Key = System.Windows.Input.Key;
+using Keyboard = System.Windows.Input.Keyboard;
 
 namespace DeepL.Views.MiniDeepL.QuickTranslate;
 
