@@ -52,9 +52,13 @@ public enum UtmCampaign
 	QuickWrite,
 	QuickWriteUpgrade,
 	QuickWriteSignUp,
+	FeaturesModalDocumentsTryPro = FeatureModalDocumentTranslation,
+	FeaturesModalFormalitySittingTryPro = FeatureModalFormality,
+	GlossaryFeaturesModalTryPro = FeatureModalGlossary,
+	WinOnboarding = OnboardingSignUp,
 	FreeAccountRegisterView = QuickTranslateSignUp,
 	FreeAccountTryPro = QuickTranslateTryPro,
-	FreeAccountUpgrade = QuickTranslateUpgrade
+	FreeAccountUpgrade = QuickTranslateUpgrade,
 }
 
 public static class UtmCampaignExtensions
