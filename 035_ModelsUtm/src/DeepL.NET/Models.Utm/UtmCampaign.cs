@@ -56,6 +56,9 @@ public enum UtmCampaign
 	FeaturesModalFormalitySittingTryPro = FeatureModalFormality,
 	GlossaryFeaturesModalTryPro = FeatureModalGlossary,
 	WinOnboarding = OnboardingSignUp,
+	FreeAccountRegisterView = QuickTranslateSignUp,
+	FreeAccountTryPro = QuickTranslateTryPro,
+	FreeAccountUpgrade = QuickTranslateUpgrade,
 	doc_trans_url_prompt_banner = DocTransPromotionBar,
 	WriteMessageOnBackOfFree = WritePromotionBar
 }
