@@ -139,7 +139,8 @@ internal sealed class QuietApp(IUser user) : IWebViewConfigurationProvider, IUiT
     public Guid SessionId => Guid.Empty;
     public void Signal() { }
 
-    public Task<InactiveSubscriptionCheckResult> CheckAsync() => Task.FromResult(InactiveSubscriptionCheckResult.Continue);
+    public InactiveSubscriptionCheckResult SubscriptionCheck { get; set; } = InactiveSubscriptionCheckResult.Continue;
+    public Task<InactiveSubscriptionCheckResult> CheckAsync() => Task.FromResult(SubscriptionCheck);
 }
 
 // A text selected in another program (the shortcut's or the assistant's request).

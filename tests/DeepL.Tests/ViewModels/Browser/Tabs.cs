@@ -37,7 +37,7 @@ internal sealed class Tabs
     public DocTransBridge DocTransBridge { get; }
     public DocTransViewModel DocTrans { get; }
 
-    public Tabs(IUser user, ITextPaster? textPaster = null)
+    public Tabs(IUser user, ITextPaster? textPaster = null, TextTranslatorStore? translatorStore = null)
     {
         App = new QuietApp(user);
         var logger = NullLogger.Instance;
@@ -57,7 +57,7 @@ internal sealed class Tabs
                 textPaster!, null!, null!, null!, Window, App, null!, null!, null!, Window, Window)
             { JavaScriptLogger = App, Logger = logger, FunctionScriptFormatter = scriptFormatter, UiTestManager = App, FeatureUsageHistory = null! };
         TranslatorBridge = new TextTranslatorBridge(App, App, null!, new NoScreenCapture(), Window, cultures, App, App, null!, App,
-                null!, null!, null!, null!, null!, null!, null!, new Lazy<DeepL.ViewModels.DocTrans.Bridge.IDocTransBridge>(() => DocTransBridge),
+                null!, null!, null!, null!, null!, null!, translatorStore!, new Lazy<DeepL.ViewModels.DocTrans.Bridge.IDocTransBridge>(() => DocTransBridge),
                 null!, Events, textPaster!, null!, new Lazy<IInactiveSubscriptionChecker>(() => App), App,
                 state => new TranslatorStateDto(state, new TextTranslationLanguageMapper()), null!, Window, Window)
             {

@@ -1,8 +1,14 @@
 using System;
+using System.Collections.Generic;
+using System.Dynamic;
+using System.IO;
+using System.Threading.Tasks;
 using DeepL.Models.Localization;
 using DeepL.Models.Oidc.Api;
 using DeepL.Models.Translator;
+using DeepL.Persistence.Option.Handling;
 using DeepL.ViewModels.MainWindow.Display;
+using DeepL.ViewModels.Translator;
 using DeepL.ViewModels.Translator.Bridge;
 using Xunit;
 
@@ -53,5 +59,46 @@ public class TranslatorTabTests
         Assert.Equal(
             ["""window.appBridge.translate({"text":"Guten Morgen","formattedText":{},"source":"ShortcutMainWindow","sourceAppName":"Mail"});"""],
             tabs.TranslatorPage.Scripts);
+    }
+
+    [Fact]
+    public void AUserWhoStopsAtTheInactiveSubscriptionWarningGetsNoTranslation()
+    {
+        var tabs = new Tabs(AnonymousUser.AnonymousOffline);
+        tabs.App.SubscriptionCheck = InactiveSubscriptionCheckResult.Cancel;
+        tabs.TranslatorBridge.OnPageReady();
+
+        tabs.TranslationRequests.HandleRequestAsync(new SelectedText("Hello", "Notepad"), TranslateRequestSource.ShortcutMainWindow);
+
+        Assert.Equal([MainWindowPage.Translator], tabs.Window.Pages);
+        Assert.Empty(tabs.TranslatorPage.Scripts);
+    }
+
+    [Fact]
+    public async Task ThePagesStateIsKeptOverARestartAndGivenBackOnce()
+    {
+        var folder = Directory.CreateTempSubdirectory("translator-store-").FullName;
+        try
+        {
+            TextTranslatorStore Store() => new(new TextTranslatorConfigurationHandling(OptionsRepositories.Open(folder)));
+            var before = new Tabs(AnonymousUser.AnonymousOffline, translatorStore: Store());
+            var pageState = new ExpandoObject();
+            foreach (var (name, value) in new[] { ("srcLang", "en"), ("srcText", "Hello"), ("targetLang", "de"), ("targetText", "Hallo") })
+                ((IDictionary<string, object?>)pageState)[name] = value;
+            before.TranslatorPage.Answers["getTranslatorState"] = pageState;
+
+            await before.TranslatorBridge.SaveStateFromTranslatorAsync(); // before restarting, e.g. as administrator
+
+            var after = new Tabs(AnonymousUser.AnonymousOffline, translatorStore: Store());
+            after.TranslatorBridge.BrowserInitialized("{}"); // the page's init script reports back
+            after.TranslatorBridge.BrowserInitialized("{}"); // a reload
+
+            var restored = Assert.Single(after.TranslatorPage.Scripts, script => script.Contains(".setTranslatorState("));
+            Assert.Contains("\"srcLang\":\"en\",\"srcText\":\"Hello\",\"targetLang\":\"de\",\"targetText\":\"Hallo\"", restored);
+        }
+        finally
+        {
+            Directory.Delete(folder, true);
+        }
     }
 }
