@@ -10,8 +10,10 @@ public enum TranslateRequestSource
 	ImageTranslation,
 	Write,
 	BrowserExtension,
-	ShortcutMainWindow,
 	FromAssistantNonSpecialized,
 	OpenedInTranslateSent,
-	Ocr
+
+	// revision skew: the names the shortcut observer and the image text extractor use
+	ShortcutMainWindow = Shortcut,
+	Ocr = ImageTranslation
 }

@@ -49,7 +49,7 @@ public class TranslatorTabTests
     {
         var tabs = new Tabs(AnonymousUser.AnonymousOffline);
 
-        tabs.TranslationRequests.HandleRequestAsync(new SelectedText("Guten Morgen", "Mail"), TranslateRequestSource.ShortcutMainWindow);
+        tabs.TranslationRequests.HandleRequestAsync(new SelectedText("Guten Morgen", "Mail"), TranslateRequestSource.QuickTranslate);
 
         Assert.Equal([MainWindowPage.Translator], tabs.Window.Pages);
         Assert.Empty(tabs.TranslatorPage.Scripts);
@@ -57,7 +57,7 @@ public class TranslatorTabTests
         tabs.TranslatorBridge.OnPageReady();
 
         Assert.Equal(
-            ["""window.appBridge.translate({"text":"Guten Morgen","formattedText":{},"source":"ShortcutMainWindow","sourceAppName":"Mail"});"""],
+            ["""window.appBridge.translate({"text":"Guten Morgen","formattedText":{},"source":"QuickTranslate","sourceAppName":"Mail"});"""],
             tabs.TranslatorPage.Scripts);
     }
 
@@ -68,7 +68,7 @@ public class TranslatorTabTests
         tabs.App.SubscriptionCheck = InactiveSubscriptionCheckResult.Cancel;
         tabs.TranslatorBridge.OnPageReady();
 
-        tabs.TranslationRequests.HandleRequestAsync(new SelectedText("Hello", "Notepad"), TranslateRequestSource.ShortcutMainWindow);
+        tabs.TranslationRequests.HandleRequestAsync(new SelectedText("Hello", "Notepad"), TranslateRequestSource.QuickTranslate);
 
         Assert.Equal([MainWindowPage.Translator], tabs.Window.Pages);
         Assert.Empty(tabs.TranslatorPage.Scripts);

@@ -1,7 +1,0 @@
-namespace DeepL.ViewModels.Ocr;
-
-public enum ScreenCaptureResultCase
-{
-    Cancelled,
-    Success,
-}
