@@ -177,7 +177,7 @@ internal sealed class TextTranslatorBridge : AbstractAppBridge, ITextTranslatorB
     public async Task TranslateAsync(
         string text,
         IDictionary<string, object>? formattedText = null,
-        TranslateRequestSource translateRequestSource = TranslateRequestSource.Unspecified,
+        TranslateRequestSource source = TranslateRequestSource.Unspecified,
         string? sourceAppName = null)
     {
         if (await lazyInactiveSubscriptionChecker.Value.CheckAsync() != InactiveSubscriptionCheckResult.IsActive)
@@ -186,7 +186,7 @@ internal sealed class TextTranslatorBridge : AbstractAppBridge, ITextTranslatorB
         }
 
         IsTranslating = true;
-        await ExecuteWhenReadyAsync("translate", new TranslateRequest(text, formattedText, translateRequestSource.ToString(), sourceAppName));
+        await ExecuteWhenReadyAsync("translate", new TranslateRequest(text, formattedText, source.ToString(), sourceAppName));
     }
 
     public Task SignalShortcutCalledWithEmptyTextAsync() => ExecuteAsync("signalShortcutCalledWithEmptyText");
@@ -302,7 +302,7 @@ internal sealed class TextTranslatorBridge : AbstractAppBridge, ITextTranslatorB
         var screenCaptureResult = await DisplayScreenCaptureAsync();
         if (screenCaptureResult is not null)
         {
-            await TranslateAsync(screenCaptureResult.DetectedText, translateRequestSource: TranslateRequestSource.ScreenCapture);
+            await TranslateAsync(screenCaptureResult.DetectedText, source: TranslateRequestSource.ScreenCapture);
         }
     }
 
