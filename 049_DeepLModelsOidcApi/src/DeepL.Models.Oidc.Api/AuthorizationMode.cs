@@ -3,5 +3,7 @@ namespace DeepL.Models.Oidc.Api;
 public enum AuthorizationMode
 {
     Login,
-    SignUp
+    SignUp,
+    LoginOnly = Login, // revision skew: OidcViewModelStatisticSender
+    Signup = SignUp // revision skew: OidcViewModelStatisticSender
 }

@@ -63,5 +63,7 @@ public enum AdminStatus
 {
     Unknown = 0,
     IsAdmin = 1,
-    IsNotAdmin = 2
+    IsNotAdmin = 2,
+    Admin = IsAdmin, // revision skew: Installer, SpeechPlayer
+    NotAdmin = IsNotAdmin // revision skew: SpeechPlayer
 }

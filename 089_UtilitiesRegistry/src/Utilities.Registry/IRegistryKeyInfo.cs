@@ -10,6 +10,13 @@ namespace DeepL.Utilities.Registry
 
         IRegistryKey OpenKey(bool readOnly);
 
+        // revision skew: callers of a later revision open read-only without an argument, name the write access
+        // "writable", and ask for an exception instead of null when the key is missing.
+        IRegistryKey OpenKey() => OpenKey(readOnly: true);
+
+        IRegistryKey OpenKey(bool writable = false, bool throwOnMissingSubKey = false) =>
+            OpenKey(readOnly: !writable) ?? (throwOnMissingSubKey ? throw new System.Collections.Generic.KeyNotFoundException(FullName) : null!);
+
         IRegistryKey CreateOrOpenKey();
 
         void DeleteKey();

@@ -6,7 +6,8 @@ namespace DeepL.ViewModels.Oidc.Display
     {
         Continue, // Used to continue the session, possibly by opening the brower
         Cancel, // Used to end the session
-        Inconclusive // Used to let the user exit the app otherwise, without ending the session
+        Inconclusive, // Used to let the user exit the app otherwise, without ending the session
+        Canceled = Cancel // revision skew: InactiveSubscriptionViewModel
     }
 
     public interface IDisplayInactiveSubscriptionView

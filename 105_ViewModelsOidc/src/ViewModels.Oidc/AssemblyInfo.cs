@@ -7,8 +7,6 @@ using System.Runtime.InteropServices;
 [assembly: InternalsVisibleTo("DynamicProxyGenAssembly2")]
 #endif
 
-[assembly: ComVisible(false)]
-
 namespace DeepL.ViewModels.Oidc;
 
 internal class AssemblyInfo

@@ -10,7 +10,6 @@ using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using DeepL.ViewModels.Helper;
 using DeepL.Utilities.Scheduling;
-using DeepL.Utilities.Themes;
 using DeepL.Models.Translator;
 
 namespace DeepL.ViewModels.TranslationHistory;

@@ -10,5 +10,8 @@ public enum InstallationMode
     Unspecified,
     None,
     Maschine,
-    User
+    User,
+    Portable, // revision skew: Installer
+    SystemwidePerUserLink, // revision skew: Installer
+    Systemwide // revision skew: Installer
 }

@@ -51,7 +51,8 @@ public enum UtmCampaign
 	QuickTranslateUpgrade,
 	QuickWrite,
 	QuickWriteUpgrade,
-	QuickWriteSignUp
+	QuickWriteSignUp,
+	InactiveSubscription // revision skew: InactiveSubscriptionViewModel
 }
 
 public static class UtmCampaignExtensions

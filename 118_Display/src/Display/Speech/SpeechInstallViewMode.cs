@@ -1,10 +1,9 @@
-using System.Diagnostics.CodeAnalysis;
-
 namespace DeepL.ViewModels.Speech.Display;
 
-[ExcludeFromCodeCoverage]
 public enum SpeechInstallViewMode
 {
     CompleteInfo,
     Minimal,
+    WithTextInstallAndIndependent = CompleteInfo, // revision skew: SpeechPlayer, SpeechInstallViewModel
+    OnlyIcon = Minimal, // revision skew: SpeechPlayer, SpeechInstallViewModel
 }

@@ -1,10 +1,9 @@
-using System.Diagnostics.CodeAnalysis;
-
 namespace DeepL.ViewModels.Speech.Display;
 
-[ExcludeFromCodeCoverage]
 public enum SpeechRestartAsAdminResponse
 {
     Cancel,
     Restart,
+    Cancelled = Cancel, // revision skew: DisplaySpeechRestartAsAdminView
+    WillBeRestarted = Restart, // revision skew: DisplaySpeechRestartAsAdminView
 }

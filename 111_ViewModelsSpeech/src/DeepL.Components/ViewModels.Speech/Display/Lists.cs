@@ -3,7 +3,8 @@ namespace DeepL.ViewModels.Speech;
 public enum SpeechRestartAsAdminResponseViewModel
 {
     Cancel,
-    Restart
+    Restart,
+    WillBeRestarted = Restart // revision skew: DisplaySpeechRestartAsAdminView
 }
 
 public enum SpeechInstallStep
@@ -12,5 +13,6 @@ public enum SpeechInstallStep
     NotStarted,
     Installing,
     Success,
-    Error
+    Error,
+    Installed = Success // revision skew: SpeechInstallWindow
 }

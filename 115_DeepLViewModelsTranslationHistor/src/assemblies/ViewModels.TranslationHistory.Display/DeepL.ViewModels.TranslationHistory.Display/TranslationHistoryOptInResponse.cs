@@ -7,4 +7,6 @@ public enum TranslationHistoryOptInResponse {
   Unspecified,
   ConsentGiven,
   ConsentDeclined,
+  Opt_In = ConsentGiven, // revision skew: TranslationHistoryOptInViewModel
+  Opt_Out = ConsentDeclined, // revision skew: TranslationHistoryOptInViewModel
 }

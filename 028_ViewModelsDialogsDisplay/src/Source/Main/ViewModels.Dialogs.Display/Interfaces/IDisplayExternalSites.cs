@@ -18,14 +18,14 @@ public interface IDisplayExternalSites
     public void ShowPrivacyPolicySite(
         ViewOpenedKind fromView);
 
-    public void ShowExternalSite(string target,
-        ViewOpenedKind fromView,
+    public void ShowExternalSite(string url, // revision skew: named url:/openKind: in SpeechNotAvailableViewModel
+        ViewOpenedKind openKind,
         bool isRelative = false,
         bool ignoreWhitelist = false,
         UtmCampaign? utmCampaign = null);
     
     public void ShowExternalSite(IUrl target,
-        ViewOpenedKind fromView,
+        ViewOpenedKind fromView = ViewOpenedKind.Unknown, // revision skew: InstallerViewModel passes no view
         bool isRelative = false,
         bool ignoreWhitelist = false,
         UtmCampaign? utmCampaign = null);

@@ -2,5 +2,6 @@ namespace DeepL.ViewModels.Dialogs.Display;
 
 public enum WindowsSettingsPage
 {
-    Speech
+    Speech,
+    SpeechLanguageSettings = Speech // revision skew: SpeechInstallViewModel, SpeechRestartAsAdminViewModel
 }
