@@ -52,7 +52,8 @@ public enum UtmCampaign
 	QuickWrite,
 	QuickWriteUpgrade,
 	QuickWriteSignUp,
-	InactiveSubscription // revision skew: InactiveSubscriptionViewModel
+	InactiveSubscription, // revision skew: InactiveSubscriptionViewModel
+	ExportFormatsAndFilesHistory // revision skew: TranslationHistoryViewModel
 }
 
 public static class UtmCampaignExtensions

@@ -26,6 +26,8 @@ namespace DeepL.Models.FeatureUsageHistory
         Settings,
         [InternalValue("history_entry")]
         HistoryEntry,
+        [InternalValue("history_entry")]
+        TranslationHistory = HistoryEntry, // revision skew: TranslationHistoryViewModel
         [InternalValue("image_translation")]
         ImageTranslation,
         [InternalValue("document_translate_shortcut")]

@@ -6,5 +6,6 @@ public enum MessageBoxAnswer
     Ok,
     Cancel,
     Yes,
-    No
+    No,
+    Secondary // revision skew: TranslationHistoryViewModel
 }

@@ -3,5 +3,6 @@ namespace DeepL.ViewModels.Dialogs.Display;
 public enum MessageBoxButtonStyle
 {
     Primary,
-    Secondary
+    Secondary,
+    Fill = Primary // revision skew: TranslationHistoryViewModel
 }
