@@ -2,12 +2,14 @@ using System;
 using System.Collections.Immutable;
 using System.Globalization;
 using System.IO;
+using System.Reactive.Concurrency;
 using DeepL.Models.App;
 using DeepL.Models.OptionsHandling;
 using DeepL.Persistence;
 using DeepL.Persistence.Option;
 using DeepL.Utilities.Culture;
 using DeepL.Utilities.Logging;
+using DeepL.Utilities.Scheduling;
 using DeepL.ViewModels.App;
 
 namespace DeepL.Tests;
@@ -96,4 +98,11 @@ internal static class OptionsRepositories
         repository.Initialize(); // as the container does
         return repository;
     }
+}
+
+// The UI dispatcher and the background threads, run in place so a test sees each step's effect at once.
+internal sealed class ImmediateSchedulers : IHaveMainScheduler, IHaveBackgroundScheduler
+{
+    public IScheduler MainScheduler => ImmediateScheduler.Instance;
+    public IScheduler BackgroundScheduler => ImmediateScheduler.Instance;
 }

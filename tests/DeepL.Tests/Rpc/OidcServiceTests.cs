@@ -24,6 +24,7 @@ using DeepL.Utilities.Environment;
 using DeepL.Utilities.Extensions;
 using DeepL.Utilities.FileSystem;
 using DeepL.Utilities.Logging;
+using DeepL.Utilities.Program;
 using DeepL.Utilities.Scheduling;
 using DeepL.ViewModels.HiddenMenu.UserFeaturesOverride;
 using DeepL.ViewModels.Routing;
@@ -50,7 +51,7 @@ public class OidcServiceTests : IDisposable
     {
         await using var server = StandInServer.Start();
         var settings = JsonConvert.DeserializeObject<SettingsDto>(server.CreateSettingsJson())!;
-        var (oidcService, currentIdentity) = Create(settings, new TempAppSpecificPaths(directory));
+        var (oidcService, currentIdentity, _, _, _) = Create(settings, new TempAppSpecificPaths(directory));
 
         var login = await oidcService.LoginAsync(StandInServer.UserName, StandInServer.Password.ToSecureString());
 
@@ -69,15 +70,17 @@ public class OidcServiceTests : IDisposable
         Assert.NotEqual(login.RefreshToken, currentIdentity.RefreshToken.Token);
     }
 
-    // OidcService as the container joins it (101_DI), on the settings of the stand-in's environment file.
-    private static (OidcService, CurrentIdentity) Create(ISettings settings, IAppSpecificPaths paths)
+    // OidcService as the container joins it (101_DI), on the settings of the stand-in's environment file; an
+    // interactive sign-in in the internal browser opens the given browser; the configuration reads the command line.
+    internal static (OidcService, CurrentIdentity, CurrentUser, AppConfiguration, AppConfigurationRegistry) Create(
+        ISettings settings, IAppSpecificPaths paths, IOidcBrowser? browser = null, params string[] arguments)
     {
         var logger = NullLogger.Instance;
         var serverInformation = new ServerInformation(settings);
         var fileSystem = new FileSystem(lines => new IniFile(lines));
         var registry = new AppConfigurationRegistry(new AppConfigurationSettingTypeMapper());
         var appConfiguration = new AppConfiguration(logger,
-            new AppConfigurationStorages(new AppConfigurationStoragesProvider { Storages = [] }, new AppConfigurationSourcePriority()),
+            new AppConfigurationStorages(new AppConfigurationStoragesProvider { Storages = [new CliAppConfigurationStorage(new ProgramArguments(arguments))] }, new AppConfigurationSourcePriority()),
             registry);
         var proxyHandling = new InstanceProxyHandling(registry, appConfiguration);
         var currentUser = new CurrentUser(new UserFeaturesOverride(), serverInformation, logger);
@@ -120,8 +123,12 @@ public class OidcServiceTests : IDisposable
         };
 
         var oidcService = new OidcService(appConfiguration, registry,
-            new OidcBrowserStrategyFactory(_ => throw new NotSupportedException("no browser here"), _ => throw new NotSupportedException("no browser here")),
-            oidcRoutes, new NoBrowser(), logger,
+            new OidcBrowserStrategyFactory(_ => throw new NotSupportedException("no browser here"), client => new InternalBrowserStrategy(client)
+            {
+                HttpClientBuilder = new Lazy<IHttpClientBuilder>(NewHttpClientBuilder),
+                AuthorizationUrlBuilder = new AuthorizationUrlBuilder(new FakeCultureInfo())
+            }),
+            oidcRoutes, browser ?? new NoBrowser(), logger,
             new OidcHttpClientFactory
             {
                 HttpClientBuilder = new Lazy<IHttpClientBuilder>(NewHttpClientBuilder),
@@ -135,7 +142,7 @@ public class OidcServiceTests : IDisposable
             new AppIndependentSchedulersOwner(), discovery,
             new Lazy<INonInteractiveLogin>(() => new NonInteractiveLogin()));
         currentIdentity = new CurrentIdentity(new DateTimeOffsetSource(), oidcService, logger, currentUser);
-        return (oidcService, currentIdentity);
+        return (oidcService, currentIdentity, currentUser, appConfiguration, registry);
     }
 
     public void Dispose() => Directory.Delete(directory, true);
