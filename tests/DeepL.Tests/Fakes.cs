@@ -5,12 +5,16 @@ using System.IO;
 using System.Reactive.Concurrency;
 using DeepL.Models.App;
 using DeepL.Models.OptionsHandling;
+using DeepL.Models.Statistics.Domain;
+using DeepL.Models.Utm;
 using DeepL.Persistence;
 using DeepL.Persistence.Option;
 using DeepL.Utilities.Culture;
 using DeepL.Utilities.Logging;
 using DeepL.Utilities.Scheduling;
+using DeepL.Utilities.Url;
 using DeepL.ViewModels.App;
+using DeepL.ViewModels.Dialogs.Display;
 
 namespace DeepL.Tests;
 
@@ -105,4 +109,24 @@ internal sealed class ImmediateSchedulers : IHaveMainScheduler, IHaveBackgroundS
 {
     public IScheduler MainScheduler => ImmediateScheduler.Instance;
     public IScheduler BackgroundScheduler => ImmediateScheduler.Instance;
+}
+
+// The browser pages and Windows settings the view models open: nothing is opened here.
+internal sealed class NoExternalSites : IDisplayExternalSites
+{
+    public void ShowPasswordForgottenPage(ViewOpenedKind fromView) { }
+    public void ShowProSite(UtmCampaign utmCampaign, ViewOpenedKind fromView) { }
+    public void ShowWriteProSite(UtmCampaign utmCampaign, ViewOpenedKind fromView) { }
+    public void ShowPrivacyPolicySite(ViewOpenedKind fromView) { }
+    public void ShowExternalSite(string url, ViewOpenedKind openKind, bool isRelative = false, bool ignoreWhitelist = false, UtmCampaign? utmCampaign = null) { }
+    public void ShowExternalSite(IUrl target, ViewOpenedKind fromView = ViewOpenedKind.Unknown, bool isRelative = false, bool ignoreWhitelist = false, UtmCampaign? utmCampaign = null) { }
+    public void ShowAccountPage(ViewOpenedKind fromView) { }
+    public void ShowAccountPage(string relativePath, ViewOpenedKind fromView) { }
+    public void ShowAccountPage(UtmCampaign utmCampaign, ViewOpenedKind fromView) { }
+    public void ShowSupportSite(ViewOpenedKind fromView) { }
+    public void ShowSupportSite(string relativePath, ViewOpenedKind fromView) { }
+    public void ShowSalesSite(ViewOpenedKind fromView) { }
+    public void ShowTranslatorSettingsPage(ViewOpenedKind fromView) { }
+    public void ShowWindowsSettingsPage(WindowsSettingsPage page) { }
+    public void ShowRestrictedTerritoriesSite(ViewOpenedKind fromView) { }
 }

@@ -145,7 +145,7 @@ public sealed class AccountTests : IDisposable
     {
         var features = new FeatureChanges();
         var events = new EventAggregator();
-        var viewModel = new InactiveSubscriptionViewModel(new NoDisplay(), new CurrentTextsViewModel(), features, events);
+        var viewModel = new InactiveSubscriptionViewModel(new NoExternalSites(), new CurrentTextsViewModel(), features, events);
         var closed = 0;
         viewModel.ObserveCloseSignals.Subscribe(_ => closed++);
 
@@ -239,7 +239,7 @@ public sealed class AccountTests : IDisposable
     }
 
     // The windows and pages these view models open (WPF): nothing is shown.
-    private sealed class NoDisplay : IDisplayProgressDialog, IProgressDialog, IDisplayMainWindow, IDisplayOidcLogin, IDisplayExternalSites
+    private sealed class NoDisplay : IDisplayProgressDialog, IProgressDialog, IDisplayMainWindow, IDisplayOidcLogin
     {
         public string Message { get; set; } = "";
         public void Close() { }
@@ -249,21 +249,6 @@ public sealed class AccountTests : IDisposable
         public void DisplayWindow(MainWindowPage page = MainWindowPage.Translator) { }
         public void Show() { }
         public void ShowWithMainWindow(MainWindowPage mainWindowPage = MainWindowPage.Settings) { }
-        public void ShowPasswordForgottenPage(ViewOpenedKind fromView) { }
-        public void ShowProSite(DeepL.Models.Utm.UtmCampaign utmCampaign, ViewOpenedKind fromView) { }
-        public void ShowWriteProSite(DeepL.Models.Utm.UtmCampaign utmCampaign, ViewOpenedKind fromView) { }
-        public void ShowPrivacyPolicySite(ViewOpenedKind fromView) { }
-        public void ShowExternalSite(string url, ViewOpenedKind openKind, bool isRelative = false, bool ignoreWhitelist = false, DeepL.Models.Utm.UtmCampaign? utmCampaign = null) { }
-        public void ShowExternalSite(DeepL.Utilities.Url.IUrl target, ViewOpenedKind fromView = ViewOpenedKind.Unknown, bool isRelative = false, bool ignoreWhitelist = false, DeepL.Models.Utm.UtmCampaign? utmCampaign = null) { }
-        public void ShowAccountPage(ViewOpenedKind fromView) { }
-        public void ShowAccountPage(string relativePath, ViewOpenedKind fromView) { }
-        public void ShowAccountPage(DeepL.Models.Utm.UtmCampaign utmCampaign, ViewOpenedKind fromView) { }
-        public void ShowSupportSite(ViewOpenedKind fromView) { }
-        public void ShowSupportSite(string relativePath, ViewOpenedKind fromView) { }
-        public void ShowSalesSite(ViewOpenedKind fromView) { }
-        public void ShowTranslatorSettingsPage(ViewOpenedKind fromView) { }
-        public void ShowWindowsSettingsPage(WindowsSettingsPage page) { }
-        public void ShowRestrictedTerritoriesSite(ViewOpenedKind fromView) { }
     }
 
     private sealed class RecordingMessageBox : IDisplayMessageBox
