@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Immutable;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reactive.Concurrency;
+using System.Reflection;
+using System.Threading.Tasks;
 using DeepL.Models.App;
 using DeepL.Models.OptionsHandling;
 using DeepL.Models.Statistics.Domain;
@@ -15,6 +18,7 @@ using DeepL.Utilities.Scheduling;
 using DeepL.Utilities.Url;
 using DeepL.ViewModels.App;
 using DeepL.ViewModels.Dialogs.Display;
+using DeepL.ViewModels.Translator.Bridge;
 
 namespace DeepL.Tests;
 
@@ -129,4 +133,23 @@ internal sealed class NoExternalSites : IDisplayExternalSites
     public void ShowTranslatorSettingsPage(ViewOpenedKind fromView) { }
     public void ShowWindowsSettingsPage(WindowsSettingsPage page) { }
     public void ShowRestrictedTerritoriesSite(ViewOpenedKind fromView) { }
+}
+
+// The translator web page behind its JavaScript bridge: keeps the first argument of every call, by method name.
+public class TranslatorPage : DispatchProxy
+{
+    public Dictionary<string, List<object?>> Calls { get; } = [];
+
+    public static ITextTranslatorBridge Create() => DispatchProxy.Create<ITextTranslatorBridge, TranslatorPage>();
+
+    protected override object? Invoke(MethodInfo? targetMethod, object?[]? args)
+    {
+        if (!Calls.TryGetValue(targetMethod!.Name, out var calls))
+        {
+            Calls[targetMethod.Name] = calls = [];
+        }
+
+        calls.Add(args is { Length: > 0 } ? args[0] : null);
+        return targetMethod.ReturnType == typeof(Task) ? Task.CompletedTask : null;
+    }
 }

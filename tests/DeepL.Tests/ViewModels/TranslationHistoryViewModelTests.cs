@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reactive;
 using System.Reactive.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using DeepL.Models.Localization;
 using DeepL.Models.Oidc;
@@ -54,7 +53,7 @@ public sealed class TranslationHistoryViewModelTests : IDisposable
             consent, currentUser, clock, logger);
         var cultures = new Cultures(logger, texts);
         var featureUsage = new FeatureUsageHistory(new FeatureUsageHistoryDatabaseRepository(paths), logger, clock, currentUser);
-        var translator = DispatchProxy.Create<ITextTranslatorBridge, TranslatorPage>();
+        var translator = TranslatorPage.Create();
         var mainWindow = new MainWindow();
         using var viewModel = new TranslationHistoryViewModel(
             item => new TranslationHistoryItemViewModel(item, cultures, new CurrentUserFeatures(logger, currentUser), texts, clock, schedulers),
@@ -74,29 +73,13 @@ public sealed class TranslationHistoryViewModelTests : IDisposable
         Assert.True(viewModel.IsActive);
         viewModel.LoadTranslationHistoryItemCommand.Execute(item);
 
-        var loaded = Assert.Single(((TranslatorPage)(object)translator).LoadedHistoryItems);
+        var loaded = (HistoryItem)Assert.Single(((TranslatorPage)(object)translator).Calls[nameof(ITextTranslatorBridge.LoadHistoryItemAsync)]);
         Assert.Equal((translation.SourceText, translation.TargetText), (loaded.SourceText, loaded.TargetText));
         Assert.Equal(MainWindowPage.Translator, mainWindow.Page);
         Assert.Contains(featureUsage.Records, record => record.FeatureId == "history_entry");
     }
 
     public void Dispose() => Directory.Delete(directory, recursive: true);
-
-    // The translator web page's bridge: keeps the history items it is asked to load.
-    public class TranslatorPage : DispatchProxy
-    {
-        public List<HistoryItem> LoadedHistoryItems { get; } = [];
-
-        protected override object? Invoke(MethodInfo? targetMethod, object?[]? args)
-        {
-            if (targetMethod!.Name == nameof(ITextTranslatorBridge.LoadHistoryItemAsync))
-            {
-                LoadedHistoryItems.Add((HistoryItem)args![0]!);
-            }
-
-            return targetMethod.ReturnType == typeof(Task) ? Task.CompletedTask : null;
-        }
-    }
 
     private sealed class MainWindow : ISwitchMainWindowPage, IMainWindowActivationObserver, ISystemTimeObserver
     {
