@@ -14,6 +14,7 @@ using DeepL.Persistence;
 using DeepL.Persistence.Option;
 using DeepL.Utilities.Culture;
 using DeepL.Utilities.Logging;
+using DeepL.Utilities.Registry;
 using DeepL.Utilities.Scheduling;
 using DeepL.Utilities.Url;
 using DeepL.ViewModels.App;
@@ -25,12 +26,14 @@ namespace DeepL.Tests;
 // Stand-ins several test files share. A fake only one test uses stays in that test's file.
 
 // The running program's version and identity (read from the assembly and the registry in the program).
-internal sealed class FakeAppInfo(string version = "3.4.5", Guid instanceId = default, string osVersion = "10.0") : IAppInfo
+internal sealed class FakeAppInfo(string version = "3.4.5", Guid instanceId = default, string osVersion = "10.0") : IAppInfo, IAppInfoViewModel
 {
     public Version Version { get; } = Version.Parse(version);
     public string SemanticVersion => version;
     public Guid InstanceId => instanceId;
     public string OsVersion => osVersion;
+    public void PublishInstalledStatistic() { }
+    public void PublishReinstalledStatistic() { }
 }
 
 // The UI culture (WPF-bound in the program); settable as the language preference changes it.
@@ -151,5 +154,43 @@ public class TranslatorPage : DispatchProxy
 
         calls.Add(args is { Length: > 0 } ? args[0] : null);
         return targetMethod.ReturnType == typeof(Task) ? Task.CompletedTask : null;
+    }
+}
+
+// Stands in for the Windows registry: one key per name, values in memory.
+internal sealed class InMemoryRegistry : IRegistryManager
+{
+    private readonly Dictionary<string, KeyInfo> keys = new();
+    public IEnumerable<IRegistryKeyInfo> All => keys.Values;
+    public IRegistryKeyInfo Get(string name, RegistrySpace space = RegistrySpace.CurrentUser)
+        => keys.TryGetValue(name, out var key) ? key : keys[name] = new KeyInfo(name, space);
+    public void Remove(string name, RegistrySpace space = RegistrySpace.CurrentUser) => keys.Remove(name);
+    public IRegistryKey OpenRegistrySpaceKey(RegistrySpace space) => throw new NotSupportedException();
+    public void Dispose() { }
+
+    private sealed class KeyInfo(string name, RegistrySpace space) : IRegistryKeyInfo
+    {
+        private Key? key;
+        public string Name => name;
+        public string FullName => name;
+        public RegistrySpace RegistrySpace => space;
+        public IRegistryKey OpenKey(bool readOnly) => key!;
+        public IRegistryKey CreateOrOpenKey() => key ??= new Key();
+        public void DeleteKey() => key = null;
+        public void Close() { }
+    }
+
+    private sealed class Key : IRegistryKey
+    {
+        private readonly Dictionary<string, object> values = new();
+        public void SetValue(string name, object value) => values[name] = value;
+        public object GetValue(string name) => values[name];
+        public bool HasValue(string name) => values.ContainsKey(name);
+        public bool TryGetValue(string name, out object result) => values.TryGetValue(name, out result!);
+        public void DeleteValue(string name) => values.Remove(name);
+        public IRegistryKey CreateSubKey(string name) => throw new NotSupportedException();
+        public IRegistryKey OpenSubKey(string name) => throw new NotSupportedException();
+        public void DeleteSubKey(string name) => throw new NotSupportedException();
+        public void Close() { }
     }
 }
