@@ -170,6 +170,6 @@ public sealed class InstallerTests : IDisposable
 
     private sealed class NoPreferencesWindow : IDisplayPreferencesView
     {
-        public void Show(ShowPreferencePage showPreferencePage) { }
+        public void Show(ShowPreferencePage? showPreferencePage) { }
     }
 }

@@ -99,6 +99,6 @@ public sealed class TranslationHistoryViewModelTests : IDisposable
     {
         public MessageBoxAnswer ShowDialog(string title, string message, IReadOnlyList<MessageBoxButtonInfo> buttons) => MessageBoxAnswer.Cancel;
         public MessageBoxAnswer ShowDialog(string title, string message, MessageBoxButtonInfo button) => MessageBoxAnswer.Cancel;
-        public void Show(ShowPreferencePage showPreferencePage) { }
+        public void Show(ShowPreferencePage? showPreferencePage) { }
     }
 }

@@ -53,7 +53,14 @@ public enum UtmCampaign
 	QuickWriteUpgrade,
 	QuickWriteSignUp,
 	InactiveSubscription, // revision skew: InactiveSubscriptionViewModel
-	ExportFormatsAndFilesHistory // revision skew: TranslationHistoryViewModel
+	ExportFormatsAndFilesHistory, // revision skew: TranslationHistoryViewModel
+	FeaturesModalDocumentsTryPro = FeatureModalDocumentTranslation,
+	FeaturesModalFormalitySittingTryPro = FeatureModalFormality,
+	GlossaryFeaturesModalTryPro = FeatureModalGlossary,
+	WinOnboarding = OnboardingSignUp,
+	FreeAccountRegisterView = QuickTranslateSignUp,
+	FreeAccountTryPro = QuickTranslateTryPro,
+	FreeAccountUpgrade = QuickTranslateUpgrade,
 }
 
 public static class UtmCampaignExtensions

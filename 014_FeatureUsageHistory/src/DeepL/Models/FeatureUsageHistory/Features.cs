@@ -24,6 +24,8 @@ namespace DeepL.Models.FeatureUsageHistory
         QuickWriteReplace,
         [InternalValue("settings")]
         Settings,
+        [InternalValue("settings")]
+        PreferencesWindowShown = Settings, // revision skew: PreferencesViewModel
         [InternalValue("history_entry")]
         HistoryEntry,
         [InternalValue("history_entry")]
@@ -31,6 +33,14 @@ namespace DeepL.Models.FeatureUsageHistory
         [InternalValue("image_translation")]
         ImageTranslation,
         [InternalValue("document_translate_shortcut")]
-        DocumentTranslateShortcut
+        DocumentTranslateShortcut,
+        [InternalValue("quick_translate")]
+        MiniDeeplQuickTranslate = QuickTranslate,
+        [InternalValue("quick_write")]
+        MiniDeepLWrite = QuickWrite,
+        [InternalValue("quick_translate_replace")]
+        MiniDeepL = QuickTranslateReplace,
+        [InternalValue("quick_write_replace")]
+        PluginTransform = QuickWriteReplace
     }
 }

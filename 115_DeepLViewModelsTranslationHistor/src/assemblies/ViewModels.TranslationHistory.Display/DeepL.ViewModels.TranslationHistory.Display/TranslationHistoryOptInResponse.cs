@@ -9,4 +9,5 @@ public enum TranslationHistoryOptInResponse {
   ConsentDeclined,
   Opt_In = ConsentGiven, // revision skew: TranslationHistoryOptInViewModel
   Opt_Out = ConsentDeclined, // revision skew: TranslationHistoryOptInViewModel
+  OptIn = ConsentGiven, // revision skew: FilesAndTranslationPreferencesPageViewModel
 }

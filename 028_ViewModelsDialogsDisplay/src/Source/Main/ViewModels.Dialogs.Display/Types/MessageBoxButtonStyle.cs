@@ -4,5 +4,6 @@ public enum MessageBoxButtonStyle
 {
     Primary,
     Secondary,
+    Default = Primary, // revision skew: AccessibilityPreferencesPageViewModel
     Fill = Primary // revision skew: TranslationHistoryViewModel
 }
