@@ -9,25 +9,6 @@ public static class SchedulerExtensions
         where TScheduler : IScheduler =>
         Scheduler.Schedule(scheduler, action);
 
-    // Runs the function on the scheduler; the task completes with its result (or faults) when the function has run.
-    public static Task<T> Schedule<TScheduler, T>(this TScheduler scheduler, Func<T> function)
-        where TScheduler : IScheduler
-    {
-        var completion = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
-        Scheduler.Schedule(scheduler, () =>
-        {
-            try
-            {
-                completion.SetResult(function());
-            }
-            catch (Exception exception)
-            {
-                completion.SetException(exception);
-            }
-        });
-        return completion.Task;
-    }
-
     // Runs the asynchronous function on the scheduler; the task completes (or faults) when the function has run.
     public static Task ScheduleAsync<TScheduler>(this TScheduler scheduler, Func<Task> function)
         where TScheduler : IScheduler
