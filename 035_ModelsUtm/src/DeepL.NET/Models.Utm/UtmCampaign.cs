@@ -52,6 +52,8 @@ public enum UtmCampaign
 	QuickWrite,
 	QuickWriteUpgrade,
 	QuickWriteSignUp,
+	InactiveSubscription, // revision skew: InactiveSubscriptionViewModel
+	ExportFormatsAndFilesHistory, // revision skew: TranslationHistoryViewModel
 	FeaturesModalDocumentsTryPro = FeatureModalDocumentTranslation,
 	FeaturesModalFormalitySittingTryPro = FeatureModalFormality,
 	GlossaryFeaturesModalTryPro = FeatureModalGlossary,
