@@ -122,15 +122,18 @@ internal sealed class TextTranslatorViewModel : AbstractBrowserViewModel, ITextT
     public void Translate(TextTranslatorRequest request, TranslateRequestSource source, ITextTransformationRequest originalTextTransformationRequest)
     {
         lastTranslateRequest = originalTextTransformationRequest;
-        haveMainScheduler.MainScheduler.ScheduleAsync(async () =>
+        haveMainScheduler.MainScheduler.Schedule(() =>
         {
             displayMainWindow.DisplayWindow(MainWindowPage.Translator);
-            if (!javascriptBridge.IsPageReady)
-            {
-                await javascriptBridge.ObservePageReady.Where(isReady => isReady).Take(1);
-            }
-
-            await CallTranslateAsync(request, source);
+            javascriptBridge.ObservePageReady
+                .Where(isReady => isReady)
+                .Take(1)
+                .SelectMany(async _ =>
+                {
+                    await CallTranslateAsync(request, source);
+                    return Unit.Default;
+                })
+                .Subscribe();
         });
     }
 
