@@ -19,7 +19,7 @@ public interface ITextTranslatorBridge : IAppBridge, IJavascriptBridge
 	System.Threading.Tasks.Task TranslateAsync(
 		string text,
 		System.Collections.Generic.IDictionary<string, object>? formattedText = null,
-		TranslateRequestSource translateRequestSource = TranslateRequestSource.Unspecified,
+		TranslateRequestSource source = TranslateRequestSource.Unspecified,
 		string? sourceAppName = null
 	);
 

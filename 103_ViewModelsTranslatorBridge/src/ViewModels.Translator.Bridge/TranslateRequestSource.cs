@@ -9,5 +9,9 @@ public enum TranslateRequestSource
 	QuickTranslate,
 	ImageTranslation,
 	Write,
-	BrowserExtension
+	BrowserExtension,
+
+	// revision skew: the names the shortcut observer and the image text extractor use
+	ShortcutMainWindow = Shortcut,
+	Ocr = ImageTranslation
 }

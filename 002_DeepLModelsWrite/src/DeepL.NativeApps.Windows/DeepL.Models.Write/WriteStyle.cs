@@ -13,6 +13,7 @@ public enum WriteStyle
     Default = Unspecified,
     PreferNoStyle = Unspecified,
     Wording = Unspecified,
+    Neutral = Unspecified, // the rewrite shortcut's fallback into the Write page
 
     /// <summary>
     /// Simplifies the text by using plain, familiar vocabulary and short sentences.

@@ -45,6 +45,7 @@ public enum UtmCampaign
 	TextTranslatorPromotionBar,
 	WritePromotionBar,
 	ImageTranslatorPromotionBar,
+	PromotionBanner = ImageTranslatorPromotionBar, // revision skew: the name the image tab's banner uses
 	DocTransPromotionBar,
 	QuickTranslateSignUp,
 	QuickTranslateTryPro,

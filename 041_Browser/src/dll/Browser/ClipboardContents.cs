@@ -8,7 +8,11 @@ public enum ClipboardContentType
     PlainText,
     Filenames,
     RichTextFormat,
-    Html
+    Html,
+
+    // revision skew: the names the shortcut observers use
+    Text = PlainText,
+    Files = Filenames
 }
 
 /// <summary>

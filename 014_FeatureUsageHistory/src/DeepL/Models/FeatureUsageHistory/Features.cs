@@ -29,6 +29,14 @@ namespace DeepL.Models.FeatureUsageHistory
         [InternalValue("image_translation")]
         ImageTranslation,
         [InternalValue("document_translate_shortcut")]
-        DocumentTranslateShortcut
+        DocumentTranslateShortcut,
+
+        // revision skew: the names the shortcut observers use
+        [InternalValue("translate_shortcut")]
+        TextTranslator = TranslateShortcut,
+        [InternalValue("write_shortcut")]
+        Write = WriteShortcut,
+        [InternalValue("document_translate_shortcut")]
+        DocTransWithRightCtrlKey = DocumentTranslateShortcut
     }
 }

@@ -19,6 +19,7 @@ using DeepL.ViewModels.ContextualPopup.Display;
 using DeepL.ViewModels.HiddenMenu.Display;
 using DeepL.ViewModels.MainWindow.Display;
 using DeepL.ViewModels.Notifications;
+using Notification = DeepL.ViewModels.Notifications.Notification;
 using DeepL.ViewModels.Oidc;
 using DeepL.ViewModels.Translator;
 using DeepL.ViewModels.Translator.Bridge;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 
-using DeepL.Models.Localization.Domain;
 using DeepL.Models.Ocr;
 using DeepL.Models.Statistics.Domain;
 using DeepL.Utilities;

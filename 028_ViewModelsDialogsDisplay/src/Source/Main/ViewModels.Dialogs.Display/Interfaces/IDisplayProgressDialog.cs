@@ -9,7 +9,7 @@ public interface IProgressDialog
 public interface IDisplayProgressDialog
 {
     IProgressDialog Show(string message);
-    IProgressDialog Show(string message, Action cancelCallback);
+    IProgressDialog Show(string message, Action onCancelClicked);
 
     IProgressDialog Show(string message, CancellationTokenSource tokenSource);
 }
