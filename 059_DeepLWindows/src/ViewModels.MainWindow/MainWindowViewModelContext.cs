@@ -28,6 +28,7 @@ namespace DeepL.ViewModels.MainWindow
         {
             eventObserver.Observe<InterProcessCallMessage>()
                          .Select(m => m.ToMessage())
+                         .Merge(eventObserver.Observe<TranslateFile>()) // the file given on this instance's command line (App.InitializeProgram)
                          .OfType<Message>()
                          .Subscribe(m =>
                                     {

@@ -35,7 +35,7 @@ internal sealed class NativeMessagingCommunication : INativeMessagingCommunicati
 
 	private CompositeDisposable? listeningDisposable;
 	private CancellationTokenSource? listeningCancellationTokenSource;
-	private readonly PipeSecurity pipeSecurity;
+	private readonly PipeSecurity? pipeSecurity;
 	private const int maxRecentMessagesLength = 50;
 
 	public IList<NativeMessagingMessage> RecentReceivedMessages => recentReceivedMessages.ToList();
@@ -51,6 +51,13 @@ internal sealed class NativeMessagingCommunication : INativeMessagingCommunicati
 		this.connectionFactory = connectionFactory;
 		this.logger = logger;
 
+		receivedMessagesSubject.DisposeLaterBy(compositeDisposable);
+		if (!OperatingSystem.IsWindows()) // pipe access rules exist on Windows only
+		{
+			StartListening();
+			return;
+		}
+
 		using var currentIdentity = WindowsIdentity.GetCurrent();
 		var securityIdentifier = currentIdentity.User ?? throw new InvalidOperationException("Could not determine the current user for the native messaging pipe");
 		pipeSecurity = new PipeSecurity();
@@ -60,8 +67,6 @@ internal sealed class NativeMessagingCommunication : INativeMessagingCommunicati
 			AccessControlType.Allow
 		);
 		pipeSecurity.AddAccessRule(rule);
-
-		receivedMessagesSubject.DisposeLaterBy(compositeDisposable);
 
 		StartListening();
 	}
@@ -161,6 +166,8 @@ internal sealed class NativeMessagingCommunication : INativeMessagingCommunicati
 	{
 		try
 		{
+			if (pipeSecurity is null)
+				return new NamedPipeServerStream(name, PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
 			return NamedPipeServerStreamAcl.Create(
 				name,
 				PipeDirection.InOut,
