@@ -1,5 +1,5 @@
 namespace DeepL.NativeApps.Windows.Texts;
 
-// The designer class of the Texts resources. The .resx was not shipped, so no resource stands behind it:
-// a ResourceManager over it finds nothing and its readers fall back to their defaults.
+// The designer class of the Texts resources. The .resx was not shipped; Texts.resx beside it holds the one text read
+// from it, the free version's footer under pasted translations (FooterTextProvider), in English for every culture.
 internal class Texts;

@@ -1,0 +1,141 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Threading.Tasks;
+using DeepL.Models.Browser;
+using DeepL.Models.Messages;
+using DeepL.Models.Oidc.Api;
+using DeepL.Models.Statistics.Domain;
+using DeepL.Utilities;
+using DeepL.Utilities.Native;
+using DeepL.ViewModels.Assistant;
+using DeepL.ViewModels.Assistant.Display;
+using DeepL.ViewModels.ContextualPopup.Display;
+using DeepL.ViewModels.HiddenMenu.Display;
+using DeepL.ViewModels.MainWindow;
+using DeepL.ViewModels.MainWindow.Display;
+using DeepL.ViewModels.Oidc;
+using DeepL.ViewModels.Translator;
+using DeepL.ViewModels.Translator.Bridge;
+using DeepL.ViewModels.TranslationHistory;
+using DeepL.Models.FeatureUsageHistory;
+using DeepL.Views.Clipboard;
+using MrMeeseeks.ResXToViewModelGenerator;
+using Xunit;
+
+namespace DeepL.Tests.ViewModels.Clipboard;
+
+public class ShortcutTests
+{
+    // TranslatorShortcutObserver as the container makes it; the classes of other areas not in the build yet
+    // (translation request handler, text translator, main window, popup, history tab) are recorders.
+    private static TranslatorShortcutObserver CreateTranslatorShortcutObserver(ShortcutApp app, ITranslationRequestHandler requestHandler) =>
+        new(new CurrentTextsViewModel(), app.TranslatorShortcutListener, shortcutText => new TextTransformationRequest(shortcutText),
+            app.Blacklist, new OidcBusyIndicator(), CallRecorder.Create<ITranslationHistoryViewModel>(),
+            CallRecorder.Create<ITextTranslatorViewModel>(), CallRecorder.Create<IDisplayMainWindow>(), app.Events, requestHandler,
+            CallRecorder.Create<IDisplayContextualPopup>(), app.FreeUser, CallRecorder.Create<IMainWindowActivationObserver>(), app.Instance,
+            app.Logger, app.B2BUsage, app.ShortcutPreferences, new HiddenMenuAvailable(new TempAppSpecificPaths(Environment.CurrentDirectory)),
+            new NoDeveloperOptions(), new CurrentAssistantLocation(), new TranslatorShortcutUsageSpecification(app.FreeUser, app.Logger),
+            CallRecorder.Create<IFeatureUsageHistory>());
+
+    [Fact]
+    public async Task TranslateShortcutSendsTheTextSelectedInAnotherProgramToTheMainWindowTranslator()
+    {
+        using var app = new ShortcutApp();
+        app.Instance.UseMiniDeepLOnShortcut = false; // preference: the shortcut opens the app
+        var requestHandler = CallRecorder.Create<ITranslationRequestHandler>();
+        using var observer = CreateTranslatorShortcutObserver(app, requestHandler);
+        app.Desktop.Selection = ClipboardContents.WithText("Guten Morgen");
+
+        app.Shortcuts.Press(ShortcutKey.DefaultTextShortcutKey);
+
+        var call = await CallRecorder.Of(requestHandler).NextCallAsync(nameof(ITranslationRequestHandler.HandleRequestAsync));
+        var request = (ITextTransformationRequest)call[0]!;
+        Assert.Equal("Guten Morgen", request.TextToTransform);
+        Assert.Equal(FakeDesktop.SourceWindow, request.ActiveWindowHandle);
+        Assert.Equal(TranslateRequestSource.ShortcutMainWindow, call[1]);
+    }
+
+    [Fact]
+    public async Task TranslateShortcutInABlacklistedProgramDoesNothing()
+    {
+        using var app = new ShortcutApp();
+        app.Instance.UseMiniDeepLOnShortcut = false;
+        app.Blacklist.AddProcessToBlacklist(new ProcessInfo(Environment.ProcessId));
+        var requestHandler = CallRecorder.Create<ITranslationRequestHandler>();
+        using var observer = CreateTranslatorShortcutObserver(app, requestHandler);
+        app.Desktop.Selection = ClipboardContents.WithText("Guten Morgen");
+        var triggered = app.Next<ShortcutTriggeredStatistic>();
+
+        app.Shortcuts.Press(ShortcutKey.DefaultTextShortcutKey);
+
+        Assert.True((await triggered).IsBlocked);
+        await Task.Delay(200);
+        Assert.Empty(CallRecorder.Of(requestHandler).CallsOf(nameof(ITranslationRequestHandler.HandleRequestAsync)));
+    }
+
+    [Fact]
+    public async Task FilesCopiedAtTheTranslateShortcutBecomeADocumentDrop()
+    {
+        using var app = new ShortcutApp();
+        using var observer = new DocTransShortcutObserver(app.TranslatorShortcutListener, shortcutText => new TextTransformationRequest(shortcutText),
+            app.Blacklist, new OidcBusyIndicator(), CallRecorder.Create<ITranslationHistoryViewModel>(), CallRecorder.Create<IDisplayMainWindow>(),
+            app.Events, app.Logger, app.B2BUsage, app.ShortcutPreferences, new DocTransShortcutUsageSpecification(app.FreeUser, app.Logger),
+            CallRecorder.Create<IFeatureUsageHistory>());
+        string[] files = [@"C:\Users\me\Documents\Angebot.docx", @"C:\Users\me\Documents\Preise.pdf"];
+        app.Desktop.Selection = ClipboardContents.WithFiles(files);
+        var dropped = app.Next<DocumentFileDropped>();
+
+        app.Shortcuts.Press(ShortcutKey.DefaultTextShortcutKey);
+
+        Assert.Equal(files, (await dropped).Filepaths);
+    }
+
+    [Fact]
+    public async Task InsertPastesTheTranslationWithTheFreeFooterIntoTheSourceWindow()
+    {
+        using var app = new ShortcutApp();
+        var paster = new TextPasterLoggingDecorator(new TextPaster(app.Clipboard, app.Clipboard, app.Desktop,
+            new TextPostProcessor(app.FreeUser, new EnglishFooter()), app.Logger), app.Logger);
+        var request = new TextTransformationRequest(new ClipboardShortcutText(Environment.ProcessId, FakeDesktop.SourceWindow, 1,
+            ClipboardContents.WithText("Guten Morgen")));
+        app.Desktop.ForegroundWindow = 815; // the DeepL window
+        var translation = string.Concat(Enumerable.Repeat("Good morning, everybody. ", 20)).Trim();
+
+        var pasted = await paster.PasteAsync(new TransformedTextInfo(translation, CultureInfo.GetCultureInfo("en-US")), request, UserProduct.TextTranslator);
+
+        Assert.True(pasted);
+        Assert.Equal(FakeDesktop.SourceWindow, app.Desktop.ForegroundWindow);
+        var text = Assert.Single(app.Desktop.Pasted);
+        Assert.StartsWith(translation, text);
+        Assert.Contains("*** Translated with www.translator.example (free version) ***", text);
+    }
+
+    [Fact]
+    public void CtrlCCompletesTheDefaultShortcutOnlyWhenPressedTwiceWithinHalfASecond()
+    {
+        var clock = new SteppedClock();
+        var tracker = new DefaultShortcutTracker(new DefaultShortcutTrackerConfiguration(), clock);
+
+        var results = new[] { 0, 300, 1000, 1600, 1700 }.Select(milliseconds =>
+        {
+            clock.UtcNow = DateTimeOffset.UnixEpoch.AddMilliseconds(milliseconds);
+            return tracker.RegisterCopyKey();
+        });
+
+        Assert.Equal([false, true, false, false, true], results.ToArray());
+    }
+
+    // FooterTextProvider reads Texts.resx through a ResourceManager, which cannot read the app's assembly attributes
+    // without WPF (not here); the text of Texts.resx.
+    private sealed class EnglishFooter : IFooterTextProvider
+    {
+        public string GetFooterText(CultureInfo cultureInfo) => "Translated with www.translator.example (free version)";
+    }
+
+    private sealed class SteppedClock : IDateTimeOffsetSource
+    {
+        public DateTimeOffset UtcNow { get; set; }
+        public DateTimeOffset Now => UtcNow;
+    }
+}
