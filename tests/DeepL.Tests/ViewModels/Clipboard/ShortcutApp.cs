@@ -36,6 +36,7 @@ internal sealed class ShortcutApp : IDisposable
     public ProcessBlacklistHandling Blacklist { get; }
     public ClipboardReaderWriter Clipboard { get; }
     public B2BFreeUsageAllowedSpecification B2BUsage { get; }
+    public SessionManager SessionManager { get; }
     public TranslatorShortcutListener TranslatorShortcutListener { get; }
 
     public ShortcutApp()
@@ -46,11 +47,11 @@ internal sealed class ShortcutApp : IDisposable
         Blacklist = new ProcessBlacklistHandling([], Options, Logger);
         Clipboard = new ClipboardReaderWriter(Desktop, Desktop, Logger);
         B2BUsage = new B2BFreeUsageAllowedSpecification(new NoAdminConfiguration(), FreeUser);
-        var sessionManager = new SessionManager(new ThirtyMinuteSessions(), Schedulers, Logger);
+        SessionManager = new SessionManager(new ThirtyMinuteSessions(), Schedulers, Logger);
         TranslatorShortcutListener = new TranslatorShortcutListener(Shortcuts,
             shortcutPressed => new FetchShortcutText(shortcutPressed, new FetchShortcutTextConfiguration(),
                 new ActiveWindowProvider(Desktop, Desktop), Desktop, Clipboard, Logger, Desktop, Schedulers, Schedulers,
-                Desktop.ListenToClipboard, sessionManager),
+                Desktop.ListenToClipboard, SessionManager),
             ShortcutPreferences, new ShortcutStatusChanger(Options), Schedulers);
     }
 
