@@ -10,6 +10,7 @@ public enum TranslateRequestSource
 	ImageTranslation,
 	Write,
 	BrowserExtension,
+	FromAssistantNonSpecialized,
 
 	// revision skew: the names the shortcut observer and the image text extractor use
 	ShortcutMainWindow = Shortcut,

@@ -52,7 +52,14 @@ public enum UtmCampaign
 	QuickTranslateUpgrade,
 	QuickWrite,
 	QuickWriteUpgrade,
-	QuickWriteSignUp
+	QuickWriteSignUp,
+	FeaturesModalDocumentsTryPro = FeatureModalDocumentTranslation,
+	FeaturesModalFormalitySittingTryPro = FeatureModalFormality,
+	GlossaryFeaturesModalTryPro = FeatureModalGlossary,
+	WinOnboarding = OnboardingSignUp,
+	FreeAccountRegisterView = QuickTranslateSignUp,
+	FreeAccountTryPro = QuickTranslateTryPro,
+	FreeAccountUpgrade = QuickTranslateUpgrade,
 }
 
 public static class UtmCampaignExtensions
