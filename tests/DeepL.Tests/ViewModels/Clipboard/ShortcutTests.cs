@@ -4,6 +4,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using DeepL.Models.Browser;
 using DeepL.Models.Messages;
+using DeepL.Models.Write;
+using DeepL.Utilities.Native.ActiveWindow;
+using DeepL.ViewModels.Clipboard;
+using DeepL.ViewModels.Write.Bridge;
 using DeepL.Models.Oidc.Api;
 using DeepL.Models.Statistics.Domain;
 using DeepL.Utilities;
@@ -89,6 +93,31 @@ public class ShortcutTests
         app.Shortcuts.Press(ShortcutKey.DefaultTextShortcutKey);
 
         Assert.Equal(files, (await dropped).Filepaths);
+    }
+
+    [Fact]
+    public async Task RewriteShortcutFallsBackToRewritingTheSelectionInTheWritePage()
+    {
+        using var app = new ShortcutApp();
+        app.Instance.UseMiniDeepLOnShortcut = false;
+        var rewriteListener = new RewriteShortcutListener(app.Schedulers, app.Shortcuts,
+            shortcutPressed => new FetchShortcutText(shortcutPressed, new FetchShortcutTextConfiguration(), new ActiveWindowProvider(app.Desktop, app.Desktop),
+                app.Desktop, app.Clipboard, app.Logger, app.Desktop, app.Schedulers, app.Schedulers, app.Desktop.ListenToClipboard, app.SessionManager),
+            app.ShortcutPreferences);
+        var writeViewModel = CallRecorder.Create<IWriteViewModel>(); // its class is not in the build yet
+        var observer = new RewriteShortcutObserver(new CurrentTextsViewModel(), rewriteListener, app.Blacklist, new OidcBusyIndicator(),
+            CallRecorder.Create<ITranslationHistoryViewModel>(), CallRecorder.Create<IDisplayMainWindow>(), app.Events,
+            CallRecorder.Create<IDisplayContextualPopup>(), app.FreeUser, CallRecorder.Create<IMainWindowActivationObserver>(), app.Instance, app.Logger,
+            app.B2BUsage, app.ShortcutPreferences, writeViewModel, new HiddenMenuAvailable(new TempAppSpecificPaths(Environment.CurrentDirectory)),
+            new NoDeveloperOptions(), new CurrentAssistantLocation(), new RewriteShortcutUsageSpecification(app.FreeUser, app.Logger),
+            shortcutText => new TextTransformationRequest(shortcutText), CallRecorder.Create<IFeatureUsageHistory>());
+        app.Desktop.Selection = ClipboardContents.WithText("me and him goes to the office tomorow");
+
+        app.Shortcuts.Press(ShortcutKey.DefaultRewriteTextShortcutKey);
+
+        var call = await CallRecorder.Of(writeViewModel).NextCallAsync(nameof(IWriteViewModel.PerformRewriteInAppAsync));
+        Assert.Equal("me and him goes to the office tomorow", ((ITextTransformationRequest)call[0]!).TextToTransform);
+        Assert.Equal(WriteStyle.Neutral, call[1]);
     }
 
     [Fact]
