@@ -28,6 +28,8 @@ namespace DeepL.Models.FeatureUsageHistory
         PreferencesWindowShown = Settings, // revision skew: PreferencesViewModel
         [InternalValue("history_entry")]
         HistoryEntry,
+        [InternalValue("history_entry")]
+        TranslationHistory = HistoryEntry, // revision skew: TranslationHistoryViewModel
         [InternalValue("image_translation")]
         ImageTranslation,
         [InternalValue("document_translate_shortcut")]

@@ -7,5 +7,7 @@ public enum TranslationHistoryOptInResponse {
   Unspecified,
   ConsentGiven,
   ConsentDeclined,
+  Opt_In = ConsentGiven, // revision skew: TranslationHistoryOptInViewModel
+  Opt_Out = ConsentDeclined, // revision skew: TranslationHistoryOptInViewModel
   OptIn = ConsentGiven, // revision skew: FilesAndTranslationPreferencesPageViewModel
 }
