@@ -41,6 +41,14 @@ namespace DeepL.Models.FeatureUsageHistory
         [InternalValue("quick_translate_replace")]
         MiniDeepL = QuickTranslateReplace,
         [InternalValue("quick_write_replace")]
-        PluginTransform = QuickWriteReplace
+        PluginTransform = QuickWriteReplace,
+
+        // revision skew: the names the shortcut observers use
+        [InternalValue("translate_shortcut")]
+        TextTranslator = TranslateShortcut,
+        [InternalValue("write_shortcut")]
+        Write = WriteShortcut,
+        [InternalValue("document_translate_shortcut")]
+        DocTransWithRightCtrlKey = DocumentTranslateShortcut
     }
 }
