@@ -1,0 +1,8 @@
+namespace DeepL.ViewModels.Close;
+
+public enum CloseDialogAnswer
+{
+    Abort,
+    Minimize,
+    Close
+}

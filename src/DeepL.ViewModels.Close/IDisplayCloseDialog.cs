@@ -1,0 +1,6 @@
+namespace DeepL.ViewModels.Close;
+
+public interface IDisplayCloseDialog
+{
+    CloseDialogResult Show();
+}

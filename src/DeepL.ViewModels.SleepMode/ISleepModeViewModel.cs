@@ -1,0 +1,7 @@
+namespace DeepL.ViewModels.SleepMode;
+
+public interface ISleepModeViewModel
+{
+    // Called when the computer woke up from sleep.
+    void OnWakeUp();
+}

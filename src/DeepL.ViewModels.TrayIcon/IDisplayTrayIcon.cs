@@ -1,0 +1,7 @@
+namespace DeepL.ViewModels.TrayIcon;
+
+public interface IDisplayTrayIcon
+{
+    void Show();
+    void Hide();
+}
