@@ -63,5 +63,8 @@ public enum AdminStatus
 {
     Unknown = 0,
     IsAdmin = 1,
-    IsNotAdmin = 2
+    IsNotAdmin = 2,
+    // revision skew: callers name IsAdmin Admin (EnvironmentInfoViewModel) and Yes (MainWindowTitleViewModel)
+    Admin = IsAdmin,
+    Yes = IsAdmin
 }

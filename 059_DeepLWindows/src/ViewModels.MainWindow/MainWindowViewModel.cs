@@ -9,7 +9,6 @@ using DeepL.Models.Oidc.Api;
 using DeepL.Models.OptionsHandling;
 using DeepL.Models.Session;
 using DeepL.Models.Statistics.Domain;
-using DeepL.Utilities.Constants.Installer;
 using DeepL.Utilities.Events;
 using DeepL.Utilities.Extensions;
 using DeepL.Utilities.Logging;
@@ -130,7 +129,7 @@ namespace DeepL.ViewModels.MainWindow
 
             Observable.Merge(mainWindowStateViewModel.ObserveProperty(nameof(mainWindowStateViewModel.Width),
                                                                       nameof(mainWindowStateViewModel.WindowState),
-                                                                      nameof(mainWindowStateViewModel.ShrinkModeThreshold))
+                                                                      nameof(IShrinkModeViewModel.ShrinkModeThreshold))
                                                      .StartWith(nameof(mainWindowStateViewModel.Width)),
                              this.currentTextsViewModel.ObserveProperty(nameof(this.currentTextsViewModel.CurrentTexts)))
                       .Subscribe(_ => UpdateTabHeaders())

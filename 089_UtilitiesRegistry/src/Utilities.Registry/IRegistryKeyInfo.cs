@@ -8,7 +8,7 @@ namespace DeepL.Utilities.Registry
 
         RegistrySpace RegistrySpace { get; }
 
-        IRegistryKey OpenKey(bool readOnly);
+        IRegistryKey OpenKey(bool readOnly = true);
 
         IRegistryKey CreateOrOpenKey();
 

@@ -9,5 +9,7 @@ public enum TranslateRequestSource
 	QuickTranslate,
 	ImageTranslation,
 	Write,
-	BrowserExtension
+	BrowserExtension,
+	// revision skew: TranslatorShortcutObserver names the shortcut opening the main window ShortcutMainWindow
+	ShortcutMainWindow = Shortcut
 }

@@ -9,8 +9,9 @@ public enum WriteStyle
     /// No specific write style is specified, resulting in default formatting behavior.
     /// </summary>
     Unspecified,
-    // revision skew: callers name "no style" Default (QuickWrite), PreferNoStyle (InteractiveTextClient), Wording (IInteractiveTextClientRequestFactory)
+    // revision skew: callers name "no style" Default (QuickWrite), PreferNoStyle (InteractiveTextClient), Wording (IInteractiveTextClientRequestFactory), Neutral (RewriteShortcutObserver)
     Default = Unspecified,
+    Neutral = Unspecified,
     PreferNoStyle = Unspecified,
     Wording = Unspecified,
 

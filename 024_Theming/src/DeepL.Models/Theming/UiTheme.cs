@@ -22,5 +22,8 @@ namespace DeepL.Models.Theming;
 		/// <summary>
 		/// The dark UI theme is used.
 		/// </summary>
-		Dark = 3
+		Dark = 3,
+
+		// revision skew: callers name the OS theme System
+		System = OsTheme
 	}

@@ -51,7 +51,10 @@ public enum UtmCampaign
 	QuickTranslateUpgrade,
 	QuickWrite,
 	QuickWriteUpgrade,
-	QuickWriteSignUp
+	QuickWriteSignUp,
+	// revision skew: BurgerMenuViewModel names the cross promotion NativeCrossPromotion and the share link WindowsAndroid
+	NativeCrossPromotion = CrossPromotionMobileApps,
+	WindowsAndroid = ShareWithFriends
 }
 
 public static class UtmCampaignExtensions

@@ -8,7 +8,10 @@ public enum ClipboardContentType
     PlainText,
     Filenames,
     RichTextFormat,
-    Html
+    Html,
+    // revision skew: the shortcut observers name PlainText Text and Filenames Files
+    Text = PlainText,
+    Files = Filenames
 }
 
 /// <summary>

@@ -8,4 +8,9 @@ public enum TranslatorTabSwitchTab
     Saved,
     Write,
     ImageTranslator,
+    NotVisible,
+    // revision skew: names MainWindowTabSwitchObserver uses for the same tabs
+    TextTranslation = Translator,
+    ImageTranslation = ImageTranslator,
+    History = Saved,
 }

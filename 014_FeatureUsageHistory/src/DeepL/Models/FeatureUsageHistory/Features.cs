@@ -29,6 +29,13 @@ namespace DeepL.Models.FeatureUsageHistory
         [InternalValue("image_translation")]
         ImageTranslation,
         [InternalValue("document_translate_shortcut")]
-        DocumentTranslateShortcut
+        DocumentTranslateShortcut,
+        // revision skew: the shortcut observers name these TextTranslator, Write and DocTransWithRightCtrlKey
+        [InternalValue("translate_shortcut")]
+        TextTranslator = TranslateShortcut,
+        [InternalValue("write_shortcut")]
+        Write = WriteShortcut,
+        [InternalValue("document_translate_shortcut")]
+        DocTransWithRightCtrlKey = DocumentTranslateShortcut
     }
 }

@@ -19,6 +19,7 @@ using DeepL.ViewModels.ContextualPopup.Display;
 using DeepL.ViewModels.HiddenMenu.Display;
 using DeepL.ViewModels.MainWindow.Display;
 using DeepL.ViewModels.Notifications;
+using Notification = DeepL.ViewModels.Notifications.Notification;
 using DeepL.ViewModels.Oidc;
 using DeepL.ViewModels.Translator;
 using DeepL.ViewModels.Translator.Bridge;
@@ -151,10 +152,10 @@ internal sealed class TranslatorShortcutObserver : AbstractShortcutObserver, ICo
                         .Where(active => active)
                         .Where(_ => instancePreferencesHandling.UseMiniDeepLOnShortcut && isTextTooLongForProUsersForQuickTranslate)
                         .Take(1)
-                        .Subscribe(notificationAction ??= _ =>
+                        .Subscribe(notificationAction ??= new Action<bool>(_ =>
                         {
                             eventPublisher.Publish(new Notification(currentTextsViewModel.CurrentTexts.quickTranslate_textTooLong));
-                        });
+                        }));
 
                     await translationRequestHandler.HandleRequestAsync(textTransformationRequest, TranslateRequestSource.ShortcutMainWindow);
                 }

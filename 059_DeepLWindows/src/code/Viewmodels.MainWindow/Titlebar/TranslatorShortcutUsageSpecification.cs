@@ -2,7 +2,6 @@ using DeepL.Models.Oidc.Api;
 using DeepL.Utilities.DI;
 using DeepL.Utilities.Logging;
 using MrMeeseeks.ResXToViewModelGenerator;
-using MrMeeseeks.ResXToViewModelGenerator.Wpf;
 
 namespace DeepL.ViewModels.MainWindow;
 

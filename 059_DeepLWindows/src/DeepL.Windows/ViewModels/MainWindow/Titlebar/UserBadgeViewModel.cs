@@ -11,7 +11,6 @@ using DeepL.Utilities.DI;
 using DeepL.Utilities.Events;
 using DeepL.Utilities.Extensions;
 using DeepL.Utilities.Scheduling;
-using MrMeeseeks.ExtensionMethods;
 using MrMeeseeks.ResXToViewModelGenerator;
 
 namespace DeepL.ViewModels.MainWindow.Titlebar;

@@ -24,6 +24,7 @@ using DeepL.ViewModels.HiddenMenu.Display;
 using DeepL.ViewModels.MainWindow.Display;
 using DeepL.ViewModels.Oidc;
 using DeepL.ViewModels.Notifications;
+using Notification = DeepL.ViewModels.Notifications.Notification;
 using DeepL.ViewModels.TranslationHistory;
 using DeepL.ViewModels.Write.Bridge;
 using MrMeeseeks.ResXToViewModelGenerator;
