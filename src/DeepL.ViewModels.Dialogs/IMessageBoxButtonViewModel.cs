@@ -12,4 +12,5 @@ public interface IMessageBoxButtonViewModel
     string AutomationId { get; }
     MessageBoxAnswer AnswerWhenSelected { get; }
     ICommand SelectCommand { get; }
+    IObservable<MessageBoxAnswer> ObserveSelection { get; }
 }

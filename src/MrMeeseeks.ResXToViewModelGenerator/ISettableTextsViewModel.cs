@@ -79,6 +79,8 @@ public interface ISettableTextsViewModel
     string featuresModal_shortcut_description_line2_translate { get; set; }
     string featuresModal_shortcut_item { get; set; }
     string featuresModal_write_title { get; set; }
+    string folderDialog_description { get; set; }
+    string folderDialog_notWritable { get; set; }
     string generalPreferences_checkForUpdate_noUpdatesAvailable { get; set; }
     string gigabytes_abbreviation { get; set; }
     string imageTranslation_nudge_shortcutActivation { get; set; }

@@ -79,6 +79,8 @@ public interface ITextsViewModel
     string featuresModal_shortcut_description_line2_translate { get; }
     string featuresModal_shortcut_item { get; }
     string featuresModal_write_title { get; }
+    string folderDialog_description { get; }
+    string folderDialog_notWritable { get; }
     string generalPreferences_checkForUpdate_noUpdatesAvailable { get; }
     string gigabytes_abbreviation { get; }
     string imageTranslation_nudge_shortcutActivation { get; }

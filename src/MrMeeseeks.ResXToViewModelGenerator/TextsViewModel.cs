@@ -79,6 +79,8 @@ internal sealed class TextsViewModel : ITextsViewModel, ISettableTextsViewModel
     public string featuresModal_shortcut_description_line2_translate { get; set; } = "translate";
     public string featuresModal_shortcut_item { get; set; } = "Translation shortcut";
     public string featuresModal_write_title { get; set; } = "DeepL Write";
+    public string folderDialog_description { get; set; } = "Choose the folder for translated documents.";
+    public string folderDialog_notWritable { get; set; } = "DeepL cannot save files in this folder. Please choose another folder.";
     public string generalPreferences_checkForUpdate_noUpdatesAvailable { get; set; } = "DeepL is up to date.";
     public string gigabytes_abbreviation { get; set; } = "GB";
     public string imageTranslation_nudge_shortcutActivation { get; set; } = "Press {0} to translate text on your screen. Change the shortcut in the {1}.";

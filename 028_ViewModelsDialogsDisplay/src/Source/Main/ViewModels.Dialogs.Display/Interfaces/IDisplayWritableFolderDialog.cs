@@ -5,7 +5,9 @@ public interface IDisplayWritableFolderDialog
     public enum AskFirst
     {
         AsNormal,
-        AsError
+        AsError,
+        // revision skew: the files-and-translation preferences name the plain choice SelectedFolder
+        SelectedFolder = AsNormal
     }
     
     string Show(AskFirst askFirst, string? startDirectory = null);
