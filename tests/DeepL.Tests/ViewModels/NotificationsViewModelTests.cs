@@ -1,0 +1,39 @@
+using System;
+using System.Threading.Tasks;
+using DeepL.Utilities.Events;
+using DeepL.ViewModels.Notifications;
+using Xunit;
+
+namespace DeepL.Tests.ViewModels;
+
+public class NotificationsViewModelTests
+{
+    [Fact]
+    public void APublishedNotificationIsShownUntilItIsClosed()
+    {
+        var events = new EventAggregator();
+        using var notifications = new NotificationsViewModel(events);
+        var notification = new Notification("Link copied.") { Lifetime = TimeSpan.FromMinutes(1) };
+
+        events.Publish(notification);
+        Assert.Same(notification, Assert.Single(notifications.Notifications));
+
+        notifications.Close(notification);
+        Assert.Empty(notifications.Notifications);
+    }
+
+    [Fact]
+    public async Task ANotificationLeavesByItselfWhenItsLifetimeEnds()
+    {
+        var events = new EventAggregator();
+        using var notifications = new NotificationsViewModel(events);
+        var shortLived = new Notification("Download started.") { Lifetime = TimeSpan.FromMilliseconds(50) };
+        var longLived = new Notification("Download finished.") { Lifetime = TimeSpan.FromMinutes(1) };
+
+        events.Publish(shortLived);
+        events.Publish(longLived);
+        await Task.Delay(500);
+
+        Assert.Same(longLived, Assert.Single(notifications.Notifications));
+    }
+}
