@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Reactive.Concurrency;
+using System.Reactive.Subjects;
+using DeepL.Utilities.Events;
+using DeepL.Utilities.Logging;
+using DeepL.Utilities.Scheduling;
+using DeepL.Utilities.WindowsToast;
+using DeepL.ViewModels.Helper;
+using DeepL.ViewModels.Notifications;
+using Xunit;
+
+namespace DeepL.Tests.ViewModels;
+
+public class SystemNotificationsListenerTests
+{
+    // Windows' toast platform: the toasts shown, and the user's clicks on them.
+    private sealed class Toasts : IWindowsToastActivationObserver, IHaveMainScheduler
+    {
+        public List<List<string>> Shown { get; } = [];
+        public Subject<ActivationInfo> Clicks { get; } = new();
+        public IObservable<ActivationInfo> ObserveActivations => Clicks;
+        public IScheduler MainScheduler => ImmediateScheduler.Instance;
+
+        public IWindowsToastBuilder Create() => new Builder(this);
+
+        private sealed class Builder(Toasts toasts) : IWindowsToastBuilder
+        {
+            private readonly List<string> content = [];
+
+            public IWindowsToastBuilder WithText(string text)
+            {
+                content.Add(text);
+                return this;
+            }
+
+            public IWindowsToastBuilder WithButton(string buttonContent, string actionName)
+            {
+                if (buttonContent.Length > 0)
+                {
+                    content.Add($"{buttonContent}->{actionName}");
+                }
+
+                return this;
+            }
+
+            public IWindowsToastBuilder WithDelay(TimeSpan delayValue) => throw new NotSupportedException();
+
+            public Guid Show()
+            {
+                toasts.Shown.Add(content);
+                return new Guid(toasts.Shown.Count, 0, 0, new byte[8]);
+            }
+        }
+    }
+
+    [Fact]
+    public void ASystemNotificationIsAToastWhoseButtonsRunTheirCommands()
+    {
+        var events = new EventAggregator();
+        var toasts = new Toasts();
+        using var listener = new SystemNotificationsListener(events, toasts, toasts, toasts.Create, NullLogger.Instance);
+        var ran = new List<string>();
+
+        events.Publish(new SystemNotification(SystemNotificationType.ForegroundVisible, "report.pdf was downloaded.",
+            "Open", new SimpleCommand(() => ran.Add("open")), "Show in folder", new SimpleCommand(() => ran.Add("folder"))));
+        var conversationId = new Guid(1, 0, 0, new byte[8]).ToString();
+
+        Assert.Equal(["report.pdf was downloaded.", "Open->action", "Show in folder->secondAction"], Assert.Single(toasts.Shown));
+        toasts.Clicks.OnNext(new ActivationInfo(Guid.NewGuid().ToString()) { ActionId = "action" }); // another app's toast
+        toasts.Clicks.OnNext(new ActivationInfo(conversationId) { ActionId = "secondAction" });
+        toasts.Clicks.OnNext(new ActivationInfo(conversationId) { ActionId = "action" }); // already answered
+        Assert.Equal(["folder"], ran);
+    }
+}
