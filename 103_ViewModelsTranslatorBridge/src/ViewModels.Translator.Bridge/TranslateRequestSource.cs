@@ -10,6 +10,7 @@ public enum TranslateRequestSource
 	ImageTranslation,
 	Write,
 	BrowserExtension,
+	FromAssistantNonSpecialized,
 	// revision skew: TranslatorShortcutObserver names the shortcut opening the main window ShortcutMainWindow
 	ShortcutMainWindow = Shortcut
 }

@@ -24,6 +24,5 @@ namespace DeepL.Models.Theming;
 		/// </summary>
 		Dark = 3,
 
-		// revision skew: callers name the OS theme System
-		System = OsTheme
+		System = OsTheme, // revision skew: AccessibilityPreferencesPageViewModel
 	}

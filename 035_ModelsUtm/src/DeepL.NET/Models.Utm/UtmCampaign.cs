@@ -52,6 +52,10 @@ public enum UtmCampaign
 	QuickWrite,
 	QuickWriteUpgrade,
 	QuickWriteSignUp,
+	FeaturesModalDocumentsTryPro = FeatureModalDocumentTranslation,
+	FeaturesModalFormalitySittingTryPro = FeatureModalFormality,
+	GlossaryFeaturesModalTryPro = FeatureModalGlossary,
+	WinOnboarding = OnboardingSignUp,
 	// revision skew: BurgerMenuViewModel names the cross promotion NativeCrossPromotion and the share link WindowsAndroid
 	NativeCrossPromotion = CrossPromotionMobileApps,
 	WindowsAndroid = ShareWithFriends

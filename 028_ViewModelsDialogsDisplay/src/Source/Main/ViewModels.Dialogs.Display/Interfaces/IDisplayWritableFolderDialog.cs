@@ -6,8 +6,7 @@ public interface IDisplayWritableFolderDialog
     {
         AsNormal,
         AsError,
-        // revision skew: the files-and-translation preferences name the plain choice SelectedFolder
-        SelectedFolder = AsNormal
+        SelectedFolder = AsNormal, // revision skew: FilesAndTranslationPreferencesPageViewModel
     }
     
     string Show(AskFirst askFirst, string? startDirectory = null);
