@@ -6,13 +6,11 @@ using DeepL.Utilities.DI;
 namespace DeepL.ViewModels.SleepMode;
 
 // Passes the view's wake-up signal on.
-internal sealed class SleepModeViewModel : ISleepModeViewModel, IContainerInstance, IDisposable
+internal sealed class SleepModeViewModel : ISleepModeViewModel, IContainerInstance
 {
     private readonly Subject<Unit> wakeUps = new();
 
     public IObservable<Unit> ObserveWakeUp => wakeUps.AsObservable();
 
     public void OnWakeUp() => wakeUps.OnNext(Unit.Default);
-
-    public void Dispose() => wakeUps.Dispose();
 }
