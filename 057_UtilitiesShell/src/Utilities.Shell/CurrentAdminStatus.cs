@@ -64,7 +64,7 @@ public enum AdminStatus
     Unknown = 0,
     IsAdmin = 1,
     IsNotAdmin = 2,
-    // revision skew: callers name IsAdmin Admin (EnvironmentInfoViewModel) and Yes (MainWindowTitleViewModel)
-    Admin = IsAdmin,
-    Yes = IsAdmin
+    Admin = IsAdmin, // revision skew: Installer, SpeechPlayer, EnvironmentInfoViewModel
+    NotAdmin = IsNotAdmin, // revision skew: SpeechPlayer
+    Yes = IsAdmin // revision skew: MainWindowTitleViewModel
 }

@@ -11,6 +11,8 @@ public enum TranslateRequestSource
 	Write,
 	BrowserExtension,
 	FromAssistantNonSpecialized,
-	// revision skew: TranslatorShortcutObserver names the shortcut opening the main window ShortcutMainWindow
-	ShortcutMainWindow = Shortcut
+
+	// revision skew: the names the shortcut observer and the image text extractor use
+	ShortcutMainWindow = Shortcut,
+	Ocr = ImageTranslation
 }

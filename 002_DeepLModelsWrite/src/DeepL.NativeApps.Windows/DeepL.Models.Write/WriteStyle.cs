@@ -9,11 +9,11 @@ public enum WriteStyle
     /// No specific write style is specified, resulting in default formatting behavior.
     /// </summary>
     Unspecified,
-    // revision skew: callers name "no style" Default (QuickWrite), PreferNoStyle (InteractiveTextClient), Wording (IInteractiveTextClientRequestFactory), Neutral (RewriteShortcutObserver)
+    // revision skew: callers name "no style" Default (QuickWrite), PreferNoStyle (InteractiveTextClient), Wording (IInteractiveTextClientRequestFactory)
     Default = Unspecified,
-    Neutral = Unspecified,
     PreferNoStyle = Unspecified,
     Wording = Unspecified,
+    Neutral = Unspecified, // the rewrite shortcut's fallback into the Write page
 
     /// <summary>
     /// Simplifies the text by using plain, familiar vocabulary and short sentences.

@@ -45,6 +45,7 @@ public enum UtmCampaign
 	TextTranslatorPromotionBar,
 	WritePromotionBar,
 	ImageTranslatorPromotionBar,
+	PromotionBanner = ImageTranslatorPromotionBar, // revision skew: the name the image tab's banner uses
 	DocTransPromotionBar,
 	QuickTranslateSignUp,
 	QuickTranslateTryPro,
@@ -52,10 +53,15 @@ public enum UtmCampaign
 	QuickWrite,
 	QuickWriteUpgrade,
 	QuickWriteSignUp,
+	InactiveSubscription, // revision skew: InactiveSubscriptionViewModel
+	ExportFormatsAndFilesHistory, // revision skew: TranslationHistoryViewModel
 	FeaturesModalDocumentsTryPro = FeatureModalDocumentTranslation,
 	FeaturesModalFormalitySittingTryPro = FeatureModalFormality,
 	GlossaryFeaturesModalTryPro = FeatureModalGlossary,
 	WinOnboarding = OnboardingSignUp,
+	FreeAccountRegisterView = QuickTranslateSignUp,
+	FreeAccountTryPro = QuickTranslateTryPro,
+	FreeAccountUpgrade = QuickTranslateUpgrade,
 	// revision skew: BurgerMenuViewModel names the cross promotion NativeCrossPromotion and the share link WindowsAndroid
 	NativeCrossPromotion = CrossPromotionMobileApps,
 	WindowsAndroid = ShareWithFriends

@@ -9,7 +9,8 @@ public enum ClipboardContentType
     Filenames,
     RichTextFormat,
     Html,
-    // revision skew: the shortcut observers name PlainText Text and Filenames Files
+
+    // revision skew: the names the shortcut observers use
     Text = PlainText,
     Files = Filenames
 }
