@@ -4,5 +4,8 @@ public enum ProCountryState
 {
     Unknown,
     ProCountry,
-    NonProCountry
+    NonProCountry,
+    // revision skew: AccountBarViewModel's names
+    Pro = ProCountry,
+    NotPro = NonProCountry
 }

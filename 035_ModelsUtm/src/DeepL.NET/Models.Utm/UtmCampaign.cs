@@ -53,6 +53,7 @@ public enum UtmCampaign
 	QuickWrite,
 	QuickWriteUpgrade,
 	QuickWriteSignUp,
+	ProductPage, // revision skew: the account info menu's product page (no campaign name known)
 	InactiveSubscription, // revision skew: InactiveSubscriptionViewModel
 	ExportFormatsAndFilesHistory, // revision skew: TranslationHistoryViewModel
 	FeaturesModalDocumentsTryPro = FeatureModalDocumentTranslation,
@@ -64,7 +65,14 @@ public enum UtmCampaign
 	FreeAccountUpgrade = QuickTranslateUpgrade,
 	// revision skew: BurgerMenuViewModel names the cross promotion NativeCrossPromotion and the share link WindowsAndroid
 	NativeCrossPromotion = CrossPromotionMobileApps,
-	WindowsAndroid = ShareWithFriends
+	WindowsAndroid = ShareWithFriends,
+	// revision skew: the account info menu's and the account bar's names
+	ProductDialog = BurgerMenuSignUp,
+	AccountMenuProductBadge = AccountInfoProAccount,
+	AccountMenuPlansPromo = AccountInfoFreeAcount,
+	AccountMenuTranslatePromo = AccountInfoWriteProAccount,
+	Translator = SignUp,
+	TranslatorWidgetAdvertisingButton = AccountBarUpgrade,
 }
 
 public static class UtmCampaignExtensions
