@@ -8,7 +8,7 @@ namespace DeepL.Utilities.Registry
 
         RegistrySpace RegistrySpace { get; }
 
-        IRegistryKey OpenKey(bool readOnly);
+        IRegistryKey OpenKey(bool readOnly = true);
 
         // revision skew: callers of a later revision open read-only without an argument, name the write access
         // "writable", and ask for an exception instead of null when the key is missing.

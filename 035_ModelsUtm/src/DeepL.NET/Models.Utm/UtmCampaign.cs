@@ -53,6 +53,7 @@ public enum UtmCampaign
 	QuickWrite,
 	QuickWriteUpgrade,
 	QuickWriteSignUp,
+	ProductPage, // revision skew: the account info menu's product page (no campaign name known)
 	InactiveSubscription, // revision skew: InactiveSubscriptionViewModel
 	ExportFormatsAndFilesHistory, // revision skew: TranslationHistoryViewModel
 	FeaturesModalDocumentsTryPro = FeatureModalDocumentTranslation,
@@ -62,6 +63,17 @@ public enum UtmCampaign
 	FreeAccountRegisterView = QuickTranslateSignUp,
 	FreeAccountTryPro = QuickTranslateTryPro,
 	FreeAccountUpgrade = QuickTranslateUpgrade,
+	// revision skew: BurgerMenuViewModel names the cross promotion NativeCrossPromotion and the share link WindowsAndroid
+	NativeCrossPromotion = CrossPromotionMobileApps,
+	WindowsAndroid = ShareWithFriends,
+	// revision skew: the account info menu's and the account bar's names
+	ProductDialog = BurgerMenuSignUp,
+	AccountMenuProductBadge = AccountInfoProAccount,
+	AccountMenuPlansPromo = AccountInfoFreeAcount,
+	AccountMenuTranslatePromo = AccountInfoWriteProAccount,
+	Translator = SignUp,
+	TranslatorWidgetAdvertisingButton = AccountBarUpgrade,
+	// revision skew: the Document and Write tabs' promotion banners
 	doc_trans_url_prompt_banner = DocTransPromotionBar,
 	WriteMessageOnBackOfFree = WritePromotionBar
 }
