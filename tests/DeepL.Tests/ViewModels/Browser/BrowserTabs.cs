@@ -20,6 +20,7 @@ using DeepL.Utilities.Logging;
 using DeepL.Utilities.Scheduling;
 using DeepL.Utilities.UiTest;
 using DeepL.ViewModels.Browser;
+using DeepL.ViewModels.MainWindow;
 using DeepL.ViewModels.MainWindow.Display;
 using DeepL.ViewModels.Ocr;
 using DeepL.ViewModels.Ocr.Display;
@@ -71,15 +72,19 @@ internal sealed class RecordingBrowser : IDeepLBrowser
     }
 }
 
-// The main window: the pages it was asked to show, whether it was hidden.
-internal sealed class FakeMainWindow : IDisplayMainWindow, ISwitchMainWindowPage, IHideMainWindow, IMainWindowActivationObserver,
-    IMainWindowMinimizedObserver
+// The main window's view: what ManageMainWindow asks it (the pages to show, to hide); it never changes state itself.
+internal sealed class FakeMainWindow : IMainWindowActivationObserver, IMainWindowMinimizedObserver
 {
+    public ManageMainWindow Manager { get; } = new();
     public List<MainWindowPage> Pages { get; } = [];
     public bool Hidden { get; private set; }
-    public void DisplayWindow(MainWindowPage page = MainWindowPage.Translator) => Pages.Add(page);
-    public void SwitchPage(MainWindowPage page) => Pages.Add(page);
-    public void Hide() => Hidden = true;
+
+    public FakeMainWindow()
+    {
+        Manager.ObserveDisplayMainWindowRequest.Merge(Manager.ObserveMainWindowPageSwitchRequest.Skip(1)).Subscribe(Pages.Add);
+        Manager.ObserveHideMainWindowRequest.Subscribe(_ => Hidden = true);
+    }
+
     public IObservable<bool> ObserveMainWindowActivation => Observable.Never<bool>();
     public bool IsMainWindowActive => true;
     public IObservable<bool> ObserveMainWindowMinimized => Observable.Never<bool>();

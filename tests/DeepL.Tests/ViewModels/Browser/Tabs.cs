@@ -54,9 +54,9 @@ internal sealed class Tabs
         Lazy<WriteViewModel>? write = null;
 
         DocTransBridge = new DocTransBridge(Events, cultures, App, App, new NoScreenCapture(), App, null!, App, null!, null!, null!,
-                textPaster!, null!, null!, null!, Window, App, null!, null!, null!, Window, Window)
+                textPaster!, null!, null!, null!, Window.Manager, App, null!, null!, null!, Window, Window)
             { JavaScriptLogger = App, Logger = logger, FunctionScriptFormatter = scriptFormatter, UiTestManager = App, FeatureUsageHistory = null! };
-        TranslatorBridge = new TextTranslatorBridge(App, App, null!, new NoScreenCapture(), Window, cultures, App, App, null!, App,
+        TranslatorBridge = new TextTranslatorBridge(App, App, null!, new NoScreenCapture(), Window.Manager, cultures, App, App, null!, App,
                 null!, null!, null!, null!, null!, null!, translatorStore!, new Lazy<DeepL.ViewModels.DocTrans.Bridge.IDocTransBridge>(() => DocTransBridge),
                 null!, Events, textPaster!, null!, new Lazy<IInactiveSubscriptionChecker>(() => App), App,
                 state => new TranslatorStateDto(state, new TextTranslationLanguageMapper()), null!, Window, Window)
@@ -64,7 +64,7 @@ internal sealed class Tabs
                 AccountPreferencesHandling = new FakeAccountPreferences(), TranslationHistoryHandling = null!,
                 JavaScriptLogger = App, Logger = logger, FunctionScriptFormatter = scriptFormatter, UiTestManager = App, FeatureUsageHistory = null!
             };
-        WriteBridge = new WriteBridge(Events, cultures, App, App, new NoScreenCapture(), Window, App, null!, App, null!, null!, null!,
+        WriteBridge = new WriteBridge(Events, cultures, App, App, new NoScreenCapture(), Window.Manager, App, null!, App, null!, null!, null!,
                 textPaster!, null!, null!, null!, App, null!, null!, null!, Window, Window)
             {
                 InactiveSubscriptionChecker = App,
@@ -77,17 +77,17 @@ internal sealed class Tabs
 
         Translator = new TextTranslatorViewModel(
             new TextTranslatorRouteConfiguration(settings, culture, new CultureParameterWorkaround(), baseRoutes, server, noHiddenMenu, logger, new FakeAppInfo()),
-            developerOptions, texts, App, App, App, null!, App, TranslatorBridge, textPaster!, Window, logger, Events, Window,
+            developerOptions, texts, App, App, App, null!, App, TranslatorBridge, textPaster!, Window.Manager, logger, Events, Window.Manager,
             new Lazy<DeepL.ViewModels.Write.Bridge.IWriteViewModel>(() => write!.Value), null!);
         translator = new Lazy<TextTranslatorViewModel>(() => Translator);
         Write = new WriteViewModel(
             new WriteRouteConfiguration(settings, culture, new CultureParameterWorkaround(), baseRoutes, server, noHiddenMenu, logger, new FakeAppInfo()),
-            developerOptions, texts, App, App, App, null!, App, WriteBridge, textPaster!, Window, logger, Events, Window,
+            developerOptions, texts, App, App, App, null!, App, WriteBridge, textPaster!, Window.Manager, logger, Events, Window.Manager,
             new Lazy<DeepL.ViewModels.Translator.Bridge.ITextTranslatorViewModel>(() => translator.Value), null!);
         write = new Lazy<WriteViewModel>(() => Write);
         DocTrans = new DocTransViewModel(
             new DocTransRouteConfiguration(settings, culture, new CultureParameterWorkaround(), baseRoutes, server, noHiddenMenu, logger, new FakeAppInfo()),
-            developerOptions, texts, App, App, App, null!, App, null!, Events, new FileSystem(_ => null!), Window, DocTransBridge, null!);
+            developerOptions, texts, App, App, App, null!, App, null!, Events, new FileSystem(_ => null!), Window.Manager, DocTransBridge, null!);
         TranslationRequests = new TranslationRequestHandler(Translator);
     }
 
