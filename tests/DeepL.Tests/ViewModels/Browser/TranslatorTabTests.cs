@@ -1,12 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Dynamic;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Threading.Tasks;
 using DeepL.Models.Localization;
 using DeepL.Models.Oidc.Api;
 using DeepL.Models.Translator;
+using DeepL.Models.Browser;
 using DeepL.Persistence.Option.Handling;
+using DeepL.Tests.ViewModels.Clipboard;
+using DeepL.Utilities.Logging;
+using DeepL.ViewModels.Clipboard;
 using DeepL.ViewModels.MainWindow.Display;
 using DeepL.ViewModels.Translator;
 using DeepL.ViewModels.Translator.Bridge;
@@ -100,5 +106,30 @@ public class TranslatorTabTests
         {
             Directory.Delete(folder, true);
         }
+    }
+
+    [Fact]
+    public async Task ThePagesInsertRequestPastesTheTranslationIntoTheProgramTheTextCameFrom()
+    {
+        var desktop = new FakeDesktop();
+        var clipboard = new ClipboardReaderWriter(desktop, desktop, NullLogger.Instance);
+        var paster = new TextPaster(clipboard, clipboard, desktop,
+            new TextPostProcessor(new QuietApp(AnonymousUser.AnonymousOffline), new Footer()), NullLogger.Instance);
+        var tabs = new Tabs(AnonymousUser.AnonymousOffline, paster);
+        tabs.TranslatorBridge.OnPageReady();
+        var selection = new SelectedText("Hello world", "Notepad");
+        await tabs.TranslationRequests.HandleRequestAsync(selection, TranslateRequestSource.QuickTranslate);
+
+        tabs.TranslatorBridge.InsertTranslation("""{"translatedText":"Hallo Welt","targetLang":"de","trigger":"click"}""");
+
+        Assert.True(SpinWait.SpinUntil(() => tabs.Window.Hidden, TimeSpan.FromSeconds(5)));
+        Assert.Equal(selection.ActiveWindowHandle, desktop.ForegroundWindow);
+        Assert.Equal(["Hallo Welt"], desktop.Pasted);
+    }
+
+    // FooterTextProvider reads resources through a ResourceManager, which cannot load here (see the clipboard tests).
+    private sealed class Footer : IFooterTextProvider
+    {
+        public string GetFooterText(CultureInfo cultureInfo) => "Translated with the free version";
     }
 }
