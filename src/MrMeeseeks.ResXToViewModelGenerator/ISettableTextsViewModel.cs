@@ -10,6 +10,7 @@ public interface ISettableTextsViewModel
     string app_cefError_bold { get; set; }
     string app_new_version_restart { get; set; }
     string app_ok { get; set; }
+    string app_quit { get; set; }
     string app_restart { get; set; }
     string app_settings { get; set; }
     string app_settings_lower_case { get; set; }
@@ -23,6 +24,14 @@ public interface ISettableTextsViewModel
     string b2b_blockusage_action_login { get; set; }
     string b2b_blockusage_action_ok { get; set; }
     string b2b_blockusage_action_switchaccount { get; set; }
+    string barMenu_about_item { get; set; }
+    string barMenu_account_item { get; set; }
+    string barMenu_checkForUpdates_item { get; set; }
+    string barMenu_crossPromotion_item { get; set; }
+    string barMenu_features_item { get; set; }
+    string barMenu_hiddenMenu_item { get; set; }
+    string barMenu_privacy_item { get; set; }
+    string barMenu_shareLink_item { get; set; }
     string barMenu_support_item { get; set; }
     string button_text_no { get; set; }
     string button_text_yes { get; set; }

@@ -10,6 +10,7 @@ public interface ITextsViewModel
     string app_cefError_bold { get; }
     string app_new_version_restart { get; }
     string app_ok { get; }
+    string app_quit { get; }
     string app_restart { get; }
     string app_settings { get; }
     string app_settings_lower_case { get; }
@@ -23,6 +24,14 @@ public interface ITextsViewModel
     string b2b_blockusage_action_login { get; }
     string b2b_blockusage_action_ok { get; }
     string b2b_blockusage_action_switchaccount { get; }
+    string barMenu_about_item { get; }
+    string barMenu_account_item { get; }
+    string barMenu_checkForUpdates_item { get; }
+    string barMenu_crossPromotion_item { get; }
+    string barMenu_features_item { get; }
+    string barMenu_hiddenMenu_item { get; }
+    string barMenu_privacy_item { get; }
+    string barMenu_shareLink_item { get; }
     string barMenu_support_item { get; }
     string button_text_no { get; }
     string button_text_yes { get; }

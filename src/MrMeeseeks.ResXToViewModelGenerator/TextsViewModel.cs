@@ -10,6 +10,7 @@ internal sealed class TextsViewModel : ITextsViewModel, ISettableTextsViewModel
     public string app_cefError_bold { get; set; } = "Please restart DeepL.";
     public string app_new_version_restart { get; set; } = "Version {0} is ready. Restart DeepL to update.";
     public string app_ok { get; set; } = "OK";
+    public string app_quit { get; set; } = "Quit DeepL";
     public string app_restart { get; set; } = "Restart";
     public string app_settings { get; set; } = "Settings";
     public string app_settings_lower_case { get; set; } = "settings";
@@ -23,6 +24,14 @@ internal sealed class TextsViewModel : ITextsViewModel, ISettableTextsViewModel
     public string b2b_blockusage_action_login { get; set; } = "Log in";
     public string b2b_blockusage_action_ok { get; set; } = "OK";
     public string b2b_blockusage_action_switchaccount { get; set; } = "Switch account";
+    public string barMenu_about_item { get; set; } = "About DeepL";
+    public string barMenu_account_item { get; set; } = "Account";
+    public string barMenu_checkForUpdates_item { get; set; } = "Check for updates";
+    public string barMenu_crossPromotion_item { get; set; } = "DeepL on other devices";
+    public string barMenu_features_item { get; set; } = "What DeepL can do";
+    public string barMenu_hiddenMenu_item { get; set; } = "Hidden menu";
+    public string barMenu_privacy_item { get; set; } = "Privacy";
+    public string barMenu_shareLink_item { get; set; } = "Share DeepL";
     public string barMenu_support_item { get; set; } = "Help Center";
     public string button_text_no { get; set; } = "No";
     public string button_text_yes { get; set; } = "Yes";
