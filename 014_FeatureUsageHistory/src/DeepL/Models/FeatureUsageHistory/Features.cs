@@ -24,11 +24,21 @@ namespace DeepL.Models.FeatureUsageHistory
         QuickWriteReplace,
         [InternalValue("settings")]
         Settings,
+        [InternalValue("settings")]
+        PreferencesWindowShown = Settings, // revision skew: PreferencesViewModel
         [InternalValue("history_entry")]
         HistoryEntry,
         [InternalValue("image_translation")]
         ImageTranslation,
         [InternalValue("document_translate_shortcut")]
-        DocumentTranslateShortcut
+        DocumentTranslateShortcut,
+        [InternalValue("quick_translate")]
+        MiniDeeplQuickTranslate = QuickTranslate,
+        [InternalValue("quick_write")]
+        MiniDeepLWrite = QuickWrite,
+        [InternalValue("quick_translate_replace")]
+        MiniDeepL = QuickTranslateReplace,
+        [InternalValue("quick_write_replace")]
+        PluginTransform = QuickWriteReplace
     }
 }
