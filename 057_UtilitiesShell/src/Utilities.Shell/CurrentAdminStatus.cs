@@ -63,5 +63,8 @@ public enum AdminStatus
 {
     Unknown = 0,
     IsAdmin = 1,
-    IsNotAdmin = 2
+    IsNotAdmin = 2,
+    Admin = IsAdmin, // revision skew: Installer, SpeechPlayer, EnvironmentInfoViewModel
+    NotAdmin = IsNotAdmin, // revision skew: SpeechPlayer
+    Yes = IsAdmin // revision skew: MainWindowTitleViewModel
 }

@@ -45,6 +45,7 @@ public enum UtmCampaign
 	TextTranslatorPromotionBar,
 	WritePromotionBar,
 	ImageTranslatorPromotionBar,
+	PromotionBanner = ImageTranslatorPromotionBar, // revision skew: the name the image tab's banner uses
 	DocTransPromotionBar,
 	QuickTranslateSignUp,
 	QuickTranslateTryPro,
@@ -52,6 +53,9 @@ public enum UtmCampaign
 	QuickWrite,
 	QuickWriteUpgrade,
 	QuickWriteSignUp,
+	ProductPage, // revision skew: the account info menu's product page (no campaign name known)
+	InactiveSubscription, // revision skew: InactiveSubscriptionViewModel
+	ExportFormatsAndFilesHistory, // revision skew: TranslationHistoryViewModel
 	FeaturesModalDocumentsTryPro = FeatureModalDocumentTranslation,
 	FeaturesModalFormalitySittingTryPro = FeatureModalFormality,
 	GlossaryFeaturesModalTryPro = FeatureModalGlossary,
@@ -59,6 +63,16 @@ public enum UtmCampaign
 	FreeAccountRegisterView = QuickTranslateSignUp,
 	FreeAccountTryPro = QuickTranslateTryPro,
 	FreeAccountUpgrade = QuickTranslateUpgrade,
+	// revision skew: BurgerMenuViewModel names the cross promotion NativeCrossPromotion and the share link WindowsAndroid
+	NativeCrossPromotion = CrossPromotionMobileApps,
+	WindowsAndroid = ShareWithFriends,
+	// revision skew: the account info menu's and the account bar's names
+	ProductDialog = BurgerMenuSignUp,
+	AccountMenuProductBadge = AccountInfoProAccount,
+	AccountMenuPlansPromo = AccountInfoFreeAcount,
+	AccountMenuTranslatePromo = AccountInfoWriteProAccount,
+	Translator = SignUp,
+	TranslatorWidgetAdvertisingButton = AccountBarUpgrade,
 }
 
 public static class UtmCampaignExtensions

@@ -28,6 +28,8 @@ namespace DeepL.Models.FeatureUsageHistory
         PreferencesWindowShown = Settings, // revision skew: PreferencesViewModel
         [InternalValue("history_entry")]
         HistoryEntry,
+        [InternalValue("history_entry")]
+        TranslationHistory = HistoryEntry, // revision skew: TranslationHistoryViewModel
         [InternalValue("image_translation")]
         ImageTranslation,
         [InternalValue("document_translate_shortcut")]
@@ -39,6 +41,14 @@ namespace DeepL.Models.FeatureUsageHistory
         [InternalValue("quick_translate_replace")]
         MiniDeepL = QuickTranslateReplace,
         [InternalValue("quick_write_replace")]
-        PluginTransform = QuickWriteReplace
+        PluginTransform = QuickWriteReplace,
+
+        // revision skew: the names the shortcut observers use
+        [InternalValue("translate_shortcut")]
+        TextTranslator = TranslateShortcut,
+        [InternalValue("write_shortcut")]
+        Write = WriteShortcut,
+        [InternalValue("document_translate_shortcut")]
+        DocTransWithRightCtrlKey = DocumentTranslateShortcut
     }
 }

@@ -5,4 +5,5 @@ public enum MessageBoxButtonStyle
     Primary,
     Secondary,
     Default = Primary, // revision skew: AccessibilityPreferencesPageViewModel
+    Fill = Primary // revision skew: TranslationHistoryViewModel
 }
