@@ -11,16 +11,7 @@ public static class TextBlockHelper
 {
     private static readonly Regex placeholder = new(@"\{(\d+)\}");
 
-    public static Hyperlink CreateHyperlinkInline(string text, ICommand command, Style? style = null)
-    {
-        var hyperlink = new Hyperlink(new Run(text)) { Command = command };
-        if (style is not null)
-        {
-            hyperlink.Style = style;
-        }
-
-        return hyperlink;
-    }
+    public static Hyperlink CreateHyperlinkInline(string text, ICommand command) => new(new Run(text)) { Command = command };
 
     public static void ReplacePlaceholderWithInline(this TextBlock textBlock, string text, params Inline[] inlines)
     {
@@ -40,10 +31,5 @@ public static class TextBlockHelper
     public static void ReplacePlaceholderWithBoldText(this TextBlock textBlock, string text, string boldText)
     {
         textBlock.ReplacePlaceholderWithInline(text, new Run(boldText) { FontWeight = FontWeights.SemiBold });
-    }
-
-    public static void ReplacePlaceholderWithHyperlink(this TextBlock textBlock, string text, string linkText, ICommand command, Style? style)
-    {
-        textBlock.ReplacePlaceholderWithInline(text, CreateHyperlinkInline(linkText, command, style));
     }
 }

@@ -37,6 +37,11 @@ public interface ISettableTextsViewModel
     string button_text_yes { get; set; }
     string bytes_abbreviation { get; set; }
     string cancel { get; set; }
+    string closeDialog_close { get; set; }
+    string closeDialog_message { get; set; }
+    string closeDialog_minimize { get; set; }
+    string closeDialog_remember { get; set; }
+    string closeDialog_title { get; set; }
     string deepl { get; set; }
     string doctrans_plans_anonymous_title { get; set; }
     string download_failed { get; set; }
@@ -142,6 +147,7 @@ public interface ISettableTextsViewModel
     string mobile_translator_error_quota_exceeded_pro_title { get; set; }
     string mobile_translator_error_quota_exceeded_pro_translator_message { get; set; }
     string mobile_translator_error_quota_exceeded_title { get; set; }
+    string notification_close { get; set; }
     string ocr_screen_capture_error { get; set; }
     string ocr_screen_capture_error_notext { get; set; }
     string ocr_screen_capture_process { get; set; }

@@ -37,6 +37,11 @@ public interface ITextsViewModel
     string button_text_yes { get; }
     string bytes_abbreviation { get; }
     string cancel { get; }
+    string closeDialog_close { get; }
+    string closeDialog_message { get; }
+    string closeDialog_minimize { get; }
+    string closeDialog_remember { get; }
+    string closeDialog_title { get; }
     string deepl { get; }
     string doctrans_plans_anonymous_title { get; }
     string download_failed { get; }
@@ -142,6 +147,7 @@ public interface ITextsViewModel
     string mobile_translator_error_quota_exceeded_pro_title { get; }
     string mobile_translator_error_quota_exceeded_pro_translator_message { get; }
     string mobile_translator_error_quota_exceeded_title { get; }
+    string notification_close { get; }
     string ocr_screen_capture_error { get; }
     string ocr_screen_capture_error_notext { get; }
     string ocr_screen_capture_process { get; }

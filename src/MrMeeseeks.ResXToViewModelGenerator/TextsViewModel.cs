@@ -37,6 +37,11 @@ internal sealed class TextsViewModel : ITextsViewModel, ISettableTextsViewModel
     public string button_text_yes { get; set; } = "Yes";
     public string bytes_abbreviation { get; set; } = "B";
     public string cancel { get; set; } = "Cancel";
+    public string closeDialog_close { get; set; } = "Quit DeepL";
+    public string closeDialog_message { get; set; } = "Keep DeepL running in the background, so that its shortcuts keep working?";
+    public string closeDialog_minimize { get; set; } = "Keep running";
+    public string closeDialog_remember { get; set; } = "Remember my choice";
+    public string closeDialog_title { get; set; } = "Close DeepL";
     public string deepl { get; set; } = "DeepL";
     public string doctrans_plans_anonymous_title { get; set; } = "Free";
     public string download_failed { get; set; } = "Download failed.";
@@ -142,6 +147,7 @@ internal sealed class TextsViewModel : ITextsViewModel, ISettableTextsViewModel
     public string mobile_translator_error_quota_exceeded_pro_title { get; set; } = "Your plan's limit is reached";
     public string mobile_translator_error_quota_exceeded_pro_translator_message { get; set; } = "You have reached the translation limit of your plan. Contact your administrator for more.";
     public string mobile_translator_error_quota_exceeded_title { get; set; } = "Translation limit reached";
+    public string notification_close { get; set; } = "Close";
     public string ocr_screen_capture_error { get; set; } = "The screen capture could not be processed.";
     public string ocr_screen_capture_error_notext { get; set; } = "No text was found in the selected area.";
     public string ocr_screen_capture_process { get; set; } = "Recognizing text...";

@@ -217,9 +217,9 @@ public partial class App : Application, IApp, IShutdown, IRestart, IAppResources
     {
         try
         {
-            EventManager.RegisterClassHandler(typeof(Window), PreviewMouseDownEvent,
+            EventManager.RegisterClassHandler(typeof(Window), UIElement.PreviewMouseDownEvent,
                 new MouseButtonEventHandler(OnUserActivity));
-            EventManager.RegisterClassHandler(typeof(Window), PreviewKeyDownEvent,
+            EventManager.RegisterClassHandler(typeof(Window), UIElement.PreviewKeyDownEvent,
                 new RoutedEventHandler(OnUserActivity));
         }
         catch (Exception ex)
