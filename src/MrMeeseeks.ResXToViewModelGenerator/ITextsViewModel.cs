@@ -10,6 +10,7 @@ public interface ITextsViewModel
     string app_cefError_bold { get; }
     string app_new_version_restart { get; }
     string app_ok { get; }
+    string app_quit { get; }
     string app_restart { get; }
     string app_settings { get; }
     string app_settings_lower_case { get; }
@@ -23,11 +24,24 @@ public interface ITextsViewModel
     string b2b_blockusage_action_login { get; }
     string b2b_blockusage_action_ok { get; }
     string b2b_blockusage_action_switchaccount { get; }
+    string barMenu_about_item { get; }
+    string barMenu_account_item { get; }
+    string barMenu_checkForUpdates_item { get; }
+    string barMenu_crossPromotion_item { get; }
+    string barMenu_features_item { get; }
+    string barMenu_hiddenMenu_item { get; }
+    string barMenu_privacy_item { get; }
+    string barMenu_shareLink_item { get; }
     string barMenu_support_item { get; }
     string button_text_no { get; }
     string button_text_yes { get; }
     string bytes_abbreviation { get; }
     string cancel { get; }
+    string closeDialog_close { get; }
+    string closeDialog_message { get; }
+    string closeDialog_minimize { get; }
+    string closeDialog_remember { get; }
+    string closeDialog_title { get; }
     string deepl { get; }
     string doctrans_plans_anonymous_title { get; }
     string download_failed { get; }
@@ -133,6 +147,7 @@ public interface ITextsViewModel
     string mobile_translator_error_quota_exceeded_pro_title { get; }
     string mobile_translator_error_quota_exceeded_pro_translator_message { get; }
     string mobile_translator_error_quota_exceeded_title { get; }
+    string notification_close { get; }
     string ocr_screen_capture_error { get; }
     string ocr_screen_capture_error_notext { get; }
     string ocr_screen_capture_process { get; }
