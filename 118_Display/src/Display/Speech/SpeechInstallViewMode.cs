@@ -6,4 +6,5 @@ public enum SpeechInstallViewMode
     Minimal,
     WithTextInstallAndIndependent = CompleteInfo, // revision skew: SpeechPlayer, SpeechInstallViewModel
     OnlyIcon = Minimal, // revision skew: SpeechPlayer, SpeechInstallViewModel
+    Initial = CompleteInfo, // revision skew: SpeechInstallViewDialogAction
 }
