@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -65,6 +66,41 @@ public class StatisticHubTests
         Assert.Equal(app.InstanceId.ToString(), (string?)received["clientInformation"]?["instanceId"]);
     }
 
+    [Fact]
+    public void InAUiTestRunAStatisticGoesToTheUiTestFileInsteadOfTheServer()
+    {
+        var directory = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        var logger = NullLogger.Instance;
+        var app = new FakeAppInfo(instanceId: Guid.NewGuid());
+        var uiTestManager = new UiTestManager(new ProgramArguments(["--uitest=7"]), new UiTestDirectory(directory),
+            new FileSystem(lines => new IniFile(lines)));
+        var mappers = LoadableTypes(typeof(IStatisticMapper).Assembly)
+            .Where(type => typeof(IStatisticMapper).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface)
+            .Select(type => (IStatisticMapper)Activator.CreateInstance(type)!);
+        using var fileSender = new StatisticSenderToFile(uiTestManager)
+        {
+            HaveBackgroundScheduler = new ImmediateSchedulers(),
+            Logger = logger,
+            SentStatisticListener = new SentStatisticManager((statistic, response) => new SentStatistic(statistic, response)),
+            MultiStatisticsEnricher = new MultiStatisticEnricher(logger, [new AppInfoStatisticEnricher(app)]),
+            WindowsStatisticConverter = new WindowsStatisticConverter(mappers)
+        };
+        var factory = new StatisticSenderFactory
+        {
+            UiTestManager = uiTestManager,
+            RpcFactory = () => throw new InvalidOperationException("a UI test sends nothing to the server"),
+            FileFactory = () => fileSender
+        };
+        var eventAggregator = new EventAggregator();
+        using var hub = new StatisticHub(eventAggregator, factory, logger, new NoExperiments());
+
+        eventAggregator.Publish<Statistic>(new AccountBarStatistic(AccountBarStatistic.Action.UpgradeClicked, ViewOpenedKind.Translator));
+
+        var line = Assert.Single(File.ReadAllLines(Path.Combine(directory, "7", StatisticSenderToFile.StatisticsFileName)));
+        Assert.Equal("AccountBarStatistic", (string?)JObject.Parse(line)["eventName"]);
+        Directory.Delete(directory, true);
+    }
+
     // The assembly's types that load without WPF
     private static IEnumerable<Type> LoadableTypes(Assembly assembly)
     {
@@ -81,6 +117,11 @@ public class StatisticHubTests
     private sealed class NoUiTestDirectory : IUiTestDataDirectoryProvider
     {
         public string UiTestDataDirectory => "";
+    }
+
+    private sealed class UiTestDirectory(string directory) : IUiTestDataDirectoryProvider
+    {
+        public string UiTestDataDirectory => directory;
     }
 
     private sealed class NoExperiments : IAbManageExperiments
