@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reactive;
 using System.Reactive.Concurrency;
 using System.Threading.Tasks;
@@ -61,8 +61,7 @@ namespace DeepL.Tests.ViewModels.MiniDeepL;
 
 // The MiniDeepL popup's view models joined as the container joins them (101_DI), against the local stand-in server.
 // Fakes only at the edges: the clipboard, pasting into the source program, the feature-usage database, the theme, and
-// the windows the pages can open (null: not opened by these tests). The target language of Quick Translate is a fake
-// until ITargetLanguageProvider (DeepL.ViewModels.Localization) is in the build.
+// the windows the pages can open (null: not opened by these tests).
 internal sealed class MiniDeepLJoin : IAsyncDisposable
 {
     private readonly string optionsDirectory = Directory.CreateTempSubdirectory("minideepl").FullName;
@@ -133,7 +132,7 @@ internal sealed class MiniDeepLJoin : IAsyncDisposable
     {
         var request = new ContextualPopupRequest { SourceText = text, Page = ContextualPopupPageIdentifier.QuickTranslate };
         var popup = OpenPopup(request, out var logger);
-        var target = new ChosenTargetLanguage(targetLanguage);
+        QuickTranslateTargetLanguageViewModel target = null!;
         QuickTranslateTranslationViewModel translation = null!;
         QuickTranslateMiniDeepLPageViewModel page = null!;
         var trackers = new QuickTranslateTrackerFactory(
@@ -145,6 +144,16 @@ internal sealed class MiniDeepLJoin : IAsyncDisposable
                 QuickTranslateTranslationProvider = new Lazy<IQuickTranslateTranslationProvider>(() => translation)
             },
             () => new OnboardingQuickTranslateTracker(logger, Events));
+        var cultures = new CulturesViewModel(Cultures, new FakeCultureInfo(), Texts, Main, culture => new CultureViewModel(culture, Cultures, Texts, Main));
+        // The target language the user picked last time: the first suggested one in the settings.
+        var preferences = new InstancePreferencesHandling(OptionsRepositories.Open(optionsDirectory)) { Logger = NullLogger.Instance };
+        preferences.SuggestedTargetLanguagesForComprehension = [targetLanguage];
+        var languages = new TargetLanguageProvider((culture, suggested) => new TargetLanguageViewModel(culture, suggested),
+            preferences, cultures, Main, Texts);
+        target = new QuickTranslateTargetLanguageViewModel(Texts, trackers, logger, popup, languages, Main)
+        {
+            TargetLanguageSearchViewModel = new TargetLanguageSearchViewModel()
+        };
         translation = new QuickTranslateTranslationViewModel(Main, target, popup, logger, trackers, CurrentUser, CurrentUserFeatures,
             CurrentIdentity, Texts, new FakeAccountPreferences(), Client);
         page = new QuickTranslateMiniDeepLPageViewModel(Texts, Main, null!, CurrentUserFeatures, CurrentUser, null!, null!, popup,
@@ -204,7 +213,7 @@ internal sealed class MiniDeepLJoin : IAsyncDisposable
     }
 
     public sealed record QuickTranslatePage(MiniDeepLViewModel Popup, QuickTranslateMiniDeepLPageViewModel Page,
-        QuickTranslateTranslationViewModel Translation, ChosenTargetLanguage TargetLanguage);
+        QuickTranslateTranslationViewModel Translation, QuickTranslateTargetLanguageViewModel TargetLanguage);
 
     public sealed record QuickWritePage(MiniDeepLViewModel Popup, QuickWriteMiniDeepLPageViewModel Page, RewriteService Rewrite,
         WriteStyleSelectionViewModel Styles, QuickWriteErrorViewModel Errors, QuickWriteReplaceViewModel Replace,
@@ -216,24 +225,9 @@ internal sealed class MiniDeepLJoin : IAsyncDisposable
         public IScheduler MainScheduler { get; } = scheduler;
     }
 
-    // The target language the user picked in the popup's drop-down.
-    public sealed class ChosenTargetLanguage(CultureInfo language) : IQuickTranslateTargetLanguageProvider
-    {
-        public event PropertyChangedEventHandler? PropertyChanged;
-
-        public CultureInfo TargetLanguage
-        {
-            get => language;
-            set
-            {
-                language = value;
-                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(TargetLanguage)));
-            }
-        }
-
-        public void UpdateTargetLanguageWithSourceLanguage(CultureInfo sourceTextLanguage) => TargetLanguage =
-            sourceTextLanguage.TwoLetterISOLanguageName == "en" ? CultureInfo.GetCultureInfo("de") : CultureInfo.GetCultureInfo("en-GB");
-    }
+    // The user picks the language in the popup's drop-down.
+    public static void Choose(QuickTranslateTargetLanguageViewModel target, CultureInfo language) =>
+        target.ChosenTargetLanguage = target.PossibleLanguages.First(possible => possible.CultureInfo.Equals(language));
 
     public sealed class RecordedClipboard : IClipboardWriter
     {

@@ -32,7 +32,7 @@ public sealed class QuickTranslateTests : IAsyncLifetime
         await MiniDeepLJoin.Until(() => translation.QuickTranslationState == QuickTranslationState.TranslationFinished);
         Assert.Equal("[DE] Hello, how are you?", translation.Translation);
 
-        quickTranslate.TargetLanguage.TargetLanguage = CultureInfos.French;
+        MiniDeepLJoin.Choose(quickTranslate.TargetLanguage, CultureInfos.French);
 
         await MiniDeepLJoin.Until(() => translation.Translation == "[FR] Hello, how are you?"
                                         && translation.QuickTranslationState == QuickTranslationState.TranslationFinished);

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reactive;
-using System.Reactive.Subjects;
 using DeepL.Models.B2B;
 using DeepL.Models.OnboardingWizard;
 using DeepL.Models.Oidc;
@@ -15,8 +13,10 @@ using DeepL.Utilities.Native;
 using DeepL.ViewModels.B2B.BlockUsage;
 using DeepL.ViewModels.ContextualPopup.Display;
 using DeepL.ViewModels.Dialogs.Display;
+using DeepL.ViewModels.HiddenMenu.Display;
 using DeepL.ViewModels.HiddenMenu.UserFeaturesOverride;
 using DeepL.ViewModels.Installer;
+using DeepL.ViewModels.Oidc.Display;
 using DeepL.ViewModels.OnboardingWizard;
 using DeepL.ViewModels.OnboardingWizard.Display;
 using DeepL.ViewModels.OnboardingWizard.TranslateShortcut;
@@ -37,16 +37,6 @@ public sealed class OnboardingWizardTests : IDisposable
     private sealed class FirstRun : IIsFirstRunChecker
     {
         public bool IsFirstRun => true;
-    }
-
-    // The block page's sign-in part (its view model waits for the sign-in window of the Oidc area).
-    private sealed class SignIn : IBlockUsageContentViewModel
-    {
-        public Subject<Unit> ValidLogin { get; } = new();
-        public IBlockAccountViewModel CurrentAccount => null!;
-        public string ActionCommandText => "";
-        public System.Windows.Input.ICommand ActionCommand => null!;
-        public IObservable<Unit> ObserveValidLoginDetected => ValidLogin;
     }
 
     // The Quick Translate popup (WPF) the practice page opens.
@@ -89,9 +79,13 @@ public sealed class OnboardingWizardTests : IDisposable
         };
         var features = new CurrentUserFeatures(NullLogger.Instance, currentUser);
         var (configuration, registry) = TestAppConfiguration.Create("free.app.usage.blocked=true");
-        var signIn = new SignIn();
-        var blockPage = new BlockUsageWizardPageViewModel(Inert.Of<IDisplayExternalSites>(), signIn,
-            new B2BFreeUsageAllowedSpecification(new B2BAdminConfigurationHandling(configuration, registry), features),
+        var usage = new B2BFreeUsageAllowedSpecification(new B2BAdminConfigurationHandling(configuration, registry), features);
+        var accounts = new BlockAccountViewModelFactory(() => new BlockAnonymousAccountViewModel(texts),
+            () => new BlockFreeAccountViewModel(Inert.Of<IHiddenMenuAvailable>(), currentUser, new ImmediateSchedulers(), texts),
+            () => new BlockSubscriptionExpiredViewModel(texts));
+        using var signIn = new BlockUsageContentViewModel(Inert.Of<IDisplayOidcLogin>(), accounts, texts, new ImmediateSchedulers(), events,
+            usage, currentUser);
+        var blockPage = new BlockUsageWizardPageViewModel(Inert.Of<IDisplayExternalSites>(), signIn, usage,
             Inert.Of<IDisplayClosePrompt>(), Inert.Of<IUiThemingViewModel>())
         {
             CurrentTextsViewModel = texts, StatisticsTracker = new OnboardingStatisticsTracker(events)
@@ -111,8 +105,7 @@ public sealed class OnboardingWizardTests : IDisposable
         Assert.Same(blockPage, wizard.CurrentPage);
 
         wizard.CurrentPage.OnShow();
-        currentUser.User = TestUsers.Pro;
-        signIn.ValidLogin.OnNext(Unit.Default);
+        currentUser.User = TestUsers.Pro; // signed in through the sign-in window
         Assert.Same(shortcutPage, wizard.CurrentPage);
 
         wizard.CurrentPage.OnShow();
