@@ -28,4 +28,13 @@ public static class SchedulerExtensions
         });
         return completion.Task;
     }
+
+    // Runs the asynchronous function on the scheduler; the task completes with its result (or faults).
+    public static async Task<TResult> ScheduleAsync<TScheduler, TResult>(this TScheduler scheduler, Func<Task<TResult>> function)
+        where TScheduler : IScheduler
+    {
+        TResult result = default!;
+        await scheduler.ScheduleAsync(async () => { result = await function(); });
+        return result;
+    }
 }
