@@ -51,12 +51,12 @@ namespace DeepL.DI {
         }
         catch (global::System.Exception e)
         {
-          throw MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, e, disposable_1_270, transientDisposable_1_270);
+          throw MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e, disposable_1_270, transientDisposable_1_270);
         }
         finally
         {
           global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-          global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+          global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
         }
       }
       finally
@@ -117,12 +117,12 @@ namespace DeepL.DI {
         }
         catch (global::System.Exception e)
         {
-          throw MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, e, disposable_1_292, transientDisposable_1_292);
+          throw MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e, disposable_1_292, transientDisposable_1_292);
         }
         finally
         {
           global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-          global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+          global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
         }
       }
       finally
@@ -183,12 +183,12 @@ namespace DeepL.DI {
         }
         catch (global::System.Exception e)
         {
-          throw MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, e, disposable_1_284, transientDisposable_1_284);
+          throw MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e, disposable_1_284, transientDisposable_1_284);
         }
         finally
         {
           global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-          global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+          global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
         }
       }
       finally

@@ -57,12 +57,12 @@ namespace DeepL.DI
                     }
                     catch (global::System.Exception exception)
                     {
-                      throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, localDisposal, transientDisposal);
+                      throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, localDisposal, transientDisposal);
                     }
                     finally
                     {
                       global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                      global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                      global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                     }
                   };
                   global::DeepL.Persistence.DeveloperOptions.DeveloperOptions result669 = this.GetContainerInstanceDeveloperOptions_66_0();
@@ -118,12 +118,12 @@ namespace DeepL.DI
                     }
                     catch (global::System.Exception exception)
                     {
-                      throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, localDisposal, transientDisposal);
+                      throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, localDisposal, transientDisposal);
                     }
                     finally
                     {
                       global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                      global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                      global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                     }
                   }
                   , (global::DeepL.Utilities.Scheduling.IHaveMainScheduler) this.GetContainerInstanceDispatcherSchedulerOwner_49_0());
@@ -158,12 +158,12 @@ namespace DeepL.DI
                     }
                     catch (global::System.Exception exception)
                     {
-                      throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, localDisposal, transientDisposal);
+                      throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, localDisposal, transientDisposal);
                     }
                     finally
                     {
                       global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                      global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                      global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                     }
                   }
                   );
@@ -190,12 +190,12 @@ namespace DeepL.DI
                 }
                 catch (global::System.Exception exception)
                 {
-                  throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, localDisposal, transientDisposal);
+                  throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, localDisposal, transientDisposal);
                 }
                 finally
                 {
                   global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                  global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                  global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
               }
               finally
@@ -257,12 +257,12 @@ namespace DeepL.DI
                     }
                     catch (global::System.Exception exception)
                     {
-                      throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, localDisposal, transientDisposal);
+                      throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, localDisposal, transientDisposal);
                     }
                     finally
                     {
                       global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                      global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                      global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                     }
                   }
                   , () =>
@@ -295,12 +295,12 @@ namespace DeepL.DI
                     }
                     catch (global::System.Exception exception)
                     {
-                      throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, localDisposal, transientDisposal);
+                      throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, localDisposal, transientDisposal);
                     }
                     finally
                     {
                       global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                      global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                      global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                     }
                   }
                   );
@@ -322,12 +322,12 @@ namespace DeepL.DI
                 }
                 catch (global::System.Exception exception)
                 {
-                  throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, localDisposal, transientDisposal);
+                  throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, localDisposal, transientDisposal);
                 }
                 finally
                 {
                   global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                  global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                  global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
               }
               finally

@@ -24,51 +24,51 @@ namespace DeepL.DI
                     return _containerInstanceFieldInteractiveTextClient_1_624!;
                 }
                 
-                if(Disposed)
+                if(Disposed_1_2)
                     {
                         throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.Rpc.Ita.OneShot.InteractiveTextClient\" instance anymore.");
                     }
                 try
                 {
-                    System.Threading.Interlocked.Increment(ref resolutionCounter);
+                    System.Threading.Interlocked.Increment(ref resolutionCounter_1_21);
                     Models.Routing.IServerInformation __server_information_116_0 = GetContainerInstanceServerInformation_33_0();
                     System.Func<Rpc.Http.IHttpClientBuilder> __httpclientbuilder_480_1 = () => 
                     {
                         System.Collections.Generic.List<object?> __localTransientScopeList = new System.Collections.Generic.List<object?>();
                         System.Collections.Concurrent.ConcurrentStack<object?> __localDisposableStack = new System.Collections.Concurrent.ConcurrentStack<object?>();
-                        if(Disposed)
+                        if(Disposed_1_2)
                             {
                                 throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.Rpc.Http.IHttpClientBuilder\" instance anymore.");
                             }
                         try
                         {
-                            System.Threading.Interlocked.Increment(ref resolutionCounter);
+                            System.Threading.Interlocked.Increment(ref resolutionCounter_1_21);
                             Rpc.Http.IHttpClientBuilder __localInstance = CreateIHttpClientBuilder_367_2(__localDisposableStack, __localTransientScopeList);
-                            if(Disposed)
+                            if(Disposed_1_2)
                             {
                                 throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.Rpc.Http.IHttpClientBuilder\" instance anymore.");
                             }
-                            _disposal.Push(__localDisposableStack);
-                            transientScopeDisposalLock.Wait();
+                            _disposal_1_5.Push(__localDisposableStack);
+                            transientScopeDisposalLock_1_24.Wait();
                             try
                             {
-                                transientScopeDisposal.AddRange(__localTransientScopeList);
+                                transientScopeDisposal_1_23.AddRange(__localTransientScopeList);
                             }
                             finally
                             {
-                                transientScopeDisposalLock.Release();
+                                transientScopeDisposalLock_1_24.Release();
                             }
                             
                             return __localInstance;
                         }
                         catch(System.Exception exception)
                         {
-                            throw DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, __localDisposableStack, __localTransientScopeList);
+                            throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, __localDisposableStack, __localTransientScopeList);
                         }
                         finally
                         {
-                            System.Threading.Interlocked.Decrement(ref resolutionCounter);
-                            DisposeUtility.ReleaseDisposeAsync(ref _disposed, ref resolutionCounter, releaseDisposeAsync);
+                            System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
+                            DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                         }
                     };
                     Models.Oidc.CurrentUserFeatures? __currentuserfeatures_64_0 = GetContainerInstanceCurrentUserFeatures_64_0();
@@ -91,30 +91,30 @@ namespace DeepL.DI
                         InteractiveTextClientCache = __interactivetextclientcache_1136_1,
                         InteractiveTextClientRequestFactory = __interactivetextclientrequestfactory_610_1
                     };
-                    if(Disposed)
+                    if(Disposed_1_2)
                     {
                         throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.Rpc.Ita.OneShot.InteractiveTextClient\" instance anymore.");
                     }
-                    _disposal.Push(__localDisposableStack);
-                    transientScopeDisposalLock.Wait();
+                    _disposal_1_5.Push(__localDisposableStack);
+                    transientScopeDisposalLock_1_24.Wait();
                     try
                     {
-                        transientScopeDisposal.AddRange(__localTransientScopeList);
+                        transientScopeDisposal_1_23.AddRange(__localTransientScopeList);
                     }
                     finally
                     {
-                        transientScopeDisposalLock.Release();
+                        transientScopeDisposalLock_1_24.Release();
                     }
                     _containerInstanceFieldInteractiveTextClient_1_624 = __instanceType;
                 }
                 catch(System.Exception exception)
                 {
-                    throw DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, __localDisposableStack, __localTransientScopeList);
+                    throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, __localDisposableStack, __localTransientScopeList);
                 }
                 finally
                 {
-                    System.Threading.Interlocked.Decrement(ref resolutionCounter);
-                    DisposeUtility.ReleaseDisposeAsync(ref _disposed, ref resolutionCounter, releaseDisposeAsync);
+                    System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
+                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -142,39 +142,39 @@ namespace DeepL.DI
                     return _containerInstanceFieldContextualPopupPreferencesHandling_1_626!;
                 }
                 
-                if(Disposed)
+                if(Disposed_1_2)
                     {
                         throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.Persistence.Option.Handling.ContextualPopupPreferencesHandling\" instance anymore.");
                     }
                 try
                 {
-                    System.Threading.Interlocked.Increment(ref resolutionCounter);
+                    System.Threading.Interlocked.Increment(ref resolutionCounter_1_21);
                     Persistence.IRepository<Persistence.Option.Entities.Options> __options_108_0 = GetContainerInstanceOptionsRepository_107_0();
                     Persistence.Option.Handling.ContextualPopupPreferencesHandling __instanceType = new Persistence.Option.Handling.ContextualPopupPreferencesHandling(__options_108_0);
-                    if(Disposed)
+                    if(Disposed_1_2)
                     {
                         throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.Persistence.Option.Handling.ContextualPopupPreferencesHandling\" instance anymore.");
                     }
-                    _disposal.Push(__localDisposableStack);
-                    transientScopeDisposalLock.Wait();
+                    _disposal_1_5.Push(__localDisposableStack);
+                    transientScopeDisposalLock_1_24.Wait();
                     try
                     {
-                        transientScopeDisposal.AddRange(__localTransientScopeList);
+                        transientScopeDisposal_1_23.AddRange(__localTransientScopeList);
                     }
                     finally
                     {
-                        transientScopeDisposalLock.Release();
+                        transientScopeDisposalLock_1_24.Release();
                     }
                     _containerInstanceFieldContextualPopupPreferencesHandling_1_626 = __instanceType;
                 }
                 catch(System.Exception exception)
                 {
-                    throw DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, __localDisposableStack, __localTransientScopeList);
+                    throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, __localDisposableStack, __localTransientScopeList);
                 }
                 finally
                 {
-                    System.Threading.Interlocked.Decrement(ref resolutionCounter);
-                    DisposeUtility.ReleaseDisposeAsync(ref _disposed, ref resolutionCounter, releaseDisposeAsync);
+                    System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
+                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -202,38 +202,38 @@ namespace DeepL.DI
                     return _containerInstanceFieldTextDiffer_1_628!;
                 }
                 
-                if(Disposed)
+                if(Disposed_1_2)
                     {
                         throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.Utilities.Text.TextDiffer\" instance anymore.");
                     }
                 try
                 {
-                    System.Threading.Interlocked.Increment(ref resolutionCounter);
+                    System.Threading.Interlocked.Increment(ref resolutionCounter_1_21);
                     Utilities.Text.TextDiffer __instanceType = new Utilities.Text.TextDiffer();
-                    if(Disposed)
+                    if(Disposed_1_2)
                     {
                         throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.Utilities.Text.TextDiffer\" instance anymore.");
                     }
-                    _disposal.Push(__localDisposableStack);
-                    transientScopeDisposalLock.Wait();
+                    _disposal_1_5.Push(__localDisposableStack);
+                    transientScopeDisposalLock_1_24.Wait();
                     try
                     {
-                        transientScopeDisposal.AddRange(__localTransientScopeList);
+                        transientScopeDisposal_1_23.AddRange(__localTransientScopeList);
                     }
                     finally
                     {
-                        transientScopeDisposalLock.Release();
+                        transientScopeDisposalLock_1_24.Release();
                     }
                     _containerInstanceFieldTextDiffer_1_628 = __instanceType;
                 }
                 catch(System.Exception exception)
                 {
-                    throw DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, __localDisposableStack, __localTransientScopeList);
+                    throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, __localDisposableStack, __localTransientScopeList);
                 }
                 finally
                 {
-                    System.Threading.Interlocked.Decrement(ref resolutionCounter);
-                    DisposeUtility.ReleaseDisposeAsync(ref _disposed, ref resolutionCounter, releaseDisposeAsync);
+                    System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
+                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -261,43 +261,43 @@ namespace DeepL.DI
                     return _scopeInstanceFieldMiniDeepLLogger_1_630!;
                 }
                 
-                if(Disposed)
+                if(Disposed_1_2)
                     {
                         throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.ViewModels.MiniDeepL.MiniDeepLLogger\" instance anymore.");
                     }
                 try
                 {
-                    System.Threading.Interlocked.Increment(ref resolutionCounter);
+                    System.Threading.Interlocked.Increment(ref resolutionCounter_1_21);
                     Utilities.Logging.Logger __logger_34_0 = GetContainerInstanceLogger_34_0();
                     ViewModels.ContextualPopup.Display.ContextualPopupRequest? __localDeclaration_114_1 =
                         (ViewModels.ContextualPopup.Display.ContextualPopupRequest?) new ViewModels.ContextualPopup.Display.ContextualPopupRequest(){}
                     ;
                     ViewModels.MiniDeepL.MiniDeepLLogger __instanceType = new ViewModels.MiniDeepL.MiniDeepLLogger(__logger_34_0, __localDeclaration_114_1);
                     __localDisposableStack.Push(__instanceType);
-                    if(Disposed)
+                    if(Disposed_1_2)
                     {
                         throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.ViewModels.MiniDeepL.MiniDeepLLogger\" instance anymore.");
                     }
-                    _disposal.Push(__localDisposableStack);
-                    transientScopeDisposalLock.Wait();
+                    _disposal_1_5.Push(__localDisposableStack);
+                    transientScopeDisposalLock_1_24.Wait();
                     try
                     {
-                        transientScopeDisposal.AddRange(__localTransientScopeList);
+                        transientScopeDisposal_1_23.AddRange(__localTransientScopeList);
                     }
                     finally
                     {
-                        transientScopeDisposalLock.Release();
+                        transientScopeDisposalLock_1_24.Release();
                     }
                     _scopeInstanceFieldMiniDeepLLogger_1_630 = __instanceType;
                 }
                 catch(System.Exception exception)
                 {
-                    throw DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, __localDisposableStack, __localTransientScopeList);
+                    throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, __localDisposableStack, __localTransientScopeList);
                 }
                 finally
                 {
-                    System.Threading.Interlocked.Decrement(ref resolutionCounter);
-                    DisposeUtility.ReleaseDisposeAsync(ref _disposed, ref resolutionCounter, releaseDisposeAsync);
+                    System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
+                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -325,39 +325,39 @@ namespace DeepL.DI
                     return _containerInstanceFieldWriteStyleInfoProvider_1_632!;
                 }
                 
-                if(Disposed)
+                if(Disposed_1_2)
                     {
                         throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.Models.Write.WriteStyleInfoProvider\" instance anymore.");
                     }
                 try
                 {
-                    System.Threading.Interlocked.Increment(ref resolutionCounter);
+                    System.Threading.Interlocked.Increment(ref resolutionCounter_1_21);
                     MrMeeseeks.ResXToViewModelGenerator.ICurrentTextsViewModel __currenttextsviewmodel_873_0 = GetContainerInstanceCurrentTextsViewModel_40_0();
                     Models.Write.WriteStyleInfoProvider __instanceType = new Models.Write.WriteStyleInfoProvider(__currenttextsviewmodel_873_0);
-                    if(Disposed)
+                    if(Disposed_1_2)
                     {
                         throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.Models.Write.WriteStyleInfoProvider\" instance anymore.");
                     }
-                    _disposal.Push(__localDisposableStack);
-                    transientScopeDisposalLock.Wait();
+                    _disposal_1_5.Push(__localDisposableStack);
+                    transientScopeDisposalLock_1_24.Wait();
                     try
                     {
-                        transientScopeDisposal.AddRange(__localTransientScopeList);
+                        transientScopeDisposal_1_23.AddRange(__localTransientScopeList);
                     }
                     finally
                     {
-                        transientScopeDisposalLock.Release();
+                        transientScopeDisposalLock_1_24.Release();
                     }
                     _containerInstanceFieldWriteStyleInfoProvider_1_632 = __instanceType;
                 }
                 catch(System.Exception exception)
                 {
-                    throw DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, __localDisposableStack, __localTransientScopeList);
+                    throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, __localDisposableStack, __localTransientScopeList);
                 }
                 finally
                 {
-                    System.Threading.Interlocked.Decrement(ref resolutionCounter);
-                    DisposeUtility.ReleaseDisposeAsync(ref _disposed, ref resolutionCounter, releaseDisposeAsync);
+                    System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
+                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -385,40 +385,40 @@ namespace DeepL.DI
                     return _containerInstanceFieldUrlResolverFactory_1_634!;
                 }
                 
-                if(Disposed)
+                if(Disposed_1_2)
                     {
                         throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.ViewModels.Routing.UrlResolverFactory\" instance anymore.");
                     }
                 try
                 {
-                    System.Threading.Interlocked.Increment(ref resolutionCounter);
+                    System.Threading.Interlocked.Increment(ref resolutionCounter_1_21);
                     Models.Routing.RegionalizedServiceMapper __regionalizedservicemapper_922_1 = GetContainerInstanceRegionalizedServiceMapper_922_1(iMiniDeepLViewModel_898_0);
                     Models.Oidc.CurrentUser __currentuser_44_0 = GetContainerInstanceCurrentUser_44_0();
                     ViewModels.Routing.UrlResolverFactory __instanceType = new ViewModels.Routing.UrlResolverFactory(_initializedFeatureGatesManager_1_10, __regionalizedservicemapper_922_1, __currentuser_44_0);
-                    if(Disposed)
+                    if(Disposed_1_2)
                     {
                         throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.ViewModels.Routing.UrlResolverFactory\" instance anymore.");
                     }
-                    _disposal.Push(__localDisposableStack);
-                    transientScopeDisposalLock.Wait();
+                    _disposal_1_5.Push(__localDisposableStack);
+                    transientScopeDisposalLock_1_24.Wait();
                     try
                     {
-                        transientScopeDisposal.AddRange(__localTransientScopeList);
+                        transientScopeDisposal_1_23.AddRange(__localTransientScopeList);
                     }
                     finally
                     {
-                        transientScopeDisposalLock.Release();
+                        transientScopeDisposalLock_1_24.Release();
                     }
                     _containerInstanceFieldUrlResolverFactory_1_634 = __instanceType;
                 }
                 catch(System.Exception exception)
                 {
-                    throw DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, __localDisposableStack, __localTransientScopeList);
+                    throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, __localDisposableStack, __localTransientScopeList);
                 }
                 finally
                 {
-                    System.Threading.Interlocked.Decrement(ref resolutionCounter);
-                    DisposeUtility.ReleaseDisposeAsync(ref _disposed, ref resolutionCounter, releaseDisposeAsync);
+                    System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
+                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -446,40 +446,40 @@ namespace DeepL.DI
                     return _containerInstanceFieldUrlResolverFactory_1_634!;
                 }
                 
-                if(Disposed)
+                if(Disposed_1_2)
                     {
                         throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.ViewModels.Routing.UrlResolverFactory\" instance anymore.");
                     }
                 try
                 {
-                    System.Threading.Interlocked.Increment(ref resolutionCounter);
+                    System.Threading.Interlocked.Increment(ref resolutionCounter_1_21);
                     Models.Routing.RegionalizedServiceMapper __regionalizedservicemapper_943_0 = GetContainerInstanceRegionalizedServiceMapper_943_0();
                     Models.Oidc.CurrentUser __currentuser_44_0 = GetContainerInstanceCurrentUser_44_0();
                     ViewModels.Routing.UrlResolverFactory __instanceType = new ViewModels.Routing.UrlResolverFactory(_initializedFeatureGatesManager_1_10, __regionalizedservicemapper_943_0, __currentuser_44_0);
-                    if(Disposed)
+                    if(Disposed_1_2)
                     {
                         throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.ViewModels.Routing.UrlResolverFactory\" instance anymore.");
                     }
-                    _disposal.Push(__localDisposableStack);
-                    transientScopeDisposalLock.Wait();
+                    _disposal_1_5.Push(__localDisposableStack);
+                    transientScopeDisposalLock_1_24.Wait();
                     try
                     {
-                        transientScopeDisposal.AddRange(__localTransientScopeList);
+                        transientScopeDisposal_1_23.AddRange(__localTransientScopeList);
                     }
                     finally
                     {
-                        transientScopeDisposalLock.Release();
+                        transientScopeDisposalLock_1_24.Release();
                     }
                     _containerInstanceFieldUrlResolverFactory_1_634 = __instanceType;
                 }
                 catch(System.Exception exception)
                 {
-                    throw DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, __localDisposableStack, __localTransientScopeList);
+                    throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, __localDisposableStack, __localTransientScopeList);
                 }
                 finally
                 {
-                    System.Threading.Interlocked.Decrement(ref resolutionCounter);
-                    DisposeUtility.ReleaseDisposeAsync(ref _disposed, ref resolutionCounter, releaseDisposeAsync);
+                    System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
+                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -507,41 +507,41 @@ namespace DeepL.DI
                     return _containerInstanceFieldInteractiveTextClientRequestFactory_1_636!;
                 }
                 
-                if(Disposed)
+                if(Disposed_1_2)
                     {
                         throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.Rpc.Ita.OneShot.InteractiveTextClientRequestFactory\" instance anymore.");
                     }
                 try
                 {
-                    System.Threading.Interlocked.Increment(ref resolutionCounter);
+                    System.Threading.Interlocked.Increment(ref resolutionCounter_1_21);
                     Models.App.IAppInfo __appinfo_45_0 = GetContainerInstanceAppInfo_45_0();
                     Rpc.Ita.OneShot.InteractiveTextClientRequestFactory __instanceType = new Rpc.Ita.OneShot.InteractiveTextClientRequestFactory(){
                         AppInfo = __appinfo_45_0
                     };
-                    if(Disposed)
+                    if(Disposed_1_2)
                     {
                         throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.Rpc.Ita.OneShot.InteractiveTextClientRequestFactory\" instance anymore.");
                     }
-                    _disposal.Push(__localDisposableStack);
-                    transientScopeDisposalLock.Wait();
+                    _disposal_1_5.Push(__localDisposableStack);
+                    transientScopeDisposalLock_1_24.Wait();
                     try
                     {
-                        transientScopeDisposal.AddRange(__localTransientScopeList);
+                        transientScopeDisposal_1_23.AddRange(__localTransientScopeList);
                     }
                     finally
                     {
-                        transientScopeDisposalLock.Release();
+                        transientScopeDisposalLock_1_24.Release();
                     }
                     _containerInstanceFieldInteractiveTextClientRequestFactory_1_636 = __instanceType;
                 }
                 catch(System.Exception exception)
                 {
-                    throw DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, __localDisposableStack, __localTransientScopeList);
+                    throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, __localDisposableStack, __localTransientScopeList);
                 }
                 finally
                 {
-                    System.Threading.Interlocked.Decrement(ref resolutionCounter);
-                    DisposeUtility.ReleaseDisposeAsync(ref _disposed, ref resolutionCounter, releaseDisposeAsync);
+                    System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
+                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally

@@ -36,14 +36,14 @@ sealed partial class Container
                 try
                 {
                     global::System.Threading.Interlocked.Increment(ref this.resolutionCounter_214_6);
-                    global::DeepL.ViewModels.Dialogs.DisplayExternalSites localDisplayExternalSites_772_3 = global::DeepL.DI.Container_214_8.GetContainerInstanceDisplayExternalSites_134_0();
-                    global::DeepL.Views.Oidc.DisplayOidcLogin localDisplayOidcLogin_775_3 = global::DeepL.DI.Container_214_8.GetContainerInstanceDisplayOidcLogin_77_0();
-                    global::DeepL.Models.Oidc.CurrentUser localCurrentUser_776_3 = global::DeepL.DI.Container_214_8.GetContainerInstanceCurrentUser_44_0();
-                    global::DeepL.ViewModels.B2B.BlockUsage.B2BFreeUsageAllowedSpecification localB2BFreeUsageAllowedSpecification_777_3 = global::DeepL.DI.Container_214_8.GetContainerInstanceB2BFreeUsageAllowedSpecification_53_0();
-                    global::DeepL.Models.Session.SessionManager localSessionManager_779_3 = global::DeepL.DI.Container_214_8.GetContainerInstanceSessionManager_111_0();
-                    global::DeepL.Views.Oidc.DisplayOidcSignUp localDisplayOidcSignUp_780_3 = global::DeepL.DI.Container_214_8.GetContainerInstanceDisplayOidcSignUp_231_0();
-                    global::MrMeeseeks.ResXToViewModelGenerator.CurrentTextsViewModel localCurrentTextsViewModel_1661_3 = global::DeepL.DI.Container_214_8.GetContainerInstanceCurrentTextsViewModel_40_0();
-                    global::DeepL.ViewModels.OnboardingWizard.Display.IOnboardingStatisticsTracker localIOnboardingStatisticsTracker_1285_3 = new global::DeepL.ViewModels.OnboardingWizard.OnboardingStatisticsTracker(global::DeepL.DI.Container_214_8.GetContainerInstanceEventAggregator_61_0());
+                    global::DeepL.ViewModels.Dialogs.DisplayExternalSites localDisplayExternalSites_772_3 = Container_214_8.GetContainerInstanceDisplayExternalSites_134_0();
+                    global::DeepL.Views.Oidc.DisplayOidcLogin localDisplayOidcLogin_775_3 = Container_214_8.GetContainerInstanceDisplayOidcLogin_77_0();
+                    global::DeepL.Models.Oidc.CurrentUser localCurrentUser_776_3 = Container_214_8.GetContainerInstanceCurrentUser_44_0();
+                    global::DeepL.ViewModels.B2B.BlockUsage.B2BFreeUsageAllowedSpecification localB2BFreeUsageAllowedSpecification_777_3 = Container_214_8.GetContainerInstanceB2BFreeUsageAllowedSpecification_53_0();
+                    global::DeepL.Models.Session.SessionManager localSessionManager_779_3 = Container_214_8.GetContainerInstanceSessionManager_111_0();
+                    global::DeepL.Views.Oidc.DisplayOidcSignUp localDisplayOidcSignUp_780_3 = Container_214_8.GetContainerInstanceDisplayOidcSignUp_231_0();
+                    global::MrMeeseeks.ResXToViewModelGenerator.CurrentTextsViewModel localCurrentTextsViewModel_1661_3 = Container_214_8.GetContainerInstanceCurrentTextsViewModel_40_0();
+                    global::DeepL.ViewModels.OnboardingWizard.Display.IOnboardingStatisticsTracker localIOnboardingStatisticsTracker_1285_3 = new global::DeepL.ViewModels.OnboardingWizard.OnboardingStatisticsTracker(Container_214_8.GetContainerInstanceEventAggregator_61_0());
                     global::DeepL.ViewModels.OnboardingWizard.Login.OnboardingLoginPageViewModel localOnboardingLoginPageViewModel_770_3 = new global::DeepL.ViewModels.OnboardingWizard.Login.OnboardingLoginPageViewModel(localDisplayExternalSites_772_3, localDisplayOidcLogin_775_3, localCurrentUser_776_3, localB2BFreeUsageAllowedSpecification_777_3, localSessionManager_779_3, localDisplayOidcSignUp_780_3);
                     localOnboardingLoginPageViewModel_770_3.CurrentTextsViewModel = localCurrentTextsViewModel_1661_3;
                     localOnboardingLoginPageViewModel_770_3.StatisticsTracker = localIOnboardingStatisticsTracker_1285_3;
@@ -54,14 +54,14 @@ sealed partial class Container
                         throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \"DeepL.DI.Container.DIE_DefaultTransientScope\" is already disposed, so it can't create a \"global::DeepL.ViewModels.OnboardingWizard.Login.OnboardingLoginPageViewModel\" instance anymore.");
                     }
                     this._disposal_214_5.Push(scopeInstances);
-                    global::DeepL.DI.Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                    Container_214_8.transientScopeDisposalLock_1_24.Wait();
                     try
                     {
-                        global::DeepL.DI.Container_214_8.transientScopeDisposal_1_23.AddRange(disposals);
+                        Container_214_8.transientScopeDisposal_1_23.AddRange(disposals);
                     }
                     finally
                     {
-                        global::DeepL.DI.Container_214_8.transientScopeDisposalLock_1_24.Release();
+                        Container_214_8.transientScopeDisposalLock_1_24.Release();
                     }
                     this._scopeInstanceFieldOnboardingLoginPageViewModel_214_19 = localOnboardingLoginPageViewModel_770_3;
                 }
@@ -104,18 +104,18 @@ sealed partial class Container
                 try
                 {
                     global::System.Threading.Interlocked.Increment(ref this.resolutionCounter_214_6);
-                    global::DeepL.ViewModels.Dialogs.DisplayExternalSites localDisplayExternalSites_848_2 = global::DeepL.DI.Container_214_8.GetContainerInstanceDisplayExternalSites_134_0();
-                    global::DeepL.Views.Oidc.DisplayOidcLogin localDisplayOidcLogin_851_2 = global::DeepL.DI.Container_214_8.GetContainerInstanceDisplayOidcLogin_77_0();
-                    global::DeepL.ViewModels.B2B.BlockUsage.BlockAccountViewModelFactory volatileBlockAccountViewModelFactory_852_2 = global::DeepL.DI.Container_214_8.GetContainerInstanceBlockAccountViewModelFactory_372_0();
-                    global::MrMeeseeks.ResXToViewModelGenerator.CurrentTextsViewModel localCurrentTextsViewModel_1665_2 = global::DeepL.DI.Container_214_8.GetContainerInstanceCurrentTextsViewModel_40_0();
-                    global::DeepL.Views.Scheduling.DispatcherSchedulerOwner localDispatcherSchedulerOwner_855_2 = global::DeepL.DI.Container_214_8.GetContainerInstanceDispatcherSchedulerOwner_49_0();
-                    global::DeepL.Utilities.Events.EventAggregator localEventAggregator_856_2 = global::DeepL.DI.Container_214_8.GetContainerInstanceEventAggregator_61_0();
-                    global::DeepL.ViewModels.B2B.BlockUsage.B2BFreeUsageAllowedSpecification localB2BFreeUsageAllowedSpecification_858_2 = global::DeepL.DI.Container_214_8.GetContainerInstanceB2BFreeUsageAllowedSpecification_53_0();
-                    global::DeepL.Models.Oidc.CurrentUser localCurrentUser_859_2 = global::DeepL.DI.Container_214_8.GetContainerInstanceCurrentUser_44_0();
+                    global::DeepL.ViewModels.Dialogs.DisplayExternalSites localDisplayExternalSites_848_2 = Container_214_8.GetContainerInstanceDisplayExternalSites_134_0();
+                    global::DeepL.Views.Oidc.DisplayOidcLogin localDisplayOidcLogin_851_2 = Container_214_8.GetContainerInstanceDisplayOidcLogin_77_0();
+                    global::DeepL.ViewModels.B2B.BlockUsage.BlockAccountViewModelFactory volatileBlockAccountViewModelFactory_852_2 = Container_214_8.GetContainerInstanceBlockAccountViewModelFactory_372_0();
+                    global::MrMeeseeks.ResXToViewModelGenerator.CurrentTextsViewModel localCurrentTextsViewModel_1665_2 = Container_214_8.GetContainerInstanceCurrentTextsViewModel_40_0();
+                    global::DeepL.Views.Scheduling.DispatcherSchedulerOwner localDispatcherSchedulerOwner_855_2 = Container_214_8.GetContainerInstanceDispatcherSchedulerOwner_49_0();
+                    global::DeepL.Utilities.Events.EventAggregator localEventAggregator_856_2 = Container_214_8.GetContainerInstanceEventAggregator_61_0();
+                    global::DeepL.ViewModels.B2B.BlockUsage.B2BFreeUsageAllowedSpecification localB2BFreeUsageAllowedSpecification_858_2 = Container_214_8.GetContainerInstanceB2BFreeUsageAllowedSpecification_53_0();
+                    global::DeepL.Models.Oidc.CurrentUser localCurrentUser_859_2 = Container_214_8.GetContainerInstanceCurrentUser_44_0();
                     global::DeepL.ViewModels.B2B.BlockUsage.IBlockUsageContentViewModel localIBlockUsageContentViewModel_2623_2 = new global::DeepL.ViewModels.B2B.BlockUsage.BlockUsageContentViewModel(localDisplayOidcLogin_851_2, volatileBlockAccountViewModelFactory_852_2, localCurrentTextsViewModel_1665_2, localDispatcherSchedulerOwner_855_2, localEventAggregator_856_2, localB2BFreeUsageAllowedSpecification_858_2, localCurrentUser_859_2);
                     scopeInstances.Push(localIBlockUsageContentViewModel_2623_2);
-                    global::DeepL.Views.B2B.BlockUsage.DisplayClosePrompt localDisplayClosePrompt_927_2 = global::DeepL.DI.Container_214_8.GetContainerInstanceDisplayClosePrompt_317_0();
-                    global::DeepL.ViewModels.Theming.UiThemingViewModel localUiThemingViewModel_1033_2 = global::DeepL.DI.Container_214_8.GetContainerInstanceUiThemingViewModel_139_0();
+                    global::DeepL.Views.B2B.BlockUsage.DisplayClosePrompt localDisplayClosePrompt_927_2 = Container_214_8.GetContainerInstanceDisplayClosePrompt_317_0();
+                    global::DeepL.ViewModels.Theming.UiThemingViewModel localUiThemingViewModel_1033_2 = Container_214_8.GetContainerInstanceUiThemingViewModel_139_0();
                     global::DeepL.ViewModels.OnboardingWizard.Display.IOnboardingStatisticsTracker localIOnboardingStatisticsTracker_1285_2 = new global::DeepL.ViewModels.OnboardingWizard.OnboardingStatisticsTracker(localEventAggregator_856_2);
                     global::DeepL.ViewModels.B2B.BlockUsage.BlockUsageWizardPageViewModel localBlockUsageWizardPageViewModel_843_2 = new global::DeepL.ViewModels.B2B.BlockUsage.BlockUsageWizardPageViewModel(localDisplayExternalSites_848_2, localIBlockUsageContentViewModel_2623_2, localB2BFreeUsageAllowedSpecification_858_2, localDisplayClosePrompt_927_2, localUiThemingViewModel_1033_2);
                     localBlockUsageWizardPageViewModel_843_2.CurrentTextsViewModel = localCurrentTextsViewModel_1665_2;
@@ -127,14 +127,14 @@ sealed partial class Container
                         throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \"DeepL.DI.Container.DIE_DefaultTransientScope\" is already disposed, so it can't create a \"global::DeepL.ViewModels.B2B.BlockUsage.BlockUsageWizardPageViewModel\" instance anymore.");
                     }
                     this._disposal_214_5.Push(scopeInstances);
-                    global::DeepL.DI.Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                    Container_214_8.transientScopeDisposalLock_1_24.Wait();
                     try
                     {
-                        global::DeepL.DI.Container_214_8.transientScopeDisposal_1_23.AddRange(disposals);
+                        Container_214_8.transientScopeDisposal_1_23.AddRange(disposals);
                     }
                     finally
                     {
-                        global::DeepL.DI.Container_214_8.transientScopeDisposalLock_1_24.Release();
+                        Container_214_8.transientScopeDisposalLock_1_24.Release();
                     }
                     this._scopeInstanceFieldBlockUsageWizardPageViewModel_214_21 = localBlockUsageWizardPageViewModel_843_2;
                 }
@@ -177,16 +177,16 @@ sealed partial class Container
                 try
                 {
                     global::System.Threading.Interlocked.Increment(ref this.resolutionCounter_214_6);
-                    global::DeepL.Views.ContextualPopup.DisplayContextualPopup localDisplayContextualPopup_766_2 = global::DeepL.DI.Container_214_8.GetContainerInstanceDisplayContextualPopup_63_0();
-                    global::DeepL.Utilities.Logging.Logger localLogger_775_3 = global::DeepL.DI.Container_214_8.GetContainerInstanceLogger_34_0();
-                    global::DeepL.Utilities.Events.EventAggregator localEventAggregator_1101_3 = global::DeepL.DI.Container_214_8.GetContainerInstanceEventAggregator_61_0();
-                    global::DeepL.Views.Scheduling.DispatcherSchedulerOwner localDispatcherSchedulerOwner_1102_3 = global::DeepL.DI.Container_214_8.GetContainerInstanceDispatcherSchedulerOwner_49_0();
-                    global::DeepL.Utilities.DateTimeOffsetSource volatileDateTimeOffsetSource_776_3 = global::DeepL.DI.Container_214_8.GetContainerInstanceDateTimeOffsetSource_114_0();
-                    global::MrMeeseeks.ResXToViewModelGenerator.CurrentTextsViewModel localCurrentTextsViewModel_1665_3 = global::DeepL.DI.Container_214_8.GetContainerInstanceCurrentTextsViewModel_40_0();
+                    global::DeepL.Views.ContextualPopup.DisplayContextualPopup localDisplayContextualPopup_766_2 = Container_214_8.GetContainerInstanceDisplayContextualPopup_63_0();
+                    global::DeepL.Utilities.Logging.Logger localLogger_775_3 = Container_214_8.GetContainerInstanceLogger_34_0();
+                    global::DeepL.Utilities.Events.EventAggregator localEventAggregator_1101_3 = Container_214_8.GetContainerInstanceEventAggregator_61_0();
+                    global::DeepL.Views.Scheduling.DispatcherSchedulerOwner localDispatcherSchedulerOwner_1102_3 = Container_214_8.GetContainerInstanceDispatcherSchedulerOwner_49_0();
+                    global::DeepL.Utilities.DateTimeOffsetSource volatileDateTimeOffsetSource_776_3 = Container_214_8.GetContainerInstanceDateTimeOffsetSource_114_0();
+                    global::MrMeeseeks.ResXToViewModelGenerator.CurrentTextsViewModel localCurrentTextsViewModel_1665_3 = Container_214_8.GetContainerInstanceCurrentTextsViewModel_40_0();
                     global::DeepL.ViewModels.OnboardingWizard.TranslateShortcut.IOnboardingWizardShortcutPressViewModel localIOnboardingWizardShortcutPressViewModel_2766_3 = new global::DeepL.ViewModels.OnboardingWizard.TranslateShortcut.OnboardingWizardShortcutPressViewModel(volatileDateTimeOffsetSource_776_3, localCurrentTextsViewModel_1665_3);
-                    global::DeepL.Models.Oidc.CurrentUserFeatures localCurrentUserFeatures_777_3 = global::DeepL.DI.Container_214_8.GetContainerInstanceCurrentUserFeatures_64_0();
-                    global::DeepL.Views.Localization.CurrentCultureInfo localCurrentCultureInfo_778_3 = global::DeepL.DI.Container_214_8.GetContainerInstanceCurrentCultureInfo_39_0();
-                    global::DeepL.Models.Session.SessionManager localSessionManager_779_3 = global::DeepL.DI.Container_214_8.GetContainerInstanceSessionManager_111_0();
+                    global::DeepL.Models.Oidc.CurrentUserFeatures localCurrentUserFeatures_777_3 = Container_214_8.GetContainerInstanceCurrentUserFeatures_64_0();
+                    global::DeepL.Views.Localization.CurrentCultureInfo localCurrentCultureInfo_778_3 = Container_214_8.GetContainerInstanceCurrentCultureInfo_39_0();
+                    global::DeepL.Models.Session.SessionManager localSessionManager_779_3 = Container_214_8.GetContainerInstanceSessionManager_111_0();
                     global::DeepL.ViewModels.OnboardingWizard.Display.IOnboardingStatisticsTracker localIOnboardingStatisticsTracker_1285_3 = new global::DeepL.ViewModels.OnboardingWizard.OnboardingStatisticsTracker(localEventAggregator_1101_3);
                     global::DeepL.ViewModels.OnboardingWizard.TranslateShortcut.OnboardingTranslateShortcutPageViewModel localOnboardingTranslateShortcutPageViewModel_765_3 = new global::DeepL.ViewModels.OnboardingWizard.TranslateShortcut.OnboardingTranslateShortcutPageViewModel(localDisplayContextualPopup_766_2, localLogger_775_3, localEventAggregator_1101_3, localDispatcherSchedulerOwner_1102_3, localIOnboardingWizardShortcutPressViewModel_2766_3, localCurrentUserFeatures_777_3, localCurrentCultureInfo_778_3, localSessionManager_779_3);
                     localOnboardingTranslateShortcutPageViewModel_765_3.CurrentTextsViewModel = localCurrentTextsViewModel_1665_3;
@@ -198,14 +198,14 @@ sealed partial class Container
                         throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \"DeepL.DI.Container.DIE_DefaultTransientScope\" is already disposed, so it can't create a \"global::DeepL.ViewModels.OnboardingWizard.TranslateShortcut.OnboardingTranslateShortcutPageViewModel\" instance anymore.");
                     }
                     this._disposal_214_5.Push(scopeInstances);
-                    global::DeepL.DI.Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                    Container_214_8.transientScopeDisposalLock_1_24.Wait();
                     try
                     {
-                        global::DeepL.DI.Container_214_8.transientScopeDisposal_1_23.AddRange(disposals);
+                        Container_214_8.transientScopeDisposal_1_23.AddRange(disposals);
                     }
                     finally
                     {
-                        global::DeepL.DI.Container_214_8.transientScopeDisposalLock_1_24.Release();
+                        Container_214_8.transientScopeDisposalLock_1_24.Release();
                     }
                     this._scopeInstanceFieldOnboardingTranslateShortcutPageViewModel_214_23 = localOnboardingTranslateShortcutPageViewModel_765_3;
                 }
@@ -248,8 +248,8 @@ sealed partial class Container
                 try
                 {
                     global::System.Threading.Interlocked.Increment(ref this.resolutionCounter_214_6);
-                    global::MrMeeseeks.ResXToViewModelGenerator.CurrentTextsViewModel localCurrentTextsViewModel_1665_2 = global::DeepL.DI.Container_214_8.GetContainerInstanceCurrentTextsViewModel_40_0();
-                    global::DeepL.Views.Scheduling.DispatcherSchedulerOwner localDispatcherSchedulerOwner_854_2 = global::DeepL.DI.Container_214_8.GetContainerInstanceDispatcherSchedulerOwner_49_0();
+                    global::MrMeeseeks.ResXToViewModelGenerator.CurrentTextsViewModel localCurrentTextsViewModel_1665_2 = Container_214_8.GetContainerInstanceCurrentTextsViewModel_40_0();
+                    global::DeepL.Views.Scheduling.DispatcherSchedulerOwner localDispatcherSchedulerOwner_854_2 = Container_214_8.GetContainerInstanceDispatcherSchedulerOwner_49_0();
                     global::DeepL.ViewModels.Preferences.EmptyPreferencesPageViewModel localEmptyPreferencesPageViewModel_613_2 = new global::DeepL.ViewModels.Preferences.EmptyPreferencesPageViewModel(localCurrentTextsViewModel_1665_2, localDispatcherSchedulerOwner_854_2);
                     global::DeepL.ViewModels.Preferences.EmptyPreferencesPageViewModel localObjectToBeDisposed3 = localEmptyPreferencesPageViewModel_613_2;
                     scopeInstances.Push(localObjectToBeDisposed3);
@@ -258,14 +258,14 @@ sealed partial class Container
                         throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \"DeepL.DI.Container.DIE_DefaultTransientScope\" is already disposed, so it can't create a \"global::DeepL.ViewModels.Preferences.EmptyPreferencesPageViewModel\" instance anymore.");
                     }
                     this._disposal_214_5.Push(scopeInstances);
-                    global::DeepL.DI.Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                    Container_214_8.transientScopeDisposalLock_1_24.Wait();
                     try
                     {
-                        global::DeepL.DI.Container_214_8.transientScopeDisposal_1_23.AddRange(disposals);
+                        Container_214_8.transientScopeDisposal_1_23.AddRange(disposals);
                     }
                     finally
                     {
-                        global::DeepL.DI.Container_214_8.transientScopeDisposalLock_1_24.Release();
+                        Container_214_8.transientScopeDisposalLock_1_24.Release();
                     }
                     this._scopeInstanceFieldEmptyPreferencesPageViewModel_214_25 = localEmptyPreferencesPageViewModel_613_2;
                 }
@@ -308,8 +308,8 @@ sealed partial class Container
                 try
                 {
                     global::System.Threading.Interlocked.Increment(ref this.resolutionCounter_214_6);
-                    global::MrMeeseeks.ResXToViewModelGenerator.CurrentTextsViewModel localCurrentTextsViewModel_1665_2 = global::DeepL.DI.Container_214_8.GetContainerInstanceCurrentTextsViewModel_40_0();
-                    global::DeepL.Views.Scheduling.DispatcherSchedulerOwner localDispatcherSchedulerOwner_854_2 = global::DeepL.DI.Container_214_8.GetContainerInstanceDispatcherSchedulerOwner_49_0();
+                    global::MrMeeseeks.ResXToViewModelGenerator.CurrentTextsViewModel localCurrentTextsViewModel_1665_2 = Container_214_8.GetContainerInstanceCurrentTextsViewModel_40_0();
+                    global::DeepL.Views.Scheduling.DispatcherSchedulerOwner localDispatcherSchedulerOwner_854_2 = Container_214_8.GetContainerInstanceDispatcherSchedulerOwner_49_0();
                     global::DeepL.ViewModels.Preferences.EmptyPreferencesPageViewModel localEmptyPreferencesPageViewModel_613_2 = new global::DeepL.ViewModels.Preferences.EmptyPreferencesPageViewModel(localCurrentTextsViewModel_1665_2, localDispatcherSchedulerOwner_854_2);
                     global::DeepL.ViewModels.Preferences.EmptyPreferencesPageViewModel localObjectToBeDisposed3 = localEmptyPreferencesPageViewModel_613_2;
                     scopeInstances.Push(localObjectToBeDisposed3);
@@ -318,14 +318,14 @@ sealed partial class Container
                         throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \"DeepL.DI.Container.DIE_DefaultTransientScope\" is already disposed, so it can't create a \"global::DeepL.ViewModels.Preferences.EmptyPreferencesPageViewModel\" instance anymore.");
                     }
                     this._disposal_214_5.Push(scopeInstances);
-                    global::DeepL.DI.Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                    Container_214_8.transientScopeDisposalLock_1_24.Wait();
                     try
                     {
-                        global::DeepL.DI.Container_214_8.transientScopeDisposal_1_23.AddRange(disposals);
+                        Container_214_8.transientScopeDisposal_1_23.AddRange(disposals);
                     }
                     finally
                     {
-                        global::DeepL.DI.Container_214_8.transientScopeDisposalLock_1_24.Release();
+                        Container_214_8.transientScopeDisposalLock_1_24.Release();
                     }
                     this._scopeInstanceFieldEmptyPreferencesPageViewModel_214_25 = localEmptyPreferencesPageViewModel_613_2;
                 }

@@ -28,9 +28,9 @@ namespace DeepL.DI
 [global::MrMeeseeks.DIE.Configuration.Attributes.InitializedInstancesAttribute(typeof(global::DeepL.ViewModels.MainWindow.MainWindowHideAssistantTrigger))]
 [global::MrMeeseeks.DIE.Configuration.Attributes.InitializedInstancesAttribute(typeof(global::DeepL.Utilities.BrExt.NativeMessagingCommunication))]
 [global::MrMeeseeks.DIE.Configuration.Attributes.InitializedInstancesAttribute(typeof(global::DeepL.Models.NativeMessaging.NativeMessagingConnectionListener))]
-sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::DeepL.DI.Container>, global::DeepL.DI.Container.ITransientScope, global::System.IAsyncDisposable, global::System.IDisposable
+sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange_0_9, global::DeepL.DI.Container.ITransientScope_1_27, global::System.IAsyncDisposable, global::System.IDisposable
 {
-	private global::DeepL.Models.Configuration.MachineRegistryAppConfigurationStorage GetContainerInstanceMachineRegistryAppConfigurationStorage()
+	private global::DeepL.Models.Configuration.MachineRegistryAppConfigurationStorage GetContainerInstanceMachineRegistryAppConfigurationStorage_362_0()
 	{
 		global::System.Collections.Generic.List<object> createdObjects = new global::System.Collections.Generic.List<object>();
 		ConcurrentStack<object> disposeLocalInstance = new ConcurrentStack<object>();
@@ -52,8 +52,8 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 			try
 			{
 				global::System.Threading.Interlocked.Increment(ref this.resolutionCounter_1_21);
-				global::DeepL.Utilities.Registry.RegistryManager registryManager_215_41 = this.GetContainerInstanceRegistryManager();
-				global::DeepL.Utilities.Logging.Logger logger_52_104 = this.GetContainerInstanceLogger();
+				global::DeepL.Utilities.Registry.RegistryManager registryManager_215_41 = this.GetContainerInstanceRegistryManager_208_0();
+				global::DeepL.Utilities.Logging.Logger logger_52_104 = this.GetContainerInstanceLogger_34_0();
 				global::DeepL.Models.Configuration.MachineRegistryAppConfigurationStorage localMachineRegistryAppConfigurationStorage_1_362 = new global::DeepL.Models.Configuration.MachineRegistryAppConfigurationStorage(registryManager_215_41, logger_52_104);
 				if (this.Disposed_1_2)
 				{
@@ -73,12 +73,12 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 			}
 			catch (global::System.Exception exception)
 			{
-				throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, disposeLocalInstance, createdObjects);
+				throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, disposeLocalInstance, createdObjects);
 			}
 			finally
 			{
 				global::System.Threading.Interlocked.Decrement(ref this.resolutionCounter_1_21);
-				global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
+				global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
 			}
 		}
 		finally
@@ -88,7 +88,7 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 		this._containerInstanceLock_1_369 = default(global::System.Threading.SemaphoreSlim?);
 		return this._containerInstanceFieldMachineRegistryAppConfigurationStorage_1_368;
 	}
-	private global::DeepL.ViewModels.B2B.BlockUsage.BlockAccountViewModelFactory GetContainerInstanceBlockAccountViewModelFactory()
+	private global::DeepL.ViewModels.B2B.BlockUsage.BlockAccountViewModelFactory GetContainerInstanceBlockAccountViewModelFactory_372_0()
 	{
 		global::System.Collections.Generic.List<object> createdObjects = new global::System.Collections.Generic.List<object>();
 		ConcurrentStack<object> disposeLocalInstance = new ConcurrentStack<object>();
@@ -121,7 +121,7 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 					try
 					{
 						global::System.Threading.Interlocked.Increment(ref this.resolutionCounter_1_21);
-						global::DeepL.ViewModels.B2B.BlockUsage.BlockAnonymousAccountViewModel localcreateBlockAnonymousAccountViewModelFuncFuncInvocationResult = this.CreateBlockAnonymousAccountViewModel(disposeLocalInstance_1, createdObjects_1);
+						global::DeepL.ViewModels.B2B.BlockUsage.BlockAnonymousAccountViewModel localcreateBlockAnonymousAccountViewModelFuncFuncInvocationResult = this.CreateBlockAnonymousAccountViewModel_525_2(disposeLocalInstance_1, createdObjects_1);
 						if (this.Disposed_1_2)
 						{
 							throw new global::System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.ViewModels.B2B.BlockUsage.BlockAnonymousAccountViewModel\" instance anymore.");
@@ -140,12 +140,12 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 					}
 					catch (global::System.Exception exception)
 					{
-						throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, disposeLocalInstance_1, createdObjects_1);
+						throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, disposeLocalInstance_1, createdObjects_1);
 					}
 					finally
 					{
 						global::System.Threading.Interlocked.Decrement(ref this.resolutionCounter_1_21);
-						global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
+						global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
 					}
 				};
 				global::System.Func<global::DeepL.ViewModels.B2B.BlockUsage.BlockFreeAccountViewModel> createBlockFreeAccountViewModelFunc_524_142 = 
@@ -159,7 +159,7 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 					try
 					{
 						global::System.Threading.Interlocked.Increment(ref this.resolutionCounter_1_21);
-						global::DeepL.ViewModels.B2B.BlockUsage.BlockFreeAccountViewModel localcreateBlockFreeAccountViewModelFuncFuncInvocationResult = this.CreateBlockFreeAccountViewModel(disposeLocalInstance_1, createdObjects_1);
+						global::DeepL.ViewModels.B2B.BlockUsage.BlockFreeAccountViewModel localcreateBlockFreeAccountViewModelFuncFuncInvocationResult = this.CreateBlockFreeAccountViewModel_526_2(disposeLocalInstance_1, createdObjects_1);
 						if (this.Disposed_1_2)
 						{
 							throw new global::System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.ViewModels.B2B.BlockUsage.BlockFreeAccountViewModel\" instance anymore.");
@@ -178,12 +178,12 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 					}
 					catch (global::System.Exception exception)
 					{
-						throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, disposeLocalInstance_1, createdObjects_1);
+						throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, disposeLocalInstance_1, createdObjects_1);
 					}
 					finally
 					{
 						global::System.Threading.Interlocked.Decrement(ref this.resolutionCounter_1_21);
-						global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
+						global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
 					}
 				};
 				global::System.Func<global::DeepL.ViewModels.B2B.BlockUsage.BlockSubscriptionExpiredViewModel> createBlockSubscriptionExpiredViewModelFunc_525_148 = 
@@ -197,7 +197,7 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 					try
 					{
 						global::System.Threading.Interlocked.Increment(ref this.resolutionCounter_1_21);
-						global::DeepL.ViewModels.B2B.BlockUsage.BlockSubscriptionExpiredViewModel localcreateBlockSubscriptionExpiredViewModelFuncFuncInvocationResult = this.CreateBlockSubscriptionExpiredViewModel(disposeLocalInstance_1, createdObjects_1);
+						global::DeepL.ViewModels.B2B.BlockUsage.BlockSubscriptionExpiredViewModel localcreateBlockSubscriptionExpiredViewModelFuncFuncInvocationResult = this.CreateBlockSubscriptionExpiredViewModel_527_2(disposeLocalInstance_1, createdObjects_1);
 						if (this.Disposed_1_2)
 						{
 							throw new global::System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.ViewModels.B2B.BlockUsage.BlockSubscriptionExpiredViewModel\" instance anymore.");
@@ -216,12 +216,12 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 					}
 					catch (global::System.Exception exception)
 					{
-						throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, disposeLocalInstance_1, createdObjects_1);
+						throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, disposeLocalInstance_1, createdObjects_1);
 					}
 					finally
 					{
 						global::System.Threading.Interlocked.Decrement(ref this.resolutionCounter_1_21);
-						global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
+						global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
 					}
 				};
 				global::DeepL.ViewModels.B2B.BlockUsage.BlockAccountViewModelFactory localBlockAccountViewModelFactory_1_364 = new global::DeepL.ViewModels.B2B.BlockUsage.BlockAccountViewModelFactory(createBlockAnonymousAccountViewModelFunc_523_146, createBlockFreeAccountViewModelFunc_524_142, createBlockSubscriptionExpiredViewModelFunc_525_148);
@@ -243,12 +243,12 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 			}
 			catch (global::System.Exception exception)
 			{
-				throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, disposeLocalInstance, createdObjects);
+				throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, disposeLocalInstance, createdObjects);
 			}
 			finally
 			{
 				global::System.Threading.Interlocked.Decrement(ref this.resolutionCounter_1_21);
-				global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
+				global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
 			}
 		}
 		finally
@@ -258,7 +258,7 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 		this._containerInstanceLock_1_371 = default(global::System.Threading.SemaphoreSlim?);
 		return this._containerInstanceFieldBlockAccountViewModelFactory_1_370;
 	}
-	private global::DeepL.Views.Oidc.DisplayInactiveSubscriptionView GetContainerInstanceDisplayInactiveSubscriptionView()
+	private global::DeepL.Views.Oidc.DisplayInactiveSubscriptionView GetContainerInstanceDisplayInactiveSubscriptionView_389_0()
 	{
 		global::System.Collections.Generic.List<object> createdObjects = new global::System.Collections.Generic.List<object>();
 		ConcurrentStack<object> disposeLocalInstance = new ConcurrentStack<object>();
@@ -280,9 +280,9 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 			try
 			{
 				global::System.Threading.Interlocked.Increment(ref this.resolutionCounter_1_21);
-				global::DeepL.Utilities.Logging.Logger logger_17_15 = this.GetContainerInstanceLogger();
-				global::DeepL.Views.Scheduling.DispatcherSchedulerOwner dispatcherSchedulerOwner_18_54 = this.GetContainerInstanceDispatcherSchedulerOwner();
-				global::DeepL.Views.MainWindow.CurrentActiveWindow currentActiveWindow_331_164 = this.GetContainerInstanceCurrentActiveWindow();
+				global::DeepL.Utilities.Logging.Logger logger_17_15 = this.GetContainerInstanceLogger_34_0();
+				global::DeepL.Views.Scheduling.DispatcherSchedulerOwner dispatcherSchedulerOwner_18_54 = this.GetContainerInstanceDispatcherSchedulerOwner_49_0();
+				global::DeepL.Views.MainWindow.CurrentActiveWindow currentActiveWindow_331_164 = this.GetContainerInstanceCurrentActiveWindow_121_0();
 				global::System.Func<global::DeepL.ViewModels.Oidc.IInactiveSubscriptionViewModel> iInactiveSubscriptionViewModelFunc_332_15 = 
 				() => {
 					global::System.Collections.Generic.List<object> createdObjects_1 = new global::System.Collections.Generic.List<object>();
@@ -294,7 +294,7 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 					try
 					{
 						global::System.Threading.Interlocked.Increment(ref this.resolutionCounter_1_21);
-						global::DeepL.ViewModels.Oidc.IInactiveSubscriptionViewModel localiInactiveSubscriptionViewModelFuncFuncInvocationResult = this.CreateIInactiveSubscriptionViewModel(disposeLocalInstance_1, createdObjects_1);
+						global::DeepL.ViewModels.Oidc.IInactiveSubscriptionViewModel localiInactiveSubscriptionViewModelFuncFuncInvocationResult = this.CreateIInactiveSubscriptionViewModel_535_2(disposeLocalInstance_1, createdObjects_1);
 						if (this.Disposed_1_2)
 						{
 							throw new global::System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.ViewModels.Oidc.IInactiveSubscriptionViewModel\" instance anymore.");
@@ -313,12 +313,12 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 					}
 					catch (global::System.Exception exception)
 					{
-						throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, disposeLocalInstance_1, createdObjects_1);
+						throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, disposeLocalInstance_1, createdObjects_1);
 					}
 					finally
 					{
 						global::System.Threading.Interlocked.Decrement(ref this.resolutionCounter_1_21);
-						global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
+						global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
 					}
 				};
 				global::System.Func<global::DeepL.ViewModels.Oidc.IInactiveSubscriptionViewModel, global::DeepL.Views.Oidc.InactiveSubscriptionView> createInactiveSubscriptionViewFunc_334_135 = 
@@ -351,12 +351,12 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 					}
 					catch (global::System.Exception exception)
 					{
-						throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, disposeLocalInstance_1, createdObjects_1);
+						throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, disposeLocalInstance_1, createdObjects_1);
 					}
 					finally
 					{
 						global::System.Threading.Interlocked.Decrement(ref this.resolutionCounter_1_21);
-						global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
+						global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
 					}
 				};
 				global::DeepL.Views.Oidc.DisplayInactiveSubscriptionView localDisplayInactiveSubscriptionView_1_366 = new global::DeepL.Views.Oidc.DisplayInactiveSubscriptionView(logger_17_15, dispatcherSchedulerOwner_18_54, currentActiveWindow_331_164, iInactiveSubscriptionViewModelFunc_332_15, createInactiveSubscriptionViewFunc_334_135);
@@ -378,12 +378,12 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 			}
 			catch (global::System.Exception exception)
 			{
-				throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, disposeLocalInstance, createdObjects);
+				throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, disposeLocalInstance, createdObjects);
 			}
 			finally
 			{
 				global::System.Threading.Interlocked.Decrement(ref this.resolutionCounter_1_21);
-				global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
+				global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
 			}
 		}
 		finally
@@ -393,7 +393,7 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 		this._containerInstanceLock_1_373 = default(global::System.Threading.SemaphoreSlim?);
 		return this._containerInstanceFieldDisplayInactiveSubscriptionView_1_372;
 	}
-	private global::DeepL.Persistence.Option.Handling.CefConfigurationHandling GetContainerInstanceCefConfigurationHandling()
+	private global::DeepL.Persistence.Option.Handling.CefConfigurationHandling GetContainerInstanceCefConfigurationHandling_392_0()
 	{
 		global::System.Collections.Generic.List<object> createdObjects = new global::System.Collections.Generic.List<object>();
 		ConcurrentStack<object> disposeLocalInstance = new ConcurrentStack<object>();
@@ -415,7 +415,7 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 			try
 			{
 				global::System.Threading.Interlocked.Increment(ref this.resolutionCounter_1_21);
-				global::DeepL.Persistence.Option.OptionsRepository optionsRepository_107_43 = this.GetContainerInstanceOptionsRepository();
+				global::DeepL.Persistence.Option.OptionsRepository optionsRepository_107_43 = this.GetContainerInstanceOptionsRepository_107_0();
 				global::DeepL.Persistence.Option.Handling.CefConfigurationHandling localCefConfigurationHandling_1_368 = new global::DeepL.Persistence.Option.Handling.CefConfigurationHandling()
 				{
 					Repository = optionsRepository_107_43
@@ -438,12 +438,12 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange<global::
 			}
 			catch (global::System.Exception exception)
 			{
-				throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, disposeLocalInstance, createdObjects);
+				throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, disposeLocalInstance, createdObjects);
 			}
 			finally
 			{
 				global::System.Threading.Interlocked.Decrement(ref this.resolutionCounter_1_21);
-				global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
+				global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
 			}
 		}
 		finally

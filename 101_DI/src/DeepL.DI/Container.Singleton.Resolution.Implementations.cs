@@ -38,7 +38,7 @@ namespace DeepL.DI
         private global::DeepL.Views.About.AboutControlContext _containerInstanceFieldAboutControlContext_1_434;
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantAssignment")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "SuggestVarOrType_BuiltInTypes")]
-        private global::System.Threading.SemaphoreSlim _containerInstanceLock_1_435;
+        private global::System.Threading.SemaphoreSlim? _containerInstanceLock_1_435 = new(1);
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "SuspiciousTypeConversion.Global")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantCast")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantNameQualifier")]
@@ -131,7 +131,7 @@ namespace DeepL.DI
         private global::DeepL.ViewModels.MainWindow.Titlebar.AccountBarViewModel _containerInstanceFieldAccountBarViewModel_1_436;
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantAssignment")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "SuggestVarOrType_BuiltInTypes")]
-        private global::System.Threading.SemaphoreSlim _containerInstanceLock_1_437;
+        private global::System.Threading.SemaphoreSlim? _containerInstanceLock_1_437 = new(1);
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "SuspiciousTypeConversion.Global")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantCast")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantNameQualifier")]
@@ -247,7 +247,7 @@ namespace DeepL.DI
         private global::DeepL.ViewModels.Notifications.NotificationsViewModel _containerInstanceFieldNotificationsViewModel_1_438;
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantAssignment")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "SuggestVarOrType_BuiltInTypes")]
-        private global::System.Threading.SemaphoreSlim _containerInstanceLock_1_439;
+        private global::System.Threading.SemaphoreSlim? _containerInstanceLock_1_439 = new(1);
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "SuspiciousTypeConversion.Global")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantCast")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantNameQualifier")]
@@ -327,7 +327,7 @@ namespace DeepL.DI
         private global::DeepL.Views.MainWindow.Titlebar.BurgerMenuContext _containerInstanceFieldBurgerMenuContext_1_440;
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantAssignment")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "SuggestVarOrType_BuiltInTypes")]
-        private global::System.Threading.SemaphoreSlim _containerInstanceLock_1_441;
+        private global::System.Threading.SemaphoreSlim? _containerInstanceLock_1_441 = new(1);
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "SuspiciousTypeConversion.Global")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantCast")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantNameQualifier")]
@@ -410,7 +410,7 @@ namespace DeepL.DI
         private global::DeepL.Views.ImageTranslation.ImageTranslationControlContext _containerInstanceFieldImageTranslationControlContext_1_442;
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantAssignment")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "SuggestVarOrType_BuiltInTypes")]
-        private global::System.Threading.SemaphoreSlim _containerInstanceLock_1_443;
+        private global::System.Threading.SemaphoreSlim? _containerInstanceLock_1_443 = new(1);
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "SuspiciousTypeConversion.Global")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantCast")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantNameQualifier")]
@@ -531,7 +531,7 @@ namespace DeepL.DI
         private global::DeepL.Models.Oidc.OidcScheme.OidcSchemeCallDelegation _containerInstanceFieldOidcSchemeCallDelegation_1_444;
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantAssignment")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "SuggestVarOrType_BuiltInTypes")]
-        private global::System.Threading.SemaphoreSlim _containerInstanceLock_1_445;
+        private global::System.Threading.SemaphoreSlim? _containerInstanceLock_1_445 = new(1);
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "SuspiciousTypeConversion.Global")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantCast")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantNameQualifier")]

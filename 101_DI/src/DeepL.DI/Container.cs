@@ -404,12 +404,6 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
     private DeepL.Models.Statistics.MultiStatisticEnricher? _containerInstanceFieldMultiStatisticEnricher_1_428;
     private DeepL.Rpc.Statistics.Resilience.PushStatisticRetryPolicy? _containerInstanceFieldPushStatisticRetryPolicy_1_430;
     private DeepL.ViewModels.MainWindow.MainWindowTitleViewModel? _containerInstanceFieldMainWindowTitleViewModel_1_432;
-    private DeepL.Views.About.AboutControlContext? _containerInstanceFieldAboutControlContext_1_434;
-    private DeepL.ViewModels.MainWindow.Titlebar.AccountBarViewModel? _containerInstanceFieldAccountBarViewModel_1_436;
-    private DeepL.ViewModels.Notifications.NotificationsViewModel? _containerInstanceFieldNotificationsViewModel_1_438;
-    private DeepL.Views.MainWindow.Titlebar.BurgerMenuContext? _containerInstanceFieldBurgerMenuContext_1_440;
-    private DeepL.Views.ImageTranslation.ImageTranslationControlContext? _containerInstanceFieldImageTranslationControlContext_1_442;
-    private DeepL.Models.Oidc.OidcScheme.OidcSchemeCallDelegation? _containerInstanceFieldOidcSchemeCallDelegation_1_444;
     private DeepL.ViewModels.Ocr.ScreenCaptureShortcutListener? _containerInstanceFieldScreenCaptureShortcutListener_1_446;
     private DeepL.ViewModels.MainWindow.MainWindowTabSwitchObserver? _containerInstanceFieldMainWindowTabSwitchObserver_1_448;
     private DeepL.ViewModels.MainWindow.MainWindowInactiveSubscriptionCheckTrigger? _containerInstanceFieldMainWindowInactiveSubscriptionCheckTrigger_1_450;

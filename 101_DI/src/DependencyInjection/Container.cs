@@ -21,9 +21,9 @@ using MrMeeseeks.DIE;
 
 namespace DeepL.DI;
 
-internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRange, Container.ITransientScope, global::System.IAsyncDisposable, global::System.IDisposable
+internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRange_0_9, Container.ITransientScope_1_27, global::System.IAsyncDisposable, global::System.IDisposable
 {
-    object[] global::MrMeeseeks.DIE.IDisposableRange.TransientScopes
+    object[] global::MrMeeseeks.DIE.IDisposableRange_0_9.TransientScopes_0_12
     {
         get
         {
@@ -39,11 +39,11 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         }
     }
 
-    global::System.Collections.Concurrent.ConcurrentStack<global::System.Collections.Concurrent.ConcurrentStack<object>> global::MrMeeseeks.DIE.IDisposableRange.Disposables => _disposal_1_5;
+    global::System.Collections.Concurrent.ConcurrentStack<global::System.Collections.Concurrent.ConcurrentStack<object>> global::MrMeeseeks.DIE.IDisposableRange_0_9.Disposables_0_13 => _disposal_1_5;
 
-    global::System.Collections.Concurrent.ConcurrentBag<global::System.IDisposable> global::MrMeeseeks.DIE.IDisposableRange.UserDefinedSyncDisposables => concurrentBag_1_3;
+    global::System.Collections.Concurrent.ConcurrentBag<global::System.IDisposable> global::MrMeeseeks.DIE.IDisposableRange_0_9.UserDefinedSyncDisposables_0_14 => concurrentBag_1_3;
 
-    global::System.Collections.Concurrent.ConcurrentBag<global::System.IAsyncDisposable> global::MrMeeseeks.DIE.IDisposableRange.UserDefinedAsyncDisposables => concurrentBag_1_4;
+    global::System.Collections.Concurrent.ConcurrentBag<global::System.IAsyncDisposable> global::MrMeeseeks.DIE.IDisposableRange_0_9.UserDefinedAsyncDisposables_0_15 => concurrentBag_1_4;
 
     private global::System.Collections.Generic.IEnumerable<global::DeepL.Rpc.Statistics.IStatisticMapper> CreateMultiIEnumerable_564_2(global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_564_0, global::System.Collections.Generic.List<object> list_564_1)
     {
@@ -213,12 +213,12 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
             }
             catch (global::System.Exception e)
             {
-                throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, e, concurrentStack_690_1, list_690_0);
+                throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e, concurrentStack_690_1, list_690_0);
             }
             finally
             {
                 global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
             }
         }));
         yield return localFunctionResult_565_2_14;

@@ -1,8 +1,6 @@
 #nullable enable annotations
 using DeepL.ViewModels.B2B.BlockUsage;
 using DeepL.ViewModels.Browser;
-using DeepL.ViewModels.Browser.Initialization;
-using DeepL.ViewModels.Hidden;
 using DeepL.ViewModels.Localization;
 using DeepL.ViewModels.MainWindow;
 using DeepL.ViewModels.Notifications;
@@ -12,7 +10,6 @@ using DeepL.Views.B2B;
 using DeepL.Views.Browser;
 using DeepL.Views.Browser.Initialization;
 using DeepL.Views.Oidc;
-using DeepL.Views.Updates;
 using MrMeeseeks.ResXToViewModelGenerator;
 using MrMeeseeks.DIE;
 using MrMeeseeks.DIE.Configuration.Attributes;
@@ -22,7 +19,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading;
-using static MrMeeseeks.DIE.DisposeUtility;
 using DeepL.ViewModels.Assistant;
 using DeepL.ViewModels.Theming;
 using DeepL.Utilities.Performance;
@@ -32,7 +28,6 @@ using DeepL.ViewModels.Statistics;
 using DeepL.Views.Ocr;
 using DeepL.ViewModels.TranslationHistory;
 using DeepL.Models.FeatureGates;
-using DeepL.ViewModels.B2B.Preferences;
 using DeepL.Models.NativeMessaging;
 using DeepL.Views.Preferences;
 using DeepL.Utilities.Security;
@@ -95,10 +90,10 @@ var containerInstanceFieldAutomationClickTrigger_1_322 = new AutomationClickTrig
 
                         this._containerInstanceFieldAutomationClickTrigger_1_322 = containerInstanceFieldAutomationClickTrigger_1_322;
                     } catch(Exception __e) {
-                        throw this.DisposeExceptionHandlingSyncOnly(__e, localDisposables, transientDisposables);
+                        throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, __e, localDisposables, transientDisposables);
                     } finally {
                         Interlocked.Decrement(ref this.resolutionCounter_1_21);
-                        ReleaseDisposeAsync(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
+                        global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
                     }
 
                 } finally {
@@ -146,10 +141,10 @@ var containerInstanceFieldAutomationClickTrigger_1_322 = new AutomationClickTrig
 
                         this._containerInstanceFieldMainWindowFocusedObserver_1_324 = containerInstanceFieldMainWindowFocusedObserver_1_324;
                     } catch(Exception __e) {
-                        throw this.DisposeExceptionHandlingSyncOnly(__e, localDisposables, transientDisposables);
+                        throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, __e, localDisposables, transientDisposables);
                     } finally {
                         Interlocked.Decrement(ref this.resolutionCounter_1_21);
-                        ReleaseDisposeAsync(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
+                        global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
                     }
 
                 } finally {
@@ -214,10 +209,10 @@ var containerInstanceFieldTrayIconViewModel_1_326 = new TrayIconViewModel(curren
 
                         this._containerInstanceFieldTrayIconViewModel_1_326 = containerInstanceFieldTrayIconViewModel_1_326;
                     } catch(Exception __e) {
-                        throw this.DisposeExceptionHandlingSyncOnly(__e, localDisposables, transientDisposables);
+                        throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, __e, localDisposables, transientDisposables);
                     } finally {
                         Interlocked.Decrement(ref this.resolutionCounter_1_21);
-                        ReleaseDisposeAsync(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
+                        global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
                     }
 
                 } finally {
@@ -276,10 +271,10 @@ var StreamProvider_47_69 = new global::System.Func<string, global::DeepL.Persist
                                     return _258_60;
 
                                 } catch(Exception __e) {
-                                    throw this.DisposeExceptionHandlingSyncOnly(__e, localDisposables, transientDisposables);
+                                    throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, __e, localDisposables, transientDisposables);
                                 } finally {
                                     Interlocked.Decrement(ref this.resolutionCounter_1_21);
-                                    ReleaseDisposeAsync(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
+                                    global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
                                 }
                             }
                         )
@@ -304,10 +299,10 @@ var containerInstanceFieldAbExperimentationRepository_1_328 = new AbExperimentat
 
                         this._containerInstanceFieldAbExperimentationRepository_1_328 = containerInstanceFieldAbExperimentationRepository_1_328;
                     } catch(Exception __e) {
-                        throw this.DisposeExceptionHandlingSyncOnly(__e, localDisposables, transientDisposables);
+                        throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, __e, localDisposables, transientDisposables);
                     } finally {
                         Interlocked.Decrement(ref this.resolutionCounter_1_21);
-                        ReleaseDisposeAsync(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
+                        global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
                     }
 
                 } finally {
@@ -361,10 +356,10 @@ var containerInstanceFieldRemoteDiscoveryDataProvider_1_330 = new RemoteDiscover
 
                         this._containerInstanceFieldRemoteDiscoveryDataProvider_1_330 = containerInstanceFieldRemoteDiscoveryDataProvider_1_330;
                     } catch(Exception __e) {
-                        throw this.DisposeExceptionHandlingSyncOnly(__e, localDisposables, transientDisposables);
+                        throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, __e, localDisposables, transientDisposables);
                     } finally {
                         Interlocked.Decrement(ref this.resolutionCounter_1_21);
-                        ReleaseDisposeAsync(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
+                        global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
                     }
 
                 } finally {
@@ -411,10 +406,10 @@ var containerInstanceFieldRemoteDiscoveryDataProvider_1_330 = new RemoteDiscover
 
                         this._containerInstanceFieldNonInteractiveLogin_1_332 = containerInstanceFieldNonInteractiveLogin_1_332;
                     } catch(Exception __e) {
-                        throw this.DisposeExceptionHandlingSyncOnly(__e, localDisposables, transientDisposables);
+                        throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, __e, localDisposables, transientDisposables);
                     } finally {
                         Interlocked.Decrement(ref this.resolutionCounter_1_21);
-                        ReleaseDisposeAsync(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
+                        global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
                     }
 
                 } finally {
@@ -472,10 +467,10 @@ var containerInstanceFieldMetadataProvider_1_334 = new MetadataProvider(AppInfo_
 
                         this._containerInstanceFieldMetadataProvider_1_334 = containerInstanceFieldMetadataProvider_1_334;
                     } catch(Exception __e) {
-                        throw this.DisposeExceptionHandlingSyncOnly(__e, localDisposables, transientDisposables);
+                        throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, __e, localDisposables, transientDisposables);
                     } finally {
                         Interlocked.Decrement(ref this.resolutionCounter_1_21);
-                        ReleaseDisposeAsync(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
+                        global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref this._disposed_1_0, ref this.resolutionCounter_1_21, this.releaseDisposeAsync_1_22);
                     }
 
                 } finally {

@@ -1,52 +1,30 @@
 using System;
 using System.Collections.Concurrent;
 using System.Windows;
-using DeepL.DI.TypeInformation;
-using DeepL.Models.Abstraction;
-using DeepL.Models.Abstraction.Utils;
 using DeepL.Models.ABExperimentation;
 using DeepL.Models.App;
 using DeepL.Models.Cryptography;
 using DeepL.Models.FeatureGates;
-using DeepL.Models.FreeMetering;
-using DeepL.Models.HexaConnectivity;
-using DeepL.Models.KeyManagement;
 using DeepL.Models.NativeMessaging;
 using DeepL.Models.Oidc;
-using DeepL.Models.PortabilityMode;
-using DeepL.Models.POSWindows;
 using DeepL.Models.Session;
 using DeepL.Models.Shortcuts;
-using DeepL.Models.Statistics.LocalCollection;
-using DeepL.Models.Trailing;
-using DeepL.Persistence.Database;
 using DeepL.Persistence.FeatureGates;
 using DeepL.Persistence.FeatureUsageHistory;
-using DeepL.Persistence.LanguageModel.Database;
 using DeepL.Persistence.Option;
-using DeepL.Utilities.Database.Stores;
-using DeepL.Utilities.Helper;
-using DeepL.Utilities.HiddenMenu;
-using DeepL.Utilities.IO;
 using DeepL.Utilities.Logging;
 using DeepL.Utilities.Performance;
-using DeepL.Utilities.ProgramU;
 using DeepL.Utilities.Scheduling;
-using DeepL.Utilities.Scheduling.Helpers;
 using DeepL.Utilities.Security;
 using DeepL.Utilities.Shell;
 using DeepL.Utilities.Statsig;
 using DeepL.Utilities.Text;
-using DeepL.Utilities.Translations;
 using DeepL.Utilities.UiTest;
-using DeepL.Utilities.Uri;
 using DeepL.Utilities.WindowsToast;
-using DeepL.Utilities.WindowsUtils;
 using DeepL.ViewModels.B2B;
 using DeepL.ViewModels.B2B.BlockUsage;
 using DeepL.ViewModels.Clipboard;
 using DeepL.ViewModels.Dialogs;
-using DeepL.ViewModels.DragAndDrop.DocumentTranslation;
 using DeepL.ViewModels.HiddenMenu.Display;
 using DeepL.ViewModels.Localization;
 using DeepL.ViewModels.MainWindow;
@@ -55,8 +33,6 @@ using DeepL.ViewModels.Notifications;
 using DeepL.ViewModels.Oidc;
 using DeepL.ViewModels.Oidc.Display;
 using DeepL.ViewModels.Performance;
-using DeepL.ViewModels.Performance.UserFeedback;
-using DeepL.ViewModels.Performance.UserFeedback.Display;
 using DeepL.ViewModels.Routing;
 using DeepL.ViewModels.Settings;
 using DeepL.ViewModels.Statistics;
@@ -66,51 +42,25 @@ using DeepL.ViewModels.Write;
 using DeepL.Views;
 using DeepL.Views.B2B;
 using DeepL.Views.Browser.Initialization;
-using DeepL.Views.Controls.DragAndDrop;
 using DeepL.Views.Dialogs;
-using DeepL.Views.DragAndDrop.DocumentTranslation;
-using DeepL.Views.Handlers;
-using DeepL.Views.Handlers.ModelViewHandlingAdapter;
 using DeepL.Views.Helper;
 using DeepL.Views.HiddenMenu.UiTest;
 using DeepL.Views.Localization;
 using DeepL.Views.MainWindow;
-using DeepL.Views.MainWindow.Helper;
-using DeepL.Views.NativeMessaging;
 using DeepL.Views.Oidc;
-using DeepL.Views.Performance;
-using DeepL.Views.Performance.UserFeedback;
 using DeepL.Views.Preferences;
-using DeepL.Views.Preferences.ForceUpdate;
-using DeepL.Views.Preferences.ReportBugs;
-using DeepL.Views.Preferences.SettingsGroupWindow;
 using DeepL.Views.Scheduling;
-using DeepL.Views.Shortcuts;
 using DeepL.Views.SleepMode;
-using DeepL.Views.Theming;
-using DeepL.Views.Trailing;
 using DeepL.Views.Translator;
-using DeepL.Views.UiTest;
 using DeepL.Views.Write;
-using global::DeepL.Models.BkClient;
-using global::DeepL.Persistence.C11nflag.Store;
 using global::DeepL.Persistence.DeveloperOptions;
-using global::DeepL.Utilities.Advertising;
-using global::DeepL.Utilities.Clipboard;
-using global::DeepL.Utilities.Database.Settings;
 using global::DeepL.Utilities.Speech;
-using global::DeepL.Utilities.Time;
 using global::DeepL.ViewModels;
 using global::DeepL.ViewModels.Assistant;
-using global::DeepL.ViewModels.Assistant.Sections.BrExtActivationDialog;
 using global::DeepL.ViewModels.FeatureIntroduction.Assistant;
 using global::DeepL.ViewModels.HiddenMenu;
-using global::DeepL.ViewModels.Voting;
 using global::DeepL.Views.Assistant;
-using global::DeepL.Views.BrowserExtension.Notifications;
-using global::DeepL.Views.Converters;
 using global::DeepL.Views.Speech;
-using global::DeepL.Views.Styles;
 using MrMeeseeks.DIE;
 using MrMeeseeks.DIE.Configuration.Attributes;
 using MrMeeseeks.ResXToViewModelGenerator;
@@ -146,15 +96,15 @@ internal sealed partial class Container
                 global::System.Threading.Interlocked.Increment(ref resolutionCounter_1_21);
                 
                 #region ctor params
-                var local_DeepL_ViewModels_MainWindow_IMainWindowStateViewModel = this.GetContainerInstanceMainWindowStateViewModel();
-                var local_MrMeeseeks_ResXToViewModelGenerator_ICurrentTextsViewModel = this.GetContainerInstanceCurrentTextsViewModel();
-                var local_DeepL_ViewModels_Dialogs_Display_IDisplayExternalSites = this.GetContainerInstanceDisplayExternalSites();
-                var local_DeepL_ViewModels_Oidc_Display_IDisplayOidcLogin = this.GetContainerInstanceDisplayOidcLogin();
-                var local_DeepL_Utilities_Scheduling_IHaveMainScheduler = this.GetContainerInstanceDispatcherSchedulerOwner();
-                var local_DeepL_ViewModels_HiddenMenu_Display_IHiddenMenuAvailable = new DeepL.ViewModels.HiddenMenu.Display.HiddenMenuAvailable(this.GetContainerInstanceAppSpecificPaths());
-                var local_DeepL_Models_Oidc_Api_ICurrentUser = this.GetContainerInstanceCurrentUser();
-                var local_DeepL_Models_Oidc_Api_ICurrentUserFeatures = this.GetContainerInstanceCurrentUserFeatures();
-                var local_DeepL_ViewModels_Oidc_Display_IDisplayOidcSignUp = this.GetContainerInstanceDisplayOidcSignUp();
+                var local_DeepL_ViewModels_MainWindow_IMainWindowStateViewModel = this.GetContainerInstanceMainWindowStateViewModel_124_0();
+                var local_MrMeeseeks_ResXToViewModelGenerator_ICurrentTextsViewModel = this.GetContainerInstanceCurrentTextsViewModel_40_0();
+                var local_DeepL_ViewModels_Dialogs_Display_IDisplayExternalSites = this.GetContainerInstanceDisplayExternalSites_134_0();
+                var local_DeepL_ViewModels_Oidc_Display_IDisplayOidcLogin = this.GetContainerInstanceDisplayOidcLogin_77_0();
+                var local_DeepL_Utilities_Scheduling_IHaveMainScheduler = this.GetContainerInstanceDispatcherSchedulerOwner_49_0();
+                var local_DeepL_ViewModels_HiddenMenu_Display_IHiddenMenuAvailable = new DeepL.ViewModels.HiddenMenu.Display.HiddenMenuAvailable(this.GetContainerInstanceAppSpecificPaths_87_0());
+                var local_DeepL_Models_Oidc_Api_ICurrentUser = this.GetContainerInstanceCurrentUser_44_0();
+                var local_DeepL_Models_Oidc_Api_ICurrentUserFeatures = this.GetContainerInstanceCurrentUserFeatures_64_0();
+                var local_DeepL_ViewModels_Oidc_Display_IDisplayOidcSignUp = this.GetContainerInstanceDisplayOidcSignUp_231_0();
                 #endregion
 
                 var instance = new global::DeepL.ViewModels.MainWindow.Titlebar.AccountInfoViewModel(local_DeepL_ViewModels_MainWindow_IMainWindowStateViewModel, local_MrMeeseeks_ResXToViewModelGenerator_ICurrentTextsViewModel, local_DeepL_ViewModels_Dialogs_Display_IDisplayExternalSites, local_DeepL_ViewModels_Oidc_Display_IDisplayOidcLogin, local_DeepL_Utilities_Scheduling_IHaveMainScheduler, local_DeepL_ViewModels_HiddenMenu_Display_IHiddenMenuAvailable, local_DeepL_Models_Oidc_Api_ICurrentUser, local_DeepL_Models_Oidc_Api_ICurrentUserFeatures, local_DeepL_ViewModels_Oidc_Display_IDisplayOidcSignUp);
@@ -181,12 +131,12 @@ internal sealed partial class Container
             }
             catch(global::System.Exception exception)
             {
-                throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, disposalStack, asyncDisposables);
+                throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, disposalStack, asyncDisposables);
             }
             finally
             {
                 global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
             }
         }
         finally
@@ -200,7 +150,7 @@ internal sealed partial class Container
     /// <summary>
     /// Create new instance of type <see cref="global::DeepL.Views.HiddenMenu.UiTest.AutomationIdToolTipChecker"/>
     /// </summary>
-    private global::DeepL.Views.HiddenMenu.UiTest.AutomationIdToolTipChecker GetContainerInstanceAutomationIdToolTipChecker()
+    private global::DeepL.Views.HiddenMenu.UiTest.AutomationIdToolTipChecker GetContainerInstanceAutomationIdToolTipChecker_498_0()
     {
         #region Local Functions
 
@@ -224,10 +174,10 @@ internal sealed partial class Container
                 global::System.Threading.Interlocked.Increment(ref resolutionCounter_1_21);
                 
                 #region ctor params
-                var local_DeepL_Utilities_Logging_ILogger = this.GetContainerInstanceLogger();
-                var local_DeepL_Utilities_Scheduling_IHaveMainScheduler_2 = this.GetContainerInstanceDispatcherSchedulerOwner();
-                var local_DeepL_ViewModels_Clipboard_IWindowsClipboardWriter = this.GetContainerInstanceWindowsClipboardWrapper();
-                var local_DeepL_ViewModels_MainWindow_Display_IMainWindowActivationObserver = this.GetContainerInstanceMainWindowActivationObserver();
+                var local_DeepL_Utilities_Logging_ILogger = this.GetContainerInstanceLogger_34_0();
+                var local_DeepL_Utilities_Scheduling_IHaveMainScheduler_2 = this.GetContainerInstanceDispatcherSchedulerOwner_49_0();
+                var local_DeepL_ViewModels_Clipboard_IWindowsClipboardWriter = this.GetContainerInstanceWindowsClipboardWrapper_339_0();
+                var local_DeepL_ViewModels_MainWindow_Display_IMainWindowActivationObserver = this.GetContainerInstanceMainWindowActivationObserver_52_0();
                 #endregion
 
                 var instance = new global::DeepL.Views.HiddenMenu.UiTest.AutomationIdToolTipChecker(local_DeepL_Utilities_Logging_ILogger, local_DeepL_Utilities_Scheduling_IHaveMainScheduler_2, local_DeepL_ViewModels_Clipboard_IWindowsClipboardWriter, local_DeepL_ViewModels_MainWindow_Display_IMainWindowActivationObserver);
@@ -254,12 +204,12 @@ internal sealed partial class Container
             }
             catch(global::System.Exception exception)
             {
-                throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, disposalStack, asyncDisposables);
+                throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, disposalStack, asyncDisposables);
             }
             finally
             {
                 global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
             }
         }
         finally
@@ -273,7 +223,7 @@ internal sealed partial class Container
     /// <summary>
     /// Create new instance of type <see cref="global::DeepL.Utilities.Speech.SpeechManager"/>
     /// </summary>
-    private global::DeepL.Utilities.Speech.SpeechManager GetContainerInstanceSpeechManager()
+    private global::DeepL.Utilities.Speech.SpeechManager GetContainerInstanceSpeechManager_504_0()
     {
         #region Local Functions
 
@@ -332,16 +282,16 @@ internal sealed partial class Container
                     }
                     catch(global::System.Exception exception)
                     {
-                        throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, disposalStack, asyncDisposables);
+                        throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, disposalStack, asyncDisposables);
                     }
                     finally
                     {
                         global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                        global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                        global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                     }
                 });
-                var local_DeepL_Utilities_Shell_IPowerShellExecutor = this.GetContainerInstancePowerShellExecutor();
-                var local_DeepL_Utilities_Logging_ILogger_2 = this.GetContainerInstanceLogger();
+                var local_DeepL_Utilities_Shell_IPowerShellExecutor = this.GetContainerInstancePowerShellExecutor_254_0();
+                var local_DeepL_Utilities_Logging_ILogger_2 = this.GetContainerInstanceLogger_34_0();
                 #endregion
 
                 var instance = new global::DeepL.Utilities.Speech.SpeechManager(local_System_Func_DeepL_Utilities_Speech_SpeechManager__System_Speech_Synthesis_VoiceInfo__DeepL_Utilities_Speech_ISpeaker, local_DeepL_Utilities_Shell_IPowerShellExecutor, local_DeepL_Utilities_Logging_ILogger_2);
@@ -368,12 +318,12 @@ internal sealed partial class Container
             }
             catch(global::System.Exception exception)
             {
-                throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, disposalStack, asyncDisposables);
+                throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, disposalStack, asyncDisposables);
             }
             finally
             {
                 global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
             }
         }
         finally
@@ -387,7 +337,7 @@ internal sealed partial class Container
     /// <summary>
     /// Create new instance of type <see cref="global::DeepL.Views.Speech.DisplaySpeechNotAvailableView"/>
     /// </summary>
-    private global::DeepL.Views.Speech.DisplaySpeechNotAvailableView GetContainerInstanceDisplaySpeechNotAvailableView()
+    private global::DeepL.Views.Speech.DisplaySpeechNotAvailableView GetContainerInstanceDisplaySpeechNotAvailableView_505_0()
     {
         #region Local Functions
 
@@ -446,12 +396,12 @@ internal sealed partial class Container
                     }
                     catch(global::System.Exception exception)
                     {
-                        throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, disposalStack, asyncDisposables);
+                        throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, disposalStack, asyncDisposables);
                     }
                     finally
                     {
                         global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                        global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                        global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                     }
                 });
                 var local_System_Func_DeepL_ViewModels_Speech_ISpeechNotAvailableViewModel__DeepL_Views_Speech_SpeechNotAvailableWindow = new global::System.Func<global::DeepL.ViewModels.Speech.ISpeechNotAvailableViewModel, global::DeepL.Views.Speech.SpeechNotAvailableWindow>((iSpeechNotAvailableViewModel_583_0) =>
@@ -489,15 +439,15 @@ internal sealed partial class Container
                     }
                     catch(global::System.Exception exception)
                     {
-                        throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, disposalStack, asyncDisposables);
+                        throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, disposalStack, asyncDisposables);
                     }
                     finally
                     {
                         global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                        global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                        global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                     }
                 });
-                var local_DeepL_Views_Helper_ICurrentActiveWindow = this.GetContainerInstanceCurrentActiveWindow();
+                var local_DeepL_Views_Helper_ICurrentActiveWindow = this.GetContainerInstanceCurrentActiveWindow_121_0();
                 #endregion
 
                 var instance = new global::DeepL.Views.Speech.DisplaySpeechNotAvailableView(local_System_Func_System_Globalization_CultureInfo__DeepL_ViewModels_Speech_ISpeechNotAvailableViewModel, local_System_Func_DeepL_ViewModels_Speech_ISpeechNotAvailableViewModel__DeepL_Views_Speech_SpeechNotAvailableWindow, local_DeepL_Views_Helper_ICurrentActiveWindow);
@@ -523,12 +473,12 @@ internal sealed partial class Container
             }
             catch(global::System.Exception exception)
             {
-                throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, exception, disposalStack, asyncDisposables);
+                throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, exception, disposalStack, asyncDisposables);
             }
             finally
             {
                 global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
             }
         }
         finally

@@ -33,19 +33,15 @@ using DeepL.ViewModels.Routing;
 using DeepL.ViewModels.Settings;
 using DeepL.ViewModels.Theming;
 using DeepL.ViewModels.Translator;
-using DeepL.ViewModels.Translator.Display;
 using DeepL.ViewModels.Write;
 using DeepL.Models;
 using DeepL.Models.App;
 using DeepL.Models.B2B;
 using DeepL.Models.Browser;
 using DeepL.Models.Cryptography;
-using DeepL.Models.DeveloperOptions;
 using DeepL.Models.FeatureGates;
 using DeepL.Models.FeatureUsageHistory;
 using DeepL.Models.Localization;
-using DeepL.Models.Monitoring;
-using DeepL.Models.Monitoring.Api;
 using DeepL.Models.NativeMessaging;
 using DeepL.Models.Configuration;
 using DeepL.Models.Oidc;
@@ -53,18 +49,10 @@ using DeepL.Models.Oidc.Api;
 using DeepL.Models.Redact;
 using DeepL.Persistence.FeatureUsageHistory;
 using DeepL.Rpc.Statistics;
-using DeepL.Rpc.Statistics.Model.Common;
-using DeepL.Rpc.Statistics.Model.Common.Extensions;
-using DeepL.Rpc.Statistics.Model.Common.KeyTypes;
-using DeepL.Rpc.Statistics.Model.Statistics;
 using DeepL.Utilities;
 using DeepL.Utilities.BrExt;
 using DeepL.Utilities.DI;
-using DeepL.Utilities.Ext;
-using DeepL.Utilities.Ext.Texts;
-using DeepL.Utilities.Ext.Uris;
 using DeepL.Utilities.Extensions;
-using DeepL.Utilities.Images;
 using DeepL.Utilities.Logging;
 using DeepL.Utilities.Native;
 using DeepL.Utilities.Security;
@@ -84,7 +72,6 @@ using MrMeeseeks.DIE;
 using MrMeeseeks.DIE.Configuration.Attributes;
 using MrMeeseeks.ResXToViewModelGenerator;
 using EmptyAppBridge = DeepL.ViewModels.Browser.EmptyAppBridge;
-using ClipboardAvailableObserver = DeepL.ViewModels.Theming.ClipboardAvailableObserver;
 
 namespace DeepL.DI
 {
@@ -106,7 +93,7 @@ namespace DeepL.DI
         typeof(FeatureGatesManager),
         typeof(WakeUpObserver), // Needs to be initialized
         //MainWindow.xaml
-        typeof(BlockUsage.BlockUsageListener),
+        typeof(ViewModels.B2B.BlockUsage.BlockUsageListener),
         typeof(TranslatorShortcutObserver),
         typeof(RewriteShortcutObserver),
         typeof(DocTransShortcutObserver),
@@ -121,7 +108,7 @@ namespace DeepL.DI
         private sealed partial class DIE_DefaultTransientScope
         {
             private IEnumerable<IMiniDeepLPage>
-                yieldReturnGetScopeInstanceReadOnlyListOfIMiniDeepLPage(IMiniDeepLViewModel iMiniDeepLViewModel)
+                CreateMultiIEnumerable_789_3(IMiniDeepLViewModel iMiniDeepLViewModel, ConcurrentStack<object> concurrentStack_789_1, List<object> list_789_2)
             {
                 var quickWritePageViewModel = GetScopeInstanceQuickWriteMiniDeepLPageViewModel_822_1(iMiniDeepLViewModel);
                 var quickWriteNudge = Container_214_8.GetContainerInstanceDisplayQuickWriteNudge_823_1(iMiniDeepLViewModel);
@@ -146,8 +133,8 @@ namespace DeepL.DI
             }
         }
 
-        private IEnumerable<IAppBridge> yieldReturnGetContainerInstanceReadOnlyCollectionOfIAppBridge(
-            ConcurrentStack<object> concurrentStack_170_0)
+        private IEnumerable<IAppBridge> CreateMultiIEnumerable_170_2(
+            ConcurrentStack<object> concurrentStack_170_0, List<object> list_170_1)
         {
             yield return GetContainerInstanceTextTranslatorBridge_132_0();
 
@@ -160,8 +147,8 @@ namespace DeepL.DI
             var emptyBrowserConfigurationHandling = new EmptyBrowserConfigurationHandling();
             var webViewConfigurationProvider = GetContainerInstanceWebViewConfigurationProvider_223_0();
             var eventAggregator = GetContainerInstanceEventAggregator_61_0();
-            var redactor = new Redactor(new Lazy<ICurrentIdentity>(GetCurrentIdentityForRedactor),
-                new Lazy<IAppInfo>(GetAppInfoForRedactor));
+            var redactor = new Redactor(new Lazy<ICurrentIdentity>(ResolveCurrentIdentity),
+                new Lazy<IAppInfo>(ResolveAppInfo));
             var displayExternalSites = GetContainerInstanceDisplayExternalSites_134_0();
             var clipboardReaderWriter = GetContainerInstanceClipboardReaderWriter_239_0();
             var nativeMethods = new NativeMethods();
@@ -182,8 +169,8 @@ namespace DeepL.DI
             var mainWindowActivationObserver = GetContainerInstanceMainWindowActivationObserver_52_0();
             var mainWindowMinimizedObserver = GetContainerInstanceMainWindowMinimizedObserver_232_0();
             var featureUsageHistory = GetContainerInstanceFeatureUsageHistory_68_0();
-            var loggerRedactor = new Redactor(new Lazy<ICurrentIdentity>(GetCurrentIdentityForJavaScriptLogger),
-                new Lazy<IAppInfo>(GetAppInfoForJavaScriptLogger));
+            var loggerRedactor = new Redactor(new Lazy<ICurrentIdentity>(ResolveCurrentIdentity),
+                new Lazy<IAppInfo>(ResolveAppInfo));
             var serverInformation = GetContainerInstanceServerInformation_33_0();
             var runMode = GetContainerInstanceRunMode_162_0();
             var javaScriptLogger = new JavaScriptLogger(logger, loggerRedactor, serverInformation, runMode);

@@ -74,7 +74,7 @@ namespace DeepL.DI
 					// dispose is called eventually by someone again or on an unsuccessful scenario the using body action (if dispose is called by using syntax)
 					// will spawn an exception and will leave this container on an unusable state. So it can be said that the user has not made any correct use of
 					// this container, so no guarantees for anything on the container side are given.
-					var __disposeTask__ = MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+					MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
 				}
 			}
 			finally
@@ -158,7 +158,7 @@ namespace DeepL.DI
 								// dispose is called eventually by someone again or on an unsuccessful scenario the using body action (if dispose is called by using syntax)
 								// will spawn an exception and will leave this container on an unusable state. So it can be said that the user has not made any correct use of
 								// this container, so no guarantees for anything on the container side are given.
-								var __disposeTask__ = MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+								MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
 							}
 						}
 						)
@@ -198,7 +198,7 @@ namespace DeepL.DI
 					// dispose is called eventually by someone again or on an unsuccessful scenario the using body action (if dispose is called by using syntax)
 					// will spawn an exception and will leave this container on an unusable state. So it can be said that the user has not made any correct use of
 					// this container, so no guarantees for anything on the container side are given.
-					var __disposeTask__ = MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+					MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
 				}
 			}
 			finally
@@ -279,7 +279,7 @@ namespace DeepL.DI
 								// dispose is called eventually by someone again or on an unsuccessful scenario the using body action (if dispose is called by using syntax)
 								// will spawn an exception and will leave this container on an unusable state. So it can be said that the user has not made any correct use of
 								// this container, so no guarantees for anything on the container side are given.
-								var __disposeTask__ = MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+								MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
 							}
 						}
 						)
@@ -317,7 +317,7 @@ namespace DeepL.DI
 					// dispose is called eventually by someone again or on an unsuccessful scenario the using body action (if dispose is called by using syntax)
 					// will spawn an exception and will leave this container on an unusable state. So it can be said that the user has not made any correct use of
 					// this container, so no guarantees for anything on the container side are given.
-					var __disposeTask__ = MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+					MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
 				}
 			}
 			finally
@@ -396,7 +396,7 @@ namespace DeepL.DI
 								// dispose is called eventually by someone again or on an unsuccessful scenario the using body action (if dispose is called by using syntax)
 								// will spawn an exception and will leave this container on an unusable state. So it can be said that the user has not made any correct use of
 								// this container, so no guarantees for anything on the container side are given.
-								var __disposeTask__ = MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+								MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
 							}
 						}
 					);
@@ -437,7 +437,7 @@ namespace DeepL.DI
 					// dispose is called eventually by someone again or on an unsuccessful scenario the using body action (if dispose is called by using syntax)
 					// will spawn an exception and will leave this container on an unusable state. So it can be said that the user has not made any correct use of
 					// this container, so no guarantees for anything on the container side are given.
-					var __disposeTask__ = MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+					MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
 				}
 			}
 			finally
@@ -516,7 +516,7 @@ namespace DeepL.DI
 								// dispose is called eventually by someone again or on an unsuccessful scenario the using body action (if dispose is called by using syntax)
 								// will spawn an exception and will leave this container on an unusable state. So it can be said that the user has not made any correct use of
 								// this container, so no guarantees for anything on the container side are given.
-								var __disposeTask__ = MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+								MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
 							}
 						}
 					);
@@ -565,7 +565,7 @@ namespace DeepL.DI
 								// dispose is called eventually by someone again or on an unsuccessful scenario the using body action (if dispose is called by using syntax)
 								// will spawn an exception and will leave this container on an unusable state. So it can be said that the user has not made any correct use of
 								// this container, so no guarantees for anything on the container side are given.
-								var __disposeTask__ = MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+								MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
 							}
 						}
 					);
@@ -606,7 +606,7 @@ namespace DeepL.DI
 					// dispose is called eventually by someone again or on an unsuccessful scenario the using body action (if dispose is called by using syntax)
 					// will spawn an exception and will leave this container on an unusable state. So it can be said that the user has not made any correct use of
 					// this container, so no guarantees for anything on the container side are given.
-					var __disposeTask__ = MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+					MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
 				}
 			}
 			finally

@@ -26,7 +26,6 @@ using global::DeepL.Models.NativeMessaging;
 using global::DeepL.Models.ABExperimentation;
 using global::DeepL.Utilities.Statsig;
 using global::DeepL.Models.App;
-using global::DeepL.ViewModels.Assistant.WriteOnboardingWizardStep.Controller;
 using global::DeepL.ViewModels.ContextualPopup.Display;
 using global::DeepL.Views.FeatureIntroduction.Assistant;
 using global::DeepL.ViewModels.FeatureIntroduction.Assistant;

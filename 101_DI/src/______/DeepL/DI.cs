@@ -1,6 +1,6 @@
 namespace DeepL.DI
 {
-    internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRange, Container.ITransientScope, global::System.IAsyncDisposable, global::System.IDisposable
+    internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRange_0_9, Container.ITransientScope_1_27, global::System.IAsyncDisposable, global::System.IDisposable
     {
         private global::DeepL.ViewModels.About.AboutViewModel GetContainerInstanceAboutViewModel_540_0()
         {
@@ -50,12 +50,12 @@ namespace DeepL.DI
                         }
                         catch (global::System.Exception localException)
                         {
-                            throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, localException, localValues, localTransientScopeDisposal);
+                            throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, localException, localValues, localTransientScopeDisposal);
                         }
                         finally
                         {
                             global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                            global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                            global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                         }
                     }
                     );
@@ -84,12 +84,12 @@ namespace DeepL.DI
                 }
                 catch (global::System.Exception localException)
                 {
-                    throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, localException, localValues, localTransientScopeDisposal);
+                    throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, localException, localValues, localTransientScopeDisposal);
                 }
                 finally
                 {
                     global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                    global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                    global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -148,12 +148,12 @@ namespace DeepL.DI
                 }
                 catch (global::System.Exception localException)
                 {
-                    throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, localException, localValues, localTransientScopeDisposal);
+                    throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, localException, localValues, localTransientScopeDisposal);
                 }
                 finally
                 {
                     global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                    global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                    global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -202,12 +202,12 @@ namespace DeepL.DI
                 }
                 catch (global::System.Exception localException)
                 {
-                    throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, localException, localValues, localTransientScopeDisposal);
+                    throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, localException, localValues, localTransientScopeDisposal);
                 }
                 finally
                 {
                     global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                    global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                    global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -265,12 +265,12 @@ namespace DeepL.DI
                 }
                 catch (global::System.Exception localException)
                 {
-                    throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, localException, localValues, localTransientScopeDisposal);
+                    throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, localException, localValues, localTransientScopeDisposal);
                 }
                 finally
                 {
                     global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                    global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                    global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -339,12 +339,12 @@ namespace DeepL.DI
                 }
                 catch (global::System.Exception localException)
                 {
-                    throw global::MrMeeseeks.DIE.DisposeUtility.DisposeExceptionHandlingSyncOnly(this, localException, localValues, localTransientScopeDisposal);
+                    throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, localException, localValues, localTransientScopeDisposal);
                 }
                 finally
                 {
                     global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
-                    global::MrMeeseeks.DIE.DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                    global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally

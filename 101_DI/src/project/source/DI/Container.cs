@@ -57,7 +57,7 @@ namespace DeepL.DI
                 }
                 catch (Exception e)
                 {
-                    throw DisposeUtility.DisposeExceptionHandlingSyncOnly(
+                    throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(
                         this,
                         e,
                         disposableCollection,
@@ -66,7 +66,7 @@ namespace DeepL.DI
                 finally
                 {
                     Interlocked.Decrement(ref resolutionCounter_1_21);
-                    DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -126,7 +126,7 @@ namespace DeepL.DI
                 }
                 catch (Exception e)
                 {
-                    throw DisposeUtility.DisposeExceptionHandlingSyncOnly(
+                    throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(
                         this,
                         e,
                         disposableCollection,
@@ -135,7 +135,7 @@ namespace DeepL.DI
                 finally
                 {
                     Interlocked.Decrement(ref resolutionCounter_1_21);
-                    DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -200,7 +200,7 @@ namespace DeepL.DI
                 }
                 catch (Exception e)
                 {
-                    throw DisposeUtility.DisposeExceptionHandlingSyncOnly(
+                    throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(
                         this,
                         e,
                         disposableCollection,
@@ -209,7 +209,7 @@ namespace DeepL.DI
                 finally
                 {
                     Interlocked.Decrement(ref resolutionCounter_1_21);
-                    DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -269,7 +269,7 @@ namespace DeepL.DI
                 }
                 catch (Exception e)
                 {
-                    throw DisposeUtility.DisposeExceptionHandlingSyncOnly(
+                    throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(
                         this,
                         e,
                         disposableCollection,
@@ -278,7 +278,7 @@ namespace DeepL.DI
                 finally
                 {
                     Interlocked.Decrement(ref resolutionCounter_1_21);
-                    DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -357,7 +357,7 @@ namespace DeepL.DI
                         }
                         catch (Exception e)
                         {
-                            throw DisposeUtility.DisposeExceptionHandlingSyncOnly(
+                            throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(
                                 this,
                                 e,
                                 disposableCollection,
@@ -366,7 +366,7 @@ namespace DeepL.DI
                         finally
                         {
                             Interlocked.Decrement(ref resolutionCounter_1_21);
-                            DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                            DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                         }
                     };
 
@@ -394,7 +394,7 @@ namespace DeepL.DI
                 }
                 catch (Exception e)
                 {
-                    throw DisposeUtility.DisposeExceptionHandlingSyncOnly(
+                    throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(
                         this,
                         e,
                         disposableCollection,
@@ -403,7 +403,7 @@ namespace DeepL.DI
                 finally
                 {
                     Interlocked.Decrement(ref resolutionCounter_1_21);
-                    DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -463,7 +463,7 @@ namespace DeepL.DI
                 }
                 catch (Exception e)
                 {
-                    throw DisposeUtility.DisposeExceptionHandlingSyncOnly(
+                    throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(
                         this,
                         e,
                         disposableCollection,
@@ -472,7 +472,7 @@ namespace DeepL.DI
                 finally
                 {
                     Interlocked.Decrement(ref resolutionCounter_1_21);
-                    DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -549,7 +549,7 @@ namespace DeepL.DI
                 }
                 catch (Exception e)
                 {
-                    throw DisposeUtility.DisposeExceptionHandlingSyncOnly(
+                    throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(
                         this,
                         e,
                         disposableCollection,
@@ -558,7 +558,7 @@ namespace DeepL.DI
                 finally
                 {
                     Interlocked.Decrement(ref resolutionCounter_1_21);
-                    DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
@@ -623,7 +623,7 @@ namespace DeepL.DI
                 }
                 catch (Exception e)
                 {
-                    throw DisposeUtility.DisposeExceptionHandlingSyncOnly(
+                    throw DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(
                         this,
                         e,
                         disposableCollection,
@@ -632,7 +632,7 @@ namespace DeepL.DI
                 finally
                 {
                     Interlocked.Decrement(ref resolutionCounter_1_21);
-                    DisposeUtility.ReleaseDisposeAsync(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                 }
             }
             finally
