@@ -20,6 +20,7 @@ using DeepL.ViewModels.Routing;
 using DeepL.Views;
 using DeepL.Views.Browser.Initialization;
 using DeepL.Views.SleepMode;
+using DeepL.Models.Configuration;
 
 namespace DeepL.DI;
 
