@@ -2033,6 +2033,659 @@ partial class Container
             _scopeInstanceLock_214_100 = null;
             return _scopeInstanceFieldQuickWriteNudgeViewModel_214_99;
         }
+
+        private global::DeepL.ViewModels.MiniDeepL.QuickTranslate.TargetLanguage.QuickTranslateTargetLanguageViewModel GetScopeInstanceQuickTranslateTargetLanguageViewModel_834_1(global::DeepL.ViewModels.MiniDeepL.IMiniDeepLViewModel iMiniDeepLViewModel_834_0)
+        {
+            if (_scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63 is not null) return _scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63;
+            _scopeInstanceLock_214_64?.Wait();
+            try
+            {
+                if (_scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63 is not null) return _scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63;
+                global::System.Collections.Generic.List<object> list_834_1 = new global::System.Collections.Generic.List<object>();
+                global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_834_1 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
+                if (Disposed_214_2)
+                {
+                    throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.MiniDeepL.QuickTranslate.TargetLanguage.QuickTranslateTargetLanguageViewModel\u0022 instance anymore.");
+                }
+                try
+                {
+                    global::System.Threading.Interlocked.Increment(ref resolutionCounter_214_6);
+                    global::System.Func<global::DeepL.ViewModels.Localization.CultureViewModel, bool, global::DeepL.ViewModels.Localization.ITargetLanguageViewModel> func_834_1_1 = (cultureViewModel_834_1_1, boolean_834_1_1) =>
+                    {
+                        global::System.Collections.Generic.List<object> list_834_1_1_1 = new global::System.Collections.Generic.List<object>();
+                        global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_834_1_1_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
+                        if (Disposed_214_2)
+                        {
+                            throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.Localization.ITargetLanguageViewModel\u0022 instance anymore.");
+                        }
+                        try
+                        {
+                            global::System.Threading.Interlocked.Increment(ref resolutionCounter_214_6);
+                            global::DeepL.ViewModels.Localization.ITargetLanguageViewModel localReturnValue_834_1_1_2 = CreateITargetLanguageViewModel_896_4(cultureViewModel_834_1_1, boolean_834_1_1, concurrentStack_834_1_1_0, list_834_1_1_1);
+                            if (Disposed_214_2)
+                            {
+                                throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.Localization.ITargetLanguageViewModel\u0022 instance anymore.");
+                            }
+                            _disposal_214_5.Push(concurrentStack_834_1_1_0);
+                            Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                            try
+                            {
+                                Container_214_8.transientScopeDisposal_1_23.AddRange(list_834_1_1_1);
+                            }
+                            finally
+                            {
+                                Container_214_8.transientScopeDisposalLock_1_24.Release();
+                            }
+                            return localReturnValue_834_1_1_2;
+                        }
+                        catch (global::System.Exception e_834_1_1_3)
+                        {
+                            throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e_834_1_1_3, concurrentStack_834_1_1_0, list_834_1_1_1);
+                        }
+                        finally
+                        {
+                            global::System.Threading.Interlocked.Decrement(ref resolutionCounter_214_6);
+                            global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_214_0, ref resolutionCounter_214_6, releaseDisposeAsync_214_7);
+                        }
+                    };
+                    global::DeepL.ViewModels.Localization.TargetLanguageProvider targetLanguageProvider_834_1_2 = new global::DeepL.ViewModels.Localization.TargetLanguageProvider(func_834_1_1, Container_214_8.GetContainerInstanceInstancePreferencesHandling_41_0(), Container_214_8.GetContainerInstanceCulturesViewModel_630_0(), Container_214_8.GetContainerInstanceDispatcherSchedulerOwner_49_0(), Container_214_8.GetContainerInstanceCurrentTextsViewModel_40_0());
+                    concurrentStack_834_1.Push(targetLanguageProvider_834_1_2);
+                    global::DeepL.ViewModels.MiniDeepL.QuickTranslate.TargetLanguage.QuickTranslateTargetLanguageViewModel localReturnValue_834_1 = new global::DeepL.ViewModels.MiniDeepL.QuickTranslate.TargetLanguage.QuickTranslateTargetLanguageViewModel(Container_214_8.GetContainerInstanceCurrentTextsViewModel_40_0(), GetScopeInstanceQuickTranslateTrackerFactory_862_1(iMiniDeepLViewModel_834_0), GetScopeInstanceMiniDeepLLogger_861_1(iMiniDeepLViewModel_834_0), iMiniDeepLViewModel_834_0, targetLanguageProvider_834_1_2, Container_214_8.GetContainerInstanceDispatcherSchedulerOwner_49_0()) { TargetLanguageSearchViewModel = new global::DeepL.ViewModels.Localization.TargetLanguageSearchViewModel() };
+                    concurrentStack_834_1.Push(localReturnValue_834_1);
+                    if (Disposed_214_2)
+                    {
+                        throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.MiniDeepL.QuickTranslate.TargetLanguage.QuickTranslateTargetLanguageViewModel\u0022 instance anymore.");
+                    }
+                    _disposal_214_5.Push(concurrentStack_834_1);
+                    Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                    try
+                    {
+                        Container_214_8.transientScopeDisposal_1_23.AddRange(list_834_1);
+                    }
+                    finally
+                    {
+                        Container_214_8.transientScopeDisposalLock_1_24.Release();
+                    }
+                    _scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63 = localReturnValue_834_1;
+                }
+                catch (global::System.Exception e_834_1)
+                {
+                    throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e_834_1, concurrentStack_834_1, list_834_1);
+                }
+                finally
+                {
+                    global::System.Threading.Interlocked.Decrement(ref resolutionCounter_214_6);
+                    global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_214_0, ref resolutionCounter_214_6, releaseDisposeAsync_214_7);
+                }
+            }
+            finally
+            {
+                _scopeInstanceLock_214_64?.Release();
+            }
+            _scopeInstanceLock_214_64 = null;
+            return _scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63;
+        }
+
+        private global::DeepL.ViewModels.MiniDeepL.QuickTranslate.TargetLanguage.QuickTranslateTargetLanguageViewModel GetScopeInstanceQuickTranslateTargetLanguageViewModel_912_0()
+        {
+            if (_scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63 is not null) return _scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63;
+            _scopeInstanceLock_214_64?.Wait();
+            try
+            {
+                if (_scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63 is not null) return _scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63;
+                global::System.Collections.Generic.List<object> list_912_0 = new global::System.Collections.Generic.List<object>();
+                global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_912_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
+                if (Disposed_214_2)
+                {
+                    throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.MiniDeepL.QuickTranslate.TargetLanguage.QuickTranslateTargetLanguageViewModel\u0022 instance anymore.");
+                }
+                try
+                {
+                    global::System.Threading.Interlocked.Increment(ref resolutionCounter_214_6);
+                    global::System.Func<global::DeepL.ViewModels.Localization.CultureViewModel, bool, global::DeepL.ViewModels.Localization.ITargetLanguageViewModel> func_912_0_1 = (cultureViewModel_912_0_1, boolean_912_0_1) =>
+                    {
+                        global::System.Collections.Generic.List<object> list_912_0_1_1 = new global::System.Collections.Generic.List<object>();
+                        global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_912_0_1_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
+                        if (Disposed_214_2)
+                        {
+                            throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.Localization.ITargetLanguageViewModel\u0022 instance anymore.");
+                        }
+                        try
+                        {
+                            global::System.Threading.Interlocked.Increment(ref resolutionCounter_214_6);
+                            global::DeepL.ViewModels.Localization.ITargetLanguageViewModel localReturnValue_912_0_1_2 = CreateITargetLanguageViewModel_896_4(cultureViewModel_912_0_1, boolean_912_0_1, concurrentStack_912_0_1_0, list_912_0_1_1);
+                            if (Disposed_214_2)
+                            {
+                                throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.Localization.ITargetLanguageViewModel\u0022 instance anymore.");
+                            }
+                            _disposal_214_5.Push(concurrentStack_912_0_1_0);
+                            Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                            try
+                            {
+                                Container_214_8.transientScopeDisposal_1_23.AddRange(list_912_0_1_1);
+                            }
+                            finally
+                            {
+                                Container_214_8.transientScopeDisposalLock_1_24.Release();
+                            }
+                            return localReturnValue_912_0_1_2;
+                        }
+                        catch (global::System.Exception e_912_0_1_3)
+                        {
+                            throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e_912_0_1_3, concurrentStack_912_0_1_0, list_912_0_1_1);
+                        }
+                        finally
+                        {
+                            global::System.Threading.Interlocked.Decrement(ref resolutionCounter_214_6);
+                            global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_214_0, ref resolutionCounter_214_6, releaseDisposeAsync_214_7);
+                        }
+                    };
+                    global::DeepL.ViewModels.Localization.TargetLanguageProvider targetLanguageProvider_912_0_2 = new global::DeepL.ViewModels.Localization.TargetLanguageProvider(func_912_0_1, Container_214_8.GetContainerInstanceInstancePreferencesHandling_41_0(), Container_214_8.GetContainerInstanceCulturesViewModel_630_0(), Container_214_8.GetContainerInstanceDispatcherSchedulerOwner_49_0(), Container_214_8.GetContainerInstanceCurrentTextsViewModel_40_0());
+                    concurrentStack_912_0.Push(targetLanguageProvider_912_0_2);
+                    global::DeepL.ViewModels.MiniDeepL.QuickTranslate.TargetLanguage.QuickTranslateTargetLanguageViewModel localReturnValue_912_0 = new global::DeepL.ViewModels.MiniDeepL.QuickTranslate.TargetLanguage.QuickTranslateTargetLanguageViewModel(Container_214_8.GetContainerInstanceCurrentTextsViewModel_40_0(), GetScopeInstanceQuickTranslateTrackerFactory_917_0(), GetScopeInstanceMiniDeepLLogger_910_0(), GetScopeInstanceMiniDeepLViewModel_914_0(), targetLanguageProvider_912_0_2, Container_214_8.GetContainerInstanceDispatcherSchedulerOwner_49_0()) { TargetLanguageSearchViewModel = new global::DeepL.ViewModels.Localization.TargetLanguageSearchViewModel() };
+                    concurrentStack_912_0.Push(localReturnValue_912_0);
+                    if (Disposed_214_2)
+                    {
+                        throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.MiniDeepL.QuickTranslate.TargetLanguage.QuickTranslateTargetLanguageViewModel\u0022 instance anymore.");
+                    }
+                    _disposal_214_5.Push(concurrentStack_912_0);
+                    Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                    try
+                    {
+                        Container_214_8.transientScopeDisposal_1_23.AddRange(list_912_0);
+                    }
+                    finally
+                    {
+                        Container_214_8.transientScopeDisposalLock_1_24.Release();
+                    }
+                    _scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63 = localReturnValue_912_0;
+                }
+                catch (global::System.Exception e_912_0)
+                {
+                    throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e_912_0, concurrentStack_912_0, list_912_0);
+                }
+                finally
+                {
+                    global::System.Threading.Interlocked.Decrement(ref resolutionCounter_214_6);
+                    global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_214_0, ref resolutionCounter_214_6, releaseDisposeAsync_214_7);
+                }
+            }
+            finally
+            {
+                _scopeInstanceLock_214_64?.Release();
+            }
+            _scopeInstanceLock_214_64 = null;
+            return _scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63;
+        }
+
+        private global::DeepL.ViewModels.MiniDeepL.QuickTranslate.Translation.QuickTranslateTranslationViewModel GetScopeInstanceQuickTranslateTranslationViewModel_835_1(global::DeepL.ViewModels.MiniDeepL.IMiniDeepLViewModel iMiniDeepLViewModel_835_0)
+        {
+            if (_scopeInstanceFieldQuickTranslateTranslationViewModel_214_65 is not null) return _scopeInstanceFieldQuickTranslateTranslationViewModel_214_65;
+            _scopeInstanceLock_214_66?.Wait();
+            try
+            {
+                if (_scopeInstanceFieldQuickTranslateTranslationViewModel_214_65 is not null) return _scopeInstanceFieldQuickTranslateTranslationViewModel_214_65;
+                global::System.Collections.Generic.List<object> list_835_1 = new global::System.Collections.Generic.List<object>();
+                global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_835_1 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
+                if (Disposed_214_2)
+                {
+                    throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.MiniDeepL.QuickTranslate.Translation.QuickTranslateTranslationViewModel\u0022 instance anymore.");
+                }
+                try
+                {
+                    global::System.Threading.Interlocked.Increment(ref resolutionCounter_214_6);
+                    global::DeepL.ViewModels.MiniDeepL.QuickTranslate.Translation.QuickTranslateTranslationViewModel localReturnValue_835_1 = new global::DeepL.ViewModels.MiniDeepL.QuickTranslate.Translation.QuickTranslateTranslationViewModel(Container_214_8.GetContainerInstanceDispatcherSchedulerOwner_49_0(), GetScopeInstanceQuickTranslateTargetLanguageViewModel_834_1(iMiniDeepLViewModel_835_0), iMiniDeepLViewModel_835_0, GetScopeInstanceMiniDeepLLogger_861_1(iMiniDeepLViewModel_835_0), GetScopeInstanceQuickTranslateTrackerFactory_862_1(iMiniDeepLViewModel_835_0), Container_214_8.GetContainerInstanceCurrentUser_44_0(), Container_214_8.GetContainerInstanceCurrentUserFeatures_64_0(), Container_214_8.GetContainerInstanceCurrentIdentity_76_0(), Container_214_8.GetContainerInstanceCurrentTextsViewModel_40_0(), Container_214_8.GetContainerInstanceAccountPreferencesHandling_233_0(), Container_214_8.GetContainerInstanceInteractiveTextClient_863_1(iMiniDeepLViewModel_835_0));
+                    concurrentStack_835_1.Push(localReturnValue_835_1);
+                    if (Disposed_214_2)
+                    {
+                        throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.MiniDeepL.QuickTranslate.Translation.QuickTranslateTranslationViewModel\u0022 instance anymore.");
+                    }
+                    _disposal_214_5.Push(concurrentStack_835_1);
+                    Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                    try
+                    {
+                        Container_214_8.transientScopeDisposal_1_23.AddRange(list_835_1);
+                    }
+                    finally
+                    {
+                        Container_214_8.transientScopeDisposalLock_1_24.Release();
+                    }
+                    _scopeInstanceFieldQuickTranslateTranslationViewModel_214_65 = localReturnValue_835_1;
+                }
+                catch (global::System.Exception e_835_1)
+                {
+                    throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e_835_1, concurrentStack_835_1, list_835_1);
+                }
+                finally
+                {
+                    global::System.Threading.Interlocked.Decrement(ref resolutionCounter_214_6);
+                    global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_214_0, ref resolutionCounter_214_6, releaseDisposeAsync_214_7);
+                }
+            }
+            finally
+            {
+                _scopeInstanceLock_214_66?.Release();
+            }
+            _scopeInstanceLock_214_66 = null;
+            return _scopeInstanceFieldQuickTranslateTranslationViewModel_214_65;
+        }
+
+        private global::DeepL.ViewModels.MiniDeepL.QuickTranslate.Translation.QuickTranslateTranslationViewModel GetScopeInstanceQuickTranslateTranslationViewModel_911_0()
+        {
+            if (_scopeInstanceFieldQuickTranslateTranslationViewModel_214_65 is not null) return _scopeInstanceFieldQuickTranslateTranslationViewModel_214_65;
+            _scopeInstanceLock_214_66?.Wait();
+            try
+            {
+                if (_scopeInstanceFieldQuickTranslateTranslationViewModel_214_65 is not null) return _scopeInstanceFieldQuickTranslateTranslationViewModel_214_65;
+                global::System.Collections.Generic.List<object> list_911_0 = new global::System.Collections.Generic.List<object>();
+                global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_911_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
+                if (Disposed_214_2)
+                {
+                    throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.MiniDeepL.QuickTranslate.Translation.QuickTranslateTranslationViewModel\u0022 instance anymore.");
+                }
+                try
+                {
+                    global::System.Threading.Interlocked.Increment(ref resolutionCounter_214_6);
+                    global::DeepL.ViewModels.MiniDeepL.QuickTranslate.Translation.QuickTranslateTranslationViewModel localReturnValue_911_0 = new global::DeepL.ViewModels.MiniDeepL.QuickTranslate.Translation.QuickTranslateTranslationViewModel(Container_214_8.GetContainerInstanceDispatcherSchedulerOwner_49_0(), GetScopeInstanceQuickTranslateTargetLanguageViewModel_912_0(), GetScopeInstanceMiniDeepLViewModel_914_0(), GetScopeInstanceMiniDeepLLogger_910_0(), GetScopeInstanceQuickTranslateTrackerFactory_917_0(), Container_214_8.GetContainerInstanceCurrentUser_44_0(), Container_214_8.GetContainerInstanceCurrentUserFeatures_64_0(), Container_214_8.GetContainerInstanceCurrentIdentity_76_0(), Container_214_8.GetContainerInstanceCurrentTextsViewModel_40_0(), Container_214_8.GetContainerInstanceAccountPreferencesHandling_233_0(), Container_214_8.GetContainerInstanceInteractiveTextClient_929_0());
+                    concurrentStack_911_0.Push(localReturnValue_911_0);
+                    if (Disposed_214_2)
+                    {
+                        throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.MiniDeepL.QuickTranslate.Translation.QuickTranslateTranslationViewModel\u0022 instance anymore.");
+                    }
+                    _disposal_214_5.Push(concurrentStack_911_0);
+                    Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                    try
+                    {
+                        Container_214_8.transientScopeDisposal_1_23.AddRange(list_911_0);
+                    }
+                    finally
+                    {
+                        Container_214_8.transientScopeDisposalLock_1_24.Release();
+                    }
+                    _scopeInstanceFieldQuickTranslateTranslationViewModel_214_65 = localReturnValue_911_0;
+                }
+                catch (global::System.Exception e_911_0)
+                {
+                    throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e_911_0, concurrentStack_911_0, list_911_0);
+                }
+                finally
+                {
+                    global::System.Threading.Interlocked.Decrement(ref resolutionCounter_214_6);
+                    global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_214_0, ref resolutionCounter_214_6, releaseDisposeAsync_214_7);
+                }
+            }
+            finally
+            {
+                _scopeInstanceLock_214_66?.Release();
+            }
+            _scopeInstanceLock_214_66 = null;
+            return _scopeInstanceFieldQuickTranslateTranslationViewModel_214_65;
+        }
+
+        internal global::DeepL.Views.Assistant.AssistantDisplay CreateTransientScopeAssistantDisplay_247_1(global::System.Collections.Generic.List<object> list_247_0)
+        {
+            global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_247_1 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
+            if (Disposed_214_2)
+            {
+                throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.Views.Assistant.AssistantDisplay\u0022 instance anymore.");
+            }
+            try
+            {
+                global::System.Threading.Interlocked.Increment(ref resolutionCounter_214_6);
+                    global::System.Func<global::DeepL.ViewModels.Assistant.Display.DisplayAssistantInfo, global::DeepL.ViewModels.Assistant.IAssistantViewModel> func_247_2 = (displayAssistantInfo_247_2) =>
+                    {
+                        global::System.Collections.Generic.List<object> list_247_2_1 = new global::System.Collections.Generic.List<object>();
+                        global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_247_2_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
+                        if (Disposed_214_2)
+                        {
+                            throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.Assistant.IAssistantViewModel\u0022 instance anymore.");
+                        }
+                        try
+                        {
+                            global::System.Threading.Interlocked.Increment(ref resolutionCounter_214_6);
+                            global::DeepL.ViewModels.Assistant.IAssistantViewModel localReturnValue_247_2_2 = GetScopeInstanceAssistantViewModel_436_1(displayAssistantInfo_247_2);
+                            if (Disposed_214_2)
+                            {
+                                throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.Assistant.IAssistantViewModel\u0022 instance anymore.");
+                            }
+                            _disposal_214_5.Push(concurrentStack_247_2_0);
+                            Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                            try
+                            {
+                                Container_214_8.transientScopeDisposal_1_23.AddRange(list_247_2_1);
+                            }
+                            finally
+                            {
+                                Container_214_8.transientScopeDisposalLock_1_24.Release();
+                            }
+                            return localReturnValue_247_2_2;
+                        }
+                        catch (global::System.Exception e_247_2_3)
+                        {
+                            throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e_247_2_3, concurrentStack_247_2_0, list_247_2_1);
+                        }
+                        finally
+                        {
+                            global::System.Threading.Interlocked.Decrement(ref resolutionCounter_214_6);
+                            global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_214_0, ref resolutionCounter_214_6, releaseDisposeAsync_214_7);
+                        }
+                    };
+                    global::System.Func<global::DeepL.ViewModels.Assistant.IAssistantViewModel, global::DeepL.Views.Assistant.AssistantView> func_247_3 = (iAssistantViewModel_247_3) =>
+                    {
+                        global::System.Collections.Generic.List<object> list_247_3_1 = new global::System.Collections.Generic.List<object>();
+                        global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_247_3_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
+                        if (Disposed_214_2)
+                        {
+                            throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.Views.Assistant.AssistantView\u0022 instance anymore.");
+                        }
+                        try
+                        {
+                            global::System.Threading.Interlocked.Increment(ref resolutionCounter_214_6);
+                            global::DeepL.Views.Assistant.AssistantView localReturnValue_247_3_2 = CreateAssistantView_391_3(iAssistantViewModel_247_3, concurrentStack_247_3_0, list_247_3_1);
+                            if (Disposed_214_2)
+                            {
+                                throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.Views.Assistant.AssistantView\u0022 instance anymore.");
+                            }
+                            _disposal_214_5.Push(concurrentStack_247_3_0);
+                            Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                            try
+                            {
+                                Container_214_8.transientScopeDisposal_1_23.AddRange(list_247_3_1);
+                            }
+                            finally
+                            {
+                                Container_214_8.transientScopeDisposalLock_1_24.Release();
+                            }
+                            return localReturnValue_247_3_2;
+                        }
+                        catch (global::System.Exception e_247_3_3)
+                        {
+                            throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e_247_3_3, concurrentStack_247_3_0, list_247_3_1);
+                        }
+                        finally
+                        {
+                            global::System.Threading.Interlocked.Decrement(ref resolutionCounter_214_6);
+                            global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_214_0, ref resolutionCounter_214_6, releaseDisposeAsync_214_7);
+                        }
+                    };
+                    global::DeepL.Views.Assistant.AssistantDisplay localReturnValue_247 = new global::DeepL.Views.Assistant.AssistantDisplay(func_247_2, func_247_3, Container_214_8.GetContainerInstancePointTransformer_141_0(), this);
+                if (Disposed_214_2)
+                {
+                    throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.Views.Assistant.AssistantDisplay\u0022 instance anymore.");
+                }
+                _disposal_214_5.Push(concurrentStack_247_1);
+                return localReturnValue_247;
+            }
+            catch (global::System.Exception e_247)
+            {
+                throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e_247, concurrentStack_247_1, null);
+            }
+            finally
+            {
+                global::System.Threading.Interlocked.Decrement(ref resolutionCounter_214_6);
+                global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_214_0, ref resolutionCounter_214_6, releaseDisposeAsync_214_7);
+            }
+        }
+
+        internal global::DeepL.Views.Preferences.PreferencesViewDisplay CreateTransientScopePreferencesViewDisplay_338_2(global::DeepL.ViewModels.Preferences.Display.ShowPreferencePage? showPreferencePage_338_0, global::System.Collections.Generic.List<object> list_338_0)
+        {
+            global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_338_1 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
+            if (Disposed_214_2)
+            {
+                throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.Views.Preferences.PreferencesViewDisplay\u0022 instance anymore.");
+            }
+            try
+            {
+                global::System.Threading.Interlocked.Increment(ref resolutionCounter_214_6);
+                    global::System.Func<global::DeepL.ViewModels.Preferences.Display.ShowPreferencePage?, global::DeepL.ViewModels.Preferences.IPreferencesViewModel> func_338_2 = (showPreferencePage_338_2) =>
+                    {
+                        global::System.Collections.Generic.List<object> list_338_2_1 = new global::System.Collections.Generic.List<object>();
+                        global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_338_2_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
+                        if (Disposed_214_2)
+                        {
+                            throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.Preferences.IPreferencesViewModel\u0022 instance anymore.");
+                        }
+                        try
+                        {
+                            global::System.Threading.Interlocked.Increment(ref resolutionCounter_214_6);
+                            global::DeepL.ViewModels.Preferences.IPreferencesViewModel localReturnValue_338_2_2 = CreateIPreferencesViewModel_475_3(showPreferencePage_338_2 ?? default, concurrentStack_338_2_0, list_338_2_1);
+                            if (Disposed_214_2)
+                            {
+                                throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.Preferences.IPreferencesViewModel\u0022 instance anymore.");
+                            }
+                            _disposal_214_5.Push(concurrentStack_338_2_0);
+                            Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                            try
+                            {
+                                Container_214_8.transientScopeDisposal_1_23.AddRange(list_338_2_1);
+                            }
+                            finally
+                            {
+                                Container_214_8.transientScopeDisposalLock_1_24.Release();
+                            }
+                            return localReturnValue_338_2_2;
+                        }
+                        catch (global::System.Exception e_338_2_3)
+                        {
+                            throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e_338_2_3, concurrentStack_338_2_0, list_338_2_1);
+                        }
+                        finally
+                        {
+                            global::System.Threading.Interlocked.Decrement(ref resolutionCounter_214_6);
+                            global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_214_0, ref resolutionCounter_214_6, releaseDisposeAsync_214_7);
+                        }
+                    };
+                    global::System.Func<global::DeepL.ViewModels.Preferences.IPreferencesViewModel, global::DeepL.Views.Preferences.PreferencesView> func_338_3 = (iPreferencesViewModel_338_3) =>
+                    {
+                        global::System.Collections.Generic.List<object> list_338_3_1 = new global::System.Collections.Generic.List<object>();
+                        global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_338_3_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
+                        if (Disposed_214_2)
+                        {
+                            throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.Views.Preferences.PreferencesView\u0022 instance anymore.");
+                        }
+                        try
+                        {
+                            global::System.Threading.Interlocked.Increment(ref resolutionCounter_214_6);
+                            global::DeepL.Views.Preferences.PreferencesView localReturnValue_338_3_2 = CreatePreferencesView_476_3(iPreferencesViewModel_338_3, concurrentStack_338_3_0, list_338_3_1);
+                            if (Disposed_214_2)
+                            {
+                                throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.Views.Preferences.PreferencesView\u0022 instance anymore.");
+                            }
+                            _disposal_214_5.Push(concurrentStack_338_3_0);
+                            Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                            try
+                            {
+                                Container_214_8.transientScopeDisposal_1_23.AddRange(list_338_3_1);
+                            }
+                            finally
+                            {
+                                Container_214_8.transientScopeDisposalLock_1_24.Release();
+                            }
+                            return localReturnValue_338_3_2;
+                        }
+                        catch (global::System.Exception e_338_3_3)
+                        {
+                            throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e_338_3_3, concurrentStack_338_3_0, list_338_3_1);
+                        }
+                        finally
+                        {
+                            global::System.Threading.Interlocked.Decrement(ref resolutionCounter_214_6);
+                            global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_214_0, ref resolutionCounter_214_6, releaseDisposeAsync_214_7);
+                        }
+                    };
+                    global::DeepL.Views.Preferences.PreferencesViewDisplay localReturnValue_338 = new global::DeepL.Views.Preferences.PreferencesViewDisplay(showPreferencePage_338_0, func_338_2, func_338_3, Container_214_8.GetContainerInstanceCurrentActiveWindow_121_0(), this);
+                if (Disposed_214_2)
+                {
+                    throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.Views.Preferences.PreferencesViewDisplay\u0022 instance anymore.");
+                }
+                _disposal_214_5.Push(concurrentStack_338_1);
+                return localReturnValue_338;
+            }
+            catch (global::System.Exception e_338)
+            {
+                throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e_338, concurrentStack_338_1, null);
+            }
+            finally
+            {
+                global::System.Threading.Interlocked.Decrement(ref resolutionCounter_214_6);
+                global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_214_0, ref resolutionCounter_214_6, releaseDisposeAsync_214_7);
+            }
+        }
+
+        internal global::DeepL.Views.OnboardingWizard.OnboardingWizardDisplayer CreateTransientScopeOnboardingWizardDisplayer_215_1(global::System.Collections.Generic.List<object> list_215_0)
+        {
+            global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_215_1 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
+            if (Disposed_214_2)
+            {
+                throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.Views.OnboardingWizard.OnboardingWizardDisplayer\u0022 instance anymore.");
+            }
+            try
+            {
+                global::System.Threading.Interlocked.Increment(ref resolutionCounter_214_6);
+                    global::System.Func<global::DeepL.Views.OnboardingWizard.Display.IOnboardingWizardPagesProvider> func_215_2 = () =>
+                    {
+                        global::System.Collections.Generic.List<object> list_215_2_1 = new global::System.Collections.Generic.List<object>();
+                        global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_215_2_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
+                        if (Disposed_214_2)
+                        {
+                            throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.Views.OnboardingWizard.Display.IOnboardingWizardPagesProvider\u0022 instance anymore.");
+                        }
+                        try
+                        {
+                            global::System.Threading.Interlocked.Increment(ref resolutionCounter_214_6);
+                            global::DeepL.Views.OnboardingWizard.Display.IOnboardingWizardPagesProvider localReturnValue_215_2_2 = CreateIOnboardingWizardPagesProvider_215_5(concurrentStack_215_2_0, list_215_2_1);
+                            if (Disposed_214_2)
+                            {
+                                throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.Views.OnboardingWizard.Display.IOnboardingWizardPagesProvider\u0022 instance anymore.");
+                            }
+                            _disposal_214_5.Push(concurrentStack_215_2_0);
+                            Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                            try
+                            {
+                                Container_214_8.transientScopeDisposal_1_23.AddRange(list_215_2_1);
+                            }
+                            finally
+                            {
+                                Container_214_8.transientScopeDisposalLock_1_24.Release();
+                            }
+                            return localReturnValue_215_2_2;
+                        }
+                        catch (global::System.Exception e_215_2_3)
+                        {
+                            throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e_215_2_3, concurrentStack_215_2_0, list_215_2_1);
+                        }
+                        finally
+                        {
+                            global::System.Threading.Interlocked.Decrement(ref resolutionCounter_214_6);
+                            global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_214_0, ref resolutionCounter_214_6, releaseDisposeAsync_214_7);
+                        }
+                    };
+                    global::System.Func<global::System.Collections.Generic.IEnumerable<global::DeepL.ViewModels.OnboardingWizard.Display.IOnboardingWizardPageViewModel>, global::DeepL.ViewModels.OnboardingWizard.Display.IOnboardingWizardViewModel> func_215_3 = (iEnumerable_215_3) =>
+                    {
+                        global::System.Collections.Generic.List<object> list_215_3_1 = new global::System.Collections.Generic.List<object>();
+                        global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_215_3_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
+                        if (Disposed_214_2)
+                        {
+                            throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.OnboardingWizard.Display.IOnboardingWizardViewModel\u0022 instance anymore.");
+                        }
+                        try
+                        {
+                            global::System.Threading.Interlocked.Increment(ref resolutionCounter_214_6);
+                            global::DeepL.ViewModels.OnboardingWizard.Display.IOnboardingWizardViewModel localReturnValue_215_3_2 = GetScopeInstanceOnboardingWizardViewModel_421_1(iEnumerable_215_3);
+                            if (Disposed_214_2)
+                            {
+                                throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.ViewModels.OnboardingWizard.Display.IOnboardingWizardViewModel\u0022 instance anymore.");
+                            }
+                            _disposal_214_5.Push(concurrentStack_215_3_0);
+                            Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                            try
+                            {
+                                Container_214_8.transientScopeDisposal_1_23.AddRange(list_215_3_1);
+                            }
+                            finally
+                            {
+                                Container_214_8.transientScopeDisposalLock_1_24.Release();
+                            }
+                            return localReturnValue_215_3_2;
+                        }
+                        catch (global::System.Exception e_215_3_3)
+                        {
+                            throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e_215_3_3, concurrentStack_215_3_0, list_215_3_1);
+                        }
+                        finally
+                        {
+                            global::System.Threading.Interlocked.Decrement(ref resolutionCounter_214_6);
+                            global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_214_0, ref resolutionCounter_214_6, releaseDisposeAsync_214_7);
+                        }
+                    };
+                    global::System.Func<global::DeepL.ViewModels.OnboardingWizard.Display.IOnboardingWizardViewModel, global::DeepL.Views.OnboardingWizard.OnboardingWizardWindow> func_215_4 = (iOnboardingWizardViewModel_215_4) =>
+                    {
+                        global::System.Collections.Generic.List<object> list_215_4_1 = new global::System.Collections.Generic.List<object>();
+                        global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_215_4_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
+                        if (Disposed_214_2)
+                        {
+                            throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.Views.OnboardingWizard.OnboardingWizardWindow\u0022 instance anymore.");
+                        }
+                        try
+                        {
+                            global::System.Threading.Interlocked.Increment(ref resolutionCounter_214_6);
+                            global::DeepL.Views.OnboardingWizard.OnboardingWizardWindow localReturnValue_215_4_2 = new global::DeepL.Views.OnboardingWizard.OnboardingWizardWindow(CreateIOnboardingWizardPagesProvider_215_5(concurrentStack_215_4_0, list_215_4_1), iOnboardingWizardViewModel_215_4, Container_214_8.GetContainerInstanceDispatcherSchedulerOwner_49_0());
+                            if (Disposed_214_2)
+                            {
+                                throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.Views.OnboardingWizard.OnboardingWizardWindow\u0022 instance anymore.");
+                            }
+                            _disposal_214_5.Push(concurrentStack_215_4_0);
+                            Container_214_8.transientScopeDisposalLock_1_24.Wait();
+                            try
+                            {
+                                Container_214_8.transientScopeDisposal_1_23.AddRange(list_215_4_1);
+                            }
+                            finally
+                            {
+                                Container_214_8.transientScopeDisposalLock_1_24.Release();
+                            }
+                            return localReturnValue_215_4_2;
+                        }
+                        catch (global::System.Exception e_215_4_3)
+                        {
+                            throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e_215_4_3, concurrentStack_215_4_0, list_215_4_1);
+                        }
+                        finally
+                        {
+                            global::System.Threading.Interlocked.Decrement(ref resolutionCounter_214_6);
+                            global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_214_0, ref resolutionCounter_214_6, releaseDisposeAsync_214_7);
+                        }
+                    };
+                    global::DeepL.Views.OnboardingWizard.OnboardingWizardDisplayer localReturnValue_215 = new global::DeepL.Views.OnboardingWizard.OnboardingWizardDisplayer(func_215_2, func_215_3, func_215_4, this);
+                if (Disposed_214_2)
+                {
+                    throw new global::System.ObjectDisposedException("DeepL.DI.Container.DIE_DefaultTransientScope", "[DIE] This scope \u0022DeepL.DI.Container.DIE_DefaultTransientScope\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.Views.OnboardingWizard.OnboardingWizardDisplayer\u0022 instance anymore.");
+                }
+                _disposal_214_5.Push(concurrentStack_215_1);
+                return localReturnValue_215;
+            }
+            catch (global::System.Exception e_215)
+            {
+                throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e_215, concurrentStack_215_1, null);
+            }
+            finally
+            {
+                global::System.Threading.Interlocked.Decrement(ref resolutionCounter_214_6);
+                global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_214_0, ref resolutionCounter_214_6, releaseDisposeAsync_214_7);
+            }
+        }
+
+        // The wizard's pages (login, block usage, translate shortcut) with their scope view models, in the sorter's order.
+        private global::DeepL.Views.OnboardingWizard.Display.IOnboardingWizardPagesProvider CreateIOnboardingWizardPagesProvider_215_5(global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_215_5, global::System.Collections.Generic.List<object> list_215_6)
+        {
+            global::DeepL.Views.OnboardingWizard.Display.IOnboardingWizardPage[] onboardingWizardPages_215_7 =
+            [
+                CreateOnboardingWizardLoginPageControl_644_3(GetScopeInstanceOnboardingLoginPageViewModel_599_0(), concurrentStack_215_5, list_215_6),
+                CreateBlockUsageOnboardingWizardPageControl_645_3(GetScopeInstanceBlockUsageWizardPageViewModel_601_0(), concurrentStack_215_5, list_215_6),
+                GetScopeInstanceOnboardingWizardTranslateShortcutPageControl_671_1(GetScopeInstanceOnboardingTranslateShortcutPageViewModel_603_0()),
+            ];
+            return new global::DeepL.Views.OnboardingWizard.OnboardingWizardPagesProvider(onboardingWizardPages_215_7, new global::DeepL.ViewModels.OnboardingWizard.Display.OnboardingWizardPageSorter());
+        }
     }
 }
 #nullable restore
