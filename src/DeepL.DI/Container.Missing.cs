@@ -1928,6 +1928,62 @@ partial class Container
         return localReturnValue_390;
     }
 
+    private global::DeepL.Views.MainWindow.MainWindow GetContainerInstanceMainWindow_287_0()
+    {
+        if (_containerInstanceFieldMainWindow_1_310 is not null) return _containerInstanceFieldMainWindow_1_310;
+        _containerInstanceLock_1_311?.Wait();
+        try
+        {
+            if (_containerInstanceFieldMainWindow_1_310 is not null) return _containerInstanceFieldMainWindow_1_310;
+            global::System.Collections.Generic.List<object> list_287_0 = new global::System.Collections.Generic.List<object>();
+            global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_287_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
+            if (Disposed_1_2)
+            {
+                throw new global::System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \u0022global::DeepL.DI.Container\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.Views.MainWindow.MainWindow\u0022 instance anymore.");
+            }
+            try
+            {
+                global::System.Threading.Interlocked.Increment(ref resolutionCounter_1_21);
+                global::DeepL.Views.Notifications.NotificationPresenter notificationPresenter_287_1 = new global::DeepL.Views.Notifications.NotificationPresenter(GetContainerInstanceDispatcherSchedulerOwner_49_0(), GetContainerInstanceNotificationsViewModel_445_0(), GetContainerInstanceCurrentTextsViewModel_40_0());
+                global::DeepL.ViewModels.MainWindow.MainWindowHiddenMenuViewModel mainWindowHiddenMenuViewModel_287_2 = new global::DeepL.ViewModels.MainWindow.MainWindowHiddenMenuViewModel(GetContainerInstanceDisplayHiddenMenu_486_0(), new global::DeepL.ViewModels.HiddenMenu.Display.HiddenMenuAvailable(GetContainerInstanceAppSpecificPaths_87_0()), GetContainerInstanceDispatcherSchedulerOwner_49_0());
+                global::System.Windows.Controls.ContentControl imageTranslationView_287_3 = new global::System.Windows.Controls.ContentControl { Content = GetContainerInstanceImageTranslationControlContext_450_0() };
+                global::System.Windows.UIElement historyView_287_4 = (global::System.Windows.UIElement)CreateITranslationHistoryItemViewModelPositionProvider_178_2(concurrentStack_287_0, list_287_0);
+                global::DeepL.Views.MainWindow.MainWindow localReturnValue_287_0 = new global::DeepL.Views.MainWindow.MainWindow(GetContainerInstanceMainWindowViewModel_288_0(), GetContainerInstanceMainWindowStateViewModel_124_0(), GetContainerInstanceMainWindowTitleViewModel_442_0(), GetContainerInstanceManageMainWindow_51_0(), mainWindowHiddenMenuViewModel_287_2, GetContainerInstanceCloseApplicationBehaviour_402_0(), GetContainerInstanceAccountBarViewModel_444_0(), GetContainerInstanceBurgerMenuContext_446_0(), GetContainerInstanceUserBadgeMenuContext_495_0(), notificationPresenter_287_1, GetContainerInstanceDispatcherSchedulerOwner_49_0(), GetContainerInstanceWebView_393_0(), imageTranslationView_287_3, GetContainerInstanceDocTransWebView_395_0(), GetContainerInstanceWriteWebView_394_0(), historyView_287_4);
+                concurrentStack_287_0.Push(localReturnValue_287_0);
+                if (Disposed_1_2)
+                {
+                    throw new global::System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \u0022global::DeepL.DI.Container\u0022 is already disposed, so it can\u0027t create a \u0022global::DeepL.Views.MainWindow.MainWindow\u0022 instance anymore.");
+                }
+                _disposal_1_5.Push(concurrentStack_287_0);
+                transientScopeDisposalLock_1_24.Wait();
+                try
+                {
+                    transientScopeDisposal_1_23.AddRange(list_287_0);
+                }
+                finally
+                {
+                    transientScopeDisposalLock_1_24.Release();
+                }
+                _containerInstanceFieldMainWindow_1_310 = localReturnValue_287_0;
+            }
+            catch (global::System.Exception e_287_0)
+            {
+                throw global::MrMeeseeks.DIE.DisposeUtility_0_0.DisposeExceptionHandlingSyncOnly_0_19(this, e_287_0, concurrentStack_287_0, list_287_0);
+            }
+            finally
+            {
+                global::System.Threading.Interlocked.Decrement(ref resolutionCounter_1_21);
+                global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
+            }
+        }
+        finally
+        {
+            _containerInstanceLock_1_311?.Release();
+        }
+        _containerInstanceLock_1_311 = null;
+        return _containerInstanceFieldMainWindow_1_310;
+    }
+
     private sealed partial class DIE_DefaultTransientScope
     {
         private global::DeepL.ViewModels.MiniDeepL.QuickTranslate.Nudge.QuickTranslateNudgeViewModel GetScopeInstanceQuickTranslateNudgeViewModel_933_0()

@@ -23,6 +23,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
     private readonly global::System.Collections.Generic.List<object> transientScopeDisposal_1_23 = new();
     private readonly global::System.Threading.SemaphoreSlim transientScopeDisposalLock_1_24 = new(1);
     private global::System.Threading.SemaphoreSlim? _scopeInstanceLock_1_631 = new(1);
+    private global::System.Threading.SemaphoreSlim? _containerInstanceLock_1_311 = new(1);
     private global::System.Threading.SemaphoreSlim? _containerInstanceLock_1_29 = new(1);
     private global::System.Threading.SemaphoreSlim? _containerInstanceLock_1_31 = new(1);
     private global::System.Threading.SemaphoreSlim? _containerInstanceLock_1_91 = new(1);

@@ -388,12 +388,11 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, D
                 });
                 var localCurrentCultureInfo = GetContainerInstanceCurrentCultureInfo_39_0();
                 DeepL.Rpc.Oidc.Browser.AuthorizationUrlBuilder localAuthorizationUrlBuilder639_2 = new DeepL.Rpc.Oidc.Browser.AuthorizationUrlBuilder(localCurrentCultureInfo);
-                DeepL.Rpc.Oidc.Browser.ExternalBrowserStrategy localCreateExternalBrowserStrategy406_1 = new DeepL.Rpc.Oidc.Browser.ExternalBrowserStrategy(oidcClient406_0, localOidcSchemeCallDelegation, localServerInformation, localDeveloperOptions, localLogger, localProcessHelper636_2);
+                DeepL.Rpc.Oidc.Browser.ExternalBrowserStrategy localCreateExternalBrowserStrategy406_1 = new DeepL.Rpc.Oidc.Browser.ExternalBrowserStrategy(oidcClient406_0, localOidcSchemeCallDelegation, localServerInformation, localDeveloperOptions, localLogger, localProcessHelper636_2)
                 {
-                    DeepL.Rpc.Oidc.Browser.ExternalBrowserStrategy localExternalBrowserStrategy406_2 = localCreateExternalBrowserStrategy406_1;
-                    localExternalBrowserStrategy406_2.HttpClientBuilder = lazyLocalFunctionLazyFuncIHttpClientBuilder;
-                    localExternalBrowserStrategy406_2.AuthorizationUrlBuilder = localAuthorizationUrlBuilder639_2;
-                }
+                    HttpClientBuilder = lazyLocalFunctionLazyFuncIHttpClientBuilder,
+                    AuthorizationUrlBuilder = localAuthorizationUrlBuilder639_2
+                };
                 if (Disposed_1_2)
                 {
                     throw new System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.Rpc.Oidc.Browser.ExternalBrowserStrategy\" instance anymore.");

@@ -46,10 +46,10 @@ internal sealed partial class Container
                 {
                     CurrentUserFeatures = currentUserFeatures,
                     EventPublisher = eventAggregator,
-                    DisplayMainWindow = manageMainWindow
+                    DisplayMainWindow = manageMainWindow,
+                    CurrentTextsViewModel = currentTextsViewModel,
+                    FeaturesModalPageConfigurationConfiguration = pageConfigurationHandling
                 };
-                ((AbstractFeaturesModalPageViewModel)transientResult_430_0).CurrentTextsViewModel = currentTextsViewModel;
-                ((AbstractFeaturesModalPageViewModel)transientResult_430_0).FeaturesModalPageConfigurationConfiguration = pageConfigurationHandling;
                 local_transientScopeDisposalStack_1_0.Push(transientResult_430_0);
                 if (Disposed_1_2)
                     throw new global::System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.ViewModels.FeaturesModal.WritePageViewModel\" instance anymore.");
@@ -108,10 +108,10 @@ internal sealed partial class Container
                 var transientResult_431_0 = new DictionaryAndAlternativesPageViewModel
                 {
                     EventPublisher = eventAggregator,
-                    CurrentUserFeatures = currentUserFeatures
+                    CurrentUserFeatures = currentUserFeatures,
+                    CurrentTextsViewModel = currentTextsViewModel,
+                    FeaturesModalPageConfigurationConfiguration = pageConfigurationHandling
                 };
-                ((AbstractFeaturesModalPageViewModel)transientResult_431_0).CurrentTextsViewModel = currentTextsViewModel;
-                ((AbstractFeaturesModalPageViewModel)transientResult_431_0).FeaturesModalPageConfigurationConfiguration = pageConfigurationHandling;
                 if (Disposed_1_2)
                     throw new global::System.ObjectDisposedException("global::DeepL.DI.Container", "[DIE] This scope \"global::DeepL.DI.Container\" is already disposed, so it can't create a \"global::DeepL.ViewModels.FeaturesModal.DictionaryAndAlternativesPageViewModel\" instance anymore.");
                 _disposal_1_5.Push(local_transientScopeDisposalStack_1_0);
