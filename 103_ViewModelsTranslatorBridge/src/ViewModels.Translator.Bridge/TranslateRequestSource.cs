@@ -11,4 +11,8 @@ public enum TranslateRequestSource
 	Write,
 	BrowserExtension,
 	FromAssistantNonSpecialized,
+
+	// revision skew: the names the shortcut observer and the image text extractor use
+	ShortcutMainWindow = Shortcut,
+	Ocr = ImageTranslation
 }

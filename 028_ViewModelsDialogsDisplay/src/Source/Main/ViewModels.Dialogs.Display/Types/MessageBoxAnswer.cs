@@ -7,5 +7,6 @@ public enum MessageBoxAnswer
     Cancel,
     Yes,
     No,
+    Secondary, // revision skew: TranslationHistoryViewModel
     Accepted = Yes, // revision skew: PreferencesViewModel
 }
