@@ -430,7 +430,7 @@ namespace DeepL.DI
         }
 
         private global::DeepL.Views.Preferences.PreferencesViewDisplay CreatePreferencesViewDisplay_281_3(
-                global::DeepL.ViewModels.Preferences.Display.ShowPreferencePage @showPreferencePage_281_0,
+                global::DeepL.ViewModels.Preferences.Display.ShowPreferencePage? @showPreferencePage_281_0,
                 global::System.Collections.Concurrent.ConcurrentStack<object> @concurrentStack_281_1,
                 global::System.Collections.Generic.List<object> @list_281_2)
         {

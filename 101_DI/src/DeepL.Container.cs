@@ -110,7 +110,6 @@ using DeepL.Views.OnboardingWizard;
 using DeepL.Views.Oidc;
 using DeepL.Views.Ocr;
 using DeepL.Views.Preferences;
-using DeepL.Views.Resources;
 using DeepL.Views.SleepMode;
 using DeepL.Views.Statistics;
 using DeepL.Views.Translator;

@@ -195,7 +195,7 @@ internal sealed partial class Container
                     var reservedShortcuts = Container_214_8.GetContainerInstanceReservedShortcuts_142_0();
                     var currentUserFeatures = Container_214_8.GetContainerInstanceCurrentUserFeatures_64_0();
                     var schedulerOwner = Container_214_8.GetContainerInstanceDispatcherSchedulerOwner_49_0();
-                    var viewModel = new TranslateShortcutPreferenceViewModel(currentTexts, eventAggregator, shortcutStatusChanger, shortcutTextsProvider, displayPreferencesView, shortcutPreferencesHandling, reservedShortcuts, currentUserFeatures, schedulerOwner);
+                    var viewModel = new TranslateShortcutPreferenceViewModel(currentTexts, eventAggregator, shortcutStatusChanger, shortcutPreferencesHandling, shortcutTextsProvider, currentUserFeatures, displayPreferencesView, reservedShortcuts, schedulerOwner);
                     disposables.Push(viewModel);
                     if (Disposed_214_2)
                         throw new ObjectDisposedException(ScopeName, disposedMessage);

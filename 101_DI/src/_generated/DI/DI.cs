@@ -9,7 +9,7 @@ using System.Threading;
 
 namespace DeepL.DI
 {
-    internal sealed partial class Container : IDisposableRange_0_9, ITransientScope_1_27, IAsyncDisposable, IDisposable
+    internal sealed partial class Container : IDisposableRange_0_9, Container.ITransientScope_1_27, IAsyncDisposable, IDisposable
     {
         private sealed partial class DIE_DefaultTransientScope : IDisposableRange_0_9, ITransientScope_1_27, IAsyncDisposable, IDisposable
         {

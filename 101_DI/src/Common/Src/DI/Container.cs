@@ -348,7 +348,7 @@ namespace DeepL.DI
                 {
                     _ = System.Threading.Interlocked.Increment(ref resolutionCounter_1_21);
                     var localVar308 = GetContainerInstanceDispatcherSchedulerOwner_49_0();
-                    Func<DeepL.ViewModels.Preferences.Display.ShowPreferencePage, DeepL.Views.Preferences.PreferencesViewDisplay> localVar307 = (DeepL.ViewModels.Preferences.Display.ShowPreferencePage showPreferencePage_238_0) =>
+                    Func<DeepL.ViewModels.Preferences.Display.ShowPreferencePage?, DeepL.Views.Preferences.PreferencesViewDisplay> localVar307 = (DeepL.ViewModels.Preferences.Display.ShowPreferencePage? showPreferencePage_238_0) =>
                     {
                         System.Collections.Generic.List<object> listOfTransientDisposables_238_6 = new System.Collections.Generic.List<object>();
                         System.Collections.Concurrent.ConcurrentStack<object> disposalScope_238_10 = new System.Collections.Concurrent.ConcurrentStack<object>();

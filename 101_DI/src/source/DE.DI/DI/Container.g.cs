@@ -36,7 +36,6 @@ namespace DeepL.DI
   using global::DeepL.Models.Oidc;
   using global::DeepL.Models.Routing;
   using global::DeepL.Rpc.Statistics;
-  using global::DeepL.Utilities.Themes;
   using global::DeepL.ViewModels.Oidc;
   using global::DeepL.Views.SleepMode;
   using global::DeepL.ViewModels.SleepMode;
