@@ -14,6 +14,11 @@ public abstract class DatabaseRepository<TDto, TModel> : IDatabaseRepository<TMo
         this.databaseFile = databaseFile;
     }
 
+    // Handed in by the container after construction.
+    public DeepL.Utilities.Logging.ILogger? Logger { get; set; }
+
+    public DeepL.Utilities.FileSystem.IFileSystem? FileSystem { get; set; }
+
     protected abstract TDto ToDto(TModel model);
 
     protected abstract TModel ToModel(TDto dto);

@@ -515,18 +515,18 @@ namespace DeepL.DI
                 new global::DeepL.ViewModels.Oidc.OidcViewModelStatisticSender((global::DeepL.Utilities.Events.IEventPublisher)GetContainerInstanceEventAggregator_61_0());
         global::DeepL.ViewModels.Oidc.OidcViewModel localInstance290 = 
                 new global::DeepL.ViewModels.Oidc.OidcViewModel(hiddenMenuAvailable: (global::DeepL.ViewModels.HiddenMenu.Display.IHiddenMenuAvailable)hiddenMenuAvailable,
-                    developerOptions: (global::DeepL.Models.OptionsHandling.IReadDeveloperOptions)developerOptions,
-                    busyIndicator: (global::DeepL.ViewModels.Oidc.IOidcBusyIndicator)busyIndicator,
+                    readDeveloperOptions: (global::DeepL.Models.OptionsHandling.IReadDeveloperOptions)developerOptions,
+                    oidcBusyIndicator: (global::DeepL.ViewModels.Oidc.IOidcBusyIndicator)busyIndicator,
                     identityManager: (global::DeepL.Models.Oidc.Api.IIdentityManager)identityManager,
                     displayProgressDialog: (global::DeepL.ViewModels.Dialogs.Display.IDisplayProgressDialog)displayProgressDialog,
                     logger: (global::DeepL.Utilities.Logging.ILogger)logger,
                     displayMessageBox: (global::DeepL.ViewModels.Dialogs.Display.IDisplayMessageBox)displayMessageBox,
                     messageBoxButtonInfoFactory: messageBoxButtonInfoFactory,
-                    currentTexts: (global::MrMeeseeks.ResXToViewModelGenerator.ICurrentTextsViewModel)currentTexts,
+                    currentTextsViewModel: (global::MrMeeseeks.ResXToViewModelGenerator.ICurrentTextsViewModel)currentTexts,
                     appConfigurationRegistry: (global::DeepL.Models.Configuration.IAppConfigurationRegistry)appConfigurationRegistry,
                     appConfiguration: (global::DeepL.Models.Configuration.IAppConfiguration)appConfiguration,
                     displayMainWindow: (global::DeepL.ViewModels.MainWindow.Display.IDisplayMainWindow)manageMainWindow,
-                    oidcViewModelStatisticSender: oidcViewModelStatisticSender)
+                    statisticSender: oidcViewModelStatisticSender)
                 {}
                 ;
             if(Disposed_1_2) 
