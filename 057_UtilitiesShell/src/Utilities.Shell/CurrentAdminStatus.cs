@@ -64,6 +64,7 @@ public enum AdminStatus
     Unknown = 0,
     IsAdmin = 1,
     IsNotAdmin = 2,
-    Admin = IsAdmin, // revision skew: Installer, SpeechPlayer
-    NotAdmin = IsNotAdmin // revision skew: SpeechPlayer
+    Admin = IsAdmin, // revision skew: Installer, SpeechPlayer, EnvironmentInfoViewModel
+    NotAdmin = IsNotAdmin, // revision skew: SpeechPlayer
+    Yes = IsAdmin // revision skew: MainWindowTitleViewModel
 }

@@ -152,10 +152,10 @@ internal sealed class TranslatorShortcutObserver : AbstractShortcutObserver, ICo
                         .Where(active => active)
                         .Where(_ => instancePreferencesHandling.UseMiniDeepLOnShortcut && isTextTooLongForProUsersForQuickTranslate)
                         .Take(1)
-                        .Subscribe(notificationAction ??= _ =>
+                        .Subscribe(notificationAction ??= new Action<bool>(_ =>
                         {
                             eventPublisher.Publish(new Notification(currentTextsViewModel.CurrentTexts.quickTranslate_textTooLong));
-                        });
+                        }));
 
                     await translationRequestHandler.HandleRequestAsync(textTransformationRequest, TranslateRequestSource.ShortcutMainWindow);
                 }
