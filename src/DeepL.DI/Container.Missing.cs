@@ -1710,7 +1710,7 @@ partial class Container
                 global::MrMeeseeks.DIE.DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
             }
         };
-        global::DeepL.Views.HiddenMenu.HiddenMenuWindow localReturnValue_618 = new global::DeepL.Views.HiddenMenu.HiddenMenuWindow(iHiddenMenuViewModel_618_0, new global::DeepL.Utilities.Process.ProcessHelper(GetContainerInstanceFileSystem_106_0(), GetContainerInstanceLogger_34_0()), GetContainerInstanceDispatcherSchedulerOwner_49_0(), GetContainerInstanceNotificationsViewModel_445_0(), new global::DeepL.Views.HiddenMenu.HiddenMenuExperimentView(new global::DeepL.Views.Ui.Themes.AppSpecificResourcesProvider() { AppResourcesProvider = GetContainerInstanceApp_26_0() }), func_618_1);
+        global::DeepL.Views.HiddenMenu.HiddenMenuWindow localReturnValue_618 = new global::DeepL.Views.HiddenMenu.HiddenMenuWindow(iHiddenMenuViewModel_618_0, new global::DeepL.Utilities.Process.ProcessHelper(GetContainerInstanceFileSystem_106_0(), GetContainerInstanceLogger_34_0()), GetContainerInstanceDispatcherSchedulerOwner_49_0(), new global::DeepL.Views.Notifications.NotificationPresenter(GetContainerInstanceDispatcherSchedulerOwner_49_0(), GetContainerInstanceNotificationsViewModel_445_0(), GetContainerInstanceCurrentTextsViewModel_40_0()), new global::DeepL.Views.HiddenMenu.HiddenMenuExperimentView(new global::DeepL.Views.Ui.Themes.AppSpecificResourcesProvider() { AppResourcesProvider = GetContainerInstanceApp_26_0() }), func_618_1);
         concurrentStack_618_a.Push(localReturnValue_618);
         return localReturnValue_618;
     }
@@ -2736,9 +2736,12 @@ partial class Container
         {
             global::DeepL.Views.OnboardingWizard.Display.IOnboardingWizardPage[] onboardingWizardPages_215_7 =
             [
-                CreateOnboardingWizardLoginPageControl_644_3(GetScopeInstanceOnboardingLoginPageViewModel_599_0(), concurrentStack_215_5, list_215_6),
-                CreateBlockUsageOnboardingWizardPageControl_645_3(GetScopeInstanceBlockUsageWizardPageViewModel_601_0(), concurrentStack_215_5, list_215_6),
-                GetScopeInstanceOnboardingWizardTranslateShortcutPageControl_671_1(GetScopeInstanceOnboardingTranslateShortcutPageViewModel_603_0()),
+                new global::DeepL.Views.OnboardingWizard.Login.OnboardingWizardLoginPage(GetScopeInstanceOnboardingLoginPageViewModel_599_0(),
+                    viewModel => CreateOnboardingWizardLoginPageControl_644_3(viewModel, concurrentStack_215_5, list_215_6)),
+                new global::DeepL.Views.B2B.BlockUsage.BlockUsagePage(GetScopeInstanceBlockUsageWizardPageViewModel_601_0(),
+                    viewModel => CreateBlockUsageOnboardingWizardPageControl_645_3(viewModel, concurrentStack_215_5, list_215_6)),
+                new global::DeepL.Views.OnboardingWizard.TranslateShortcut.OnboardingWizardTranslateShortcutPage(GetScopeInstanceOnboardingTranslateShortcutPageViewModel_603_0(),
+                    viewModel => GetScopeInstanceOnboardingWizardTranslateShortcutPageControl_671_1(viewModel)),
             ];
             return new global::DeepL.Views.OnboardingWizard.OnboardingWizardPagesProvider(onboardingWizardPages_215_7, new global::DeepL.ViewModels.OnboardingWizard.Display.OnboardingWizardPageSorter());
         }

@@ -3,12 +3,13 @@ using DeepL.Utilities.DI;
 using DeepL.Utilities.Environment;
 using DeepL.Utilities.FileSystem;
 using DeepL.Utilities.Logging;
+using DeepL.Utilities.UiTest;
 
 namespace DeepL.ViewModels.App;
 
 // Data lives in %APPDATA%\DeepL_SE (roaming) and %LOCALAPPDATA%\DeepL_SE (local: browser cache);
 // the hidden menu's files in its HiddenMenu sub folder. The data directories are created on start.
-internal sealed class AppSpecificPaths : IAppSpecificPaths, IAppSpecificPathsViewModel, IContainerInstance
+internal sealed class AppSpecificPaths : IAppSpecificPaths, IAppSpecificPathsViewModel, IUiTestDataDirectoryProvider, IContainerInstance
 {
     private const string deepLDirectoryName = "DeepL_SE";
 
@@ -30,6 +31,7 @@ internal sealed class AppSpecificPaths : IAppSpecificPaths, IAppSpecificPathsVie
     public string StatsigStorageDirectory { get; }
     public string LocalOidcDiscoveryFile { get; }
     public string LocalOidcDiscoveryTestFile { get; }
+    public string UiTestDataDirectory { get; }
 
     public AppSpecificPaths(IRunMode runMode, IFileSystem fileSystem, ILogFileProvider logFileProvider, ILogger logger)
     {
@@ -55,6 +57,8 @@ internal sealed class AppSpecificPaths : IAppSpecificPaths, IAppSpecificPathsVie
         FeatureUsageHistoryDatabaseFile = Path.Combine(DeepLAppDataDirectory, "feature-usage-history.db");
         TranslationHistoryConsentFile = Path.Combine(DeepLAppDataDirectory, "translation-history-consent.db");
         StatsigStorageDirectory = Path.Combine(DeepLAppDataDirectory, "statsig");
+        // The UI-test run's data (its statistics file): the folder name is a guess.
+        UiTestDataDirectory = Path.Combine(DeepLLocalAppDataDirectory, "UiTest");
 
         foreach (var directory in new[] { DeepLAppDataDirectory, DeepLLocalAppDataDirectory })
         {

@@ -118,19 +118,14 @@ internal sealed partial class Container
             global::DeepL.ViewModels.OptionsHandling.ReadDeveloperOptionsProxy readDeveloperOptionsProxy_774_3_18_12 = this.Container_214_8.GetContainerInstanceReadDeveloperOptionsProxy_350_0();
             global::DeepL.Models.Proxy.InstanceProxyHandling instanceProxyHandling_774_3_19_13 = this.Container_214_8.GetContainerInstanceInstanceProxyHandling_192_0();
             global::DeepL.ViewModels.Proxy.InstanceProxyHandlingViewModel instanceProxyHandlingViewModel_774_3_19_13 = new global::DeepL.ViewModels.Proxy.InstanceProxyHandlingViewModel(instanceProxyHandling_774_3_19_13);
-            global::DeepL.Views.Oidc.Browser.OidcRedirectDetector oidcRedirectDetector_774_3 = new global::DeepL.Views.Oidc.Browser.OidcRedirectDetector(string_774_0, dispatcherSchedulerOwner_774_3_8_4);
-            oidcRedirectDetector_774_3.AbExperiments = abExperimentsViewModel_774_3_9_5;
-            oidcRedirectDetector_774_3.Logger = logger_774_3_16_10;
-            oidcRedirectDetector_774_3.ServerInformationViewModel = serverInformation_774_3_17_11;
-            oidcRedirectDetector_774_3.ReadDeveloperOptionsProxy = readDeveloperOptionsProxy_774_3_18_12;
-            oidcRedirectDetector_774_3.InstanceProxyHandlingViewModel = instanceProxyHandlingViewModel_774_3_19_13;
+            global::DeepL.Views.Oidc.Browser.OidcRedirectDetector oidcRedirectDetector_774_3 = new global::DeepL.Views.Oidc.Browser.OidcRedirectDetector(string_774_0, dispatcherSchedulerOwner_774_3_8_4) { AbExperiments = abExperimentsViewModel_774_3_9_5, Logger = logger_774_3_16_10, ServerInformationViewModel = serverInformation_774_3_17_11, ReadDeveloperOptionsProxy = readDeveloperOptionsProxy_774_3_18_12, InstanceProxyHandlingViewModel = instanceProxyHandlingViewModel_774_3_19_13 };
             return oidcRedirectDetector_774_3;
         }
 
 
         private DeepL.Views.Browser.DeepLKeyboardHandler CreateDeepLKeyboardHandler_775_3(DeepL.ViewModels.Browser.IDeepLBrowser iDeepLBrowser_775_0, global::System.Collections.Concurrent.ConcurrentStack<object> concurrentStack_775_1, global::System.Collections.Generic.List<object> list_775_2)
         {
-            global::DeepL.Models.App.AppSpecificPaths appSpecificPaths_775_3_6_3 = this.Container_214_8.GetContainerInstanceAppSpecificPaths_87_0();
+            global::DeepL.ViewModels.App.AppSpecificPaths appSpecificPaths_775_3_6_3 = this.Container_214_8.GetContainerInstanceAppSpecificPaths_87_0();
             global::DeepL.ViewModels.HiddenMenu.Display.HiddenMenuAvailable hiddenMenuAvailable_775_3_6_3 = new global::DeepL.ViewModels.HiddenMenu.Display.HiddenMenuAvailable(appSpecificPaths_775_3_6_3);
             global::DeepL.ViewModels.Browser.Configuration.BrowserDeveloperToolsAvailable browserDeveloperToolsAvailable_775_3_7_4 = this.Container_214_8.GetContainerInstanceBrowserDeveloperToolsAvailable_250_0();
             global::DeepL.Views.Browser.CefToWpfKeyEventRaiser cefToWpfKeyEventRaiser_775_3_8_3_1 = this.Container_214_8.GetContainerInstanceCefToWpfKeyEventRaiser_693_1(iDeepLBrowser_775_0);

@@ -416,13 +416,13 @@ namespace DeepL.DI
                         scopedInstance_36_4)
                     {
                         AccountPreferencesHandling = scopedInstance_37_35,
-                        TranslationHistoryHandling = scopedInstance_38_21
+                        TranslationHistoryHandling = scopedInstance_38_21,
+                        FeatureUsageHistory = scopedInstance_39_5,
+                        JavaScriptLogger = scopedInstance_45_23,
+                        Logger = scopedInstance_28_16,
+                        FunctionScriptFormatter = scopedInstance_46_9,
+                        UiTestManager = scopedInstance_47_5
                     };
-                    ((ViewModels.Browser.AbstractAppBridge)result_1_58).FeatureUsageHistory = scopedInstance_39_5;
-                    ((ViewModels.Browser.AbstractJavascriptBridge)result_1_58).JavaScriptLogger = scopedInstance_45_23;
-                    ((ViewModels.Browser.AbstractJavascriptBridge)result_1_58).Logger = scopedInstance_28_16;
-                    ((ViewModels.Browser.AbstractJavascriptBridge)result_1_58).FunctionScriptFormatter = scopedInstance_46_9;
-                    ((ViewModels.Browser.AbstractJavascriptBridge)result_1_58).UiTestManager = scopedInstance_47_5;
 
                     instantiatedDisposables.Push(result_1_58);
 

@@ -393,12 +393,7 @@ internal sealed partial class Container
                                                                                                                                 _local_213_2_28_277,
                                                                                                                                 _local_213_2_29_278,
                                                                                                                                 _local_213_2_30_279,
-                                                                                                                                _local_213_2_31_280);
-                _return.FeatureUsageHistory = _local_213_2_32_281;
-                _return.JavaScriptLogger = _local_213_2_36_287;
-                _return.Logger = _local_213_2_20_269;
-                _return.FunctionScriptFormatter = _local_213_2_37_288;
-                _return.UiTestManager = _local_213_2_38_289;
+                                                                                                                                _local_213_2_31_280) { FeatureUsageHistory = _local_213_2_32_281, JavaScriptLogger = _local_213_2_36_287, Logger = _local_213_2_20_269, FunctionScriptFormatter = _local_213_2_37_288, UiTestManager = _local_213_2_38_289 };
                 global::DeepL.ViewModels.DocTrans.DocTransBridge _lambdaReturnLocal_213_2 = _return;
                 disposeCreated_213_1.Push(_lambdaReturnLocal_213_2);
                 if (this.Disposed_1_2)

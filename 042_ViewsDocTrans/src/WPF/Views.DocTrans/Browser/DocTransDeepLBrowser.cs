@@ -13,7 +13,7 @@ using DeepL.Views.Ui.Themes;
 namespace DeepL.Views.DocTrans.Browser;
 
 [Injectable(Lifetime = Lifetime.Singleton)]
-public sealed class DocTransDeepLBrowser : AbstractDeepLBrowser
+public sealed class DocTransDeepLBrowser : AbstractDeepLBrowser, ViewModels.Browser.IDeepLBrowserDebugMenu
 {
     public DocTransDeepLBrowser(
         IDocTransViewModel docTransViewModel,
@@ -60,4 +60,9 @@ public sealed class DocTransDeepLBrowser : AbstractDeepLBrowser
     {
         // Nothing to do here
     }
+
+    ViewModels.Browser.IBrowserViewModel ViewModels.Browser.IDeepLBrowserDebugMenu.BrowserViewModel => BrowserViewModel;
+    ViewModels.Browser.IJavascriptBridge ViewModels.Browser.IDeepLBrowserDebugMenu.JavascriptBridge => JavascriptBridge;
+
+    bool ViewModels.Browser.IDeepLBrowserDebugMenu.TryShowDevTools() => TryShowDevTools();
 }

@@ -205,7 +205,7 @@ namespace DeepL.DI
                 {
                     global::System.Threading.Interlocked.Increment(ref resolutionCounter_1_21);
                     global::DeepL.Views.MiniDeepL.MiniDeepLContextualPopup localInstance284 = 
-                 new global::DeepL.Views.MiniDeepL.MiniDeepLContextualPopup(displayFunction: 		() => 	 
+                 new global::DeepL.Views.MiniDeepL.MiniDeepLContextualPopup(displayFactory: 		() => 	 
             	{
             	global::System.Collections.Generic.List<object> createdTransientDisposables_388_2 = new global::System.Collections.Generic.List<object>();
             global::System.Collections.Concurrent.ConcurrentStack<object> resolveStack_388_2 =  new global::System.Collections.Concurrent.ConcurrentStack<object>();
