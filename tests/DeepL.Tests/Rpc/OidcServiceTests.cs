@@ -71,9 +71,11 @@ public class OidcServiceTests : IDisposable
     }
 
     // OidcService as the container joins it (101_DI), on the settings of the stand-in's environment file; an
-    // interactive sign-in in the internal browser opens the given browser; the configuration reads the command line.
+    // interactive sign-in in the internal browser opens the given browser, one in the system browser the given strategy;
+    // the configuration reads the command line.
     internal static (OidcService, CurrentIdentity, CurrentUser, AppConfiguration, AppConfigurationRegistry) Create(
-        ISettings settings, IAppSpecificPaths paths, IOidcBrowser? browser = null, params string[] arguments)
+        ISettings settings, IAppSpecificPaths paths, IOidcBrowser? browser = null,
+        Func<IdentityModel.OidcClient.OidcClient, ExternalBrowserStrategy>? externalBrowser = null, params string[] arguments)
     {
         var logger = NullLogger.Instance;
         var serverInformation = new ServerInformation(settings);
@@ -123,7 +125,7 @@ public class OidcServiceTests : IDisposable
         };
 
         var oidcService = new OidcService(appConfiguration, registry,
-            new OidcBrowserStrategyFactory(_ => throw new NotSupportedException("no browser here"), client => new InternalBrowserStrategy(client)
+            new OidcBrowserStrategyFactory(externalBrowser ?? (_ => throw new NotSupportedException("no browser here")), client => new InternalBrowserStrategy(client)
             {
                 HttpClientBuilder = new Lazy<IHttpClientBuilder>(NewHttpClientBuilder),
                 AuthorizationUrlBuilder = new AuthorizationUrlBuilder(new FakeCultureInfo())

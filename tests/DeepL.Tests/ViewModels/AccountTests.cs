@@ -170,7 +170,7 @@ public sealed class AccountTests : IDisposable
             var logger = NullLogger.Instance;
             var settings = JsonConvert.DeserializeObject<SettingsDto>(server.CreateSettingsJson())!;
             var (oidcService, currentIdentity, currentUser, appConfiguration, registry) = OidcServiceTests.Create(settings,
-                new TempAppSpecificPaths(directory), new OidcBrowserProxy(new SignInWindow()), "--config:login.internalBrowser=true");
+                new TempAppSpecificPaths(directory), new OidcBrowserProxy(new SignInWindow()), null, "--config:login.internalBrowser=true");
             CurrentIdentity = currentIdentity;
             CurrentUser = currentUser;
             var plumbing = new GrpcPlumbing(server);

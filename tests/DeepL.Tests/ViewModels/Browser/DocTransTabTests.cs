@@ -14,7 +14,7 @@ public sealed class DocTransTabTests : IDisposable
 {
     private readonly string folder = Directory.CreateTempSubdirectory("doctrans-").FullName;
 
-    private static readonly IUser signedInUser = new User(Guid.NewGuid(), "org", "user@stand-in.example", "User",
+    internal static readonly IUser signedInUser = new User(Guid.NewGuid(), "org", "user@stand-in.example", "User",
         new UserFeatures { DocumentTranslation = new() { FileSizeLimitsInBytes = new Dictionary<string, long> { [".docx"] = 5_242_880 } } });
 
     private string File(string name)
