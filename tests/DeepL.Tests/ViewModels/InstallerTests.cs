@@ -69,6 +69,8 @@ public sealed class InstallerTests : IDisposable
             new CurrentUserFeatures(NullLogger.Instance, new CurrentUser(new UserFeaturesOverride(), new ServerInformation(new SettingsDto()), NullLogger.Instance)),
             new EventAggregator());
 
+        // The installer's start reads the integrations once and publishes them: let it do so before the page changes them.
+        await zeroInstall.FirstQuery.Task.WaitAsync(TimeSpan.FromSeconds(10));
         page.IsAutorunEnabled = true;
         await installer.ObserveIsAutorunEnabled.FirstAsync(enabled => enabled).Timeout(TimeSpan.FromSeconds(10));
         Assert.Contains("auto-start", zeroInstall.Integrations);
@@ -134,10 +136,13 @@ public sealed class InstallerTests : IDisposable
         public HashSet<string> Integrations { get; } = [];
         public ImplementationVersion? NewVersion { get; init; }
 
+        public TaskCompletionSource FirstQuery { get; } = new(TaskCreationOptions.RunContinuationsAsynchronously);
+
         public ISet<string> GetIntegration(FeedUri uri, bool machineWide = false)
         {
             lock (Integrations)
             {
+                FirstQuery.TrySetResult();
                 return new HashSet<string>(Integrations);
             }
         }
