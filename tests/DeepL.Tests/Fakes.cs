@@ -12,6 +12,7 @@ using DeepL.Models.Statistics.Domain;
 using DeepL.Models.Utm;
 using DeepL.Persistence;
 using DeepL.Persistence.Option;
+using DeepL.Utilities;
 using DeepL.Utilities.Culture;
 using DeepL.Utilities.Logging;
 using DeepL.Utilities.Registry;
@@ -109,6 +110,13 @@ internal static class OptionsRepositories
         repository.Initialize(); // as the container does
         return repository;
     }
+}
+
+// The system clock, set by the test.
+internal sealed class Clock : IDateTimeOffsetSource
+{
+    public DateTimeOffset UtcNow { get; set; } = DateTimeOffset.UnixEpoch;
+    public DateTimeOffset Now => UtcNow;
 }
 
 // The UI dispatcher and the background threads, run in place so a test sees each step's effect at once.

@@ -46,12 +46,6 @@ public sealed class OnboardingWizardTests : IDisposable
         public void Show(ContextualPopupRequest request) => Shown = request;
     }
 
-    private sealed class Clock : IDateTimeOffsetSource
-    {
-        public DateTimeOffset UtcNow { get; set; } = DateTimeOffset.UnixEpoch;
-        public DateTimeOffset Now => UtcNow;
-    }
-
     private OnboardingWizardUsageSpecification Usage(params string[] policies)
     {
         var (configuration, registry) = TestAppConfiguration.Create(policies);
