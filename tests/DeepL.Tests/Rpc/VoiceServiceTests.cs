@@ -18,13 +18,11 @@ namespace DeepL.Tests.Rpc;
 
 public class VoiceServiceTests
 {
-    [Fact]
-    public async Task StreamedAudioFramesComeBackTranscribedAndTranslated()
+    // The voice service as the container makes it, on the stand-in's voice route.
+    internal static VoiceService Create(GrpcPlumbing plumbing)
     {
-        await using var server = StandInServer.Start();
-        var plumbing = new GrpcPlumbing(server);
         var logger = NullLogger.Instance;
-        var voiceService = new VoiceService
+        return new VoiceService
         {
             VoiceGrpcClient = new VoiceGrpcClient(new VoiceRouteConfiguration(plumbing.Settings), plumbing.Context)
             {
@@ -37,6 +35,13 @@ public class VoiceServiceTests
             VoiceTranslationSessionFactory = stream => new VoiceTranslationSession(stream) { Logger = logger },
             VoiceAudioInputSessionFactory = stream => new VoiceAudioInputSession(stream) { Logger = logger }
         };
+    }
+
+    [Fact]
+    public async Task StreamedAudioFramesComeBackTranscribedAndTranslated()
+    {
+        await using var server = StandInServer.Start();
+        var voiceService = Create(new GrpcPlumbing(server));
         using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(20));
         var cancellationToken = timeout.Token;
 
