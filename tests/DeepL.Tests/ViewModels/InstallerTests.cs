@@ -69,16 +69,14 @@ public sealed class InstallerTests : IDisposable
             new CurrentUserFeatures(NullLogger.Instance, new CurrentUser(new UserFeaturesOverride(), new ServerInformation(new SettingsDto()), NullLogger.Instance)),
             new EventAggregator());
 
-        // The installer's start reads the integrations once and publishes them: let it do so before the page changes them.
-        await zeroInstall.FirstQuery.Task.WaitAsync(TimeSpan.FromSeconds(10));
-        page.IsAutorunEnabled = true;
-        await installer.ObserveIsAutorunEnabled.FirstAsync(enabled => enabled).Timeout(TimeSpan.FromSeconds(10));
-        Assert.Contains("auto-start", zeroInstall.Integrations);
-        Assert.True(page.IsAutorunEnabled);
+        // The installer's start finds no deepl: handler registered and heals it by integrating every category, auto-start too.
+        await zeroInstall.Until(integrations => integrations.Contains("capability-registration"));
 
         page.IsAutorunEnabled = false;
-        await installer.ObserveIsAutorunEnabled.FirstAsync(enabled => !enabled).Timeout(TimeSpan.FromSeconds(10));
-        Assert.DoesNotContain("auto-start", zeroInstall.Integrations);
+        await zeroInstall.Until(integrations => !integrations.Contains("auto-start"));
+
+        page.IsAutorunEnabled = true;
+        await zeroInstall.Until(integrations => integrations.Contains("auto-start"));
     }
 
     [Fact]
@@ -136,15 +134,21 @@ public sealed class InstallerTests : IDisposable
         public HashSet<string> Integrations { get; } = [];
         public ImplementationVersion? NewVersion { get; init; }
 
-        public TaskCompletionSource FirstQuery { get; } = new(TaskCreationOptions.RunContinuationsAsynchronously);
-
         public ISet<string> GetIntegration(FeedUri uri, bool machineWide = false)
         {
             lock (Integrations)
             {
-                FirstQuery.TrySetResult();
                 return new HashSet<string>(Integrations);
             }
+        }
+
+        // The page hands the change to the installer on a task of its own: wait until it has reached 0install.
+        public async Task Until(Func<ISet<string>, bool> condition)
+        {
+            var deadline = DateTime.UtcNow.AddSeconds(10);
+            while (!condition(GetIntegration(null!)) && DateTime.UtcNow < deadline)
+                await Task.Delay(10);
+            Assert.True(condition(GetIntegration(null!)));
         }
 
         public Task IntegrateAsync(FeedUri uri, IEnumerable<string>? add = null, IEnumerable<string>? remove = null, bool machineWide = false)
