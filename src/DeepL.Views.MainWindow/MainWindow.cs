@@ -18,7 +18,7 @@ namespace DeepL.Views.MainWindow;
 
 /// <summary>
 /// The main window: title bar (burger menu, account bar, user badge), the Translator, Image, Document, Write and History
-/// tabs, and the notifications. It follows the main window state view model and the display/minimize/hide requests;
+/// tabs, the About page (a tab without a header, shown on its page request), and the notifications. It follows the main window state view model and the display/minimize/hide requests;
 /// dropped files go to the file drop acceptor, F11 opens the hidden menu. Closing asks the close behaviour; the window
 /// is only hidden unless the app shuts down. The tab views are passed in by the container.
 /// </summary>
@@ -30,6 +30,7 @@ internal sealed class MainWindow : Window
     private readonly ICloseApplicationBehaviour closeApplicationBehaviour;
     private readonly TabControl tabs = new();
     private readonly Dictionary<MainWindowTab, TabItem> tabItems = new();
+    private readonly TabItem aboutItem;
 
     public MainWindow(
         IMainWindowViewModel mainWindowViewModel,
@@ -47,7 +48,8 @@ internal sealed class MainWindow : Window
         UIElement imageTranslationView,
         UIElement docTransView,
         UIElement writeView,
-        UIElement historyView)
+        UIElement historyView,
+        UIElement aboutView)
     {
         this.mainWindowViewModel = mainWindowViewModel;
         state = mainWindowStateViewModel;
@@ -67,6 +69,8 @@ internal sealed class MainWindow : Window
         AddTab(MainWindowTab.DocTrans, nameof(IMainWindowViewModel.DocumentTranslatorTabTitle), nameof(IMainWindowStateViewModel.IsDocumentTranslationTabAvailable), docTransView);
         AddTab(MainWindowTab.Write, nameof(IMainWindowViewModel.WriteTabTitle), nameof(IMainWindowStateViewModel.IsWriteTabAvailable), writeView);
         AddTab(MainWindowTab.History, nameof(IMainWindowViewModel.HistoryTabTitle), null, historyView);
+        aboutItem = new TabItem { Content = aboutView, Visibility = Visibility.Collapsed };
+        tabs.Items.Add(aboutItem);
         tabs.SelectedItem = tabItems.GetValueOrDefault(state.SelectedTab);
         tabs.SelectionChanged += (_, e) =>
         {
@@ -183,9 +187,17 @@ internal sealed class MainWindow : Window
             MainWindowPage.TranslationHistory => MainWindowTab.History,
             _ => null,
         };
-        if (tab is { } selected && selected != state.SelectedTab)
+        if (page == MainWindowPage.About)
+        {
+            tabs.SelectedItem = aboutItem;
+        }
+        else if (tab is { } selected && selected != state.SelectedTab)
         {
             state.SelectedTab = selected;
+        }
+        else if (tab is { } current)
+        {
+            tabs.SelectedItem = tabItems.GetValueOrDefault(current);
         }
     }
 
