@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
-using System.Reactive.Concurrency;
 using System.Reactive.Linq;
 using System.Reflection;
-using DeepL.Utilities.Scheduling;
 
 namespace DeepL.Tests.ViewModels;
 
@@ -29,13 +27,6 @@ internal class Inert : DispatchProxy
 
         return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
     }
-}
-
-// Stands in for the WPF dispatcher (main) scheduler and the background scheduler.
-internal sealed class ImmediateSchedulers : IHaveMainScheduler, IHaveBackgroundScheduler
-{
-    public IScheduler MainScheduler => ImmediateScheduler.Instance;
-    public IScheduler BackgroundScheduler => ImmediateScheduler.Instance;
 }
 
 // Signed-in users as the account service describes them, and the signed-out one.

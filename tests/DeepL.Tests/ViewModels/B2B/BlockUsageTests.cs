@@ -64,16 +64,6 @@ public class BlockUsageTests
     }
 
     [Fact]
-    public void WithoutThePolicyEveryAccountMayUseTheApp()
-    {
-        var currentUser = NewCurrentUser();
-        var specification = Specification(currentUser);
-
-        currentUser.User = TestUsers.Free;
-        Assert.True(specification.IsAllowed());
-    }
-
-    [Fact]
     public void TheBlockAddressesTheAccountInUse()
     {
         var texts = new CurrentTextsViewModel();

@@ -123,7 +123,7 @@ public sealed class HiddenMenuTests : IDisposable
     {
         var sentStatistics = new SentStatisticManager((statistic, response) => new SentStatistic(statistic, response));
         var statisticsTab = new SentStatisticsViewModel(sentStatistics, sent => new SentStatisticViewModel(sent),
-            new DeepL.Tests.ViewModels.Preferences.ProxyPreferencesTests.ImmediateMainScheduler());
+            new ImmediateSchedulers());
 
         for (var eventId = 1; eventId <= sentStatistics.MaxSentStatistics + 1; eventId++)
             sentStatistics.OnStatisticSent(new WindowsStatistic { EventId = eventId, EventName = "event", PageName = "page", Timestamp = Google.Protobuf.WellKnownTypes.Timestamp.FromDateTimeOffset(DateTimeOffset.UnixEpoch) }, ISentStatistic.SendResponse.Successfully);

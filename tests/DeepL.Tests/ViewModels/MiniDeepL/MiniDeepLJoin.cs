@@ -257,15 +257,10 @@ internal sealed class MiniDeepLJoin : IAsyncDisposable
 
     public sealed class RecordedFeatureUsage : IFeatureUsageHistory
     {
-        public List<Features> Used { get; } = [];
         public List<FeatureUsageHistoryItem> Records => [];
         public IObservable<Unit> ObserveRecordChanges => System.Reactive.Linq.Observable.Never<Unit>();
 
-        public bool RecordUsage(Features feature)
-        {
-            Used.Add(feature);
-            return true;
-        }
+        public bool RecordUsage(Features feature) => true;
 
         public bool RecordUsage(string feature) => true;
         public bool DeleteAll() => true;

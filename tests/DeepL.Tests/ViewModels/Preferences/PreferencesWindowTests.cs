@@ -84,11 +84,11 @@ public sealed class PreferencesWindowTests : IDisposable
     }
 
     private PreferencesViewModel CreateWindow(OptionsRepository repository, ShowPreferencePage? startPage, IFeatureUsageHistory usage) =>
-        new(startPage, texts, new EmptyPreferencesPageViewModel(texts, new ImmediateMainScheduler()),
+        new(startPage, texts, new EmptyPreferencesPageViewModel(texts, new ImmediateSchedulers()),
             new DialogConfigurationConfigurationHandling(repository), new MessageBoxButtonInfoFactory(texts), events, new NoDialogs(), usage);
 
     private GeneralPreferencesPageViewModel CreateGeneralPage(OptionsRepository repository) =>
-        new(new NoAutoRun(), new ImmediateMainScheduler(), texts, new CloseApplicationHandler(new GeneralPreferencesHandling(repository)),
+        new(new NoAutoRun(), new ImmediateSchedulers(), texts, new CloseApplicationHandler(new GeneralPreferencesHandling(repository)),
             new NoDialogs(), new InstancePreferencesHandling(repository) { Logger = NullLogger.Instance }, UserFeatures(), events);
 
     private (KeyboardShortcutsPreferencesPageViewModel, RewriteTextShortcutPreferenceViewModel) CreateShortcutsPage(OptionsRepository repository)
@@ -97,8 +97,8 @@ public sealed class PreferencesWindowTests : IDisposable
         var userFeatures = UserFeatures();
         var rewriteShortcut = new RewriteTextShortcutPreferenceViewModel(texts, events, userFeatures,
             new ShortcutPreferencesHandling(repository, reservedShortcuts), new ShortcutTextsProvider([]), new NoDialogs(),
-            new ImmediateMainScheduler(), reservedShortcuts);
-        return (new KeyboardShortcutsPreferencesPageViewModel(texts, new ImmediateMainScheduler(), [rewriteShortcut], userFeatures), rewriteShortcut);
+            new ImmediateSchedulers(), reservedShortcuts);
+        return (new KeyboardShortcutsPreferencesPageViewModel(texts, new ImmediateSchedulers(), [rewriteShortcut], userFeatures), rewriteShortcut);
     }
 
     [Fact]
@@ -150,8 +150,8 @@ public sealed class PreferencesWindowTests : IDisposable
         var blacklist = new ProcessBlacklistHandling([], repository, NullLogger.Instance);
         var window = CreateWindow(repository, ShowPreferencePage.Advanced, new UsageRecords());
         var advancedPage = new AdvancedPreferencesPageViewModel(window,
-            new BlockedAppsPreferencesViewModel(blacklist, new ImmediateMainScheduler(), events, app => new BlockedAppViewModel(app, blacklist, events)),
-            null!, new PickApp(new ProcessInfo("notepad", "Notepad", "notepad.exe", true, true)), texts, new ImmediateMainScheduler(), UserFeatures());
+            new BlockedAppsPreferencesViewModel(blacklist, new ImmediateSchedulers(), events, app => new BlockedAppViewModel(app, blacklist, events)),
+            null!, new PickApp(new ProcessInfo("notepad", "Notepad", "notepad.exe", true, true)), texts, new ImmediateSchedulers(), UserFeatures());
 
         advancedPage.SelectAppsToBlockCommand.Execute(null);
 

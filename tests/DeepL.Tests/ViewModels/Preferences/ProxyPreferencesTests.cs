@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Net.Http;
-using System.Reactive.Concurrency;
 using System.Security;
 using System.Threading.Tasks;
 using DeepL.Models.App;
@@ -42,11 +41,6 @@ public sealed class ProxyPreferencesTests : IAsyncLifetime
     private readonly string directory = Path.Combine(Path.GetTempPath(), "deepl-tests-" + Guid.NewGuid());
     private StandInServer server = null!;
 
-    internal sealed class ImmediateMainScheduler : IHaveMainScheduler
-    {
-        public IScheduler MainScheduler => ImmediateScheduler.Instance;
-    }
-
     // The Windows credential store of the program (DPAPI).
     private sealed class InMemoryPasswords : IPasswordStorage
     {
@@ -81,7 +75,7 @@ public sealed class ProxyPreferencesTests : IAsyncLifetime
     internal static ProxyPreferencesViewModel CreateViewModel(IInstanceProxyHandling proxyHandling)
     {
         var texts = new CurrentTextsViewModel();
-        return new ProxyPreferencesViewModel(new ImmediateMainScheduler(), proxyHandling,
+        return new ProxyPreferencesViewModel(new ImmediateSchedulers(), proxyHandling,
             new StringNotWhitespaceValidator { CurrentTextsViewModel = texts },
             range => new IntStringRangeValidator(range) { CurrentTextsViewModel = texts });
     }
