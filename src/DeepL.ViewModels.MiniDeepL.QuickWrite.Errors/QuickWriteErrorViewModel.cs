@@ -21,7 +21,7 @@ using MrMeeseeks.ResXToViewModelGenerator;
 namespace DeepL.ViewModels.MiniDeepL.QuickWrite.Errors;
 
 /// <inheritdoc cref="IQuickWriteErrorViewModel"/>
-/// <remarks>The actions the error part of the Quick Write page offers: retry, accept an involuntary logout, and sign-up / login / Pro pages (which close the popup).</remarks>
+/// <remarks>The actions the error part of the Quick Write page offers: retry, and accept an involuntary logout.</remarks>
 internal sealed class QuickWriteErrorViewModel : ViewModelBase, IQuickWriteErrorViewModel, IScopeInstance, IDisposable
 {
     private readonly CompositeDisposable compositeDisposable = [];
@@ -54,35 +54,6 @@ internal sealed class QuickWriteErrorViewModel : ViewModelBase, IQuickWriteError
             currentIdentity.ApproveInvoluntarilyLogoutReason();
             firstRewriteRequest.OnNextUnit();
         });
-
-        ShowLoginCommand = new SimpleCommand(() =>
-        {
-            quickWriteStatisticSender.SendQuickWriteCloseStatistic(QuickWriteCloseReason.LoginOpened);
-            miniDeepLViewModel.CloseWindow();
-            displayOidcLogin.ShowWithMainWindow(MainWindowPage.AccountSettings);
-        });
-
-        ShowSignUpCommand = new SimpleCommand(() =>
-        {
-            quickWriteStatisticSender.SendQuickWriteCloseStatistic(QuickWriteCloseReason.SignUpOpened);
-            miniDeepLViewModel.CloseWindow();
-            displayMainWindow.DisplayWindow();
-            displayOidcSignUp.Show(UtmCampaign.QuickWriteSignUp.ToParameterString());
-        });
-
-        ShowTryProCommand = new SimpleCommand(() =>
-        {
-            quickWriteStatisticSender.SendQuickWriteCloseStatistic(QuickWriteCloseReason.TryProOpened);
-            miniDeepLViewModel.CloseWindow();
-            displayExternalSites.ShowWriteProSite(UtmCampaign.QuickWrite, ViewOpenedKind.OpenOtherViewEvent);
-        });
-
-        UpgradeCommand = new SimpleCommand(() =>
-        {
-            quickWriteStatisticSender.SendQuickWriteCloseStatistic(QuickWriteCloseReason.UpgradeOpened);
-            miniDeepLViewModel.CloseWindow();
-            displayExternalSites.ShowWriteProSite(UtmCampaign.QuickWriteUpgrade, ViewOpenedKind.OpenOtherViewEvent);
-        });
     }
 
     public ICurrentTextsViewModel CurrentTextsViewModel { get; }
@@ -96,14 +67,6 @@ internal sealed class QuickWriteErrorViewModel : ViewModelBase, IQuickWriteError
     public ICommand RetryCommand { get; }
 
     public ICommand AcceptInvoluntaryLogoutCommand { get; }
-
-    public ICommand ShowLoginCommand { get; }
-
-    public ICommand ShowSignUpCommand { get; }
-
-    public ICommand ShowTryProCommand { get; }
-
-    public ICommand UpgradeCommand { get; }
 
     public void Dispose() => compositeDisposable.Dispose();
 }

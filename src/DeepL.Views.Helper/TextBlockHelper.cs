@@ -11,10 +11,8 @@ public static class TextBlockHelper
 {
     private static readonly Regex placeholder = new(@"\{(\d+)\}");
 
-    public static Hyperlink CreateHyperlinkInline(string text, ICommand command) => new(new Run(text)) { Command = command };
-
-    // revision skew: the Write tab's view calls it on the text, with a command parameter
-    public static Hyperlink CreateHyperlinkInline(this string text, ICommand command, object? commandParameter) =>
+    // The Write tab's view calls it on the text, with a command parameter
+    public static Hyperlink CreateHyperlinkInline(this string text, ICommand command, object? commandParameter = null) =>
         new(new Run(text)) { Command = command, CommandParameter = commandParameter };
 
     public static void ReplacePlaceholderWithInline(this TextBlock textBlock, string text, params Inline[] inlines)
