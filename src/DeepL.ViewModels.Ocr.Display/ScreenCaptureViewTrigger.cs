@@ -4,7 +4,6 @@ namespace DeepL.ViewModels.Ocr.Display;
 public enum ScreenCaptureViewTrigger
 {
     Shortcut,
-    Translator,
     ButtonClick,
     TextExtractionSuggestion,
     TrayIcon,

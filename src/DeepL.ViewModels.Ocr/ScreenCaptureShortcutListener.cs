@@ -6,6 +6,7 @@ using DeepL.Models.Oidc.Api;
 using DeepL.Models.OptionsHandling;
 using DeepL.Models.Session;
 using DeepL.Models.Statistics.Domain;
+using DeepL.Utilities.DI;
 using DeepL.Utilities.Events;
 using DeepL.Utilities.Extensions;
 using DeepL.Utilities.Logging;
@@ -19,7 +20,7 @@ namespace DeepL.ViewModels.Ocr;
 
 // The screen-capture shortcut while it is switched on: opens the capture overlay and hands its text to the translator.
 // Without OCR languages the Image page is shown instead (it explains that).
-internal sealed class ScreenCaptureShortcutListener : IScreenCaptureShortcutListener, IDisposable
+internal sealed class ScreenCaptureShortcutListener : IScreenCaptureShortcutListener, IContainerInstance, IDisposable
 {
     private readonly CompositeDisposable compositeDisposable = new();
 

@@ -38,7 +38,6 @@ internal sealed class ScreenCaptureViewModel : IScreenCaptureViewModel
         statisticTrigger = trigger switch
         {
             ScreenCaptureViewTrigger.Shortcut => ImageTextDetectionStatistic.Trigger.Shortcut,
-            ScreenCaptureViewTrigger.Translator => ImageTextDetectionStatistic.Trigger.Translator,
             ScreenCaptureViewTrigger.ButtonClick => ImageTextDetectionStatistic.Trigger.ImageTranslation,
             ScreenCaptureViewTrigger.TextExtractionSuggestion => ImageTextDetectionStatistic.Trigger.ImageTranslationFailed,
             ScreenCaptureViewTrigger.TrayIcon => ImageTextDetectionStatistic.Trigger.TrayIcon,

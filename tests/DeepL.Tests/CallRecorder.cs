@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace DeepL.Tests;
 
-// Stands in for an interface whose class belongs to an area not in the build yet (or to a view): records every call
+// Stands in for an interface whose class belongs to another job (or to a view): records every call
 // and answers with default values (a completed task, false, null; another recorder for an interface: an observable
 // that never emits).
 internal class CallRecorder : DispatchProxy

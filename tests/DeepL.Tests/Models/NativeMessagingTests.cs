@@ -29,7 +29,7 @@ public class NativeMessagingTests
         using var communication = new NativeMessagingCommunication(schedulers,
             (pipe, cancellationToken, receiver) => new NativeMessagingConnection(pipe, cancellationToken, receiver) { HaveBackgroundScheduler = schedulers, Logger = logger },
             logger);
-        var textTranslator = CallRecorder.Create<ITextTranslatorViewModel>(); // its class is not in the build yet
+        var textTranslator = CallRecorder.Create<ITextTranslatorViewModel>(); // the Translator tab is another job (its own tests)
         using var listener = new NativeMessagingConnectionListener(communication,
             [
                 new HandshakeNativeMessageProcessor(new NativeMessagingConnectionSender(communication, logger, new DateTimeOffsetSource(), new FakeAppInfo("3.4.5"))),

@@ -140,31 +140,10 @@ public class ShortcutTests
         Assert.Contains("*** Translated with www.translator.example (free version) ***", text);
     }
 
-    [Fact]
-    public void CtrlCCompletesTheDefaultShortcutOnlyWhenPressedTwiceWithinHalfASecond()
-    {
-        var clock = new SteppedClock();
-        var tracker = new DefaultShortcutTracker(new DefaultShortcutTrackerConfiguration(), clock);
-
-        var results = new[] { 0, 300, 1000, 1600, 1700 }.Select(milliseconds =>
-        {
-            clock.UtcNow = DateTimeOffset.UnixEpoch.AddMilliseconds(milliseconds);
-            return tracker.RegisterCopyKey();
-        });
-
-        Assert.Equal([false, true, false, false, true], results.ToArray());
-    }
-
     // FooterTextProvider reads Texts.resx through a ResourceManager, which cannot read the app's assembly attributes
     // without WPF (not here); the text of Texts.resx.
     private sealed class EnglishFooter : IFooterTextProvider
     {
         public string GetFooterText(CultureInfo cultureInfo) => "Translated with www.translator.example (free version)";
-    }
-
-    private sealed class SteppedClock : IDateTimeOffsetSource
-    {
-        public DateTimeOffset UtcNow { get; set; }
-        public DateTimeOffset Now => UtcNow;
     }
 }

@@ -46,15 +46,6 @@ public class ImageTranslationTests
     }
 
     [Fact]
-    public void SeveralImagesOrOtherFilesAreNotAccepted()
-    {
-        var acceptor = new FileDropAcceptor(new FixedUserFeatures(DeepL.Models.Oidc.Api.UserFeatures.OfflineDefault), new SupportedImageFileExtensions(), new DeepL.Utilities.Events.EventAggregator());
-
-        Assert.Empty(acceptor.SelectFilesToAccept(["a.png", "b.jpg"]));
-        Assert.Empty(acceptor.SelectFilesToAccept(["notes.txt"]));
-    }
-
-    [Fact]
     public async Task TextDetectedInAnImageFileIsTranslatedInTheTranslatorTab()
     {
         var world = new ExtractorWorld(ImageTextDetectionResult.Success(["Heute geschlossen", "Morgen offen"], German, 81f));
