@@ -5,7 +5,7 @@ namespace DeepL.ViewModels.App.FileTranslation;
 
 // 0install starts the program with the feed it came from in the environment. Started from the exe file in
 // 0install's implementation cache without it, the user started the file directly.
-internal sealed class ExeStartFromUserDetector : IExeStartFromUserDetector, IContainerInstance
+internal sealed class ExeStartFromUserDetector : IExeStartFromUserDetector, ITransient
 {
     private static readonly string implementationsFolder = Path.Combine("0install.net", "implementations");
 

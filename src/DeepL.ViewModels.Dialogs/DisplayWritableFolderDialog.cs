@@ -12,7 +12,7 @@ internal sealed class DisplayWritableFolderDialog(
     IInstancePreferencesHandling instancePreferencesHandling,
     IFolderDialogFactory folderDialogFactory,
     ICurrentTextsViewModel currentTextsViewModel,
-    IFileSystem fileSystem) : IDisplayWritableFolderDialog, IScopeInstance
+    IFileSystem fileSystem) : IDisplayWritableFolderDialog, ITransient
 {
     public string Show(IDisplayWritableFolderDialog.AskFirst askFirst, string? startDirectory = null)
     {

@@ -10,7 +10,6 @@ public interface IMessageBoxButtonViewModel
     bool IsCancel { get; }
     bool IsDefault { get; }
     string AutomationId { get; }
-    MessageBoxAnswer AnswerWhenSelected { get; }
     ICommand SelectCommand { get; }
     IObservable<MessageBoxAnswer> ObserveSelection { get; }
 }

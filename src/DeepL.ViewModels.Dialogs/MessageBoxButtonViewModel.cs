@@ -18,8 +18,8 @@ internal sealed class MessageBoxButtonViewModel : IMessageBoxButtonViewModel
         IsCancel = messageBoxButtonInfo.IsCancel;
         IsDefault = messageBoxButtonInfo.IsDefault;
         AutomationId = messageBoxButtonInfo.AutomationId;
-        AnswerWhenSelected = messageBoxButtonInfo.AnswerWhenSelected;
-        SelectCommand = new SimpleCommand(() => selections.OnNext(AnswerWhenSelected));
+        var answer = messageBoxButtonInfo.AnswerWhenSelected;
+        SelectCommand = new SimpleCommand(() => selections.OnNext(answer));
     }
 
     public string Text { get; }
@@ -27,7 +27,6 @@ internal sealed class MessageBoxButtonViewModel : IMessageBoxButtonViewModel
     public bool IsCancel { get; }
     public bool IsDefault { get; }
     public string AutomationId { get; }
-    public MessageBoxAnswer AnswerWhenSelected { get; }
     public ICommand SelectCommand { get; }
 
     public IObservable<MessageBoxAnswer> ObserveSelection => selections.AsObservable();

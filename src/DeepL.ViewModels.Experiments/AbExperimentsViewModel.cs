@@ -1,12 +1,12 @@
 using DeepL.Models.ABExperimentation;
-using DeepL.Utilities.ABExperimentation;
 using DeepL.Utilities.DI;
+using DeepL.ViewModels.Browser.Cookies;
 
 namespace DeepL.ViewModels.Experiments;
 
 /// <summary>
 ///     The web experiments of this run as the web app reads them ("releaseGroups" in its local storage):
-///     <c>{id}.{name}.{variant}.{breakout}</c> per experiment, joined by '_'; the web app names the variants 1 and 2.
+///     <c>{id}.{name}.{variant}.{breakout}</c> per experiment (as <see cref="AbWebExperimentViewModel" /> gives them), joined by '_'.
 /// </summary>
 internal sealed class AbExperimentsViewModel : IAbExperimentsViewModel, IContainerInstance
 {
@@ -15,5 +15,6 @@ internal sealed class AbExperimentsViewModel : IAbExperimentsViewModel, IContain
     public string ExperimentsStringForWeb =>
         string.Join("_", AbManageExperiments.ExperimentsInApp
                                             .Where(experiment => experiment.Type == AbExperimentType.Web)
-                                            .Select(experiment => $"{experiment.Id}.{experiment.Name}.{(experiment.Variant == AbVariant.B ? 2 : 1)}.{experiment.Breakout}"));
+                                            .Select(experiment => new AbWebExperimentViewModel(experiment))
+                                            .Select(web => $"{web.Id}.{web.Name}.{web.Variant}.{web.BreakoutId}"));
 }

@@ -25,8 +25,6 @@ internal sealed class NotificationsViewModel : IContainerInstance, IDisposable
 
     public IObservable<IReadOnlyList<Notification>> ObserveNotifications => notifications.AsObservable();
 
-    public IReadOnlyList<Notification> Notifications => notifications.Value;
-
     public void Close(Notification notification)
     {
         lock (gate)

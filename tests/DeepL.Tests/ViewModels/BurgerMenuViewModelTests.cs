@@ -89,7 +89,7 @@ public class BurgerMenuViewModelTests
 
         burgerMenu.CopyShareLinkCommand.Execute(null);
         Assert.Equal("https://www.translator.example/app?utm_source=windows&utm_campaign=share-with-friends&utm_medium=", shell.Clipboard);
-        Assert.Equal(texts.CurrentTexts.app_shareWithFriends_notification, Assert.Single(notifications.Notifications).Text);
+        Assert.Equal(texts.CurrentTexts.app_shareWithFriends_notification, Assert.Single(notifications.ObserveNotifications.FirstAsync().Wait()).Text);
 
         burgerMenu.ShowPrivacyCommand.Execute(null);
         burgerMenu.ShowSupportCommand.Execute(null);

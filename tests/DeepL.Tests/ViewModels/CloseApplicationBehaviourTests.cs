@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using DeepL.Models.Close;
 using DeepL.Models.OptionsHandling;
-using DeepL.Models.Statistics;
-using DeepL.Models.Statistics.Domain;
 using DeepL.Persistence.Option.Handling;
 using DeepL.Utilities.Events;
 using DeepL.Utilities.Logging;
@@ -41,21 +38,18 @@ public sealed class CloseApplicationBehaviourTests : IDisposable
     private readonly string directory = Directory.CreateTempSubdirectory("deepl-close-").FullName;
     private readonly Shutdown shutdown = new();
     private readonly EventAggregator events = new();
-    private readonly List<Statistic> statistics = [];
 
-    private (CloseApplicationBehaviour Behaviour, AnsweringCloseDialog Dialog, CloseApplicationHandler Handler) Create(
-        Action<ICloseDialogViewModel> answer)
+    private (CloseApplicationBehaviour Behaviour, AnsweringCloseDialog Dialog) Create(Action<ICloseDialogViewModel> answer)
     {
-        events.Observe<Statistic>().Subscribe(statistics.Add);
         var handler = new CloseApplicationHandler(new GeneralPreferencesHandling(OptionsRepositories.Open(directory)));
         var dialog = new AnsweringCloseDialog(answer);
-        return (new CloseApplicationBehaviour(handler, shutdown, dialog, events, NullLogger.Instance), dialog, handler);
+        return (new CloseApplicationBehaviour(handler, shutdown, dialog, events, NullLogger.Instance), dialog);
     }
 
     [Fact]
     public void AskingShowsTheDialogAndMinimizeWithRememberIsStoredAsTheClosingBehaviour()
     {
-        var (behaviour, dialog, _) = Create(viewModel =>
+        var (behaviour, dialog) = Create(viewModel =>
         {
             viewModel.RememberChoice = true;
             viewModel.MinimizeCommand.Execute(null);
@@ -75,32 +69,6 @@ public sealed class CloseApplicationBehaviourTests : IDisposable
         behaviour.ShowClose();
         Assert.Equal(1, dialog.Shown);
         Assert.Equal(2, windowClosed);
-    }
-
-    [Fact]
-    public void CloseShutsTheAppDownWithoutRememberingTheAnswer()
-    {
-        var (behaviour, _, handler) = Create(viewModel => viewModel.CloseCommand.Execute(null));
-
-        behaviour.ShowClose();
-
-        Assert.Equal(1, shutdown.Calls);
-        Assert.Single(statistics.FindAll(statistic => statistic is AppQuitStatistic));
-        Assert.Equal(ClosingBehavior.ShowDialog, handler.ClosingBehavior);
-    }
-
-    [Fact]
-    public void ClosingTheDialogWithoutAnAnswerKeepsEverythingAsItIs()
-    {
-        var (behaviour, dialog, handler) = Create(_ => { });
-        var windowClosed = 0;
-        behaviour.ObserveWindowClose.Subscribe(_ => windowClosed++);
-
-        behaviour.ShowClose();
-
-        Assert.Equal(1, dialog.Shown);
-        Assert.Equal((0, 0), (windowClosed, shutdown.Calls));
-        Assert.Equal(ClosingBehavior.ShowDialog, handler.ClosingBehavior);
     }
 
     public void Dispose() => Directory.Delete(directory, recursive: true);

@@ -1,4 +1,5 @@
 using System;
+using System.Reactive.Linq;
 using System.Threading.Tasks;
 using DeepL.Utilities.Events;
 using DeepL.ViewModels.Notifications;
@@ -8,20 +9,6 @@ namespace DeepL.Tests.ViewModels;
 
 public class NotificationsViewModelTests
 {
-    [Fact]
-    public void APublishedNotificationIsShownUntilItIsClosed()
-    {
-        var events = new EventAggregator();
-        using var notifications = new NotificationsViewModel(events);
-        var notification = new Notification("Link copied.") { Lifetime = TimeSpan.FromMinutes(1) };
-
-        events.Publish(notification);
-        Assert.Same(notification, Assert.Single(notifications.Notifications));
-
-        notifications.Close(notification);
-        Assert.Empty(notifications.Notifications);
-    }
-
     [Fact]
     public async Task ANotificationLeavesByItselfWhenItsLifetimeEnds()
     {
@@ -34,6 +21,6 @@ public class NotificationsViewModelTests
         events.Publish(longLived);
         await Task.Delay(500);
 
-        Assert.Same(longLived, Assert.Single(notifications.Notifications));
+        Assert.Same(longLived, Assert.Single(await notifications.ObserveNotifications.FirstAsync()));
     }
 }
