@@ -1,12 +1,21 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using DeepL.Models.Oidc;
 using DeepL.Models.OptionsHandling;
+using DeepL.Models.TranslationHistory;
 using DeepL.Persistence.Option.Handling;
 using DeepL.Utilities.FileSystem;
+using DeepL.Utilities.Events;
 using DeepL.Utilities.Logging;
 using DeepL.ViewModels.Dialogs;
 using DeepL.ViewModels.Dialogs.Display;
+using DeepL.ViewModels.HiddenMenu.UserFeaturesOverride;
+using DeepL.ViewModels.Ocr;
+using DeepL.ViewModels.Preferences.FilesAndTranslation;
+using DeepL.ViewModels.Routing;
+using DeepL.ViewModels.Settings;
 using MrMeeseeks.ResXToViewModelGenerator;
 using Xunit;
 
@@ -31,19 +40,35 @@ public sealed class DialogsTests : IDisposable
 
     private readonly string directory = Directory.CreateTempSubdirectory("deepl-dialogs-").FullName;
 
+    // The OCR engine's languages (Tesseract data): none installed.
+    private sealed class NoOcrLanguages : ISupportedOcrLanguages
+    {
+        public IEnumerable<CultureInfo> SupportedLanguages => [];
+    }
+
     [Fact]
-    public void TheWritableFolderDialogAsksAgainUntilTheFolderCanBeWrittenTo()
+    public void TheDocumentsFolderChosenInThePreferencesIsAskedForAgainUntilItCanBeWrittenTo()
     {
         var missingFolder = Path.Combine(directory, "gone");
         var picks = new FolderPicks(missingFolder, directory);
         var texts = new CurrentTextsViewModel();
-        using var preferences = new InstancePreferencesHandling(OptionsRepositories.Open(directory)) { Logger = NullLogger.Instance };
+        var logger = NullLogger.Instance;
+        using var preferences = new InstancePreferencesHandling(OptionsRepositories.Open(directory)) { Logger = logger };
         preferences.DocTransSaveFolder = directory;
-        var dialog = new DisplayWritableFolderDialog(preferences, picks, texts, new FileSystem(lines => new IniFile(lines)));
+        var fileSystem = new FileSystem(lines => new IniFile(lines));
+        var currentUser = new CurrentUser(new UserFeaturesOverride(), new ServerInformation(new SettingsDto()), logger);
+        // The Files & translation page as the container creates it, with the dialog it gets.
+        var page = new FilesAndTranslationPreferencesPageViewModel(preferences,
+            new DisplayWritableFolderDialog(preferences, picks, texts, fileSystem), Inert.Of<ITranslationHistoryConsent>(), currentUser,
+            null!, new EventAggregator(), new ImmediateSchedulers(), new NoOcrLanguages(), null!, new FakeCultureInfo(),
+            new CurrentUserFeatures(logger, currentUser), null!, texts, fileSystem);
 
-        Assert.Equal(directory, dialog.Show(IDisplayWritableFolderDialog.AskFirst.AsNormal));
+        page.SelectFolderCommand.Execute(null);
+
         Assert.Equal([(texts.CurrentTexts.folderDialog_description, directory), (texts.CurrentTexts.folderDialog_notWritable, missingFolder)],
             picks.Asked);
+        Assert.Equal(directory, preferences.DocTransSaveFolder);
+        Assert.True(page.IsSelectedFolder);
     }
 
     [Fact]
