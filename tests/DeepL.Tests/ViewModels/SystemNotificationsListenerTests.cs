@@ -1,13 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reactive.Concurrency;
 using System.Reactive.Subjects;
 using DeepL.Utilities.Events;
 using DeepL.Utilities.Logging;
 using DeepL.Utilities.Scheduling;
 using DeepL.Utilities.WindowsToast;
-using DeepL.ViewModels.Helper;
+using DeepL.Utilities.Process;
+using DeepL.ViewModels.Browser.Download;
 using DeepL.ViewModels.Notifications;
+using MrMeeseeks.ResXToViewModelGenerator;
 using Xunit;
 
 namespace DeepL.Tests.ViewModels;
@@ -55,21 +58,25 @@ public class SystemNotificationsListenerTests
     }
 
     [Fact]
-    public void ASystemNotificationIsAToastWhoseButtonsRunTheirCommands()
+    public void AFinishedDownloadIsAToastWhoseButtonsOpenTheFileOrItsFolder()
     {
         var events = new EventAggregator();
         var toasts = new Toasts();
         using var listener = new SystemNotificationsListener(events, toasts, toasts, toasts.Create, NullLogger.Instance);
-        var ran = new List<string>();
+        var texts = new CurrentTextsViewModel();
+        var shell = CallRecorder.Create<IProcessHelper>();
+        var download = new WebViewDownloadViewModel(Path.Combine(Path.GetTempPath(), "report.pdf"), DownloadSource.DocTrans, 1024, events, texts,
+            null!, shell);
 
-        events.Publish(new SystemNotification(SystemNotificationType.ForegroundVisible, "report.pdf was downloaded.",
-            "Open", new SimpleCommand(() => ran.Add("open")), "Show in folder", new SimpleCommand(() => ran.Add("folder"))));
+        download.OnFinished();
         var conversationId = new Guid(1, 0, 0, new byte[8]).ToString();
 
-        Assert.Equal(["report.pdf was downloaded.", "Open->action", "Show in folder->secondAction"], Assert.Single(toasts.Shown));
+        Assert.Equal([texts.CurrentTexts.download_file_finished.Replace("{0}", "report.pdf"), $"{texts.CurrentTexts.open}->action",
+            $"{texts.CurrentTexts.download_show}->secondAction"], Assert.Single(toasts.Shown));
         toasts.Clicks.OnNext(new ActivationInfo(Guid.NewGuid().ToString()) { ActionId = "action" }); // another app's toast
         toasts.Clicks.OnNext(new ActivationInfo(conversationId) { ActionId = "secondAction" });
         toasts.Clicks.OnNext(new ActivationInfo(conversationId) { ActionId = "action" }); // already answered
-        Assert.Equal(["folder"], ran);
+        Assert.Single(CallRecorder.Of(shell).CallsOf(nameof(IProcessHelper.OpenFolderOfFile)));
+        Assert.Empty(CallRecorder.Of(shell).CallsOf(nameof(IProcessHelper.OpenFile)));
     }
 }
