@@ -19,8 +19,9 @@ public class NotificationsViewModelTests
 
         events.Publish(shortLived);
         events.Publish(longLived);
-        await Task.Delay(500);
+        var remaining = await notifications.ObserveNotifications.Where(shown => shown.Count == 1).FirstAsync()
+            .Timeout(TimeSpan.FromSeconds(10));
 
-        Assert.Same(longLived, Assert.Single(await notifications.ObserveNotifications.FirstAsync()));
+        Assert.Same(longLived, Assert.Single(remaining));
     }
 }
