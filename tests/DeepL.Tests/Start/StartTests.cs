@@ -70,6 +70,17 @@ public sealed class StartTests : IDisposable
     }
 
     [Fact]
+    public void AFileGivenOnTheCommandLineIsImported()
+    {
+        var document = File("report.docx");
+        var arguments = new ProgramArguments([document]);
+        Assert.True(arguments.IsFileNameValid);
+
+        // App.InitializeProgram publishes the file once the main window is shown.
+        ImportAfter(tabs => tabs.Events.Publish(new TranslateFile([arguments.FileName], true)), document);
+    }
+
+    [Fact]
     public void AnotherInstancesFileArgumentIsImported()
     {
         var document = File("report.docx");

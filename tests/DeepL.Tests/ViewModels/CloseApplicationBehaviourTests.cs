@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using DeepL.Models.Close;
 using DeepL.Models.OptionsHandling;
+using DeepL.Models.Statistics.Domain;
 using DeepL.Persistence.Option.Handling;
 using DeepL.Utilities.Events;
 using DeepL.Utilities.Logging;
@@ -39,17 +40,18 @@ public sealed class CloseApplicationBehaviourTests : IDisposable
     private readonly Shutdown shutdown = new();
     private readonly EventAggregator events = new();
 
-    private (CloseApplicationBehaviour Behaviour, AnsweringCloseDialog Dialog) Create(Action<ICloseDialogViewModel> answer)
+    private (CloseApplicationBehaviour Behaviour, AnsweringCloseDialog Dialog, CloseApplicationHandler Handler) Create(
+        Action<ICloseDialogViewModel> answer)
     {
         var handler = new CloseApplicationHandler(new GeneralPreferencesHandling(OptionsRepositories.Open(directory)));
         var dialog = new AnsweringCloseDialog(answer);
-        return (new CloseApplicationBehaviour(handler, shutdown, dialog, events, NullLogger.Instance), dialog);
+        return (new CloseApplicationBehaviour(handler, shutdown, dialog, events, NullLogger.Instance), dialog, handler);
     }
 
     [Fact]
     public void AskingShowsTheDialogAndMinimizeWithRememberIsStoredAsTheClosingBehaviour()
     {
-        var (behaviour, dialog) = Create(viewModel =>
+        var (behaviour, dialog, _) = Create(viewModel =>
         {
             viewModel.RememberChoice = true;
             viewModel.MinimizeCommand.Execute(null);
@@ -69,6 +71,19 @@ public sealed class CloseApplicationBehaviourTests : IDisposable
         behaviour.ShowClose();
         Assert.Equal(1, dialog.Shown);
         Assert.Equal(2, windowClosed);
+    }
+
+    [Fact]
+    public void CloseShutsTheAppDownWithoutRememberingTheAnswer()
+    {
+        var (behaviour, _, handler) = Create(viewModel => viewModel.CloseCommand.Execute(null));
+        var quits = 0;
+        events.Observe<AppQuitStatistic>().Subscribe(_ => quits++);
+
+        behaviour.ShowClose();
+
+        Assert.Equal((1, 1), (shutdown.Calls, quits));
+        Assert.Equal(ClosingBehavior.ShowDialog, handler.ClosingBehavior);
     }
 
     public void Dispose() => Directory.Delete(directory, recursive: true);

@@ -10,6 +10,20 @@ namespace DeepL.Tests.ViewModels;
 public class NotificationsViewModelTests
 {
     [Fact]
+    public async Task APublishedNotificationIsShownUntilItIsClosed()
+    {
+        var events = new EventAggregator();
+        using var notifications = new NotificationsViewModel(events);
+        var notification = new Notification("Link copied.") { Lifetime = TimeSpan.FromMinutes(1) };
+
+        events.Publish(notification);
+        Assert.Same(notification, Assert.Single(await notifications.ObserveNotifications.FirstAsync()));
+
+        notifications.Close(notification);
+        Assert.Empty(await notifications.ObserveNotifications.FirstAsync());
+    }
+
+    [Fact]
     public async Task ANotificationLeavesByItselfWhenItsLifetimeEnds()
     {
         var events = new EventAggregator();
