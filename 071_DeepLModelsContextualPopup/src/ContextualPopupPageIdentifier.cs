@@ -25,5 +25,5 @@ public enum ContextualPopupPageIdentifier
     ///     Identifier for the "Quick Write" page.
     /// </summary>
     QuickWrite,
-    File, RewritePage, Translation, Translator, WritingAssistant,
+    File, RewritePage = QuickWrite, Translation = QuickTranslate, Translator = QuickTranslate, WritingAssistant = QuickTranslate,
 }

@@ -59,7 +59,12 @@ internal sealed class FileSystem : IFileSystem, IContainerInstance
 
     public void CreateDirectory(string path) => Directory.CreateDirectory(path);
 
-    public void DeleteDirectory(string path, bool doRecursive) => Directory.Delete(path, doRecursive);
+    // Deletes the directory with its files (and, if recursive, its sub directories).
+    public void DeleteDirectory(string path, bool doRecursive)
+    {
+        DeleteDirectoryContents(path, doRecursive);
+        Directory.Delete(path, doRecursive);
+    }
 
     // Deletes the files in the directory (and, if recursive, its sub directories), keeping the directory itself.
     public void DeleteDirectoryContents(string path, bool recursive)

@@ -187,7 +187,7 @@ public abstract class AbstractAppBridge : AbstractJavascriptBridge, IAppBridge
 
     public void ShowFeaturesModal() => displayFeaturesModalView.Show(FeaturesModalOpenedFrom.MainWindow);
 
-    public void Log(object data)
+    public void WriteLog(object data)
     {
         var logData = LogDataDto.FromDynamic(data);
         Logger.Info("Web page {Browser} [{Category}]: {Message}", BrowserId, logData.Category, redactor.Redact(logData.Message));

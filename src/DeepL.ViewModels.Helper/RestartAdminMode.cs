@@ -4,8 +4,8 @@ public enum RestartAdminMode
 {
     /// <summary>Restart with the admin rights the app has now.</summary>
     NonAdmin,
-    AsAdmin,
-    NotAdmin,
-    ForceNoAdmin,
-    OverridableMachineWide
+    OverridableMachineWide,
+    AsAdmin = OverridableMachineWide,
+    NotAdmin = NonAdmin,
+    ForceNoAdmin = NonAdmin
 }

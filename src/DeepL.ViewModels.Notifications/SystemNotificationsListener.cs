@@ -1,6 +1,7 @@
 using System.Collections.Concurrent;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
+using DeepL.Models.Statistics.Domain;
 using DeepL.Utilities.DI;
 using DeepL.Utilities.Events;
 using DeepL.Utilities.Extensions;
@@ -11,7 +12,7 @@ using DeepL.Utilities.WindowsToast;
 namespace DeepL.ViewModels.Notifications;
 
 // Shows each published SystemNotification as a Windows toast; a click on one of its buttons runs that button's
-// command on the main thread, a click on the toast itself runs the first one.
+// command on the main thread, a click on the toast itself runs the first one. Both are sent as statistics.
 internal sealed class SystemNotificationsListener : IContainerInstance, IDisposable
 {
     private const string actionId = "action";
@@ -20,13 +21,13 @@ internal sealed class SystemNotificationsListener : IContainerInstance, IDisposa
     private readonly ConcurrentDictionary<string, SystemNotification> shownNotifications = new();
     private readonly CompositeDisposable compositeDisposable = new();
 
-    public SystemNotificationsListener(IEventObserver eventObserver,
+    public SystemNotificationsListener(IEventAggregator eventAggregator,
         IHaveMainScheduler haveMainScheduler,
         IWindowsToastActivationObserver windowsToastActivationObserver,
         Func<IWindowsToastBuilder> windowsToastBuilderFactory,
         ILogger logger)
     {
-        eventObserver.Observe<SystemNotification>()
+        eventAggregator.Observe<SystemNotification>()
             .Subscribe(notification =>
             {
                 try
@@ -37,6 +38,7 @@ internal sealed class SystemNotificationsListener : IContainerInstance, IDisposa
                         .WithButton(notification.SecondActionText ?? string.Empty, secondActionId)
                         .Show();
                     shownNotifications[conversationId.ToString()] = notification;
+                    eventAggregator.Publish(new SystemNotificationStatistic(SystemNotificationStatistic.Action.NotificationSent, notification.Type.ToString()));
                 }
                 catch (Exception exception)
                 {
@@ -54,6 +56,7 @@ internal sealed class SystemNotificationsListener : IContainerInstance, IDisposa
                     return;
                 }
 
+                eventAggregator.Publish(new SystemNotificationStatistic(SystemNotificationStatistic.Action.NotificationActivated, notification.Type.ToString()));
                 var command = activation.ActionId == secondActionId ? notification.SecondAction : notification.Action;
                 command?.Execute(null);
             })

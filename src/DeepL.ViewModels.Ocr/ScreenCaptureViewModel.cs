@@ -11,7 +11,7 @@ using MrMeeseeks.ResXToViewModelGenerator;
 
 namespace DeepL.ViewModels.Ocr;
 
-// One screen-capture overlay: the languages to detect (the caller's, else the preferred ones) and its statistics.
+// One screen-capture overlay: the languages to detect (the caller's, else the preferred ones, else all the supported ones) and its statistics.
 internal sealed class ScreenCaptureViewModel : IScreenCaptureViewModel
 {
     private readonly ImageTextDetectionStatistic.Trigger statisticTrigger;
@@ -30,11 +30,15 @@ internal sealed class ScreenCaptureViewModel : IScreenCaptureViewModel
         ICurrentTextsViewModel currentTextsViewModel,
         IInstancePreferencesHandling instancePreferencesHandling,
         ICurrentUserFeatures currentUserFeatures,
-        ICultures cultures)
+        ICultures cultures,
+        ISupportedOcrLanguages supportedOcrLanguages)
     {
         this.eventPublisher = eventPublisher;
         var languages = detectionLanguages.ToList();
-        SeletedOcrLanguages = languages.Count > 0 ? languages : instancePreferencesHandling.ScreenCaptureLanguages;
+        var preferredLanguages = instancePreferencesHandling.ScreenCaptureLanguages;
+        SeletedOcrLanguages = languages.Count > 0 ? languages
+            : preferredLanguages.Length > 0 ? preferredLanguages
+            : supportedOcrLanguages.SupportedLanguages;
         statisticTrigger = trigger switch
         {
             ScreenCaptureViewTrigger.Shortcut => ImageTextDetectionStatistic.Trigger.Shortcut,

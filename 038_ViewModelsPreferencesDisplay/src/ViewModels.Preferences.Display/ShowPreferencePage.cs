@@ -10,6 +10,7 @@ public enum ShowPreferencePage
   Developer,
   FilesAndTranslation,
   KeyboardShortcuts,
-  Default, MainWindowPage, OcrTranslation, PageGeneral, RelatedOptions, Shortcut, ShortcutSettings, Shortcuts,
-  TranslationHistory,
+  Default = Unspecified, MainWindowPage = FilesAndTranslation, OcrTranslation = FilesAndTranslation, PageGeneral = General,
+  RelatedOptions = Accessibility, Shortcut = KeyboardShortcuts, ShortcutSettings = KeyboardShortcuts, Shortcuts = KeyboardShortcuts,
+  TranslationHistory = FilesAndTranslation,
 }

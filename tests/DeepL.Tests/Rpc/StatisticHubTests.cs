@@ -98,6 +98,10 @@ public class StatisticHubTests
 
         var line = Assert.Single(File.ReadAllLines(Path.Combine(directory, "7", StatisticSenderToFile.StatisticsFileName)));
         Assert.Equal("AccountBarStatistic", (string?)JObject.Parse(line)["eventName"]);
+
+        // A second UI-test run with the same id starts from an empty data folder.
+        _ = new UiTestManager(new ProgramArguments(["--uitest=7"]), new UiTestDirectory(directory), new FileSystem(lines => new IniFile(lines)));
+        Assert.Empty(Directory.GetFiles(Path.Combine(directory, "7")));
         Directory.Delete(directory, true);
     }
 

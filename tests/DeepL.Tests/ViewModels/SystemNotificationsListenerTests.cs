@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reactive.Concurrency;
 using System.Reactive.Subjects;
+using DeepL.Models.Statistics.Domain;
 using DeepL.Utilities.Events;
 using DeepL.Utilities.Logging;
 using DeepL.Utilities.Scheduling;
@@ -61,6 +62,8 @@ public class SystemNotificationsListenerTests
     public void AFinishedDownloadIsAToastWhoseButtonsOpenTheFileOrItsFolder()
     {
         var events = new EventAggregator();
+        var statistics = new List<SystemNotificationStatistic.Action>();
+        events.Observe<SystemNotificationStatistic>().Subscribe(statistic => statistics.Add(statistic.UserAction));
         var toasts = new Toasts();
         using var listener = new SystemNotificationsListener(events, toasts, toasts, toasts.Create, NullLogger.Instance);
         var texts = new CurrentTextsViewModel();
@@ -78,5 +81,6 @@ public class SystemNotificationsListenerTests
         toasts.Clicks.OnNext(new ActivationInfo(conversationId) { ActionId = "action" }); // already answered
         Assert.Single(CallRecorder.Of(shell).CallsOf(nameof(IProcessHelper.OpenFolderOfFile)));
         Assert.Empty(CallRecorder.Of(shell).CallsOf(nameof(IProcessHelper.OpenFile)));
+        Assert.Equal([SystemNotificationStatistic.Action.NotificationSent, SystemNotificationStatistic.Action.NotificationActivated], statistics);
     }
 }

@@ -155,7 +155,7 @@ internal sealed class InstallerViewModel : IInstallerViewModel, IContainerInstan
         {
             var uninstallerKey = registryManager
                 .Get($@"{uninstallerBaseRegistryKey}\{appNameInRegistry}", registrySpace)
-                .OpenKey();
+                .OpenKey(writable: true);
 
             if (uninstallerKey != null)
             {

@@ -40,6 +40,7 @@ internal class WriteBridge : AbstractAppBridge, IWriteBridge
     private readonly ICultures cultures;
     private readonly IUiThemingViewModel uiThemingViewModel;
     private readonly ISwitchMainWindowPage switchMainWindowPage;
+    private readonly IDisplayExternalSitesForBrowser displayExternalSitesForBrowser;
 
     /// <summary>Cefsharp function for setting language to be used in this instance</summary>
     private const string setWriteLanguageFunction = "setWriteLanguage";
@@ -128,6 +129,7 @@ internal class WriteBridge : AbstractAppBridge, IWriteBridge
         this.cultures = cultures;
         this.uiThemingViewModel = uiThemingViewModel;
         this.switchMainWindowPage = switchMainWindowPage;
+        this.displayExternalSitesForBrowser = displayExternalSitesForBrowser;
 
         sourceTextChanges.DisposeLaterBy(CompositeDisposable);
         targetTextChanges.DisposeLaterBy(CompositeDisposable);
@@ -264,6 +266,9 @@ internal class WriteBridge : AbstractAppBridge, IWriteBridge
         }
         translateRequest.OnNext(new TextTranslatorRequest(dto.SourceText, dto.SourceAppName, State: null));
     }
+
+    /// <summary>Opens the Write Pro site (the function name the page calls is a guess: not shipped)</summary>
+    public void ShowWriteProSite(string utmCampaign) => displayExternalSitesForBrowser.ShowWriteProSiteFromWebView(utmCampaign, ViewOpenedKind);
 
     /// <summary>send text to other tabs to be inserted also</summary>
     public void ApplyRewrittenText(object payload)

@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using DeepL.Models.Browser;
+using DeepL.Models.ContextualPopup;
 using DeepL.Models.Messages;
 using DeepL.Models.Write;
 using DeepL.Utilities.Native.ActiveWindow;
@@ -23,6 +24,8 @@ using DeepL.ViewModels.Translator;
 using DeepL.ViewModels.Translator.Bridge;
 using DeepL.ViewModels.TranslationHistory;
 using DeepL.Models.FeatureUsageHistory;
+using DeepL.Models.Localization;
+using DeepL.Tests.ViewModels.MiniDeepL;
 using DeepL.Views.Clipboard;
 using MrMeeseeks.ResXToViewModelGenerator;
 using Xunit;
@@ -33,11 +36,12 @@ public class ShortcutTests
 {
     // TranslatorShortcutObserver as the container makes it; the classes of other areas not in the build yet
     // (translation request handler, text translator, main window, popup, history tab) are recorders.
-    private static TranslatorShortcutObserver CreateTranslatorShortcutObserver(ShortcutApp app, ITranslationRequestHandler requestHandler) =>
+    private static TranslatorShortcutObserver CreateTranslatorShortcutObserver(ShortcutApp app, ITranslationRequestHandler requestHandler,
+        IDisplayContextualPopup? popup = null) =>
         new(new CurrentTextsViewModel(), app.TranslatorShortcutListener, shortcutText => new TextTransformationRequest(shortcutText),
             app.Blacklist, new OidcBusyIndicator(), CallRecorder.Create<ITranslationHistoryViewModel>(),
             CallRecorder.Create<ITextTranslatorViewModel>(), CallRecorder.Create<IDisplayMainWindow>(), app.Events, requestHandler,
-            CallRecorder.Create<IDisplayContextualPopup>(), app.FreeUser, CallRecorder.Create<IMainWindowActivationObserver>(), app.Instance,
+            popup ?? CallRecorder.Create<IDisplayContextualPopup>(), app.FreeUser, CallRecorder.Create<IMainWindowActivationObserver>(), app.Instance,
             app.Logger, app.B2BUsage, app.ShortcutPreferences, new HiddenMenuAvailable(new TempAppSpecificPaths(Environment.CurrentDirectory)),
             new NoDeveloperOptions(), new CurrentAssistantLocation(), new TranslatorShortcutUsageSpecification(app.FreeUser, app.Logger),
             CallRecorder.Create<IFeatureUsageHistory>());
@@ -58,6 +62,31 @@ public class ShortcutTests
         Assert.Equal("Guten Morgen", request.TextToTransform);
         Assert.Equal(FakeDesktop.SourceWindow, request.ActiveWindowHandle);
         Assert.Equal(TranslateRequestSource.ShortcutMainWindow, call[1]);
+    }
+
+    // J4: the translate shortcut opens the MiniDeepL popup on Quick Translate, with Quick Write beside it.
+    [Fact]
+    public async Task TranslateShortcutOpensThePopupOnQuickTranslate()
+    {
+        using var app = new ShortcutApp();
+        var popups = CallRecorder.Create<IDisplayContextualPopup>();
+        using var observer = CreateTranslatorShortcutObserver(app, CallRecorder.Create<ITranslationRequestHandler>(), popups);
+        app.Desktop.Selection = ClipboardContents.WithText("Guten Morgen");
+
+        app.Shortcuts.Press(ShortcutKey.DefaultTextShortcutKey);
+
+        var request = (ContextualPopupRequest)(await CallRecorder.Of(popups).NextCallAsync(nameof(IDisplayContextualPopup.Show)))[0]!;
+        await using var join = new MiniDeepLJoin();
+        var quickWrite = join.QuickWrite(request.SourceText).Page;
+        var quickTranslate = join.QuickTranslate(request.SourceText, CultureInfos.German).Page;
+        var popup = join.OpenPopup(request, out _);
+        popup.SetPossiblePages([quickWrite, quickTranslate]);
+        Assert.Same(quickTranslate, popup.SelectedPage);
+
+        // The rewrite shortcut's request (RewriteShortcutObserver) opens it on Quick Write.
+        var rewrite = join.OpenPopup(request with { Page = ContextualPopupPageIdentifier.RewritePage }, out _);
+        rewrite.SetPossiblePages([quickTranslate, quickWrite]);
+        Assert.Same(quickWrite, rewrite.SelectedPage);
     }
 
     [Fact]

@@ -77,9 +77,13 @@ public class ImageTranslationTests
     public async Task ScreenCaptureShortcutOpensTheCaptureViewAndSendsItsResultToTheTranslator()
     {
         using var app = new ShortcutApp();
-        var captureView = new CaptureView(new ScreenCaptureResult { ResultCase = ScreenCaptureResultCase.Success, DetectedText = "Ausgang" });
+        var ocrLanguages = new OcrLanguages(German);
+        // The overlay's view model as DisplayScreenCaptureView has the container make it; no OCR language chosen in the preferences.
+        var captureView = new CaptureView(new ScreenCaptureResult { ResultCase = ScreenCaptureResultCase.Success, DetectedText = "Ausgang" },
+            (trigger, languages) => new ScreenCaptureViewModel(trigger, languages, app.Events, CallRecorder.Create<ITextTranslatorBridge>(),
+                CallRecorder.Create<IDisplayMainWindow>(), new CurrentTextsViewModel(), app.Instance, app.FreeUser, null!, ocrLanguages));
         using var listener = new ScreenCaptureShortcutListener(app.Shortcuts, captureView, new OidcBusyIndicator(),
-            CallRecorder.Create<IDisplayMainWindow>(), app.FreeUser, app.SessionManager, new OcrLanguages(German), app.Events, app.B2BUsage,
+            CallRecorder.Create<IDisplayMainWindow>(), app.FreeUser, app.SessionManager, ocrLanguages, app.Events, app.B2BUsage,
             app.ShortcutPreferences, new ScreenCaptureUsageSpecification(app.FreeUser, app.Logger), app.Logger, CallRecorder.Create<IFeatureUsageHistory>());
 
         app.Shortcuts.Press(ShortcutKey.DefaultScreenCaptureShortcutKey);
@@ -87,6 +91,7 @@ public class ImageTranslationTests
         var shown = await captureView.ResultShown.Task.WaitAsync(TimeSpan.FromSeconds(10));
         Assert.Equal(ScreenCaptureViewTrigger.Shortcut, captureView.Trigger);
         Assert.Equal("Ausgang", shown?.DetectedText);
+        Assert.Equal([German], captureView.ViewModel?.SeletedOcrLanguages); // the OCR engine is made for the supported languages
     }
 
     // ImageTextExtractor as the container makes it, behind the detector interface (Tesseract cannot read images here);
@@ -121,14 +126,17 @@ public class ImageTranslationTests
     }
 
     // The capture overlay (a WPF window): the user selected a region and its text was found.
-    private sealed class CaptureView(ScreenCaptureResult result) : IDisplayScreenCaptureView
+    private sealed class CaptureView(ScreenCaptureResult result,
+        Func<ScreenCaptureViewTrigger, IEnumerable<CultureInfo>, IScreenCaptureViewModel> viewModelFactory) : IDisplayScreenCaptureView
     {
         public ScreenCaptureViewTrigger? Trigger { get; private set; }
+        public IScreenCaptureViewModel? ViewModel { get; private set; }
         public TaskCompletionSource<ScreenCaptureResult?> ResultShown { get; } = new();
 
         public Task<ScreenCaptureResult?> ShowAsync(ScreenCaptureViewTrigger trigger, IEnumerable<CultureInfo> detectionLanguages)
         {
             Trigger = trigger;
+            ViewModel = viewModelFactory(trigger, detectionLanguages);
             return Task.FromResult<ScreenCaptureResult?>(result);
         }
 

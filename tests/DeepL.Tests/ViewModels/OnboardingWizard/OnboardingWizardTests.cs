@@ -16,6 +16,11 @@ using DeepL.ViewModels.Dialogs.Display;
 using DeepL.ViewModels.HiddenMenu.Display;
 using DeepL.ViewModels.HiddenMenu.UserFeaturesOverride;
 using DeepL.ViewModels.Installer;
+using DeepL.ViewModels.MiniDeepL;
+using DeepL.ViewModels.MiniDeepL.QuickTranslate.Replace;
+using DeepL.ViewModels.MiniDeepL.QuickTranslate.Statistics;
+using DeepL.ViewModels.MiniDeepL.QuickTranslate.Translation;
+using DeepL.ViewModels.MiniDeepL.Statistics;
 using DeepL.ViewModels.Oidc.Display;
 using DeepL.ViewModels.OnboardingWizard;
 using DeepL.ViewModels.OnboardingWizard.Display;
@@ -131,6 +136,16 @@ public sealed class OnboardingWizardTests : IDisposable
         keys.ProcessKeyDown(Key.C);
         Assert.Equal((OnboardingTranslateShortcutStep.Translated, page.InteractiveText), (page.CurrentStep, popup.Shown?.SourceText));
         Assert.StartsWith("Well done", page.InteractiveText);
+
+        // The practice popup's Replace hands the translation back to the page instead of pasting into another program.
+        var logger = new MiniDeepLLogger(NullLogger.Instance, popup.Shown!);
+        var miniDeepL = new MiniDeepLViewModel(popup.Shown!, texts, null!, logger,
+            new MiniDeepLStatisticsSenderFactory(() => null!, () => new OnboardingMiniDeepLStatisticsSender(events)));
+        var trackers = new QuickTranslateTrackerFactory(() => null!, () => new OnboardingQuickTranslateTracker(logger, events));
+        var replace = new QuickTranslateReplaceViewModelFactory(() => null!,
+            () => new OnboardingQuickTranslateReplaceViewModel(trackers, miniDeepL, events, Inert.Of<IQuickTranslateTranslationProvider>())).Create(popup.Shown!);
+        replace.ReplaceCommand.Execute(null);
+        Assert.Equal(OnboardingTranslateShortcutStep.Replaced, page.CurrentStep);
     }
 
     public void Dispose() => Directory.Delete(directory, recursive: true);

@@ -126,6 +126,17 @@ public sealed class PreferencesWindowTests : IDisposable
         Assert.Equal([Features.PreferencesWindowShown], usage.Recorded);
     }
 
+    // The features modal's "open shortcut settings" names the page as a later revision does.
+    [Fact]
+    public void ARequestForTheShortcutSettingsOpensTheShortcutsPage()
+    {
+        var repository = OptionsRepositories.Open(directory);
+        var window = CreateWindow(repository, ShowPreferencePage.ShortcutSettings, new UsageRecords());
+        var (shortcutsPage, _) = CreateShortcutsPage(repository);
+        window.SetPossiblePages([CreateGeneralPage(repository), shortcutsPage]);
+        Assert.Same(shortcutsPage, window.SelectedPage);
+    }
+
     [Fact]
     public void TheShortcutsPageStoresANewShortcutAndRefusesAReservedOne()
     {
