@@ -1,8 +1,9 @@
 // Stand-in server (not the real service): a plain OIDC sign-in for DeepL.Rpc.Oidc (OidcService, NonInteractiveLogin,
 // the token renewal, LegacyRenewRequester). One built-in user (BuiltInUser / BuiltInPassword). Serves the discovery
 // document, the token endpoint (grants password, refresh_token, authorization_code, legacy_session), an authorize
-// endpoint that signs the built-in user in at once and redirects back with a code, end-session, an empty key set,
-// userinfo and the default redirect page. Tokens are HS256 JWTs (the client requires no key set) with the claims
+// endpoint that signs the built-in user in at once and redirects back with a code, end-session (GET or the program's
+// POST: it ends the session the id_token_hint names), an empty key set, userinfo and the default redirect page, which
+// forwards the code and state to the program's deepl:// address as the service's page does. Tokens are HS256 JWTs (the client requires no key set) with the claims
 // the program reads: sub, name, email, organizationId, assignedCell.
 using System;
 using System.Collections.Concurrent;
@@ -29,11 +30,19 @@ internal sealed class SignIn
     public const string AssignedCell = "kef";
     public const string DiscoveryPath = "/.well-known/openid-configuration";
 
+    // The program's redirect address (AppConstants.OidcRedirectUrl); the OS hands it to the program's second instance.
+    public const string AppRedirectUrl = "deepl://app/";
+
     private const int lifetimeSeconds = 3600;
     private static readonly byte[] signingKey = Encoding.UTF8.GetBytes("deepl-stand-in-signing-key-not-a-secret");
 
-    private readonly ConcurrentDictionary<string, bool> refreshTokens = new();
+    private readonly StandInState state;
+
+    // Each refresh token with the session (sid) it belongs to.
+    private readonly ConcurrentDictionary<string, string> refreshTokens = new();
     private readonly ConcurrentDictionary<string, (string Nonce, string CodeChallenge)> codes = new();
+
+    public SignIn(StandInState state) => this.state = state;
 
     public void Map(IEndpointRouteBuilder endpoints)
     {
@@ -61,9 +70,10 @@ internal sealed class SignIn
         endpoints.MapGet("/oidc/authorize", Authorize);
         endpoints.MapPost("/oidc/token", (Delegate)TokenAsync);
         endpoints.MapGet("/oidc/userinfo", UserInfo);
-        endpoints.MapGet("/oidc/endsession", EndSession);
-        // The default redirect address (OidcRouteConfiguration: {Address}/redirect), for a browser that follows it.
-        endpoints.MapGet("/redirect", () => Results.Text("Signed in. You can return to the app."));
+        endpoints.MapMethods("/oidc/endsession", [HttpMethods.Get, HttpMethods.Post], (Delegate)EndSessionAsync);
+        // The default redirect address (OidcRouteConfiguration: {Address}/redirect): it sends the browser on to the
+        // program's deepl:// address with the code and state.
+        endpoints.MapGet("/redirect", (HttpContext context) => Results.Redirect(AppRedirectUrl + context.Request.QueryString));
     }
 
     // Signs the built-in user in without a page and sends the browser back to the client with a code.
@@ -103,18 +113,18 @@ internal sealed class SignIn
                     return Error("invalid_grant", "Wrong e-mail address or password.");
                 }
 
-                return Tokens(issuer, clientId, scope, nonce: null);
+                return Tokens(issuer, clientId, scope, nonce: null, NewSecret());
 
             case "refresh_token":
-                return refreshTokens.ContainsKey(form["refresh_token"].ToString())
-                    ? Tokens(issuer, clientId, scope, nonce: null)
+                return refreshTokens.TryGetValue(form["refresh_token"].ToString(), out var session)
+                    ? Tokens(issuer, clientId, scope, nonce: null, session)
                     : Error("invalid_grant", "Unknown refresh token.");
 
             // The renewal of a session signed in by the legacy issuer: any such refresh token is taken.
             case "legacy_session":
                 return string.IsNullOrEmpty(form["refresh_token"])
                     ? Error("invalid_grant", "The refresh token is missing.")
-                    : Tokens(issuer, clientId, scope, nonce: null);
+                    : Tokens(issuer, clientId, scope, nonce: null, NewSecret());
 
             case "authorization_code":
                 if (!codes.TryRemove(form["code"].ToString(), out var issued))
@@ -128,7 +138,7 @@ internal sealed class SignIn
                     return Error("invalid_grant", "The code verifier does not match.");
                 }
 
-                return Tokens(issuer, clientId, scope, issued.Nonce);
+                return Tokens(issuer, clientId, scope, issued.Nonce, NewSecret());
 
             default:
                 return Error("unsupported_grant_type", $"Grant type '{form["grant_type"]}' is not supported.");
@@ -143,19 +153,49 @@ internal sealed class SignIn
             : Results.Unauthorized();
     }
 
-    private static IResult EndSession(HttpContext context)
+    // Ends the session of the id_token_hint (its refresh tokens are refused from now on); parameters in the query (GET)
+    // or the form (POST).
+    private async Task<IResult> EndSessionAsync(HttpContext context)
     {
-        var redirect = context.Request.Query["post_logout_redirect_uri"].ToString();
+        var form = context.Request.HasFormContentType ? await context.Request.ReadFormAsync() : null;
+        string Parameter(string name) => (form is null ? context.Request.Query[name] : form[name]).ToString();
+
+        if (SessionOf(Parameter("id_token_hint")) is { } session)
+        {
+            foreach (var token in refreshTokens.Where(entry => entry.Value == session).Select(entry => entry.Key).ToList())
+            {
+                refreshTokens.TryRemove(token, out _);
+            }
+
+            state.AddEndedSession(session);
+        }
+
+        var redirect = Parameter("post_logout_redirect_uri");
         if (string.IsNullOrEmpty(redirect))
         {
             return Results.Text("Signed out.");
         }
 
-        var state = context.Request.Query["state"].ToString();
-        return Results.Redirect(string.IsNullOrEmpty(state) ? redirect : QueryHelpers.AddQueryString(redirect, "state", state));
+        var logoutState = Parameter("state");
+        return Results.Redirect(string.IsNullOrEmpty(logoutState) ? redirect : QueryHelpers.AddQueryString(redirect, "state", logoutState));
     }
 
-    private IResult Tokens(string issuer, string clientId, string scope, string? nonce)
+    // The sid claim of an id token this stand-in issued (null: none).
+    private static string? SessionOf(string idToken)
+    {
+        var parts = idToken.Split('.');
+        if (parts.Length != 3)
+        {
+            return null;
+        }
+
+        var payload = parts[1].Replace('-', '+').Replace('_', '/');
+        payload = payload.PadRight(payload.Length + (4 - payload.Length % 4) % 4, '=');
+        using var claims = JsonDocument.Parse(Convert.FromBase64String(payload));
+        return claims.RootElement.TryGetProperty("sid", out var sid) ? sid.GetString() : null;
+    }
+
+    private IResult Tokens(string issuer, string clientId, string scope, string? nonce, string session)
     {
         var now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         var accessToken = Jwt(new Dictionary<string, object>
@@ -183,7 +223,8 @@ internal sealed class SignIn
             ["email"] = BuiltInUser,
             ["iat"] = now,
             ["auth_time"] = now,
-            ["exp"] = now + lifetimeSeconds
+            ["exp"] = now + lifetimeSeconds,
+            ["sid"] = session
         };
         if (!string.IsNullOrEmpty(nonce))
         {
@@ -191,7 +232,7 @@ internal sealed class SignIn
         }
 
         var refreshToken = NewSecret();
-        refreshTokens[refreshToken] = true;
+        refreshTokens[refreshToken] = session;
         return Results.Json(new Dictionary<string, object>
         {
             ["access_token"] = accessToken,

@@ -71,7 +71,7 @@ public sealed class StandInServer : IAsyncDisposable
 
         var app = builder.Build();
         OneShotApi.Map(app, state);
-        new SignIn().Map(app);
+        new SignIn(state).Map(app);
         StandInServer? server = null;
         TestCalls.Map(app, state, () => server!.CreateSettingsJson());
         app.MapGrpcService<AccountGrpcService>();
@@ -103,6 +103,9 @@ public sealed class StandInServer : IAsyncDisposable
 
     // The translate/write requests received so far.
     public IReadOnlyList<ReceivedRequest> ReceivedRequests => state.Requests;
+
+    // The sign-in sessions (sid) that end-session has ended so far.
+    public IReadOnlyList<string> EndedSessions => state.EndedSessions;
 
     // The A/B experiments served to every installation (null: the default one).
     public void SetExperiments(IEnumerable<ServedExperiment>? experiments) => state.SetExperiments(experiments);

@@ -1,5 +1,6 @@
 // Stand-in server (not the real service): what one run of the stand-in keeps — the character quota, the account
-// plan, failures a test asked for, the statistics and one-shot requests received, the A/B experiments served.
+// plan, failures a test asked for, the statistics and one-shot requests received, the A/B experiments served, the
+// sign-in sessions ended.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -11,6 +12,7 @@ internal sealed class StandInState
     private readonly long? initialQuota;
     private readonly List<string> statistics = new();
     private readonly List<ReceivedRequest> requests = new();
+    private readonly List<string> endedSessions = new();
     private long? quota;
     private long charactersUsed;
     private string plan = "free";
@@ -104,6 +106,16 @@ internal sealed class StandInState
         get { lock (gate) return requests.ToArray(); }
     }
 
+    public void AddEndedSession(string session)
+    {
+        lock (gate) endedSessions.Add(session);
+    }
+
+    public IReadOnlyList<string> EndedSessions
+    {
+        get { lock (gate) return endedSessions.ToArray(); }
+    }
+
     // Null: the default experiment (ExperimentsFor).
     public void SetExperiments(IEnumerable<ServedExperiment>? served)
     {
@@ -135,6 +147,7 @@ internal sealed class StandInState
             failCount = 0;
             statistics.Clear();
             requests.Clear();
+            endedSessions.Clear();
             experiments = null;
         }
     }

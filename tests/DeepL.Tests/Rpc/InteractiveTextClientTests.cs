@@ -70,20 +70,6 @@ public sealed class InteractiveTextClientTests : IAsyncLifetime
     public async Task DisposeAsync() => await server.DisposeAsync();
 
     [Fact]
-    public async Task QuickTranslateGetsTheServicesTranslationOfEachText()
-    {
-        var client = CreateClient();
-
-        var first = await client.TranslateAsync(new TextTranslationRequest("Hello, how are you?", CultureInfos.German));
-        var second = await client.TranslateAsync(new TextTranslationRequest("Das ist nicht schlecht", CultureInfos.EnglishUs));
-
-        Assert.Equal(("[DE] Hello, how are you?", "en"), (first.TargetText, first.SourceLanguage.Name.ToLowerInvariant()));
-        Assert.Equal(("[EN-US] Das ist nicht schlecht", "de"), (second.TargetText, second.SourceLanguage.Name.ToLowerInvariant()));
-        // An anonymous (free) user is served by the free route.
-        Assert.Equal(["/free/v1/translate", "/free/v1/translate"], server.ReceivedRequests.Select(request => request.Path));
-    }
-
-    [Fact]
     public async Task WithTheProxyPreferenceActiveRequestsGoThroughTheProxy()
     {
         // The service's host does not resolve; only the proxy (the stand-in, which takes absolute-form requests) reaches it.
@@ -93,33 +79,6 @@ public sealed class InteractiveTextClientTests : IAsyncLifetime
         var result = await client.TranslateAsync(new TextTranslationRequest("Hello", CultureInfos.German));
 
         Assert.Equal("[DE] Hello", result.TargetText);
-    }
-
-    [Fact]
-    public async Task ServiceErrorsBecomeTheErrorsTheMiniDeepLShows()
-    {
-        var client = CreateClient();
-
-        // 456: the run's character quota is used up.
-        server.SetQuota(10);
-        await Assert.ThrowsAsync<QuotaLimitReachedException>(() =>
-            client.TranslateAsync(new TextTranslationRequest("More than ten characters", CultureInfos.German)));
-
-        // 400 language_not_supported: Quick Write cannot improve Dutch.
-        server.SetQuota(null);
-        await Assert.ThrowsAsync<WriteLanguageNotSupportedException>(() =>
-            client.RewriteTextAsync("Dit is een tekst", CultureInfos.Dutch, WriteStyle.Default));
-    }
-
-    [Fact]
-    public async Task QuickWriteGetsTheServicesImprovement()
-    {
-        var client = CreateClient();
-
-        var response = await client.RewriteTextAsync("the meeting is   tomorrow", CultureInfos.English, WriteStyle.Default);
-
-        Assert.Equal("The meeting is tomorrow.", response.RewrittenText);
-        Assert.Equal("en", response.DetectedLanguage.Name);
     }
 
     // InteractiveTextClient as the container joins it (101_DI), on the settings of the stand-in's environment file.

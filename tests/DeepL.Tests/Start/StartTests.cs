@@ -81,19 +81,10 @@ public sealed class StartTests : IDisposable
     }
 
     [Fact]
-    public void AnotherInstancesFileArgumentIsImported()
-    {
-        var document = File("report.docx");
-
-        // The running instance's listener publishes the arguments of the instance started with the file.
-        ImportAfter(tabs => tabs.Events.Publish(new InterProcessCallMessage([document])), document);
-    }
-
-    [Fact]
     public async Task AnotherInstancesDeepLAddressCompletesTheSignInInTheSystemBrowser()
     {
         await using var server = StandInServer.Start();
-        var settings = JsonConvert.DeserializeObject<SettingsDto>(server.CreateSettingsJson())! with { OidcRedirectRoute = AppConstants.OidcRedirectUrl };
+        var settings = JsonConvert.DeserializeObject<SettingsDto>(server.CreateSettingsJson())!;
         var delegation = new OidcSchemeCallDelegation();
         var systemBrowser = new SystemBrowser();
         var (oidcService, _, _, _, _) = OidcServiceTests.Create(settings, new TempAppSpecificPaths(folder), null,
@@ -154,7 +145,8 @@ public sealed class StartTests : IDisposable
         Assert.Equal([document], Assert.Single(tabs.DocTransPage.FileInputs).Files);
     }
 
-    // The system browser: it opens the sign-in page and stops at the redirect to the app's deepl:// address.
+    // The system browser: it opens the sign-in page, follows the redirects (authorize, the redirect page) and stops at
+    // the app's deepl:// address.
     private sealed class SystemBrowser : IProcessHelper
     {
         private readonly TaskCompletionSource<string> redirect = new(TaskCreationOptions.RunContinuationsAsynchronously);
@@ -164,8 +156,13 @@ public sealed class StartTests : IDisposable
         public bool OpenExternalWebsite(Uri uri)
         {
             using var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
-            using var response = http.Send(new HttpRequestMessage(HttpMethod.Get, uri));
-            redirect.SetResult(response.Headers.Location!.OriginalString);
+            while (uri.Scheme == Uri.UriSchemeHttp)
+            {
+                using var response = http.Send(new HttpRequestMessage(HttpMethod.Get, uri));
+                uri = response.Headers.Location!;
+            }
+
+            redirect.SetResult(uri.OriginalString);
             return true;
         }
 

@@ -70,16 +70,21 @@ public sealed class AccountTests : IDisposable
     }
 
     [Fact]
-    public async Task SigningOutReturnsToTheAnonymousUserAndForgetsTheSignIn()
+    public async Task SigningOutEndsTheSessionAtTheServerReturnsToTheAnonymousUserAndForgetsTheSignIn()
     {
         await using var server = StandInServer.Start();
         using var account = new Account(server, directory);
         await account.OidcViewModel.LoginAsync();
+        var sent = new System.Collections.Generic.List<OidcStatistic.Action>();
+        using var statistics = account.Events.Observe<OidcStatistic>().Subscribe(statistic => sent.Add(statistic.UserAction));
 
         await account.OidcViewModel.LogoutAsync();
 
         Assert.True(account.CurrentUser.User.IsAnonymous);
         Assert.True(account.UserConfiguration.LoadRefreshToken().IsEmpty());
+        // Only a sign-out the server took sends the statistic (the error path just clears the local sign-in).
+        Assert.Single(server.EndedSessions);
+        Assert.Contains(OidcStatistic.Action.Logout, sent);
     }
 
     [Fact]

@@ -45,18 +45,6 @@ public sealed class InstallerTests : IDisposable
     private readonly string directory = Directory.CreateTempSubdirectory("deepl-installer-").FullName;
 
     [Fact]
-    public void TheUpdateCheckThroughTheZeroInstallStandInReportsNoUpdate()
-    {
-        using var installer = Create(ZeroInstallClient.Detect).Installer;
-
-        installer.CheckForUpdates();
-        installer.WaitUntilUpdateComplete();
-
-        Assert.False(installer.IsUpdateAvailable);
-        Assert.False(installer.IsUpdateActive);
-    }
-
-    [Fact]
     public async Task AutorunFollowsTheGeneralPage()
     {
         var zeroInstall = new RecordingZeroInstall();

@@ -83,6 +83,7 @@ public class SleepModeTests
 
         var user = await refreshed.WaitAsync(TimeSpan.FromSeconds(30));
         Assert.Equal(signIn.StoredUser.UserId, user.UserId);
+        Assert.True(user.UserFeatures.IsUsingProAccessForProduct(UserProduct.TextTranslator));
         identityManager.Dispose();
     }
 }

@@ -12,6 +12,9 @@ using System.Threading.Tasks;
 using DeepL.Models.Oidc;
 using DeepL.Models.Voice;
 using DeepL.Models.Voice.AudioTranslation;
+using DeepL.Models.Voice.Builders;
+using DeepL.Rpc.Voice;
+using DeepL.Rpc.Voice.Grpc;
 using DeepL.StandIn;
 using DeepL.Tests.Rpc;
 using DeepL.Utilities.Audio;
@@ -91,6 +94,25 @@ public class HiddenMenuAudioTests
         }
     }
 
+    // The voice service as the container makes it, on the stand-in's voice route.
+    private static VoiceService CreateVoiceService(GrpcPlumbing plumbing)
+    {
+        var logger = NullLogger.Instance;
+        return new VoiceService
+        {
+            VoiceGrpcClient = new VoiceGrpcClient(new VoiceRouteConfiguration(plumbing.Settings), plumbing.Context)
+            {
+                VoiceDuplexStreamFactory = call => new VoiceDuplexStream(call, logger),
+                MetadataProvider = plumbing.MetadataProvider,
+                Logger = logger
+            },
+            VoiceSessionFactory = (id, duplexStream, informationStream) => new VoiceSession(id, duplexStream, informationStream),
+            VoiceTranscriptionSessionFactory = stream => new VoiceTranscriptionSession(stream),
+            VoiceTranslationSessionFactory = stream => new VoiceTranslationSession(stream) { Logger = logger },
+            VoiceAudioInputSessionFactory = stream => new VoiceAudioInputSession(stream) { Logger = logger }
+        };
+    }
+
     [Fact]
     public async Task TheAudioTabStreamsToTheVoiceServerAndShowsItsTranscriptAndTranslation()
     {
@@ -99,7 +121,7 @@ public class HiddenMenuAudioTests
         var logger = NullLogger.Instance;
         var texts = new CurrentTextsViewModel();
         var microphone = new Microphone();
-        var voiceService = Watched.Of(VoiceServiceTests.Create(plumbing), out var watched);
+        var voiceService = Watched.Of(CreateVoiceService(plumbing), out var watched);
         var messageBoxes = CallRecorder.Create<IDisplayMessageBox>();
         using var audioTab = new HiddenMenuAudioViewModel(texts, microphone, new Cultures(logger, texts), new MessageBoxButtonInfoFactory(texts),
             messageBoxes, request => new AudioTranslation(request)
