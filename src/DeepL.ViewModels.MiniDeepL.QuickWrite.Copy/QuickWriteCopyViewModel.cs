@@ -1,3 +1,4 @@
+using System.Windows.Input;
 using DeepL.Models.Browser;
 using DeepL.Models.Statistics.Domain;
 using DeepL.Utilities.DI;
@@ -28,7 +29,10 @@ internal sealed class QuickWriteCopyViewModel : ViewModelBase, IQuickWriteCopyVi
         this.miniDeepLViewModel = miniDeepLViewModel;
         this.rewriteResult = rewriteResult;
         this.quickWriteStatisticSender = quickWriteStatisticSender;
+        CopyCommand = new SimpleAsyncCommand(async () => await CopyToClipboardAsync(QuickWriteTrigger.MouseClick));
     }
+
+    public ICommand CopyCommand { get; }
 
     public async Task CopyToClipboardAsync(QuickWriteTrigger trigger)
     {

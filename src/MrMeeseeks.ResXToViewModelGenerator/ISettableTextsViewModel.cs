@@ -123,12 +123,21 @@ public interface ISettableTextsViewModel
     string main_window_tab_write { get; set; }
     string main_window_tab_write_short { get; set; }
     string megabytes_abbreviation { get; set; }
+    string miniDeepL_blockedForLegalReasons { get; set; }
+    string miniDeepL_copy { get; set; }
+    string miniDeepL_learnWhy { get; set; }
+    string miniDeepL_openInDeepL { get; set; }
+    string miniDeepL_proBadge { get; set; }
     string miniDeepL_quickTranslate_tabTitle { get; set; }
     string miniDeepL_quickTranslate_tabToolTipDisabled { get; set; }
     string miniDeepL_quickTranslate_tabToolTipFree { get; set; }
     string miniDeepL_quickTranslate_tabToolTipPro { get; set; }
+    string miniDeepL_quickTranslate_translating { get; set; }
     string miniDeepL_quickWrite_error_openInApp { get; set; }
+    string miniDeepL_quickWrite_rewriting { get; set; }
+    string miniDeepL_quickWrite_style_apply { get; set; }
     string miniDeepL_quickWrite_style_button { get; set; }
+    string miniDeepL_quickWrite_style_reset { get; set; }
     string miniDeepL_quickWrite_style_with_selection_button { get; set; }
     string miniDeepL_quickWrite_styles_academic { get; set; }
     string miniDeepL_quickWrite_styles_business { get; set; }
@@ -142,6 +151,8 @@ public interface ISettableTextsViewModel
     string miniDeepL_quickWrite_tabTitle_tooltip_free { get; set; }
     string miniDeepL_quickWrite_tabTitle_tooltip_pro { get; set; }
     string miniDeepL_quickWrite_tabTitle_tooltip_write_disabled { get; set; }
+    string miniDeepL_replace { get; set; }
+    string miniDeepL_retry { get; set; }
     string mobile_translator_error_quota_exceeded_free_translator_message { get; set; }
     string mobile_translator_error_quota_exceeded_message { get; set; }
     string mobile_translator_error_quota_exceeded_pro_title { get; set; }

@@ -123,12 +123,21 @@ public interface ITextsViewModel
     string main_window_tab_write { get; }
     string main_window_tab_write_short { get; }
     string megabytes_abbreviation { get; }
+    string miniDeepL_blockedForLegalReasons { get; }
+    string miniDeepL_copy { get; }
+    string miniDeepL_learnWhy { get; }
+    string miniDeepL_openInDeepL { get; }
+    string miniDeepL_proBadge { get; }
     string miniDeepL_quickTranslate_tabTitle { get; }
     string miniDeepL_quickTranslate_tabToolTipDisabled { get; }
     string miniDeepL_quickTranslate_tabToolTipFree { get; }
     string miniDeepL_quickTranslate_tabToolTipPro { get; }
+    string miniDeepL_quickTranslate_translating { get; }
     string miniDeepL_quickWrite_error_openInApp { get; }
+    string miniDeepL_quickWrite_rewriting { get; }
+    string miniDeepL_quickWrite_style_apply { get; }
     string miniDeepL_quickWrite_style_button { get; }
+    string miniDeepL_quickWrite_style_reset { get; }
     string miniDeepL_quickWrite_style_with_selection_button { get; }
     string miniDeepL_quickWrite_styles_academic { get; }
     string miniDeepL_quickWrite_styles_business { get; }
@@ -142,6 +151,8 @@ public interface ITextsViewModel
     string miniDeepL_quickWrite_tabTitle_tooltip_free { get; }
     string miniDeepL_quickWrite_tabTitle_tooltip_pro { get; }
     string miniDeepL_quickWrite_tabTitle_tooltip_write_disabled { get; }
+    string miniDeepL_replace { get; }
+    string miniDeepL_retry { get; }
     string mobile_translator_error_quota_exceeded_free_translator_message { get; }
     string mobile_translator_error_quota_exceeded_message { get; }
     string mobile_translator_error_quota_exceeded_pro_title { get; }

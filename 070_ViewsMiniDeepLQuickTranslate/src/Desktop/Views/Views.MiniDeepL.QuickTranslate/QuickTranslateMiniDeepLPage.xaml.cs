@@ -3,6 +3,7 @@ using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Input;
 using DeepL.Utilities.Constants;
@@ -78,6 +79,11 @@ public partial class QuickTranslateMiniDeepLPage: UserControl, IMiniDeepLPage
     }
 
     public void OnHide() => displayQuickTranslateNudge.Hide();
+
+    // Filters the target languages by the search text (setting the filter refreshes the list).
+    private void TargetLanguageSearch_OnTextChanged(object sender, TextChangedEventArgs e) =>
+        CollectionViewSource.GetDefaultView(context.TargetLanguageViewModel.PossibleLanguages).Filter =
+            context.TargetLanguageViewModel.TargetLanguageSearchViewModel.LanguageFilter;
 
     public void OnWindowClose() => compositeDisposable.Dispose();
 
