@@ -42,6 +42,7 @@ public partial class HiddenMenuWindow : Window
         InitializeComponent();
         DataContext = viewModel;
 
+        experimentView.DataContext = viewModel.HiddenMenuExperimentViewModel;
         ExperimentTabContent.Content = experimentView;
 
         // Configure and embed the notification presenter.
