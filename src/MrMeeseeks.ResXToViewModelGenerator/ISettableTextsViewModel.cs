@@ -164,17 +164,46 @@ public interface ISettableTextsViewModel
     string preferences_accessibility_changeLanguage_lostChanges_description { get; set; }
     string preferences_accessibility_changeLanguage_lostChanges_title { get; set; }
     string preferences_accessibility_language_default { get; set; }
+    string preferences_accessibility_theme { get; set; }
+    string preferences_accessibility_theme_dark { get; set; }
+    string preferences_accessibility_theme_light { get; set; }
+    string preferences_accessibility_theme_system { get; set; }
     string preferences_accessibility_title { get; set; }
+    string preferences_advanced_appList_loading { get; set; }
+    string preferences_advanced_blockedApps_add { get; set; }
+    string preferences_advanced_blockedApps_assistant { get; set; }
+    string preferences_advanced_blockedApps_shortcuts { get; set; }
+    string preferences_advanced_blockedApps_title { get; set; }
+    string preferences_advanced_proxy_host { get; set; }
+    string preferences_advanced_proxy_password { get; set; }
+    string preferences_advanced_proxy_port { get; set; }
+    string preferences_advanced_proxy_setByAdmin { get; set; }
+    string preferences_advanced_proxy_title { get; set; }
+    string preferences_advanced_proxy_use { get; set; }
+    string preferences_advanced_proxy_useCredentials { get; set; }
+    string preferences_advanced_proxy_username { get; set; }
     string preferences_advanced_title { get; set; }
     string preferences_developer_title { get; set; }
+    string preferences_filesAndTranslation_folder_alwaysAsk { get; set; }
+    string preferences_filesAndTranslation_folder_select { get; set; }
+    string preferences_filesAndTranslation_folder_selected { get; set; }
+    string preferences_filesAndTranslation_history { get; set; }
+    string preferences_filesAndTranslation_ocrLanguages { get; set; }
     string preferences_filesAndTranslation_title { get; set; }
+    string preferences_general_autorun { get; set; }
+    string preferences_general_close_ask { get; set; }
     string preferences_general_floating_disabled { get; set; }
+    string preferences_general_floating_use { get; set; }
+    string preferences_general_ignoreEmptyShortcut { get; set; }
     string preferences_general_quick_access_description_shortcut { get; set; }
     string preferences_general_quick_access_description_translateOnly { get; set; }
+    string preferences_general_quick_access_useApp { get; set; }
+    string preferences_general_quick_access_useQuickTranslate { get; set; }
     string preferences_general_title { get; set; }
     string preferences_shortcuts_hint_disabled_translate { get; set; }
     string preferences_shortcuts_hint_disabled_write { get; set; }
     string preferences_shortcuts_link_to_general { get; set; }
+    string preferences_shortcuts_resetAll { get; set; }
     string preferences_shortcuts_resetToDefault { get; set; }
     string preferences_shortcuts_rewrite_shortcut_description { get; set; }
     string preferences_shortcuts_rewrite_shortcut_hint { get; set; }

@@ -164,17 +164,46 @@ public interface ITextsViewModel
     string preferences_accessibility_changeLanguage_lostChanges_description { get; }
     string preferences_accessibility_changeLanguage_lostChanges_title { get; }
     string preferences_accessibility_language_default { get; }
+    string preferences_accessibility_theme { get; }
+    string preferences_accessibility_theme_dark { get; }
+    string preferences_accessibility_theme_light { get; }
+    string preferences_accessibility_theme_system { get; }
     string preferences_accessibility_title { get; }
+    string preferences_advanced_appList_loading { get; }
+    string preferences_advanced_blockedApps_add { get; }
+    string preferences_advanced_blockedApps_assistant { get; }
+    string preferences_advanced_blockedApps_shortcuts { get; }
+    string preferences_advanced_blockedApps_title { get; }
+    string preferences_advanced_proxy_host { get; }
+    string preferences_advanced_proxy_password { get; }
+    string preferences_advanced_proxy_port { get; }
+    string preferences_advanced_proxy_setByAdmin { get; }
+    string preferences_advanced_proxy_title { get; }
+    string preferences_advanced_proxy_use { get; }
+    string preferences_advanced_proxy_useCredentials { get; }
+    string preferences_advanced_proxy_username { get; }
     string preferences_advanced_title { get; }
     string preferences_developer_title { get; }
+    string preferences_filesAndTranslation_folder_alwaysAsk { get; }
+    string preferences_filesAndTranslation_folder_select { get; }
+    string preferences_filesAndTranslation_folder_selected { get; }
+    string preferences_filesAndTranslation_history { get; }
+    string preferences_filesAndTranslation_ocrLanguages { get; }
     string preferences_filesAndTranslation_title { get; }
+    string preferences_general_autorun { get; }
+    string preferences_general_close_ask { get; }
     string preferences_general_floating_disabled { get; }
+    string preferences_general_floating_use { get; }
+    string preferences_general_ignoreEmptyShortcut { get; }
     string preferences_general_quick_access_description_shortcut { get; }
     string preferences_general_quick_access_description_translateOnly { get; }
+    string preferences_general_quick_access_useApp { get; }
+    string preferences_general_quick_access_useQuickTranslate { get; }
     string preferences_general_title { get; }
     string preferences_shortcuts_hint_disabled_translate { get; }
     string preferences_shortcuts_hint_disabled_write { get; }
     string preferences_shortcuts_link_to_general { get; }
+    string preferences_shortcuts_resetAll { get; }
     string preferences_shortcuts_resetToDefault { get; }
     string preferences_shortcuts_rewrite_shortcut_description { get; }
     string preferences_shortcuts_rewrite_shortcut_hint { get; }

@@ -113,7 +113,13 @@ public sealed class PreferencesWindowTests : IDisposable
         window.OnPreferencesShow();
         Assert.Same(generalPage, window.SelectedPage); // index 0 first
 
+        var changed = new List<string?>();
+        generalPage.PropertyChanged += (_, e) => changed.Add(e.PropertyName);
         generalPage.IsQuitAppChecked = true;
+        generalPage.UseAppOnShortcut = true;
+        // The close-behaviour and quick-access choices refresh under their own names.
+        Assert.Contains(nameof(generalPage.IsQuitAppChecked), changed);
+        Assert.Contains(nameof(generalPage.UseAppOnShortcut), changed);
         window.SelectPageCommand.Execute(shortcutsPage);
         window.OnPreferencesClose();
 

@@ -227,6 +227,9 @@ internal sealed class GeneralPreferencesPageViewModel : AbstractPreferencesPageV
 		{
 			closingApplicationHandling.UpdateClosingBehavior(newValue);
 			RaisePropertyChanged("UpdateClosingBehaviour");
+			RaisePropertyChanged(nameof(IsKeepInBackgroundChecked));
+			RaisePropertyChanged(nameof(IsQuitAppChecked));
+			RaisePropertyChanged(nameof(IsAskOnCloseChecked));
 		}
 	}
 
@@ -241,5 +244,7 @@ internal sealed class GeneralPreferencesPageViewModel : AbstractPreferencesPageV
 			eventPublisher.Publish(new UserSettingsStatistic((this.quickAccessBehavior == QuickAccessBehavior.UseQuickTranslate) ? UserSettingsStatistic.Action.QuickAccessTranslator : UserSettingsStatistic.Action.QuickAccessApp));
 		}
 		RaisePropertyChanged("UpdateQuickAccessBehavior");
+		RaisePropertyChanged(nameof(UseQuickTranslateOnShortcut));
+		RaisePropertyChanged(nameof(UseAppOnShortcut));
 	}
 }

@@ -140,6 +140,12 @@ internal sealed class ProxyPreferencesViewModel : ViewModelBase, IProxyPreferenc
                 Password = new SecureString();
             })
             .DisposeLaterBy(compositeDisposable);
+        this.ObserveProperty(nameof(Host))
+            .Subscribe(_ => RaisePropertyChanged(nameof(IsHostDeleteable)))
+            .DisposeLaterBy(compositeDisposable);
+        this.ObserveProperty(nameof(Username))
+            .Subscribe(_ => RaisePropertyChanged(nameof(IsUsernameDeleteable)))
+            .DisposeLaterBy(compositeDisposable);
         AddValidator(nameof(Host), stringNotWhitespaceValidator)
             .DisposeLaterBy(compositeDisposable);
         AddValidator(nameof(Username), stringNotWhitespaceValidator)
