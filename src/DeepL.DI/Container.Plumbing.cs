@@ -346,6 +346,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         try
         {
             global::System.Threading.Interlocked.Increment(ref resolutionCounter_1_21);
+            // First: App, which takes this instance, is created on the way (BlockUsageListener → DispatcherSchedulerOwner → App).
+            _initializedNativeMessagingCommunication_1_19 = CreateNativeMessagingCommunication_20_2(concurrentStack_1_26, list_1_26);
             _initializedInitializeLoginTrigger_1_6 = CreateInitializeLoginTrigger_7_2(concurrentStack_1_26, list_1_26);
             _initializedCefLibraryLoader_1_7 = CreateCefLibraryLoader_8_2(concurrentStack_1_26, list_1_26);
             _initializedOpenTelemetryPerformanceTransactionManager_1_8 = CreateOpenTelemetryPerformanceTransactionManager_9_2(concurrentStack_1_26, list_1_26);
@@ -359,7 +361,6 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
             _initializedSystemNotificationsListener_1_16 = CreateSystemNotificationsListener_17_2(concurrentStack_1_26, list_1_26);
             _initializedOidcNotifier_1_17 = CreateOidcNotifier_18_2(concurrentStack_1_26, list_1_26);
             _initializedMainWindowHideAssistantTrigger_1_18 = CreateMainWindowHideAssistantTrigger_19_2(concurrentStack_1_26, list_1_26);
-            _initializedNativeMessagingCommunication_1_19 = CreateNativeMessagingCommunication_20_2(concurrentStack_1_26, list_1_26);
             _initializedNativeMessagingConnectionListener_1_20 = CreateNativeMessagingConnectionListener_21_2(concurrentStack_1_26, list_1_26);
             _disposal_1_5.Push(concurrentStack_1_26);
             transientScopeDisposalLock_1_24.Wait();

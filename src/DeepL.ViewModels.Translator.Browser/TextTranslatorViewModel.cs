@@ -21,6 +21,7 @@ using DeepL.Utilities.Scheduling;
 using DeepL.Utilities.Url;
 using DeepL.ViewModels.Browser;
 using DeepL.ViewModels.Dialogs.Display;
+using DeepL.ViewModels.FeatureIntroduction.Assistant;
 using DeepL.ViewModels.Helper;
 using DeepL.ViewModels.MainWindow.Display;
 using DeepL.ViewModels.Theming;
@@ -75,7 +76,8 @@ internal sealed class TextTranslatorViewModel : AbstractBrowserViewModel, ITextT
         IEventPublisher eventPublisher,
         IDisplayMainWindow displayMainWindow,
         Lazy<IWriteViewModel> lazyWriteViewModel,
-        IDisplayExternalSites displayExternalSites)
+        IDisplayExternalSites displayExternalSites,
+        IFeatureIntroductionDisplayTrigger featureIntroductionDisplayTrigger)
         : base(currentUser, haveMainScheduler, currentTextsViewModel, restart, displayExternalSites)
     {
         this.textTranslatorRouteConfiguration = textTranslatorRouteConfiguration;
@@ -99,6 +101,14 @@ internal sealed class TextTranslatorViewModel : AbstractBrowserViewModel, ITextT
         javascriptBridge.ObserveInsertRequest.Subscribe(Paste).DisposeLaterBy(compositeDisposable);
 
         javascriptBridge.ObserveOpenInWriteRequest.Subscribe(OpenInWrite).DisposeLaterBy(compositeDisposable);
+
+        // The assistant introduction, once the page is first ready (its usage specification decides whether it shows).
+        javascriptBridge.ObservePageReady
+            .Where(isReady => isReady)
+            .Take(1)
+            .ObserveOn(haveMainScheduler.MainScheduler)
+            .Subscribe(_ => featureIntroductionDisplayTrigger.Trigger())
+            .DisposeLaterBy(compositeDisposable);
     }
 
     private IUrl DetermineBrowserUrl()

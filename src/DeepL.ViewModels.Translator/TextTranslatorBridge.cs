@@ -29,6 +29,7 @@ using DeepL.ViewModels.MainWindow.Display;
 using DeepL.ViewModels.Ocr.Display;
 using DeepL.ViewModels.Oidc.Display;
 using DeepL.ViewModels.Preferences.Display;
+using DeepL.ViewModels.Speech.Display;
 using DeepL.ViewModels.Theming;
 using DeepL.ViewModels.Translator.Bridge;
 using DeepL.ViewModels.Translator.Dto;
@@ -64,6 +65,8 @@ internal sealed class TextTranslatorBridge : AbstractAppBridge, ITextTranslatorB
     public required IAccountPreferencesHandling AccountPreferencesHandling { get; init; }
 
     public required ITranslationHistoryHandling TranslationHistoryHandling { get; init; }
+
+    public required Lazy<ISpeechPlayer> SpeechPlayer { get; init; }
 
     public bool IsTranslating { get; private set; }
 
@@ -293,6 +296,22 @@ internal sealed class TextTranslatorBridge : AbstractAppBridge, ITextTranslatorB
         cultures.TryResolveLanguageCode(ReadString(payload, "sourceLang"), out var sourceLanguage);
         openInWriteRequests.OnNext(new RewriteRequest(sourceText, sourceLanguage!, null!, null!, ReadString(payload, "sourceAppName")));
     }
+
+    /// <summary>The page's listen button: the text read in its language by the speech player.</summary>
+    public void Speak(object request)
+    {
+        var dto = SpeakRequestDto.OfDynamic((dynamic)request) as SpeakRequestDto;
+        if (dto is not null && cultures.TryResolveLanguageCode(dto.Language, out var language))
+        {
+            SpeechPlayer.Value.Speak(new SpeakRequest(dto.Text, language, dto.Speed ?? 0));
+        }
+    }
+
+    public void StopSpeak() => SpeechPlayer.Value.StopSpeak();
+
+    public bool IsSpeaking() => SpeechPlayer.Value.IsSpeaking();
+
+    public bool IsSpeakerInstalled(string languageCode) => SpeechPlayer.Value.IsSpeakerInstalled(languageCode);
 
     /// <summary>Documents dropped on the translator page go to the Document tab.</summary>
     public void ImportFiles(string contentJson) => _ = lazyDocTransBridge.Value.ImportFilesFromWebAsync(contentJson);

@@ -21,10 +21,9 @@ internal sealed class Program : IProgram
     public static void Main(string[] args)
     {
         var program = new Program();
-        var programArguments = new ProgramArguments(args);
-        if (programArguments.IsUninstall)
+        if (args.Contains(CliFlags.OnRemovalCliFlag))
         {
-            var removalContainer = new ContainerAdapter(new OriginalSettings(), program, programArguments);
+            var removalContainer = new ContainerAdapter(new OriginalSettings(), program, new ProgramArguments(args));
             removalContainer.CreateAppRemovalContext().Run(program.ApplicationInstanceId);
             removalContainer.Dispose();
             return;
@@ -37,12 +36,27 @@ internal sealed class Program : IProgram
             return;
         }
 
-        new ContainerAdapter(new OriginalSettings(), program, programArguments).CreateApp().Run();
+        RunApp(program, args);
         program.Exit?.Invoke();
     }
 
-    // The running instance's IpcListener publishes the arguments as an InterProcessCallMessage.
-    internal void HandToRunningInstance(string[] args) =>
-        new IpcFacade(new IpcPipeFactory(new IpcPipeConfig(ApplicationInstanceId)), new IpcReaderWriterFactory())
-            .WriteMessage(new InterProcessCallMessage(args));
+    // Apart from Main, which loads no WPF type before it has decided. ProgramArguments is built only here: it reads and
+    // deletes a --message file, which a second instance hands on untouched.
+    private static void RunApp(Program program, string[] args) =>
+        new ContainerAdapter(new OriginalSettings(), program, new ProgramArguments(args)).CreateApp().Run();
+
+    // The running instance's IpcListener publishes the arguments as an InterProcessCallMessage. A running instance
+    // still starting has no pipe yet: the connection times out and is ignored (as AppRemovalContext does).
+    internal void HandToRunningInstance(string[] args)
+    {
+        try
+        {
+            new IpcFacade(new IpcPipeFactory(new IpcPipeConfig(ApplicationInstanceId)), new IpcReaderWriterFactory())
+                .WriteMessage(new InterProcessCallMessage(args));
+        }
+        catch (Exception)
+        {
+            //ignore
+        }
+    }
 }

@@ -48,12 +48,18 @@ namespace DeepL.ViewModels.MainWindow
                                             case NmHostMessage nmHostMessage:
                                                 nativeMessagingCommunication.ProcessReceivedMessage(nmHostMessage.Content);
                                                 break;
+                                            case ShowWindow:
+                                                DisplayMainWindow?.DisplayWindow();
+                                                break;
                                             default:
                                                 eventPublisher.Publish(m);
                                                 break;
                                         }
                                     }).DisposeLaterBy(compositeDisposable);
         }
+
+        // The main window a second start without arguments shows (set by the container).
+        public IDisplayMainWindow? DisplayMainWindow { get; set; }
 
         public void Dispose()
         {

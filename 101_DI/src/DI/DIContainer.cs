@@ -417,6 +417,7 @@ namespace DeepL.DI
                     {
                         AccountPreferencesHandling = scopedInstance_37_35,
                         TranslationHistoryHandling = scopedInstance_38_21,
+                        SpeechPlayer = new global::System.Lazy<ViewModels.Speech.Display.ISpeechPlayer>(() => GetContainerInstanceSpeechPlayer_399_0()),
                         FeatureUsageHistory = scopedInstance_39_5,
                         JavaScriptLogger = scopedInstance_45_23,
                         Logger = scopedInstance_28_16,

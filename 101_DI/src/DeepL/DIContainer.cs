@@ -103,6 +103,7 @@ namespace DeepL.DI {
                     DeepL.ViewModels.Speech.SpeechPlayer transientResult_28_25 = this.GetContainerInstanceSpeechPlayer_399_0();
                     DeepL.ViewModels.Localization.Cultures transientResult_28_26 = this.GetContainerInstanceCultures_220_0();
                     DeepL.ViewModels.MainWindow.ManageMainWindow transientResult_28_27 = this.GetContainerInstanceManageMainWindow_51_0();
+                    ((DeepL.ViewModels.MainWindow.MainWindowViewModelContext)transientResult_28_12).DisplayMainWindow = transientResult_28_27; // a second start's ShowWindow
                     DeepL.Persistence.Option.Handling.UserConfigurationHandling transientResult_28_28 = this.GetContainerInstanceUserConfigurationHandling_28_0();
                     DeepL.Views.Oidc.DisplayUserMigrationView transientResult_28_29 = this.GetContainerInstanceDisplayUserMigrationView_400_0();
                     DeepL.Models.Oidc.CurrentUser transientResult_28_30 = this.GetContainerInstanceCurrentUser_44_0();

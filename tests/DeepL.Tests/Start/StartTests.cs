@@ -3,7 +3,9 @@ using System.IO;
 using System.Net.Http;
 using System.Reactive.Linq;
 using System.Reactive.Threading.Tasks;
+using System.Threading;
 using System.Threading.Tasks;
+using DeepL.Models.Messages;
 using DeepL.Models.Oidc;
 using DeepL.Models.Oidc.Api;
 using DeepL.Models.Oidc.OidcScheme;
@@ -22,6 +24,7 @@ using DeepL.Utilities.Scheduling;
 using DeepL.ViewModels.Browser;
 using DeepL.ViewModels.Installer;
 using DeepL.ViewModels.MainWindow;
+using DeepL.ViewModels.MainWindow.Display;
 using DeepL.ViewModels.Messages;
 using DeepL.ViewModels.Routing;
 using DeepL.ViewModels.Settings;
@@ -62,11 +65,30 @@ public sealed class StartTests : IDisposable
         var program = new Program();
         var (runningInstance, received) = Listen(program.ApplicationInstanceId);
         using var listener = runningInstance;
-        string[] arguments = ["--message=nm-1.json", @"C:\Users\Zoë\My Documents\Bericht ""final"".docx"];
+        using var runningInstancesMutex = new Mutex(false, program.ApplicationInstanceId);
+        var messageFile = Path.Combine(Path.GetTempPath(), $"nm-{Guid.NewGuid():N}.json"); // as the native-messaging host writes it
+        System.IO.File.WriteAllText(messageFile, "{\"type\":\"translate\"}");
+        string[] arguments = [$"--message={Path.GetFileName(messageFile)}", @"C:\Users\Zoë\My Documents\Bericht ""final"".docx"];
 
-        program.HandToRunningInstance(arguments);
+        Program.Main(arguments);
 
-        Assert.Equal(arguments, (await received).Arguments);
+        var call = await received;
+        Assert.Equal(arguments, call.Arguments);
+        Assert.Equal("{\"type\":\"translate\"}", Assert.IsType<NmHostMessage>(call.ToMessage()).Content); // the file is still there
+    }
+
+    [Fact]
+    public void ASecondStartWithoutArgumentsShowsTheRunningInstancesWindow()
+    {
+        var events = new EventAggregator();
+        var window = new FakeMainWindow();
+        using var context = Context(events, new OidcSchemeCallDelegation());
+        context.DisplayMainWindow = window.Manager; // as the container sets it
+
+        // The running instance's listener publishes the (empty) arguments of the second start.
+        events.Publish(new InterProcessCallMessage([]));
+
+        Assert.Equal([MainWindowPage.Translator], window.Pages);
     }
 
     [Fact]

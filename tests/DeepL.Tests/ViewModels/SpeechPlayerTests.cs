@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Dynamic;
 using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
+using DeepL.Models.Oidc.Api;
 using DeepL.Persistence.Option.Handling;
+using DeepL.Tests.ViewModels.Browser;
 using DeepL.Utilities.Events;
 using DeepL.Utilities.Logging;
 using DeepL.Utilities.Shell;
@@ -61,14 +64,20 @@ public sealed class SpeechPlayerTests : IDisposable
     [Fact]
     public void AnInstalledVoiceSpeaksAndAnUnavailableLanguageSaysSo()
     {
-        var player = Create(AdminStatus.IsAdmin);
+        // The translator page's listen button calls the bound object (its bridge), which hands it to the player.
+        var page = new Tabs(AnonymousUser.AnonymousOffline, speechPlayer: Create(AdminStatus.IsAdmin)).TranslatorBridge;
+        var listen = new ExpandoObject(); // as the page passes it to the bound object
+        ((IDictionary<string, object?>)listen)["languageCode"] = german.Name;
+        ((IDictionary<string, object?>)listen)["text"] = "Hallo Welt";
+        ((IDictionary<string, object?>)listen)["speed"] = 2;
         voices.Status = SpeakerLanguageStatus.Installed;
-        player.Speak(new SpeakRequest("Hallo Welt", german, 2));
+        Assert.True(page.IsSpeakerInstalled(german.Name));
+        page.Speak(listen);
         Assert.Equal(["Hallo Welt"], voices.Spoken);
         Assert.Empty(windows.Shown);
 
         voices.Status = SpeakerLanguageStatus.NotAvailable;
-        player.Speak(new SpeakRequest("Hallo Welt", german, 2));
+        page.Speak(listen);
         Assert.Equal([$"not available {german}"], windows.Shown);
     }
 

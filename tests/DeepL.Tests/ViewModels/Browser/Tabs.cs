@@ -8,9 +8,11 @@ using DeepL.Utilities.FileSystem;
 using DeepL.Utilities.Logging;
 using DeepL.ViewModels.Browser;
 using DeepL.ViewModels.DocTrans;
+using DeepL.ViewModels.FeatureIntroduction.Assistant;
 using DeepL.ViewModels.Localization;
 using DeepL.ViewModels.Routing;
 using DeepL.ViewModels.Settings;
+using DeepL.ViewModels.Speech.Display;
 using DeepL.ViewModels.Translator;
 using DeepL.ViewModels.Translator.Browser;
 using DeepL.ViewModels.Translator.Dto;
@@ -37,7 +39,8 @@ internal sealed class Tabs
     public DocTransBridge DocTransBridge { get; }
     public DocTransViewModel DocTrans { get; }
 
-    public Tabs(IUser user, ITextPaster? textPaster = null, TextTranslatorStore? translatorStore = null)
+    public Tabs(IUser user, ITextPaster? textPaster = null, TextTranslatorStore? translatorStore = null,
+        ISpeechPlayer? speechPlayer = null, IFeatureIntroductionDisplayTrigger? introduction = null)
     {
         App = new QuietApp(user);
         var logger = NullLogger.Instance;
@@ -62,6 +65,7 @@ internal sealed class Tabs
                 state => new TranslatorStateDto(state, new TextTranslationLanguageMapper()), null!, Window, Window)
             {
                 AccountPreferencesHandling = new FakeAccountPreferences(), TranslationHistoryHandling = null!,
+                SpeechPlayer = new Lazy<ISpeechPlayer>(() => speechPlayer!),
                 JavaScriptLogger = App, Logger = logger, FunctionScriptFormatter = scriptFormatter, UiTestManager = App, FeatureUsageHistory = null!
             };
         WriteBridge = new WriteBridge(Events, cultures, App, App, new NoScreenCapture(), Window.Manager, App, null!, App, null!, null!, null!,
@@ -78,7 +82,8 @@ internal sealed class Tabs
         Translator = new TextTranslatorViewModel(
             new TextTranslatorRouteConfiguration(settings, culture, new CultureParameterWorkaround(), baseRoutes, server, noHiddenMenu, logger, new FakeAppInfo()),
             developerOptions, texts, App, App, App, null!, App, TranslatorBridge, textPaster!, Window.Manager, logger, Events, Window.Manager,
-            new Lazy<DeepL.ViewModels.Write.Bridge.IWriteViewModel>(() => write!.Value), null!);
+            new Lazy<DeepL.ViewModels.Write.Bridge.IWriteViewModel>(() => write!.Value), null!,
+            introduction ?? CallRecorder.Create<IFeatureIntroductionDisplayTrigger>());
         translator = new Lazy<TextTranslatorViewModel>(() => Translator);
         Write = new WriteViewModel(
             new WriteRouteConfiguration(settings, culture, new CultureParameterWorkaround(), baseRoutes, server, noHiddenMenu, logger, new FakeAppInfo()),

@@ -1,9 +1,11 @@
 using System;
 using System.IO;
+using DeepL.Models.Oidc.Api;
 using DeepL.Models.OnboardingWizard;
 using DeepL.Models.OptionsHandling;
 using DeepL.Models.Session;
 using DeepL.Persistence.Option.Handling;
+using DeepL.Tests.ViewModels.Browser;
 using DeepL.ViewModels.Assistant;
 using DeepL.ViewModels.B2B.BlockUsage;
 using DeepL.ViewModels.FeatureIntroduction.Assistant;
@@ -68,10 +70,10 @@ public sealed class NudgeTests : IDisposable
     public void TheAssistantIntroductionShowsOnceAcrossStarts()
     {
         var (trigger, window) = CreateTrigger(firstRun: true);
-        trigger.Trigger();
+        new Tabs(AnonymousUser.AnonymousOffline, introduction: trigger).TranslatorBridge.OnPageReady(); // the translator page is ready
         trigger.Trigger();
         var (nextStart, nextStartWindow) = CreateTrigger(firstRun: false);
-        nextStart.Trigger();
+        new Tabs(AnonymousUser.AnonymousOffline, introduction: nextStart).TranslatorBridge.OnPageReady();
 
         Assert.Equal((1, 0), (window.Shown, nextStartWindow.Shown));
         Assert.Equal(FeatureIntroductionState.Completed, Settings().FeatureIntroductionState);
