@@ -33,6 +33,9 @@ public interface ISettableTextsViewModel
     string barMenu_privacy_item { get; set; }
     string barMenu_shareLink_item { get; set; }
     string barMenu_support_item { get; set; }
+    string browser_blockedForLegalReasons { get; set; }
+    string browser_learnWhy { get; set; }
+    string browser_reload { get; set; }
     string button_text_no { get; set; }
     string button_text_yes { get; set; }
     string bytes_abbreviation { get; set; }
@@ -97,12 +100,16 @@ public interface ISettableTextsViewModel
     string folderDialog_notWritable { get; set; }
     string generalPreferences_checkForUpdate_noUpdatesAvailable { get; set; }
     string gigabytes_abbreviation { get; set; }
+    string imageTranslation_captureTextOnScreen { get; set; }
+    string imageTranslation_howItWorks { get; set; }
     string imageTranslation_nudge_shortcutActivation { get; set; }
     string imageTranslation_nudge_shortcutActivation_settings { get; set; }
+    string imageTranslation_selectImageFile { get; set; }
     string imageTranslation_tabTitle { get; set; }
     string imageTranslation_translatingProcess { get; set; }
     string install_voice_description_option1 { get; set; }
     string install_voice_error { get; set; }
+    string install_voice_install { get; set; }
     string install_voice_notAvailable { get; set; }
     string install_voice_notAvailable_more { get; set; }
     string install_voice_title_long { get; set; }
@@ -151,6 +158,7 @@ public interface ISettableTextsViewModel
     string ocr_screen_capture_error { get; set; }
     string ocr_screen_capture_error_notext { get; set; }
     string ocr_screen_capture_process { get; set; }
+    string ocr_screen_capture_select { get; set; }
     string oidc_sign_up_error_title { get; set; }
     string oidcLogin_error_browserError { get; set; }
     string oidcLogin_error_description { get; set; }

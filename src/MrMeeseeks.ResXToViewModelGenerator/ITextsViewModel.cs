@@ -33,6 +33,9 @@ public interface ITextsViewModel
     string barMenu_privacy_item { get; }
     string barMenu_shareLink_item { get; }
     string barMenu_support_item { get; }
+    string browser_blockedForLegalReasons { get; }
+    string browser_learnWhy { get; }
+    string browser_reload { get; }
     string button_text_no { get; }
     string button_text_yes { get; }
     string bytes_abbreviation { get; }
@@ -97,12 +100,16 @@ public interface ITextsViewModel
     string folderDialog_notWritable { get; }
     string generalPreferences_checkForUpdate_noUpdatesAvailable { get; }
     string gigabytes_abbreviation { get; }
+    string imageTranslation_captureTextOnScreen { get; }
+    string imageTranslation_howItWorks { get; }
     string imageTranslation_nudge_shortcutActivation { get; }
     string imageTranslation_nudge_shortcutActivation_settings { get; }
+    string imageTranslation_selectImageFile { get; }
     string imageTranslation_tabTitle { get; }
     string imageTranslation_translatingProcess { get; }
     string install_voice_description_option1 { get; }
     string install_voice_error { get; }
+    string install_voice_install { get; }
     string install_voice_notAvailable { get; }
     string install_voice_notAvailable_more { get; }
     string install_voice_title_long { get; }
@@ -151,6 +158,7 @@ public interface ITextsViewModel
     string ocr_screen_capture_error { get; }
     string ocr_screen_capture_error_notext { get; }
     string ocr_screen_capture_process { get; }
+    string ocr_screen_capture_select { get; }
     string oidc_sign_up_error_title { get; }
     string oidcLogin_error_browserError { get; }
     string oidcLogin_error_description { get; }

@@ -33,6 +33,9 @@ internal sealed class TextsViewModel : ITextsViewModel, ISettableTextsViewModel
     public string barMenu_privacy_item { get; set; } = "Privacy";
     public string barMenu_shareLink_item { get; set; } = "Share DeepL";
     public string barMenu_support_item { get; set; } = "Help Center";
+    public string browser_blockedForLegalReasons { get; set; } = "DeepL is not available in your country or region.";
+    public string browser_learnWhy { get; set; } = "Learn why";
+    public string browser_reload { get; set; } = "Reload";
     public string button_text_no { get; set; } = "No";
     public string button_text_yes { get; set; } = "Yes";
     public string bytes_abbreviation { get; set; } = "B";
@@ -97,12 +100,16 @@ internal sealed class TextsViewModel : ITextsViewModel, ISettableTextsViewModel
     public string folderDialog_notWritable { get; set; } = "DeepL cannot save files in this folder. Please choose another folder.";
     public string generalPreferences_checkForUpdate_noUpdatesAvailable { get; set; } = "DeepL is up to date.";
     public string gigabytes_abbreviation { get; set; } = "GB";
+    public string imageTranslation_captureTextOnScreen { get; set; } = "Capture text on screen";
+    public string imageTranslation_howItWorks { get; set; } = "How it works";
     public string imageTranslation_nudge_shortcutActivation { get; set; } = "Press {0} to translate text on your screen. Change the shortcut in the {1}.";
     public string imageTranslation_nudge_shortcutActivation_settings { get; set; } = "settings";
+    public string imageTranslation_selectImageFile { get; set; } = "Select an image";
     public string imageTranslation_tabTitle { get; set; } = "Translate images";
     public string imageTranslation_translatingProcess { get; set; } = "Translating image...";
     public string install_voice_description_option1 { get; set; } = "Install the speech pack in the {0}. For help, see the {1}.";
     public string install_voice_error { get; set; } = "The speech pack could not be installed.";
+    public string install_voice_install { get; set; } = "Install";
     public string install_voice_notAvailable { get; set; } = "Speech is not available for {0}.";
     public string install_voice_notAvailable_more { get; set; } = "Learn more in the {0}.";
     public string install_voice_title_long { get; set; } = "Install the speech pack for {0}";
@@ -151,6 +158,7 @@ internal sealed class TextsViewModel : ITextsViewModel, ISettableTextsViewModel
     public string ocr_screen_capture_error { get; set; } = "The screen capture could not be processed.";
     public string ocr_screen_capture_error_notext { get; set; } = "No text was found in the selected area.";
     public string ocr_screen_capture_process { get; set; } = "Recognizing text...";
+    public string ocr_screen_capture_select { get; set; } = "Select the area with the text to translate. Press Esc to cancel.";
     public string oidc_sign_up_error_title { get; set; } = "Sign-up failed";
     public string oidcLogin_error_browserError { get; set; } = "The browser could not be opened. Please try again.";
     public string oidcLogin_error_description { get; set; } = "Something went wrong. Please try again.";

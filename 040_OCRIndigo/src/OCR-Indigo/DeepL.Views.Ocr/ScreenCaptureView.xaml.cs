@@ -82,6 +82,7 @@ namespace DeepL.Views.Ocr
                 SelectingPanel.Margin = new Thickness(20 - Left + 0, 20 - Top + 0, 20, 20);
                 screenCaptureViewModel.PublishViewOpenedStatistic();
                 ProcessingPanel.Text = currentTextsViewModel.CurrentTexts.ocr_screen_capture_process;
+                SelectingPanel.Content = currentTextsViewModel.CurrentTexts.ocr_screen_capture_select;
             };
             Unloaded += (e, x) => this.bitmap.Dispose();
         }
