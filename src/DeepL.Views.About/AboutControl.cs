@@ -7,7 +7,8 @@ namespace DeepL.Views.About;
 
 /// <summary>
 /// The main window's About page, built in code (its XAML was not shipped): the app version (a click copies it), the
-/// log export, and the licenses where they are shown (a license opens in the browser).
+/// log export (with its in-progress text), the license page (opens License.html in the browser), and the licenses where
+/// they are shown (a license opens in the browser; the selected one's text is shown below the list).
 /// </summary>
 internal sealed class AboutControl : UserControl
 {
@@ -18,6 +19,10 @@ internal sealed class AboutControl : UserControl
         panel.Children.Add(Bound(new TextBlock { FontSize = 20 }, TextBlock.TextProperty, "CurrentTextsViewModel.CurrentTexts.barMenu_about_item"));
         panel.Children.Add(Command(Bound(new Button(), ContentProperty, "AboutViewModel.Version"), "AboutViewModel.CopyAppVersionCommand"));
         panel.Children.Add(Command(Bound(new Button(), ContentProperty, "CurrentTextsViewModel.CurrentTexts.exportLogFiles_title"), "LoggingViewModel.ExportLogFileCommand"));
+        var exporting = Bound(new TextBlock(), TextBlock.TextProperty, "CurrentTextsViewModel.CurrentTexts.exportLogFiles_inProgress");
+        exporting.SetBinding(VisibilityProperty, new Binding("LoggingViewModel.IsExportingLogFiles") { Converter = new BooleanToVisibilityConverter() });
+        panel.Children.Add(exporting);
+        panel.Children.Add(Command(Bound(new Button(), ContentProperty, "CurrentTextsViewModel.CurrentTexts.about_licenses"), "AboutViewModel.OpenLicenseCommand"));
 
         var licenses = new ListBox { DisplayMemberPath = "Name" };
         Bound(licenses, ItemsControl.ItemsSourceProperty, "AboutViewModel.Licenses");
@@ -25,6 +30,7 @@ internal sealed class AboutControl : UserControl
         licenses.SetBinding(VisibilityProperty, new Binding("AboutViewModel.ShowLicenses") { Converter = new BooleanToVisibilityConverter() });
         licenses.MouseDoubleClick += (_, _) => context.AboutViewModel.OpenCurrentLicenseUrlCommand.Execute(null);
         panel.Children.Add(licenses);
+        panel.Children.Add(Bound(new TextBlock { TextWrapping = TextWrapping.Wrap }, TextBlock.TextProperty, "AboutViewModel.SelectedLicense.LicenseText"));
         Content = new ScrollViewer { Content = panel };
     }
 

@@ -3,22 +3,45 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
+using DeepL.ViewModels.MainWindow;
 using DeepL.ViewModels.MainWindow.Titlebar;
 
 namespace DeepL.Views.MainWindow.Titlebar;
 
-/// <summary>The main window's title bar: burger menu on the left, account bar and user badge menu on the right.</summary>
+/// <summary>
+/// The main window's title bar: burger menu and the history button on the left; the window's minimize, maximize and
+/// restore buttons, account bar and user badge menu on the right.
+/// </summary>
 internal static class TitleBar
 {
     private static readonly BooleanToVisibilityConverter visibilityConverter = new();
 
     public static FrameworkElement Create(BurgerMenuContext burgerMenuContext, IAccountBarViewModel accountBarViewModel,
-                                          UserBadgeMenuContext userBadgeMenuContext)
+                                          UserBadgeMenuContext userBadgeMenuContext, IMainWindowViewModel mainWindowViewModel,
+                                          IMainWindowStateViewModel mainWindowStateViewModel)
     {
         var bar = new DockPanel { LastChildFill = false, Margin = new Thickness(4) };
         var burgerMenuButton = CreateBurgerMenu(burgerMenuContext);
         DockPanel.SetDock(burgerMenuButton, Dock.Left);
         bar.Children.Add(burgerMenuButton);
+
+        var historyButton = new Button { Command = mainWindowViewModel.HistoryTabButtonCommand, Margin = new Thickness(4, 0, 4, 0), Padding = new Thickness(8, 2, 8, 2) };
+        Bind(historyButton, ContentControl.ContentProperty, mainWindowViewModel, nameof(IMainWindowViewModel.HistoryTabTitle));
+        DockPanel.SetDock(historyButton, Dock.Left);
+        bar.Children.Add(historyButton);
+
+        var windowTexts = burgerMenuContext.CurrentTextsViewModel.CurrentTexts;
+        foreach (var (text, command) in new (string, ICommand)[]
+                 {
+                     (windowTexts.mainWindow_restore, mainWindowStateViewModel.RestoreWindowCommand),
+                     (windowTexts.mainWindow_maximize, mainWindowStateViewModel.MaximizeWindowCommand),
+                     (windowTexts.mainWindow_minimize, mainWindowStateViewModel.MinimizeWindowCommand),
+                 })
+        {
+            var button = new Button { Content = text, Command = command, Margin = new Thickness(4, 0, 4, 0), Padding = new Thickness(8, 2, 8, 2) };
+            DockPanel.SetDock(button, Dock.Right);
+            bar.Children.Add(button);
+        }
 
         var userBadge = CreateUserBadgeMenu(userBadgeMenuContext);
         DockPanel.SetDock(userBadge, Dock.Right);

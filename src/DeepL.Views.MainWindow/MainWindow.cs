@@ -18,7 +18,8 @@ namespace DeepL.Views.MainWindow;
 
 /// <summary>
 /// The main window: title bar (burger menu, account bar, user badge), the Translator, Image, Document, Write and History
-/// tabs, the About page (a tab without a header, shown on its page request), and the notifications. It follows the main window state view model and the display/minimize/hide requests;
+/// tabs, the About page (an overlay over the tabs while the state's SelectedOverlay is About, with a close button), the
+/// custom environment's colour bar, and the notifications. It follows the main window state view model and the display/minimize/hide requests;
 /// dropped files go to the file drop acceptor, F11 opens the hidden menu. Closing asks the close behaviour; the window
 /// is only hidden unless the app shuts down. The tab views are passed in by the container.
 /// </summary>
@@ -30,7 +31,6 @@ internal sealed class MainWindow : Window
     private readonly ICloseApplicationBehaviour closeApplicationBehaviour;
     private readonly TabControl tabs = new();
     private readonly Dictionary<MainWindowTab, TabItem> tabItems = new();
-    private readonly TabItem aboutItem;
 
     public MainWindow(
         IMainWindowViewModel mainWindowViewModel,
@@ -69,8 +69,6 @@ internal sealed class MainWindow : Window
         AddTab(MainWindowTab.DocTrans, nameof(IMainWindowViewModel.DocumentTranslatorTabTitle), nameof(IMainWindowStateViewModel.IsDocumentTranslationTabAvailable), docTransView);
         AddTab(MainWindowTab.Write, nameof(IMainWindowViewModel.WriteTabTitle), nameof(IMainWindowStateViewModel.IsWriteTabAvailable), writeView);
         AddTab(MainWindowTab.History, nameof(IMainWindowViewModel.HistoryTabTitle), null, historyView);
-        aboutItem = new TabItem { Content = aboutView, Visibility = Visibility.Collapsed };
-        tabs.Items.Add(aboutItem);
         tabs.SelectedItem = tabItems.GetValueOrDefault(state.SelectedTab);
         tabs.SelectionChanged += (_, e) =>
         {
@@ -82,11 +80,29 @@ internal sealed class MainWindow : Window
         };
 
         var notifications = new ContentControl { Content = notificationPresenter, VerticalAlignment = VerticalAlignment.Bottom };
+        tabs.SetBinding(VisibilityProperty, new Binding(nameof(IMainWindowStateViewModel.IsTabContentsVisible)) { Source = state, Converter = new BooleanToVisibilityConverter() });
+        var closeAbout = new Button
+        {
+            Content = burgerMenuContext.CurrentTextsViewModel.CurrentTexts.notification_close,
+            Command = new SimpleCommand(() => state.SelectedOverlay = MainWindowOverlay.None),
+            HorizontalAlignment = HorizontalAlignment.Right,
+        };
+        DockPanel.SetDock(closeAbout, Dock.Top);
+        var overlay = new DockPanel { Background = SystemColors.WindowBrush };
+        overlay.Children.Add(closeAbout);
+        overlay.Children.Add(aboutView);
+        overlay.SetBinding(VisibilityProperty, new Binding(nameof(IMainWindowStateViewModel.IsOverlayShown)) { Source = state, Converter = new BooleanToVisibilityConverter() });
         var content = new Grid();
         content.Children.Add(tabs);
+        content.Children.Add(overlay);
         content.Children.Add(notifications);
         var root = new DockPanel();
-        var titleBar = TitleBar.Create(burgerMenuContext, accountBarViewModel, userBadgeMenuContext);
+        var environmentBar = new Border { Height = 4 };
+        environmentBar.SetBinding(Border.BackgroundProperty, new Binding(nameof(IMainWindowViewModel.CustomEnvironmentIndicationColor)));
+        environmentBar.SetBinding(VisibilityProperty, new Binding(nameof(IMainWindowViewModel.ShowCustomEnvironmentIndication)) { Converter = new BooleanToVisibilityConverter() });
+        DockPanel.SetDock(environmentBar, Dock.Top);
+        root.Children.Add(environmentBar);
+        var titleBar = TitleBar.Create(burgerMenuContext, accountBarViewModel, userBadgeMenuContext, mainWindowViewModel, state);
         DockPanel.SetDock(titleBar, Dock.Top);
         root.Children.Add(titleBar);
         root.Children.Add(content);
@@ -187,11 +203,13 @@ internal sealed class MainWindow : Window
             MainWindowPage.TranslationHistory => MainWindowTab.History,
             _ => null,
         };
-        if (page == MainWindowPage.About)
+        // The About overlay is set by the burger menu's request; any other page closes it.
+        if (page != MainWindowPage.About)
         {
-            tabs.SelectedItem = aboutItem;
+            state.SelectedOverlay = MainWindowOverlay.None;
         }
-        else if (tab is { } selected && selected != state.SelectedTab)
+
+        if (tab is { } selected && selected != state.SelectedTab)
         {
             state.SelectedTab = selected;
         }

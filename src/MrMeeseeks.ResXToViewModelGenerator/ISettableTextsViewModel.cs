@@ -3,6 +3,7 @@ namespace MrMeeseeks.ResXToViewModelGenerator;
 /// <summary>The UI texts of one culture with setters; setting a text changes what <see cref="ITextsViewModel"/> returns.</summary>
 public interface ISettableTextsViewModel
 {
+    string about_licenses { get; set; }
     string accountInfo_promotion_plans { get; set; }
     string accountInfo_promotion_textTranslation { get; set; }
     string accountInfo_promotion_write { get; set; }
@@ -53,6 +54,7 @@ public interface ISettableTextsViewModel
     string error_system_text { get; set; }
     string error_system_title { get; set; }
     string exportLogFiles_error { get; set; }
+    string exportLogFiles_inProgress { get; set; }
     string exportLogFiles_openFolder { get; set; }
     string exportLogFiles_successful { get; set; }
     string exportLogFiles_title { get; set; }
@@ -101,6 +103,10 @@ public interface ISettableTextsViewModel
     string imageTranslation_nudge_shortcutActivation_settings { get; set; }
     string imageTranslation_tabTitle { get; set; }
     string imageTranslation_translatingProcess { get; set; }
+    string inactiveSubscription_continue { get; set; }
+    string inactiveSubscription_message { get; set; }
+    string inactiveSubscription_openAccount { get; set; }
+    string inactiveSubscription_title { get; set; }
     string install_voice_description_option1 { get; set; }
     string install_voice_error { get; set; }
     string install_voice_notAvailable { get; set; }
@@ -122,6 +128,9 @@ public interface ISettableTextsViewModel
     string main_window_tab_translator_short { get; set; }
     string main_window_tab_write { get; set; }
     string main_window_tab_write_short { get; set; }
+    string mainWindow_maximize { get; set; }
+    string mainWindow_minimize { get; set; }
+    string mainWindow_restore { get; set; }
     string megabytes_abbreviation { get; set; }
     string miniDeepL_quickTranslate_tabTitle { get; set; }
     string miniDeepL_quickTranslate_tabToolTipDisabled { get; set; }
@@ -222,13 +231,20 @@ public interface ISettableTextsViewModel
     string translationHistory_activate { get; set; }
     string translationHistory_clear { get; set; }
     string translationHistory_clear_question { get; set; }
+    string translationHistory_empty { get; set; }
     string translationHistory_entry_text_length { get; set; }
     string translationHistory_footer_short { get; set; }
     string translationHistory_footer_tooltip { get; set; }
     string translationHistory_footer_try { get; set; }
+    string translationHistory_loading { get; set; }
+    string translationHistory_optIn_disable { get; set; }
+    string translationHistory_optIn_enable { get; set; }
     string translationHistory_optIn_knowMore { get; set; }
+    string translationHistory_optIn_message { get; set; }
     string try_pro_for_free { get; set; }
     string try_pro_for_free_short { get; set; }
+    string userMigration_message { get; set; }
+    string userMigration_title { get; set; }
     string validation_notEmpty { get; set; }
     string validation_numberRange { get; set; }
     string windows_admin { get; set; }

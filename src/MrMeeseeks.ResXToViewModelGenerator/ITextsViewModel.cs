@@ -3,6 +3,7 @@ namespace MrMeeseeks.ResXToViewModelGenerator;
 /// <summary>The UI texts of one culture, one property per .resx key.</summary>
 public interface ITextsViewModel
 {
+    string about_licenses { get; }
     string accountInfo_promotion_plans { get; }
     string accountInfo_promotion_textTranslation { get; }
     string accountInfo_promotion_write { get; }
@@ -53,6 +54,7 @@ public interface ITextsViewModel
     string error_system_text { get; }
     string error_system_title { get; }
     string exportLogFiles_error { get; }
+    string exportLogFiles_inProgress { get; }
     string exportLogFiles_openFolder { get; }
     string exportLogFiles_successful { get; }
     string exportLogFiles_title { get; }
@@ -101,6 +103,10 @@ public interface ITextsViewModel
     string imageTranslation_nudge_shortcutActivation_settings { get; }
     string imageTranslation_tabTitle { get; }
     string imageTranslation_translatingProcess { get; }
+    string inactiveSubscription_continue { get; }
+    string inactiveSubscription_message { get; }
+    string inactiveSubscription_openAccount { get; }
+    string inactiveSubscription_title { get; }
     string install_voice_description_option1 { get; }
     string install_voice_error { get; }
     string install_voice_notAvailable { get; }
@@ -122,6 +128,9 @@ public interface ITextsViewModel
     string main_window_tab_translator_short { get; }
     string main_window_tab_write { get; }
     string main_window_tab_write_short { get; }
+    string mainWindow_maximize { get; }
+    string mainWindow_minimize { get; }
+    string mainWindow_restore { get; }
     string megabytes_abbreviation { get; }
     string miniDeepL_quickTranslate_tabTitle { get; }
     string miniDeepL_quickTranslate_tabToolTipDisabled { get; }
@@ -222,13 +231,20 @@ public interface ITextsViewModel
     string translationHistory_activate { get; }
     string translationHistory_clear { get; }
     string translationHistory_clear_question { get; }
+    string translationHistory_empty { get; }
     string translationHistory_entry_text_length { get; }
     string translationHistory_footer_short { get; }
     string translationHistory_footer_tooltip { get; }
     string translationHistory_footer_try { get; }
+    string translationHistory_loading { get; }
+    string translationHistory_optIn_disable { get; }
+    string translationHistory_optIn_enable { get; }
     string translationHistory_optIn_knowMore { get; }
+    string translationHistory_optIn_message { get; }
     string try_pro_for_free { get; }
     string try_pro_for_free_short { get; }
+    string userMigration_message { get; }
+    string userMigration_title { get; }
     string validation_notEmpty { get; }
     string validation_numberRange { get; }
     string windows_admin { get; }

@@ -3,6 +3,7 @@ namespace MrMeeseeks.ResXToViewModelGenerator;
 // The .resx translations were not shipped: these English texts serve every culture.
 internal sealed class TextsViewModel : ITextsViewModel, ISettableTextsViewModel
 {
+    public string about_licenses { get; set; } = "Licenses";
     public string accountInfo_promotion_plans { get; set; } = "Get more out of DeepL with a paid plan.";
     public string accountInfo_promotion_textTranslation { get; set; } = "Get more out of DeepL Translator.";
     public string accountInfo_promotion_write { get; set; } = "Write with confidence with DeepL Write Pro.";
@@ -53,6 +54,7 @@ internal sealed class TextsViewModel : ITextsViewModel, ISettableTextsViewModel
     public string error_system_text { get; set; } = "An unexpected error occurred. Please restart DeepL.";
     public string error_system_title { get; set; } = "Error";
     public string exportLogFiles_error { get; set; } = "The log files could not be exported.";
+    public string exportLogFiles_inProgress { get; set; } = "Exporting the log files…";
     public string exportLogFiles_openFolder { get; set; } = "Open folder";
     public string exportLogFiles_successful { get; set; } = "The log files were exported.";
     public string exportLogFiles_title { get; set; } = "Export log files";
@@ -101,6 +103,10 @@ internal sealed class TextsViewModel : ITextsViewModel, ISettableTextsViewModel
     public string imageTranslation_nudge_shortcutActivation_settings { get; set; } = "settings";
     public string imageTranslation_tabTitle { get; set; } = "Translate images";
     public string imageTranslation_translatingProcess { get; set; } = "Translating image...";
+    public string inactiveSubscription_continue { get; set; } = "Continue";
+    public string inactiveSubscription_message { get; set; } = "Your DeepL Pro subscription is not active. Continue with the free version or check your subscription on your account page.";
+    public string inactiveSubscription_openAccount { get; set; } = "Go to account";
+    public string inactiveSubscription_title { get; set; } = "Your subscription is inactive";
     public string install_voice_description_option1 { get; set; } = "Install the speech pack in the {0}. For help, see the {1}.";
     public string install_voice_error { get; set; } = "The speech pack could not be installed.";
     public string install_voice_notAvailable { get; set; } = "Speech is not available for {0}.";
@@ -122,6 +128,9 @@ internal sealed class TextsViewModel : ITextsViewModel, ISettableTextsViewModel
     public string main_window_tab_translator_short { get; set; } = "Text";
     public string main_window_tab_write { get; set; } = "Improve writing";
     public string main_window_tab_write_short { get; set; } = "Write";
+    public string mainWindow_maximize { get; set; } = "Maximize";
+    public string mainWindow_minimize { get; set; } = "Minimize";
+    public string mainWindow_restore { get; set; } = "Restore";
     public string megabytes_abbreviation { get; set; } = "MB";
     public string miniDeepL_quickTranslate_tabTitle { get; set; } = "Translate";
     public string miniDeepL_quickTranslate_tabToolTipDisabled { get; set; } = "Translation is not available for your account.";
@@ -222,13 +231,20 @@ internal sealed class TextsViewModel : ITextsViewModel, ISettableTextsViewModel
     public string translationHistory_activate { get; set; } = "Turn on the history in the {0}.";
     public string translationHistory_clear { get; set; } = "Clear history";
     public string translationHistory_clear_question { get; set; } = "Delete all translations from the history?";
+    public string translationHistory_empty { get; set; } = "Your translations will appear here.";
     public string translationHistory_entry_text_length { get; set; } = "{0} characters";
     public string translationHistory_footer_short { get; set; } = "Pro keeps your history for {1} days. {0}";
     public string translationHistory_footer_tooltip { get; set; } = "Free users' translations are kept for {0} days.";
     public string translationHistory_footer_try { get; set; } = "Try DeepL Pro";
+    public string translationHistory_loading { get; set; } = "Loading…";
+    public string translationHistory_optIn_disable { get; set; } = "No, thanks";
+    public string translationHistory_optIn_enable { get; set; } = "Turn on history";
     public string translationHistory_optIn_knowMore { get; set; } = "Learn more in our {0}.";
+    public string translationHistory_optIn_message { get; set; } = "Keep your translations in a history on this computer?";
     public string try_pro_for_free { get; set; } = "Try DeepL Pro for free";
     public string try_pro_for_free_short { get; set; } = "Try Pro for free";
+    public string userMigration_message { get; set; } = "DeepL now works with accounts. Log in to keep using your subscription.";
+    public string userMigration_title { get; set; } = "Log in to DeepL";
     public string validation_notEmpty { get; set; } = "Please enter a value.";
     public string validation_numberRange { get; set; } = "Please enter a number from {0} to {1}.";
     public string windows_admin { get; set; } = "Administrator";

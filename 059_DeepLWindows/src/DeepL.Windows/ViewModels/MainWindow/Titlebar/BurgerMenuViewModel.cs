@@ -151,6 +151,7 @@ internal sealed class BurgerMenuViewModel : ViewModelBase, IBurgerMenuViewModel,
 		{
 			IsBurgerMenuOpen = false;
 			SendClickStatistic(BurgerMenuStatistic.BurgerMenuItem.About);
+			this.mainWindowStateViewModel.SelectedOverlay = MainWindowOverlay.About;
 			switchMainWindowPage.SwitchPage(MainWindowPage.About);
 		});
 		ShowFeaturesModalCommand = new SimpleCommand(() =>
