@@ -182,16 +182,18 @@ internal sealed class InMemoryRegistry : IRegistryManager
         public string Name => name;
         public string FullName => name;
         public RegistrySpace RegistrySpace => space;
-        public IRegistryKey OpenKey(bool readOnly) => key!;
+        public IRegistryKey OpenKey(bool readOnly) => key?.Open(readOnly)!;
         public IRegistryKey CreateOrOpenKey() => key ??= new Key();
         public void DeleteKey() => key = null;
         public void Close() { }
     }
 
-    private sealed class Key : IRegistryKey
+    // Opened read-only, a key refuses writes as Windows does.
+    private sealed class Key(Dictionary<string, object> values, bool readOnly = false) : IRegistryKey
     {
-        private readonly Dictionary<string, object> values = new();
-        public void SetValue(string name, object value) => values[name] = value;
+        public Key() : this(new()) { }
+        public Key Open(bool asReadOnly) => new(values, asReadOnly);
+        public void SetValue(string name, object value) => values[name] = readOnly ? throw new UnauthorizedAccessException(name) : value;
         public object GetValue(string name) => values[name];
         public bool HasValue(string name) => values.ContainsKey(name);
         public bool TryGetValue(string name, out object result) => values.TryGetValue(name, out result!);

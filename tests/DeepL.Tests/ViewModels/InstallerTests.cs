@@ -48,7 +48,11 @@ public sealed class InstallerTests : IDisposable
     public async Task AutorunFollowsTheGeneralPage()
     {
         var zeroInstall = new RecordingZeroInstall();
-        using var installer = Create(zeroInstall).Installer;
+        var registry = new InMemoryRegistry();
+        // The uninstall entry 0install made when it integrated the app.
+        var uninstallKey = registry.Get($@"Software\Microsoft\Windows\CurrentVersion\Uninstall\{new FeedUri("https://downloads.example/windows/0install/feed.xml").PrettyEscape()}");
+        uninstallKey.CreateOrOpenKey();
+        using var installer = Create(zeroInstall, registry).Installer;
         var texts = new CurrentTextsViewModel();
         var options = OptionsRepositories.Open(directory);
         using var instancePreferences = new InstancePreferencesHandling(options) { Logger = NullLogger.Instance };
@@ -65,6 +69,8 @@ public sealed class InstallerTests : IDisposable
 
         page.IsAutorunEnabled = true;
         await zeroInstall.Until(integrations => integrations.Contains("auto-start"));
+        // The start wrote the running version into the uninstall entry.
+        await MiniDeepL.MiniDeepLJoin.Until(() => uninstallKey.OpenKey(readOnly: true).HasValue("DisplayVersion"));
     }
 
     [Fact]
@@ -87,11 +93,11 @@ public sealed class InstallerTests : IDisposable
 
     public void Dispose() => Directory.Delete(directory, recursive: true);
 
-    private (Installer Installer, InstallerViewModel ViewModel) Create(IZeroInstallClient zeroInstall)
+    private (Installer Installer, InstallerViewModel ViewModel) Create(IZeroInstallClient zeroInstall, InMemoryRegistry? registry = null)
     {
         var logger = NullLogger.Instance;
         var paths = new TempAppSpecificPaths(directory);
-        var registry = new InMemoryRegistry();
+        registry ??= new InMemoryRegistry();
         var fileSystem = new FileSystem(lines => new IniFile(lines));
         var app = new FakeAppInfo("25.1.0");
         var settings = new SettingsDto { Server = "local" };
