@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using DeepL.Utilities.Scheduling;
 using DeepL.ViewModels.FeatureIntroduction.Assistant;
+using DeepL.ViewModels.Helper;
 
 namespace DeepL.Views.FeatureIntroduction.Assistant;
 
@@ -21,7 +22,10 @@ public sealed class AssistantFeatureIntroductionWindow : Window
         {
             Children =
             {
-                new Button { Command = viewModel.AcceptCommand, Content = viewModel.CurrentTextsViewModel.CurrentTexts.FeatureIntroduction_FloatingIcon_SelectText },
+                new TextBlock { Text = viewModel.DescriptionText.ToString(), TextWrapping = TextWrapping.Wrap },
+                new TextBlock { Text = viewModel.SettingsText.ToString(), TextWrapping = TextWrapping.Wrap },
+                new Button { Command = (viewModel.SettingsText.Parts[0] as UiStringWithHyperLinkPart)?.HyperLinkCommand, Content = viewModel.CurrentTextsViewModel.CurrentTexts.app_settings },
+                new Button { Command = viewModel.AcceptCommand, Content = viewModel.CurrentTextsViewModel.CurrentTexts.app_ok },
                 new Button { Command = viewModel.CloseCommand, Content = "×" }
             }
         };

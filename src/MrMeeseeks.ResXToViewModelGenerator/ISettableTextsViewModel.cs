@@ -20,10 +20,19 @@ public interface ISettableTextsViewModel
     string app_upgradeToPro { get; set; }
     string app_upgradeToWritePro { get; set; }
     string app_version_copied { get; set; }
+    string assistant_deactivate { get; set; }
+    string assistant_deactivate_everywhere { get; set; }
+    string assistant_deactivate_forApp { get; set; }
+    string assistant_nudge_text { get; set; }
     string audioHint_footer_microsoftHelpCenter { get; set; }
     string b2b_blockusage_action_login { get; set; }
     string b2b_blockusage_action_ok { get; set; }
     string b2b_blockusage_action_switchaccount { get; set; }
+    string b2b_blockusage_anonymous_description { get; set; }
+    string b2b_blockusage_free_description { get; set; }
+    string b2b_blockusage_subscriptionExpired_description { get; set; }
+    string b2b_closePrompt_message { get; set; }
+    string b2b_closePrompt_return { get; set; }
     string barMenu_about_item { get; set; }
     string barMenu_account_item { get; set; }
     string barMenu_checkForUpdates_item { get; set; }
@@ -84,6 +93,7 @@ public interface ISettableTextsViewModel
     string featuresModal_insert_description_line1_instantInsert { get; set; }
     string featuresModal_insert_item { get; set; }
     string featuresModal_makeItYours_description { get; set; }
+    string featuresModal_proBadge { get; set; }
     string featuresModal_screenCapture_description_line1 { get; set; }
     string featuresModal_screenCapture_description_line1_screenCapture { get; set; }
     string featuresModal_screenCapture_item { get; set; }
@@ -123,11 +133,13 @@ public interface ISettableTextsViewModel
     string main_window_tab_write { get; set; }
     string main_window_tab_write_short { get; set; }
     string megabytes_abbreviation { get; set; }
+    string miniDeepL_quickTranslate_nudge { get; set; }
     string miniDeepL_quickTranslate_tabTitle { get; set; }
     string miniDeepL_quickTranslate_tabToolTipDisabled { get; set; }
     string miniDeepL_quickTranslate_tabToolTipFree { get; set; }
     string miniDeepL_quickTranslate_tabToolTipPro { get; set; }
     string miniDeepL_quickWrite_error_openInApp { get; set; }
+    string miniDeepL_quickWrite_nudge { get; set; }
     string miniDeepL_quickWrite_style_button { get; set; }
     string miniDeepL_quickWrite_style_with_selection_button { get; set; }
     string miniDeepL_quickWrite_styles_academic { get; set; }
@@ -158,7 +170,12 @@ public interface ISettableTextsViewModel
     string oidcLogin_error_sslError { get; set; }
     string oidcLogin_error_title { get; set; }
     string onboarding_accept_our_privacy_policy { get; set; }
+    string onboarding_continue { get; set; }
     string onboarding_privacy_policy { get; set; }
+    string onboarding_skip { get; set; }
+    string onboarding_translateShortcut_prompt { get; set; }
+    string onboarding_translateShortcut_selectText { get; set; }
+    string onboarding_translateShortcut_title { get; set; }
     string open { get; set; }
     string preferences_accessibility_changeLanguage { get; set; }
     string preferences_accessibility_changeLanguage_lostChanges_description { get; set; }

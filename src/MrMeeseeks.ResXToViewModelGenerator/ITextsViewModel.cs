@@ -20,10 +20,19 @@ public interface ITextsViewModel
     string app_upgradeToPro { get; }
     string app_upgradeToWritePro { get; }
     string app_version_copied { get; }
+    string assistant_deactivate { get; }
+    string assistant_deactivate_everywhere { get; }
+    string assistant_deactivate_forApp { get; }
+    string assistant_nudge_text { get; }
     string audioHint_footer_microsoftHelpCenter { get; }
     string b2b_blockusage_action_login { get; }
     string b2b_blockusage_action_ok { get; }
     string b2b_blockusage_action_switchaccount { get; }
+    string b2b_blockusage_anonymous_description { get; }
+    string b2b_blockusage_free_description { get; }
+    string b2b_blockusage_subscriptionExpired_description { get; }
+    string b2b_closePrompt_message { get; }
+    string b2b_closePrompt_return { get; }
     string barMenu_about_item { get; }
     string barMenu_account_item { get; }
     string barMenu_checkForUpdates_item { get; }
@@ -84,6 +93,7 @@ public interface ITextsViewModel
     string featuresModal_insert_description_line1_instantInsert { get; }
     string featuresModal_insert_item { get; }
     string featuresModal_makeItYours_description { get; }
+    string featuresModal_proBadge { get; }
     string featuresModal_screenCapture_description_line1 { get; }
     string featuresModal_screenCapture_description_line1_screenCapture { get; }
     string featuresModal_screenCapture_item { get; }
@@ -123,11 +133,13 @@ public interface ITextsViewModel
     string main_window_tab_write { get; }
     string main_window_tab_write_short { get; }
     string megabytes_abbreviation { get; }
+    string miniDeepL_quickTranslate_nudge { get; }
     string miniDeepL_quickTranslate_tabTitle { get; }
     string miniDeepL_quickTranslate_tabToolTipDisabled { get; }
     string miniDeepL_quickTranslate_tabToolTipFree { get; }
     string miniDeepL_quickTranslate_tabToolTipPro { get; }
     string miniDeepL_quickWrite_error_openInApp { get; }
+    string miniDeepL_quickWrite_nudge { get; }
     string miniDeepL_quickWrite_style_button { get; }
     string miniDeepL_quickWrite_style_with_selection_button { get; }
     string miniDeepL_quickWrite_styles_academic { get; }
@@ -158,7 +170,12 @@ public interface ITextsViewModel
     string oidcLogin_error_sslError { get; }
     string oidcLogin_error_title { get; }
     string onboarding_accept_our_privacy_policy { get; }
+    string onboarding_continue { get; }
     string onboarding_privacy_policy { get; }
+    string onboarding_skip { get; }
+    string onboarding_translateShortcut_prompt { get; }
+    string onboarding_translateShortcut_selectText { get; }
+    string onboarding_translateShortcut_title { get; }
     string open { get; }
     string preferences_accessibility_changeLanguage { get; }
     string preferences_accessibility_changeLanguage_lostChanges_description { get; }

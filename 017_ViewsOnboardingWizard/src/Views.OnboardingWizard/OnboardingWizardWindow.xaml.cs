@@ -23,7 +23,7 @@ public partial class OnboardingWizardWindow
         this.onboardingWizardViewModel = onboardingWizardViewModel;
         pages = onboardingWizardPagesProvider.GetAllVisiblePages();
         InitializeComponent();
-        Icon = new BitmapImage(new Uri("pack://application:,,,/Views.Resources;component/Icons/deepl.ico"));
+        Icon = new BitmapImage(new Uri("pack://application:,,,/DeepL;component/Icons/deepl.ico"));
         DataContext = onboardingWizardViewModel;
 
         var compositeDisposable = new CompositeDisposable();
