@@ -215,7 +215,7 @@ internal sealed class TextTranslatorBridge : AbstractAppBridge, ITextTranslatorB
     public async Task<FormalityMode> GetFormalityModeAsync() =>
         Enum.TryParse<FormalityMode>(await EvaluateAsync<string>("getFormalityMode"), true, out var formalityMode) ? formalityMode : FormalityMode.Automatic;
 
-    public Task SetGlossaryAsync(Guid glossaryId) => ExecuteAsync("setGlossary", glossaryId.ToString());
+    public Task SetGlossaryAsync(Guid glossaryId) => ExecuteWhenReadyAsync("setGlossary", glossaryId.ToString());
 
     public async Task<Guid> GetGlossaryAsync() => Guid.TryParse(await EvaluateAsync<string>("getGlossary"), out var glossaryId) ? glossaryId : Guid.Empty;
 
@@ -231,7 +231,7 @@ internal sealed class TextTranslatorBridge : AbstractAppBridge, ITextTranslatorB
     public Task LoadHistoryItemAsync(HistoryItem historyItem) => ExecuteWhenReadyAsync("loadHistoryItem", historyItem);
 
     public Task IsHistoryActivatedChangedAsync(TranslationHistoryUserConsentState translationHistoryConsentState) =>
-        ExecuteAsync("isHistoryActivatedChanged", translationHistoryConsentState == TranslationHistoryUserConsentState.ConsentGiven);
+        ExecuteWhenReadyAsync("isHistoryActivatedChanged", translationHistoryConsentState == TranslationHistoryUserConsentState.ConsentGiven);
 
     public Task<IImmutableList<CultureInfo>> GetLastUsedSourceLanguagesAsync() => GetLanguagesAsync("getLastUsedSourceLanguages");
 

@@ -18,8 +18,8 @@ namespace DeepL.Views.MainWindow;
 
 /// <summary>
 /// The main window: title bar (burger menu, account bar, user badge), the Translator, Image, Document, Write and History
-/// tabs, the About page (an overlay over the tabs while the state's SelectedOverlay is About, with a close button), the
-/// custom environment's colour bar, and the notifications. It follows the main window state view model and the display/minimize/hide requests;
+/// tabs, the About page (shown instead of the tabs while the state's SelectedOverlay is About, with a close button), the
+/// custom environment's colour bar, and the notifications below the content. It follows the main window state view model and the display/minimize/hide requests;
 /// dropped files go to the file drop acceptor, F11 opens the hidden menu. Closing asks the close behaviour; the window
 /// is only hidden unless the app shuts down. The tab views are passed in by the container.
 /// </summary>
@@ -74,13 +74,13 @@ internal sealed class MainWindow : Window
         {
             if (e.OriginalSource == tabs && tabs.SelectedItem is TabItem { Tag: MainWindowTab tab } && tab != state.SelectedTab)
             {
-                state.SelectedTab = tab;
                 state.PublishTabSwitchAsStatistic(tab);
+                state.SelectedTab = tab;
             }
         };
 
-        var notifications = new ContentControl { Content = notificationPresenter, VerticalAlignment = VerticalAlignment.Bottom };
-        tabs.SetBinding(VisibilityProperty, new Binding(nameof(IMainWindowStateViewModel.IsTabContentsVisible)) { Source = state, Converter = new BooleanToVisibilityConverter() });
+        var notifications = new ContentControl { Content = notificationPresenter };
+        DockPanel.SetDock(notifications, Dock.Bottom);
         var closeAbout = new Button
         {
             Content = burgerMenuContext.CurrentTextsViewModel.CurrentTexts.notification_close,
@@ -95,7 +95,6 @@ internal sealed class MainWindow : Window
         var content = new Grid();
         content.Children.Add(tabs);
         content.Children.Add(overlay);
-        content.Children.Add(notifications);
         var root = new DockPanel();
         var environmentBar = new Border { Height = 4 };
         environmentBar.SetBinding(Border.BackgroundProperty, new Binding(nameof(IMainWindowViewModel.CustomEnvironmentIndicationColor)));
@@ -105,6 +104,7 @@ internal sealed class MainWindow : Window
         var titleBar = TitleBar.Create(burgerMenuContext, accountBarViewModel, userBadgeMenuContext, mainWindowViewModel, state);
         DockPanel.SetDock(titleBar, Dock.Top);
         root.Children.Add(titleBar);
+        root.Children.Add(notifications);
         root.Children.Add(content);
         Content = root;
 
@@ -123,6 +123,12 @@ internal sealed class MainWindow : Window
         state.ObserveProperty(nameof(IMainWindowStateViewModel.WindowState))
              .ObserveOn(haveMainScheduler.MainScheduler)
              .Subscribe(_ => WindowState = ToWindowState(state.WindowState))
+             .DisposeLaterBy(disposables);
+        // The web tabs host the browser in a native window that nothing can be drawn over: an overlay collapses the tabs.
+        state.ObserveProperty(nameof(IMainWindowStateViewModel.IsTabContentsVisible), nameof(IMainWindowStateViewModel.IsOverlayShown))
+             .StartWith(string.Empty)
+             .ObserveOn(haveMainScheduler.MainScheduler)
+             .Subscribe(_ => tabs.Visibility = state.IsTabContentsVisible && !state.IsOverlayShown ? Visibility.Visible : Visibility.Collapsed)
              .DisposeLaterBy(disposables);
         state.ObserveProperty(nameof(IMainWindowStateViewModel.SelectedTab))
              .ObserveOn(haveMainScheduler.MainScheduler)

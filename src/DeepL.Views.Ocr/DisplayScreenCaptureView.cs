@@ -73,9 +73,13 @@ internal sealed class DisplayScreenCaptureView : IDisplayScreenCaptureView, ICon
                     minimizeMainWindow.Minimize();
                 }
 
-                var view = viewFactory(viewModel);
-                view.Closed += (_, _) => closed.TrySetResult();
-                view.Show();
+                // The main window applies the minimize in a later UI-thread action; the view grabs the screen when it is made.
+                haveMainScheduler.MainScheduler.Schedule(() =>
+                {
+                    var view = viewFactory(viewModel);
+                    view.Closed += (_, _) => closed.TrySetResult();
+                    view.Show();
+                });
             });
             await closed.Task;
             return viewModel.Result;

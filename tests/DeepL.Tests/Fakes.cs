@@ -92,7 +92,7 @@ internal sealed class NoDeveloperOptions : IReadDeveloperOptions
 internal sealed class FakeAccountPreferences : IAccountPreferencesHandling
 {
     public bool HasInactiveSubscriptionWindowBeenShown { get; set; }
-    public Guid ActiveGlossaryId => Guid.Empty;
+    public Guid ActiveGlossaryId { get; set; }
 }
 
 internal static class OptionsRepositories

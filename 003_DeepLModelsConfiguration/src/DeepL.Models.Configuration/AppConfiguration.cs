@@ -51,7 +51,7 @@ internal sealed class AppConfiguration : IAppConfiguration, IContainerInstance
                     _ => (T)value
                 };
             } else {
-                return default;
+                return setting.DefaultValue;
             }
         } catch (Exception e) {
             logger.Error("Could not get app configuration setting for {Setting}: {Exception}", settingName, e);

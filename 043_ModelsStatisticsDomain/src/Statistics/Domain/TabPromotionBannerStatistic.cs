@@ -8,14 +8,14 @@ public class TabPromotionBannerStatistic : ViewTrackingStatistic
         Write,
         DocTrans,
         ImageTranslation,
-        DocumentTranslation,
+        DocumentTranslation = DocTrans,
     }
 
     public enum Action
     {
         BannerDisplayed,
         BannerDismissed,
-        Close, Closed, Dismiss, Display, Displayed,
+        Close = BannerDismissed, Closed = BannerDismissed, Dismiss = BannerDismissed, Display = BannerDisplayed, Displayed = BannerDisplayed,
     }
 
     private static ViewOpenedKind Map(BannerTab tab) => tab switch

@@ -20,7 +20,7 @@ namespace DeepL.Tests.ViewModels.About;
 // its close button clears the overlay again.
 public sealed class AboutOverlayTests
 {
-    private sealed class NobodySignedIn : ICurrentUser, ICurrentUserFeatures, IHiddenMenuAvailable, IHaveMainScheduler
+    internal sealed class NobodySignedIn : ICurrentUser, ICurrentUserFeatures, IHiddenMenuAvailable, IHaveMainScheduler
     {
         public IObservable<IUser> ObserveUserChanges => Observable.Never<IUser>();
         public IUser User => AnonymousUser.AnonymousOffline;
@@ -31,7 +31,7 @@ public sealed class AboutOverlayTests
     }
 
     // The assistant's feature introduction bubble: an overlay hides it.
-    private sealed class IntroductionBubble : IDisplayAssistantFeatureIntroduction
+    internal sealed class IntroductionBubble : IDisplayAssistantFeatureIntroduction
     {
         public int Hidden { get; private set; }
         public void Show() { }

@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Reactive;
 using System.Reactive.Concurrency;
 using System.Reactive.Linq;
+using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
 using DeepL.Models.Browser;
@@ -37,9 +38,11 @@ internal sealed class RecordingBrowser : IDeepLBrowser
     public List<(string InputId, string[] Files)> FileInputs { get; } = [];
     public Dictionary<string, object?> Answers { get; } = [];
     public bool IsBrowserInitialized => true;
-    public bool IsScriptExecutable => true;
+    private readonly BehaviorSubject<bool> scriptExecutable = new(true);
+    // Set false for a page whose status the browser has not yet set to loaded.
+    public bool IsScriptExecutable { get => scriptExecutable.Value; set => scriptExecutable.OnNext(value); }
     public IObservable<bool> ObserveIsBrowserInitializedChanged => Observable.Return(true);
-    public IObservable<bool> ObserveIsScriptExecutable => Observable.Return(true);
+    public IObservable<bool> ObserveIsScriptExecutable => scriptExecutable;
     public void SetCookie(ICookie cookie) { }
     public void ReloadPage() { }
     public void FocusBrowser() { }

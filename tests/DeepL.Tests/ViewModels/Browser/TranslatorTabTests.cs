@@ -108,6 +108,33 @@ public class TranslatorTabTests
         }
     }
 
+    // J21: the page's init report comes before the browser sets the page loaded (AbstractDeepLBrowser.OnJavaScriptInitReady
+    // schedules it); the user's history choice and glossary reach the page once it is.
+    [Fact]
+    public void TheHistoryChoiceAndGlossaryReachThePageOnceItIsReady()
+    {
+        var folder = Directory.CreateTempSubdirectory("translator-store-").FullName;
+        try
+        {
+            var tabs = new Tabs(AnonymousUser.AnonymousOffline,
+                translatorStore: new TextTranslatorStore(new TextTranslatorConfigurationHandling(OptionsRepositories.Open(folder))));
+            var glossary = Guid.NewGuid();
+            ((FakeAccountPreferences)tabs.TranslatorBridge.AccountPreferencesHandling).ActiveGlossaryId = glossary;
+            tabs.TranslatorPage.IsScriptExecutable = false;
+
+            tabs.TranslatorBridge.BrowserInitialized("{}");
+            tabs.TranslatorPage.IsScriptExecutable = true;
+
+            Assert.True(SpinWait.SpinUntil(() => tabs.TranslatorPage.Scripts.Count == 2, TimeSpan.FromSeconds(5)));
+            Assert.Equal(["window.appBridge.isHistoryActivatedChanged(false);", $"window.appBridge.setGlossary(\"{glossary}\");"],
+                tabs.TranslatorPage.Scripts);
+        }
+        finally
+        {
+            Directory.Delete(folder, true);
+        }
+    }
+
     [Fact]
     public async Task ThePagesInsertRequestPastesTheTranslationIntoTheProgramTheTextCameFrom()
     {

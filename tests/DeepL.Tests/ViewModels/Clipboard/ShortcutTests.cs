@@ -37,10 +37,10 @@ public class ShortcutTests
     // TranslatorShortcutObserver as the container makes it; the classes of other areas not in the build yet
     // (translation request handler, text translator, main window, popup, history tab) are recorders.
     private static TranslatorShortcutObserver CreateTranslatorShortcutObserver(ShortcutApp app, ITranslationRequestHandler requestHandler,
-        IDisplayContextualPopup? popup = null) =>
+        IDisplayContextualPopup? popup = null, ITextTranslatorViewModel? translator = null) =>
         new(new CurrentTextsViewModel(), app.TranslatorShortcutListener, shortcutText => new TextTransformationRequest(shortcutText),
             app.Blacklist, new OidcBusyIndicator(), CallRecorder.Create<ITranslationHistoryViewModel>(),
-            CallRecorder.Create<ITextTranslatorViewModel>(), CallRecorder.Create<IDisplayMainWindow>(), app.Events, requestHandler,
+            translator ?? CallRecorder.Create<ITextTranslatorViewModel>(), CallRecorder.Create<IDisplayMainWindow>(), app.Events, requestHandler,
             popup ?? CallRecorder.Create<IDisplayContextualPopup>(), app.FreeUser, CallRecorder.Create<IMainWindowActivationObserver>(), app.Instance,
             app.Logger, app.B2BUsage, app.ShortcutPreferences, new HiddenMenuAvailable(new TempAppSpecificPaths(Environment.CurrentDirectory)),
             new NoDeveloperOptions(), new CurrentAssistantLocation(), new TranslatorShortcutUsageSpecification(app.FreeUser, app.Logger),
@@ -115,6 +115,9 @@ public class ShortcutTests
             app.Blacklist, new OidcBusyIndicator(), CallRecorder.Create<ITranslationHistoryViewModel>(), CallRecorder.Create<IDisplayMainWindow>(),
             app.Events, app.Logger, app.B2BUsage, app.ShortcutPreferences, new DocTransShortcutUsageSpecification(app.FreeUser, app.Logger),
             CallRecorder.Create<IFeatureUsageHistory>());
+        // The translator's observer hears the same key press (both listen to the translate shortcut, as in the container).
+        var translator = CallRecorder.Create<ITextTranslatorViewModel>();
+        using var translatorObserver = CreateTranslatorShortcutObserver(app, CallRecorder.Create<ITranslationRequestHandler>(), translator: translator);
         string[] files = [@"C:\Users\me\Documents\Angebot.docx", @"C:\Users\me\Documents\Preise.pdf"];
         app.Desktop.Selection = ClipboardContents.WithFiles(files);
         var dropped = app.Next<DocumentFileDropped>();
@@ -122,6 +125,8 @@ public class ShortcutTests
         app.Shortcuts.Press(ShortcutKey.DefaultTextShortcutKey);
 
         Assert.Equal(files, (await dropped).Filepaths);
+        await Task.Delay(200);
+        Assert.Empty(CallRecorder.Of(translator).CallsOf(nameof(ITextTranslatorViewModel.SignalShortcutCalledWithEmptyText)));
     }
 
     [Fact]

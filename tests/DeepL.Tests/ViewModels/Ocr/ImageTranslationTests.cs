@@ -77,7 +77,10 @@ public class ImageTranslationTests
     public async Task ScreenCaptureShortcutOpensTheCaptureViewAndSendsItsResultToTheTranslator()
     {
         using var app = new ShortcutApp();
-        var ocrLanguages = new OcrLanguages(German);
+        // The tessdata folder beside the program (TesseractUtils reads TESS_DATA_PATH before the program's own folder).
+        Environment.SetEnvironmentVariable("TESS_DATA_PATH", Path.Combine(AppContext.BaseDirectory, "tessdata"));
+        var ocrLanguages = new DeepL.Views.Ocr.SupportedOcrLanguages(
+            new DeepL.Views.Ocr.TesseractUtils(new DeepL.Utilities.Environment.EnvironmentVariableManager(app.Logger), app.Logger), app.Logger);
         // The overlay's view model as DisplayScreenCaptureView has the container make it; no OCR language chosen in the preferences.
         var captureView = new CaptureView(new ScreenCaptureResult { ResultCase = ScreenCaptureResultCase.Success, DetectedText = "Ausgang" },
             (trigger, languages) => new ScreenCaptureViewModel(trigger, languages, app.Events, CallRecorder.Create<ITextTranslatorBridge>(),
@@ -91,7 +94,8 @@ public class ImageTranslationTests
         var shown = await captureView.ResultShown.Task.WaitAsync(TimeSpan.FromSeconds(10));
         Assert.Equal(ScreenCaptureViewTrigger.Shortcut, captureView.Trigger);
         Assert.Equal("Ausgang", shown?.DetectedText);
-        Assert.Equal([German], captureView.ViewModel?.SeletedOcrLanguages); // the OCR engine is made for the supported languages
+        Assert.Contains(German, ocrLanguages.SupportedLanguages);
+        Assert.Equal(ocrLanguages.SupportedLanguages, captureView.ViewModel?.SeletedOcrLanguages); // the OCR engine is made for the supported languages
     }
 
     // ImageTextExtractor as the container makes it, behind the detector interface (Tesseract cannot read images here);
@@ -117,12 +121,6 @@ public class ImageTranslationTests
     {
         public Task<ImageTextDetectionResult> DetectTextFromImageAsync(FileImageTextDetectorSource source, IEnumerable<CultureInfo> detectionLanguages,
             CancellationToken cancellationToken = default) => Task.FromResult(result);
-    }
-
-    // The tessdata folder's languages.
-    private sealed class OcrLanguages(params CultureInfo[] languages) : ISupportedOcrLanguages
-    {
-        public IEnumerable<CultureInfo> SupportedLanguages => languages;
     }
 
     // The capture overlay (a WPF window): the user selected a region and its text was found.

@@ -80,6 +80,7 @@ internal sealed class TranslatorShortcutObserver : AbstractShortcutObserver, ICo
             .ObserveClipboardTexts
             .ThrottleFirst(TimeSpan.FromMilliseconds(500))
             .Where(shortcutText => shortcutText.ClipboardContent.IsEmpty || shortcutText.ClipboardContent.HasContentOfType(ClipboardContentType.Text))
+            .Where(shortcutText => !(shortcutText.ClipboardContent.IsEmpty && shortcutText.ClipboardContent.HasContentOfType(ClipboardContentType.Files))) // files: DocTransShortcutObserver
             .SelectMany(async shortcutText =>
             {
                 var textTransformationRequest = translationRequestFactory(shortcutText);
