@@ -107,6 +107,8 @@ namespace CefSharp
         public bool IsComplete { get; set; }
 
         public bool IsCancelled { get; set; }
+
+        public bool IsInterrupted { get; set; }
     }
 
     public interface IBeforeDownloadCallback : IDisposable

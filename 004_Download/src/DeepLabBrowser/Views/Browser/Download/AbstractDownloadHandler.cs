@@ -78,7 +78,7 @@ public abstract class AbstractDownloadHandler : IDeepLDownloadHandler, IDownload
                 }
                 else
                 {
-                    if (downloadItem.IsCancelled)
+                    if (downloadItem.IsCancelled || downloadItem.IsInterrupted)
                     {
                         Logger.Info("WebView download cancelled/failed");
                         WebViewDownloadsViewModel.DownloadFailed(filename);
