@@ -90,12 +90,12 @@ internal sealed class AudioTranslation : IAudioTranslation
 	};
 		var audioCapture = AudioService.CreateAudioCapture(audioTranslationRequest.AudioCaptureType, sampleRate: audioTranslationRequest.AudioTranslationOptions.AudioSampleRate, bitDepth: audioSampleBitDepth, bufferTime: audioTranslationRequest.AudioTranslationOptions.AudioBuffer, audioDevice: audioTranslationRequest.AudioTranslationOptions.AudioDevice ?? AudioService.DefaultAudioDevice, filePathIfCapturesToFile: audioTranslationRequest.AudioTranslationOptions.AudioRecordingFilePath);
 		var buffer = new byte[200 * 1024];
-		audioCapture.ObserveAudioDataReceivedSignals.SelectMany(async _ =>
+		audioCapture.ObserveAudioDataReceivedSignals.Select(_ => Observable.FromAsync(async () =>
 		{
 			var numberOfBytesRead = audioCapture.ReadAudioData(buffer, 0, buffer.Length);
 			await audioInputSession.SupplyAudioDataAsync(buffer, 0, numberOfBytesRead, cancellationToken);
 			return Unit.Default;
-		}).Subscribe();
+		})).Concat().Subscribe(_ => { }, _ => { }).DisposeLaterBy(compositeDisposable);
 		audioCapture.StartCapture();
 
 		Disposable.Create(async () =>
@@ -106,12 +106,23 @@ internal sealed class AudioTranslation : IAudioTranslation
 			translationFeeder.Dispose();
 			transcriptionFeeder.Dispose();
 
-			await translationSession.EndAsync(cancellationToken);
-			transcriptionSession.End();
-			await audioInputSession.EndAsync(cancellationToken);
+			await RunTeardownStepAsync(async () => await translationSession.EndAsync(CancellationToken.None));
+			await RunTeardownStepAsync(() => { transcriptionSession.End(); return Task.CompletedTask; });
+			await RunTeardownStepAsync(async () => await audioInputSession.EndAsync(CancellationToken.None));
 
-			await VoiceService.RemoveSessionAsync(voiceSession, cancellationToken);
+			await RunTeardownStepAsync(async () => await VoiceService.RemoveSessionAsync(voiceSession, CancellationToken.None));
 		}).DisposeLaterBy(compositeDisposable);
+	}
+
+	private static async Task RunTeardownStepAsync(Func<Task> step)
+	{
+		try
+		{
+			await step();
+		}
+		catch (Exception)
+		{
+		}
 	}
 
 	public void Stop()
