@@ -83,6 +83,10 @@ internal sealed class AppListViewModel : ViewModelBase, IAppListViewModel
                         Apps.Add(appViewModelFactory(app));
                     }
                     IsLoading = false;
+                }, ex =>
+                {
+                    logger.Error("Could not load current apps: {Exception}", ex);
+                    IsLoading = false;
                 })
                 .DisposeLaterBy(compositeDisposable);
         }
@@ -98,7 +102,7 @@ internal sealed class AppListViewModel : ViewModelBase, IAppListViewModel
                 .Where(proc => proc.Responding && proc.MainWindowHandle != IntPtr.Zero && proc.Id != System.Environment.ProcessId)
                 .Select<Process, ProcessInfo>(proc => new ProcessInfo(proc.Id, true, false))
                 .Where(procInfo => procInfo.IsCurrentProcess && !appsToIgnore.Contains(procInfo))
-                .Distinct(), cancellationToken);
+                .Distinct().ToList().AsEnumerable(), cancellationToken);
 
     public void Dispose()
     {
