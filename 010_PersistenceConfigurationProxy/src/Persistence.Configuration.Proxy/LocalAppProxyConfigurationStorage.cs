@@ -106,5 +106,11 @@ internal sealed class LocalAppProxyConfigurationStorage : IAppConfigurationStora
     public bool IsResponsible(string settingName)
         => InstanceProxyConfigurationNames.AllProxySettingNames.Contains(settingName);
 
-    public bool ClearValue(string settingName) => SetValue(settingName, string.Empty);
+    public bool ClearValue(string settingName) => SetValue(settingName, settingName switch
+    {
+        InstanceProxyConfigurationNames.UseProxySettingName or InstanceProxyConfigurationNames.UseProxyCredentialsSettingName => (object)false,
+        InstanceProxyConfigurationNames.ProxyPortSettingName => default(int),
+        InstanceProxyConfigurationNames.ProxyPasswordSettingName => new SecureString(),
+        _ => string.Empty,
+    });
 }
