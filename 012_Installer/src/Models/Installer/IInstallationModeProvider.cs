@@ -11,7 +11,7 @@ public enum InstallationMode
     None,
     Maschine,
     User,
+    Systemwide, // revision skew: Installer
     Portable = User, // revision skew: Installer (integrated for the user)
-    SystemwidePerUserLink = Maschine, // revision skew: Installer (integrated machine-wide)
-    Systemwide // revision skew: Installer
+    SystemwidePerUserLink = Maschine // revision skew: Installer (integrated machine-wide)
 }
