@@ -31,8 +31,8 @@ public class DeepLDialogHandler : DialogHandler, IDeepLDialogHandler
                     ExecuteCallback(callback, files);
                     return true;
                 case CefFileDialogMode.OpenFolder:
-                    var folder = DisplayFolderDialog.Show(title) ?? string.Empty;
-                    ExecuteCallback(callback, folder);
+                    var folder = DisplayFolderDialog.Show(title);
+                    ExecuteCallback(callback, !string.IsNullOrEmpty(folder) ? [folder] : []);
                     return true;
                 case CefFileDialogMode.Save:
                     var extension = Path.GetExtension(defaultFilePath);
