@@ -11,7 +11,7 @@ namespace DeepL.Views.Browser;
 
 public class DeepLKeyboardHandler : KeyboardHandler
 {
-    public static readonly Key[] WpfSupportedKeys = [Key.F5, Key.F12];
+    public static readonly Key[] WpfSupportedKeys = [Key.F5, Key.F11, Key.F12];
 
     private readonly IHiddenMenuAvailable hiddenMenuAvailable;
     private readonly IBrowserDeveloperToolsAvailable browserDeveloperToolsAvailable;
