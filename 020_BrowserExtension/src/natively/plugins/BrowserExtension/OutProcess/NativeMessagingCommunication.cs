@@ -29,7 +29,7 @@ internal sealed class NativeMessagingCommunication : INativeMessagingCommunicati
 	private readonly Subject<NativeMessagingMessage> receivedMessagesSubject = new();
 	private readonly CompositeDisposable compositeDisposable = [];
 	private readonly Queue<NativeMessagingMessage> recentReceivedMessages = new();
-	private readonly IDictionary<int, INativeMessagingConnection> connections = new Dictionary<int, INativeMessagingConnection>();
+	private readonly IDictionary<int, INativeMessagingConnection> connections = new ConcurrentDictionary<int, INativeMessagingConnection>();
 	private readonly IList<string> cachedMessagesToSend = new List<string>();
 	private readonly IList<string> cachedMessagesToProcess = new List<string>();
 
