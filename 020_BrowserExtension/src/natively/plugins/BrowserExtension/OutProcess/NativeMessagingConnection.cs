@@ -30,9 +30,15 @@ internal sealed class NativeMessagingConnection(
 		HaveBackgroundScheduler.BackgroundScheduler.Schedule(() =>
 		{
 			var pipeReader = new StreamReader(pipeServer, new UTF8Encoding(false), false, 65536, true);
-			ListenForMessages(pipeReader);
-			messagesToSend.CompleteAdding();
-			messageReceiver.OnConnectionClosed(this);
+			try
+			{
+				ListenForMessages(pipeReader);
+			}
+			finally
+			{
+				messagesToSend.CompleteAdding();
+				messageReceiver.OnConnectionClosed(this);
+			}
 		});
 
 		HaveBackgroundScheduler.BackgroundScheduler.Schedule(() =>
