@@ -65,6 +65,14 @@ internal class SupportedOcrLanguages : ISupportedOcrLanguages, IContainerInstanc
 			logger.Warning(@"Invalid filename for tesseract data: " + filename);
 			return null;
 		}
-		return new CultureInfo(split[0/*lang*/]);
+		try
+		{
+			return new CultureInfo(split[0/*lang*/]);
+		}
+		catch (CultureNotFoundException)
+		{
+			logger.Warning(@"Unknown language for tesseract data: " + filename);
+			return null;
+		}
 	}
 }
