@@ -337,6 +337,7 @@ internal sealed class TesseractTextDetector : IImageTextDetector<ImageTextDetect
         if (engineMap.TryGetValue(language, out var engine))
         {
             logger.Info("Disposing language detector for '" + language.Name + "'");
+            WaitForEngine(engine, CancellationToken.None);
             engine.Dispose();
             engineMap.Remove(language);
         }
