@@ -18,39 +18,39 @@ public class TextPasterLoggingDecorator : ITextPaster, IDecorator<ITextPaster>
         this.innerHandler = innerHandler;
     }
 
-    public Task<bool> PasteAsync(TransformedTextInfo transformedTextInfo,
+    public async Task<bool> PasteAsync(TransformedTextInfo transformedTextInfo,
         ITextTransformationRequest transformationRequest, UserProduct userProduct)
     {
         try
         {
             logger.Info("{MethodName}: pasting #{TextLength} characters into app {SorceAppName}.",
                 nameof(PasteAsync), transformedTextInfo.Text.Length, transformationRequest?.ProcessInfo.DisplayName ?? string.Empty);
-            return innerHandler.PasteAsync(transformedTextInfo, transformationRequest, userProduct);
+            return await innerHandler.PasteAsync(transformedTextInfo, transformationRequest, userProduct);
         }
         catch (COMException e)
         {
             logger.Warning("{Method} failed: {Exception}", nameof(PasteAsync), e);
-            return Task.FromResult(false);
+            return false;
         }
         catch (Exception e)
         {
             logger.Error("{Method} failed: {Exception}", nameof(PasteAsync), e);
-            return Task.FromResult(false);
+            return false;
         }
     }
 
-    public Task WriteToClipboardAsync(TransformedTextInfo transformedTextInfo,
+    public async Task WriteToClipboardAsync(TransformedTextInfo transformedTextInfo,
         ITextTransformationRequest transformationRequest, UserProduct userProduct)
     {
         try
         {
             logger.Info(nameof(WriteToClipboardAsync) + $": handling #{transformedTextInfo.Text.Length} characters.");
-            return innerHandler.WriteToClipboardAsync(transformedTextInfo, transformationRequest, userProduct);
+            await innerHandler.WriteToClipboardAsync(transformedTextInfo, transformationRequest, userProduct);
         }
         catch (Exception e)
         {
             logger.Warning("{Method} failed: {Exception}", nameof(WriteToClipboardAsync), e);
-            return Task.CompletedTask;
+            return;
         }
     }
 }
