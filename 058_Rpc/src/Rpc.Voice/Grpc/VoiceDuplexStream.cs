@@ -95,6 +95,7 @@ internal sealed class VoiceDuplexStream : IDisposable, ITransient
                 LogVoiceResponse(response.VoiceResponse);
                 grpcStreamResponsesSubject?.OnNext(response.VoiceResponse);
             }
+            grpcStreamResponsesSubject.OnCompleted();
         }
         catch (OperationCanceledException)
         {
@@ -104,6 +105,7 @@ internal sealed class VoiceDuplexStream : IDisposable, ITransient
             if (!cancellationToken.IsCancellationRequested)
             {
                 logger.Error("Exception in receiving voice responses: {Exception}", e);
+                grpcStreamResponsesSubject.OnCompleted();
             }
         }
     }
