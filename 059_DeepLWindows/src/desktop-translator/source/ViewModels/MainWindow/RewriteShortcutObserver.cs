@@ -89,7 +89,8 @@ internal sealed class RewriteShortcutObserver : AbstractShortcutObserver
     this.writeViewModel = writeViewModel;
 
     rewriteShortcutListener.ObserveClipboardTexts
-      .Where(shortcutText => shortcutText.ClipboardContent.HasContentOfType(ClipboardContentType.Text))
+      .Where(shortcutText => shortcutText.ClipboardContent.IsEmpty ||
+                             shortcutText.ClipboardContent.HasContentOfType(ClipboardContentType.Text))
       .ThrottleFirst(TimeSpan.FromMilliseconds(500))
       .SelectMany(async shortcutText =>
       {
