@@ -35,7 +35,15 @@ sealed class TextDiffer : ITextDiffer, IContainerInstance {
         // Since the output of TextDiffer is used to compare C# Code snippets in our Integrationtests project, we chose
         // the easy way out to test it.
         var allTextDifferences = new List<TextDiff>();
+        var isFirstLine = true;
         foreach (var line in diffResult.NewText.Lines) {
+            if (line.Type != ChangeType.Imaginary) {
+                if (!isFirstLine) {
+                    currentUnchangedTextDiffList.Append('\n');
+                    currentIndex += 1;
+                }
+                isFirstLine = false;
+            }
             if (line.SubPieces.Count > 0) {
                 foreach (var subPiece in line.SubPieces) {
                     var diffType = MapChangeType(subPiece.Type);
