@@ -21,6 +21,6 @@ public enum ContextualPopupOpenType
     /// The popup is in the onboarding page. 
     /// </summary>
     Onboarding,
-    AutomaticNoAction, DeepLShortcut = KeyboardShortcut, MiniDeepLQuickTranslateDemo = Onboarding, MouseShortClickShortcut, Referral,
-    Shortcut = KeyboardShortcut, ShowOnboarding = Onboarding, TrayIcon, Unspecified = Unspecifed, XButton,
+    AutomaticNoAction, Referral, MouseShortClickShortcut, TrayIcon, XButton, DeepLShortcut = KeyboardShortcut, MiniDeepLQuickTranslateDemo = Onboarding,
+    Shortcut = KeyboardShortcut, ShowOnboarding = Onboarding, Unspecified = Unspecifed,
 }
