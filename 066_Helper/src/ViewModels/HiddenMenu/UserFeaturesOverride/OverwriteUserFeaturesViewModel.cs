@@ -148,6 +148,8 @@ internal sealed class OverwriteUserFeaturesViewModel : ViewModelBase, IOverwrite
             {
                 if (IsOverwriteActive)
                 {
+                    StopObserveOldItems(DocumentTranslationFileSizeLimits);
+                    StartObserveNewItems(DocumentTranslationFileSizeLimits);
                     SetupUserFeaturesOverrideMethod();
                 }
                 else
@@ -207,9 +209,10 @@ internal sealed class OverwriteUserFeaturesViewModel : ViewModelBase, IOverwrite
                     FileSizeLimitsInBytes = DocumentTranslationFileSizeLimits
                         .Where(limit => limit.MaxFileSize > 0)
                         .Where(limit => !string.IsNullOrWhiteSpace(limit.FileExtension))
+                        .GroupBy(limit => CleanFileExtension(limit.FileExtension))
                         .ToDictionary(
-                            limit => CleanFileExtension(limit.FileExtension),
-                            limit => limit.MaxFileSize
+                            group => group.Key,
+                            group => group.Last().MaxFileSize
                         )
                 },
                 Write = originalUserFeatures.Write with
