@@ -157,7 +157,7 @@ internal sealed class DeepLSchemeHandlerHealer : IDeepLSchemeHandlerHealer, ICon
     /// </summary>
     private HandlerInfo? ReadHandler(RegistrySpace space)
     {
-        var command = registryManager.Get(CommandKeyPath, space).OpenKey(writable: true)?.GetValue(string.Empty) as string;
+        var command = registryManager.Get(CommandKeyPath, space).OpenKey(writable: false)?.GetValue(string.Empty) as string;
         if (command is null || string.IsNullOrWhiteSpace(command))
             return null;
 
