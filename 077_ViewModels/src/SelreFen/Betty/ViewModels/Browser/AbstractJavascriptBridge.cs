@@ -36,7 +36,7 @@ namespace DeepL.ViewModels.Browser
                 {
                     return Task.CompletedTask;
                 }
-                tcsIsBrowserInitialized = new TaskCompletionSource<Unit>();
+                tcsIsBrowserInitialized ??= new TaskCompletionSource<Unit>();
                 return tcsIsBrowserInitialized.Task;
             }
         }
