@@ -182,6 +182,7 @@ internal sealed class QuickTranslateTranslationViewModel
 
         haveMainScheduler.MainScheduler.ScheduleAsync(async () =>
         {
+            var cancellationTokenSource = new CancellationTokenSource();
             try
             {
                 if (currentIdentity.GetAccessTokenWithoutRefresh().IsInvoluntarilyLogout())
@@ -197,8 +198,8 @@ internal sealed class QuickTranslateTranslationViewModel
 
                 CancelTranslation();
 
-                runningCancellationTokenSource = new CancellationTokenSource();
-                var cancellationToken = runningCancellationTokenSource.Token;
+                runningCancellationTokenSource = cancellationTokenSource;
+                var cancellationToken = cancellationTokenSource.Token;
 
                 await TranslateAsync(cancellationToken, true);
             }
@@ -212,7 +213,11 @@ internal sealed class QuickTranslateTranslationViewModel
             }
             finally
             {
-                runningCancellationTokenSource?.Dispose();
+                if (runningCancellationTokenSource == cancellationTokenSource)
+                {
+                    runningCancellationTokenSource = null;
+                }
+                cancellationTokenSource.Dispose();
             }
         });
     }
@@ -223,11 +228,12 @@ internal sealed class QuickTranslateTranslationViewModel
         {
             CancelTranslation();
 
+            var cancellationTokenSource = new CancellationTokenSource();
             try
             {
-                runningCancellationTokenSource = new CancellationTokenSource();
+                runningCancellationTokenSource = cancellationTokenSource;
 
-                await TranslateAsync(runningCancellationTokenSource.Token, false);
+                await TranslateAsync(cancellationTokenSource.Token, false);
             }
             catch (Exception exception)
             {
@@ -235,8 +241,11 @@ internal sealed class QuickTranslateTranslationViewModel
             }
             finally
             {
-                runningCancellationTokenSource?.Dispose();
-                runningCancellationTokenSource = null;
+                if (runningCancellationTokenSource == cancellationTokenSource)
+                {
+                    runningCancellationTokenSource = null;
+                }
+                cancellationTokenSource.Dispose();
             }
         });
     }
@@ -295,7 +304,7 @@ internal sealed class QuickTranslateTranslationViewModel
                         AllowSameSourceAndTargetLanguage = isFirstTranslation is not true,
                     },
                     cancellationToken)
-                .ConfigureAwait(false);
+                .ConfigureAwait(true);
             cachedTextTranslations[targetLanguage] = translationResult;
 
             cancellationToken.ThrowIfCancellationRequested();
