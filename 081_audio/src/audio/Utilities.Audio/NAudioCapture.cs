@@ -33,6 +33,8 @@ internal sealed class NAudioCapture : IAudioCapture, IDisposable
 
 	private DateTimeOffset? lastCaptureTimestamp;
 
+	private readonly object audioDataLock = new();
+
 	public IObservable<Unit> ObserveAudioDataReceivedSignals => audioDataReceivedSignalsSubject.AsObservable();
 
 	public IAudioCaptureMetrics CaptureMetrics => captureMetrics;
@@ -99,6 +101,7 @@ internal sealed class NAudioCapture : IAudioCapture, IDisposable
 		object? _,
 		WaveInEventArgs waveInEventArgs)
 	{
+		lock (audioDataLock)
 		try
 		{
 			waveBuffer?.AddSamples(waveInEventArgs.Buffer, 0, waveInEventArgs.BytesRecorded);
@@ -141,8 +144,6 @@ internal sealed class NAudioCapture : IAudioCapture, IDisposable
 	public void StopCapture()
 	{
 		captureMetrics.CaptureEndTimestamp = DateTimeOffset.UtcNow;
-
-		this.audioDataReceivedSignalsSubject.Dispose();
 
 		if (microphoneInputCapture is not null)
 		{
