@@ -75,14 +75,14 @@ internal sealed class FirefoxExtensionDetector(
             {
                 lastProfilesFileTimestamp = lastModified;
                 var iniFile = fileSystem.ReadIniText(profilesFilename);
-                var firstInstallSection = iniFile.Sections.FirstOrDefault(section => section.StartsWith("install"));
+                var firstInstallSection = iniFile.Sections.FirstOrDefault(section => section.StartsWith("install", StringComparison.OrdinalIgnoreCase));
                 if (firstInstallSection is not null)
                 {
                     var defaultProfile = iniFile.GetValue(firstInstallSection, "default");
                     if (defaultProfile is not null)
                     {
                         firefoxProfileFolder =
-                            defaultProfile.Trim().StartsWith("profiles/")
+                            defaultProfile.Trim().StartsWith("profiles/", StringComparison.OrdinalIgnoreCase)
                                 ? Path.Combine(
                                     Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
                                     "Mozilla\\Firefox\\" + defaultProfile
