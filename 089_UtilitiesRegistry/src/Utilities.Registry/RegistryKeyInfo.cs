@@ -10,6 +10,7 @@ internal class RegistryKeyInfo : IRegistryKeyInfo
 
     private readonly Func<Microsoft.Win32.RegistryKey, IRegistryKey> registryKeyFactory;
     private IRegistryKey key;
+    private bool keyWritable;
 
     public RegistryKeyInfo(RegistrySpace space, string name, Func<Microsoft.Win32.RegistryKey, IRegistryKey> registryKeyFactory)
     {
@@ -20,19 +21,23 @@ internal class RegistryKeyInfo : IRegistryKeyInfo
 
     public IRegistryKey OpenKey(bool readOnly)
     {
-        if (key is null)
+        if (key is null || (!readOnly && !keyWritable))
         {
+            key?.Close();
             var openSubKey = RegistryManager.SpaceRegistryKeys[RegistrySpace].OpenSubKey(Name, !readOnly);
             key = openSubKey is null ? null : registryKeyFactory(openSubKey);
+            keyWritable = !readOnly;
         }
         return key;
     }
     public IRegistryKey CreateOrOpenKey()
     {
-        if (key is null)
+        if (key is null || !keyWritable)
         {
+            key?.Close();
             var createSubKey = RegistryManager.SpaceRegistryKeys[RegistrySpace].CreateSubKey(Name, true);
             key = registryKeyFactory(createSubKey);
+            keyWritable = true;
         }
         return key;
     }
