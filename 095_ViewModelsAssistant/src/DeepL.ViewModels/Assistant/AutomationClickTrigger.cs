@@ -33,7 +33,7 @@ internal sealed class AutomationClickTrigger : IAutomationClickTrigger, IContain
                 Observable.FromEventPattern<System.Windows.Forms.MouseEventArgs>(hook, "MouseUp")
                     .Where(e => e.EventArgs.Button == System.Windows.Forms.MouseButtons.Left)
                     .Where(_ => true)
-                    .Subscribe(_ => IsLeftMouseButtonPressed = true)
+                    .Subscribe(_ => IsLeftMouseButtonPressed = false)
                     .DisposeLaterBy(compositeDisposable);
 
                 Observable.FromEventPattern<System.Windows.Forms.MouseEventArgs>(hook, "MouseDown")
