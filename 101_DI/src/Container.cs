@@ -93,7 +93,8 @@ partial class Container
         {
             return containerInstanceFieldOpenTelemetryConfiguration_1_48;
         }
-        _containerInstanceLock_1_49?.Wait();
+        var containerInstanceLock_1_49 = _containerInstanceLock_1_49;
+        containerInstanceLock_1_49?.Wait();
         try
         {
             if(_containerInstanceFieldOpenTelemetryConfiguration_1_48 is { } containerInstanceFieldOpenTelemetryConfiguration_1_48_DoubleChecked)
@@ -137,7 +138,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_49?.Release();
+            containerInstanceLock_1_49?.Release();
         }
         _containerInstanceLock_1_49 = null;
         return _containerInstanceFieldOpenTelemetryConfiguration_1_48;
