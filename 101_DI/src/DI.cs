@@ -10,7 +10,8 @@ namespace DeepL.DI {
         return _containerInstanceFieldActiveWindowProvider_1_306;
       }
 
-      _containerInstanceLock_1_307?.Wait();
+      var containerInstanceLock_1_307 = _containerInstanceLock_1_307;
+      containerInstanceLock_1_307?.Wait();
       try
       {
         if (this._containerInstanceFieldActiveWindowProvider_1_306 is not null)
@@ -61,7 +62,7 @@ namespace DeepL.DI {
       }
       finally
       {
-        _containerInstanceLock_1_307?.Release();
+        containerInstanceLock_1_307?.Release();
       }
       _containerInstanceLock_1_307 = null;
       return _containerInstanceFieldActiveWindowProvider_1_306;
