@@ -113,10 +113,9 @@ internal sealed class CurrentIdentity : ICurrentIdentity, IIdentityTokenSetter
                 logger.Info("Renewing access token finished");
             }
         }
-        catch (TaskCanceledException ex)
+        catch (OperationCanceledException ex)
         {
             logger.Warning("Could not refresh access token due to exception: {Exception}", ex);
-            ClearTokens(DeepL.Models.Oidc.Api.AccessTokenReason.Unknown);
         }
         catch (Exception ex)
         {
