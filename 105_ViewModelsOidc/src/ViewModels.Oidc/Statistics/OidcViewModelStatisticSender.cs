@@ -9,7 +9,7 @@ internal sealed class OidcViewModelStatisticSender(IEventPublisher eventPublishe
 {
     public void SendUserCancelledStatistic(AuthorizationMode authorizationMode)
     {
-        if (authorizationMode == AuthorizationMode.LoginOnly)
+        if (authorizationMode == AuthorizationMode.Login)
         {
             var statistic = new OidcStatistic(OidcStatistic.Action.CancelledByUser);
             eventPublisher.Publish(statistic);
@@ -23,7 +23,7 @@ internal sealed class OidcViewModelStatisticSender(IEventPublisher eventPublishe
 
     public void SendAuthorizationFailedStatistic(AuthorizationMode authorizationMode)
     {
-        if (authorizationMode == AuthorizationMode.LoginOnly)
+        if (authorizationMode == AuthorizationMode.Login)
         {
             var statistic = new OidcStatistic(OidcStatistic.Action.AuthorizationError);
             eventPublisher.Publish(statistic);
