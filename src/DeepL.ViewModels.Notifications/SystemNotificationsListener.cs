@@ -32,11 +32,14 @@ internal sealed class SystemNotificationsListener : IContainerInstance, IDisposa
             {
                 try
                 {
-                    var conversationId = windowsToastBuilderFactory()
+                    var builder = windowsToastBuilderFactory()
                         .WithText(notification.Text)
-                        .WithButton(notification.ActionText, actionId)
-                        .WithButton(notification.SecondActionText ?? string.Empty, secondActionId)
-                        .Show();
+                        .WithButton(notification.ActionText, actionId);
+                    if (notification.SecondActionText is not null)
+                    {
+                        builder = builder.WithButton(notification.SecondActionText, secondActionId);
+                    }
+                    var conversationId = builder.Show();
                     shownNotifications[conversationId.ToString()] = notification;
                     eventAggregator.Publish(new SystemNotificationStatistic(SystemNotificationStatistic.Action.NotificationSent, notification.Type.ToString()));
                 }
