@@ -135,6 +135,7 @@ internal sealed class MainWindow : Window
              .Subscribe(_ => tabs.SelectedItem = tabItems.GetValueOrDefault(state.SelectedTab))
              .DisposeLaterBy(disposables);
         state.ObserveProperty(nameof(IMainWindowStateViewModel.IsBlocked))
+             .StartWith(string.Empty)
              .ObserveOn(haveMainScheduler.MainScheduler)
              .Subscribe(_ => IsEnabled = !state.IsBlocked)
              .DisposeLaterBy(disposables);
