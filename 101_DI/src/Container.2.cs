@@ -27,7 +27,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldAccountRpcService_1_142;
             }
-            _containerInstanceLock_1_143?.Wait();
+            var containerInstanceLock_1_143 = _containerInstanceLock_1_143;
+            containerInstanceLock_1_143?.Wait();
             try
             {
                 if (_containerInstanceFieldAccountRpcService_1_142 is not null)
@@ -271,7 +272,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_143?.Release();
+                containerInstanceLock_1_143?.Release();
             }
             _containerInstanceLock_1_143 = null;
             return _containerInstanceFieldAccountRpcService_1_142!;
@@ -284,7 +285,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldSessionManager_1_144;
             }
-            _containerInstanceLock_1_145?.Wait();
+            var containerInstanceLock_1_145 = _containerInstanceLock_1_145;
+            containerInstanceLock_1_145?.Wait();
             try
             {
                 if (_containerInstanceFieldSessionManager_1_144 is not null)
@@ -333,7 +335,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_145?.Release();
+                containerInstanceLock_1_145?.Release();
             }
             _containerInstanceLock_1_145 = null;
             return _containerInstanceFieldSessionManager_1_144!;
@@ -346,7 +348,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldSleepMode_1_146;
             }
-            _containerInstanceLock_1_147?.Wait();
+            var containerInstanceLock_1_147 = _containerInstanceLock_1_147;
+            containerInstanceLock_1_147?.Wait();
             try
             {
                 if (_containerInstanceFieldSleepMode_1_146 is not null)
@@ -389,7 +392,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_147?.Release();
+                containerInstanceLock_1_147?.Release();
             }
             _containerInstanceLock_1_147 = null;
             return _containerInstanceFieldSleepMode_1_146!;
@@ -402,7 +405,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldUserBuilder_1_148;
             }
-            _containerInstanceLock_1_149?.Wait();
+            var containerInstanceLock_1_149 = _containerInstanceLock_1_149;
+            containerInstanceLock_1_149?.Wait();
             try
             {
                 if (_containerInstanceFieldUserBuilder_1_148 is not null)
@@ -452,7 +456,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_149?.Release();
+                containerInstanceLock_1_149?.Release();
             }
             _containerInstanceLock_1_149 = null;
             return _containerInstanceFieldUserBuilder_1_148!;
@@ -465,7 +469,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldDateTimeOffsetSource_1_150;
             }
-            _containerInstanceLock_1_151?.Wait();
+            var containerInstanceLock_1_151 = _containerInstanceLock_1_151;
+            containerInstanceLock_1_151?.Wait();
             try
             {
                 if (_containerInstanceFieldDateTimeOffsetSource_1_150 is not null)
@@ -508,7 +513,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_151?.Release();
+                containerInstanceLock_1_151?.Release();
             }
             _containerInstanceLock_1_151 = null;
             return _containerInstanceFieldDateTimeOffsetSource_1_150!;

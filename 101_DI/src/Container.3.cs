@@ -13,7 +13,8 @@ namespace DeepL.DI
             List<object> transientTrackingList_345_0 = new List<object>();
             ConcurrentStack<object> localDisposalStack_345_0 = new ConcurrentStack<object>();
             if (_containerInstanceFieldDisplayProgressDialog_1_348 != null) return _containerInstanceFieldDisplayProgressDialog_1_348;
-            _containerInstanceLock_1_349?.Wait();
+            var containerInstanceLock_1_349 = _containerInstanceLock_1_349;
+            containerInstanceLock_1_349?.Wait();
             try
             {
                 if (_containerInstanceFieldDisplayProgressDialog_1_348 != null) return _containerInstanceFieldDisplayProgressDialog_1_348;
@@ -91,7 +92,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_349?.Release();
+                containerInstanceLock_1_349?.Release();
             }
             ;
             _containerInstanceLock_1_349 = null;
@@ -102,7 +103,8 @@ namespace DeepL.DI
             List<object> transientTrackingList_348_0 = new List<object>();
             ConcurrentStack<object> localDisposalStack_348_0 = new ConcurrentStack<object>();
             if (_containerInstanceFieldStatisticSender_1_350 != null) return _containerInstanceFieldStatisticSender_1_350;
-            _containerInstanceLock_1_351?.Wait();
+            var containerInstanceLock_1_351 = _containerInstanceLock_1_351;
+            containerInstanceLock_1_351?.Wait();
             try
             {
                 if (_containerInstanceFieldStatisticSender_1_350 != null) return _containerInstanceFieldStatisticSender_1_350;
@@ -340,7 +342,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_351?.Release();
+                containerInstanceLock_1_351?.Release();
             }
             ;
             _containerInstanceLock_1_351 = null;
@@ -351,7 +353,8 @@ namespace DeepL.DI
             List<object> transientTrackingList_349_0 = new List<object>();
             ConcurrentStack<object> localDisposalStack_349_0 = new ConcurrentStack<object>();
             if (_containerInstanceFieldStatisticSenderToFile_1_352 != null) return _containerInstanceFieldStatisticSenderToFile_1_352;
-            _containerInstanceLock_1_353?.Wait();
+            var containerInstanceLock_1_353 = _containerInstanceLock_1_353;
+            containerInstanceLock_1_353?.Wait();
             try
             {
                 if (_containerInstanceFieldStatisticSenderToFile_1_352 != null) return _containerInstanceFieldStatisticSenderToFile_1_352;
@@ -400,7 +403,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_353?.Release();
+                containerInstanceLock_1_353?.Release();
             }
             ;
             _containerInstanceLock_1_353 = null;
@@ -411,7 +414,8 @@ namespace DeepL.DI
             List<object> transientTrackingList_350_0 = new List<object>();
             ConcurrentStack<object> localDisposalStack_350_0 = new ConcurrentStack<object>();
             if (_containerInstanceFieldReadDeveloperOptionsProxy_1_354 != null) return _containerInstanceFieldReadDeveloperOptionsProxy_1_354;
-            _containerInstanceLock_1_355?.Wait();
+            var containerInstanceLock_1_355 = _containerInstanceLock_1_355;
+            containerInstanceLock_1_355?.Wait();
             try
             {
                 if (_containerInstanceFieldReadDeveloperOptionsProxy_1_354 != null) return _containerInstanceFieldReadDeveloperOptionsProxy_1_354;
@@ -446,7 +450,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_355?.Release();
+                containerInstanceLock_1_355?.Release();
             }
             ;
             _containerInstanceLock_1_355 = null;

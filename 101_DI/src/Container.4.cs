@@ -34,7 +34,8 @@ namespace DeepL.DI
             List<Object> allDisposables_0_0_0 = new List<Object>();
             ConcurrentStack<Object> currentDisposable_0_0_0 = new ConcurrentStack<Object>();
             if (_containerInstanceFieldImageTranslationViewModel_1_516 is not null) return _containerInstanceFieldImageTranslationViewModel_1_516;
-            _containerInstanceLock_1_517?.Wait();
+            var containerInstanceLock_1_517 = _containerInstanceLock_1_517;
+            containerInstanceLock_1_517?.Wait();
             try
             {
                 if (_containerInstanceFieldImageTranslationViewModel_1_516 is not null) return _containerInstanceFieldImageTranslationViewModel_1_516;               
@@ -148,7 +149,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_517?.Release();
+                containerInstanceLock_1_517?.Release();
             }
             _containerInstanceLock_1_517 = null;
             return _containerInstanceFieldImageTranslationViewModel_1_516;
@@ -158,7 +159,8 @@ namespace DeepL.DI
             List<Object> allDisposables_0_0_0 = new List<Object>();
             ConcurrentStack<Object> currentDisposable_0_0_0 = new ConcurrentStack<Object>();
             if (_containerInstanceFieldImageTranslationProUserBannerViewModel_1_518 is not null) return _containerInstanceFieldImageTranslationProUserBannerViewModel_1_518;
-            _containerInstanceLock_1_519?.Wait();
+            var containerInstanceLock_1_519 = _containerInstanceLock_1_519;
+            containerInstanceLock_1_519?.Wait();
             try
             {
                 if (_containerInstanceFieldImageTranslationProUserBannerViewModel_1_518 is not null) return _containerInstanceFieldImageTranslationProUserBannerViewModel_1_518;               
@@ -203,7 +205,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_519?.Release();
+                containerInstanceLock_1_519?.Release();
             }
             _containerInstanceLock_1_519 = null;
             return _containerInstanceFieldImageTranslationProUserBannerViewModel_1_518;
@@ -213,7 +215,8 @@ namespace DeepL.DI
             List<Object> allDisposables_0_0_0 = new List<Object>();
             ConcurrentStack<Object> currentDisposable_0_0_0 = new ConcurrentStack<Object>();
             if (_containerInstanceFieldTraceDataBuffer_1_520 is not null) return _containerInstanceFieldTraceDataBuffer_1_520;
-            _containerInstanceLock_1_521?.Wait();
+            var containerInstanceLock_1_521 = _containerInstanceLock_1_521;
+            containerInstanceLock_1_521?.Wait();
             try
             {
                 if (_containerInstanceFieldTraceDataBuffer_1_520 is not null) return _containerInstanceFieldTraceDataBuffer_1_520;               
@@ -251,7 +254,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_521?.Release();
+                containerInstanceLock_1_521?.Release();
             }
             _containerInstanceLock_1_521 = null;
             return _containerInstanceFieldTraceDataBuffer_1_520;
@@ -261,7 +264,8 @@ namespace DeepL.DI
             List<Object> allDisposables_0_0_0 = new List<Object>();
             ConcurrentStack<Object> currentDisposable_0_0_0 = new ConcurrentStack<Object>();
             if (_containerInstanceFieldBlockAnonymousAccountViewModel_1_522 is not null) return _containerInstanceFieldBlockAnonymousAccountViewModel_1_522;
-            _containerInstanceLock_1_523?.Wait();
+            var containerInstanceLock_1_523 = _containerInstanceLock_1_523;
+            containerInstanceLock_1_523?.Wait();
             try
             {
                 if (_containerInstanceFieldBlockAnonymousAccountViewModel_1_522 is not null) return _containerInstanceFieldBlockAnonymousAccountViewModel_1_522;               
@@ -296,7 +300,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_523?.Release();
+                containerInstanceLock_1_523?.Release();
             }
             _containerInstanceLock_1_523 = null;
             return _containerInstanceFieldBlockAnonymousAccountViewModel_1_522;
@@ -306,7 +310,8 @@ namespace DeepL.DI
             List<Object> allDisposables_0_0_0 = new List<Object>();
             ConcurrentStack<Object> currentDisposable_0_0_0 = new ConcurrentStack<Object>();
             if (_containerInstanceFieldBlockFreeAccountViewModel_1_524 is not null) return _containerInstanceFieldBlockFreeAccountViewModel_1_524;
-            _containerInstanceLock_1_525?.Wait();
+            var containerInstanceLock_1_525 = _containerInstanceLock_1_525;
+            containerInstanceLock_1_525?.Wait();
             try
             {
                 if (_containerInstanceFieldBlockFreeAccountViewModel_1_524 is not null) return _containerInstanceFieldBlockFreeAccountViewModel_1_524;               
@@ -351,7 +356,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_525?.Release();
+                containerInstanceLock_1_525?.Release();
             }
             _containerInstanceLock_1_525 = null;
             return _containerInstanceFieldBlockFreeAccountViewModel_1_524;
@@ -361,7 +366,8 @@ namespace DeepL.DI
             List<Object> allDisposables_0_0_0 = new List<Object>();
             ConcurrentStack<Object> currentDisposable_0_0_0 = new ConcurrentStack<Object>();
             if (_containerInstanceFieldBlockSubscriptionExpiredViewModel_1_526 is not null) return _containerInstanceFieldBlockSubscriptionExpiredViewModel_1_526;
-            _containerInstanceLock_1_527?.Wait();
+            var containerInstanceLock_1_527 = _containerInstanceLock_1_527;
+            containerInstanceLock_1_527?.Wait();
             try
             {
                 if (_containerInstanceFieldBlockSubscriptionExpiredViewModel_1_526 is not null) return _containerInstanceFieldBlockSubscriptionExpiredViewModel_1_526;               
@@ -396,7 +402,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_527?.Release();
+                containerInstanceLock_1_527?.Release();
             }
             _containerInstanceLock_1_527 = null;
             return _containerInstanceFieldBlockSubscriptionExpiredViewModel_1_526;

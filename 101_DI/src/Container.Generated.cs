@@ -8,7 +8,8 @@ namespace DeepL.DI
 			global::System.Collections.Generic.List<object> transientOwnedInstances_318_0 = new global::System.Collections.Generic.List<object>();
 			global::System.Collections.Concurrent.ConcurrentStack<object> transientScopeInstances_318_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
 			if (_containerInstanceFieldDisplayClosePrompt_1_336 is not null) return _containerInstanceFieldDisplayClosePrompt_1_336;
-			_containerInstanceLock_1_337?.Wait();
+			var containerInstanceLock_1_337 = _containerInstanceLock_1_337;
+			containerInstanceLock_1_337?.Wait();
 			try
 			{
 				if (_containerInstanceFieldDisplayClosePrompt_1_336 is not null) return _containerInstanceFieldDisplayClosePrompt_1_336;
@@ -139,7 +140,7 @@ namespace DeepL.DI
 			}
 			finally
 			{
-				_containerInstanceLock_1_337?.Release();
+				containerInstanceLock_1_337?.Release();
 			}
 
 			_containerInstanceLock_1_337 = null;
@@ -151,7 +152,8 @@ namespace DeepL.DI
 			global::System.Collections.Generic.List<object> transientOwnedInstances_322_0 = new global::System.Collections.Generic.List<object>();
 			global::System.Collections.Concurrent.ConcurrentStack<object> transientScopeInstances_322_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
 			if (_containerInstanceFieldDocTransConfigurationHandling_1_338 is not null) return _containerInstanceFieldDocTransConfigurationHandling_1_338;
-			_containerInstanceLock_1_339?.Wait();
+			var containerInstanceLock_1_339 = _containerInstanceLock_1_339;
+			containerInstanceLock_1_339?.Wait();
 			try
 			{
 				if (_containerInstanceFieldDocTransConfigurationHandling_1_338 is not null) return _containerInstanceFieldDocTransConfigurationHandling_1_338;
@@ -186,7 +188,7 @@ namespace DeepL.DI
 			}
 			finally
 			{
-				_containerInstanceLock_1_339?.Release();
+				containerInstanceLock_1_339?.Release();
 			}
 
 			_containerInstanceLock_1_339 = null;
@@ -198,7 +200,8 @@ namespace DeepL.DI
 			global::System.Collections.Generic.List<object> transientOwnedInstances_331_0 = new global::System.Collections.Generic.List<object>();
 			global::System.Collections.Concurrent.ConcurrentStack<object> transientScopeInstances_331_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
 			if (_containerInstanceFieldSupportedOcrLanguages_1_340 is not null) return _containerInstanceFieldSupportedOcrLanguages_1_340;
-			_containerInstanceLock_1_341?.Wait();
+			var containerInstanceLock_1_341 = _containerInstanceLock_1_341;
+			containerInstanceLock_1_341?.Wait();
 			try
 			{
 				if (_containerInstanceFieldSupportedOcrLanguages_1_340 is not null) return _containerInstanceFieldSupportedOcrLanguages_1_340;
@@ -233,7 +236,7 @@ namespace DeepL.DI
 			}
 			finally
 			{
-				_containerInstanceLock_1_341?.Release();
+				containerInstanceLock_1_341?.Release();
 			}
 
 			_containerInstanceLock_1_341 = null;
@@ -245,7 +248,8 @@ namespace DeepL.DI
 			global::System.Collections.Generic.List<object> transientOwnedInstances_332_0 = new global::System.Collections.Generic.List<object>();
 			global::System.Collections.Concurrent.ConcurrentStack<object> transientScopeInstances_332_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
 			if (_containerInstanceFieldShortcutKeyLocalization_1_342 is not null) return _containerInstanceFieldShortcutKeyLocalization_1_342;
-			_containerInstanceLock_1_343?.Wait();
+			var containerInstanceLock_1_343 = _containerInstanceLock_1_343;
+			containerInstanceLock_1_343?.Wait();
 			try
 			{
 				if (_containerInstanceFieldShortcutKeyLocalization_1_342 is not null) return _containerInstanceFieldShortcutKeyLocalization_1_342;
@@ -280,7 +284,7 @@ namespace DeepL.DI
 			}
 			finally
 			{
-				_containerInstanceLock_1_343?.Release();
+				containerInstanceLock_1_343?.Release();
 			}
 
 			_containerInstanceLock_1_343 = null;
@@ -292,7 +296,8 @@ namespace DeepL.DI
 			global::System.Collections.Generic.List<object> transientOwnedInstances_340_0 = new global::System.Collections.Generic.List<object>();
 			global::System.Collections.Concurrent.ConcurrentStack<object> transientScopeInstances_340_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
 			if (_containerInstanceFieldWindowsClipboardWrapper_1_344 is not null) return _containerInstanceFieldWindowsClipboardWrapper_1_344;
-			_containerInstanceLock_1_345?.Wait();
+			var containerInstanceLock_1_345 = _containerInstanceLock_1_345;
+			containerInstanceLock_1_345?.Wait();
 			try
 			{
 				if (_containerInstanceFieldWindowsClipboardWrapper_1_344 is not null) return _containerInstanceFieldWindowsClipboardWrapper_1_344;
@@ -327,7 +332,7 @@ namespace DeepL.DI
 			}
 			finally
 			{
-				_containerInstanceLock_1_345?.Release();
+				containerInstanceLock_1_345?.Release();
 			}
 
 			_containerInstanceLock_1_345 = null;
@@ -339,7 +344,8 @@ namespace DeepL.DI
 			global::System.Collections.Generic.List<object> transientOwnedInstances_341_0 = new global::System.Collections.Generic.List<object>();
 			global::System.Collections.Concurrent.ConcurrentStack<object> transientScopeInstances_341_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
 			if (_containerInstanceFieldOnboardingWizardConfigurationHandling_1_346 is not null) return _containerInstanceFieldOnboardingWizardConfigurationHandling_1_346;
-			_containerInstanceLock_1_347?.Wait();
+			var containerInstanceLock_1_347 = _containerInstanceLock_1_347;
+			containerInstanceLock_1_347?.Wait();
 			try
 			{
 				if (_containerInstanceFieldOnboardingWizardConfigurationHandling_1_346 is not null) return _containerInstanceFieldOnboardingWizardConfigurationHandling_1_346;
@@ -374,7 +380,7 @@ namespace DeepL.DI
 			}
 			finally
 			{
-				_containerInstanceLock_1_347?.Release();
+				containerInstanceLock_1_347?.Release();
 			}
 
 			_containerInstanceLock_1_347 = null;

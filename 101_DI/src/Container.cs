@@ -153,7 +153,8 @@ partial class Container
         {
             return containerInstanceFieldUrlLoggingFilter_1_50;
         }
-        _containerInstanceLock_1_51?.Wait();
+        var containerInstanceLock_1_51 = _containerInstanceLock_1_51;
+        containerInstanceLock_1_51?.Wait();
         try
         {
             if(_containerInstanceFieldUrlLoggingFilter_1_50 is { } containerInstanceFieldUrlLoggingFilter_1_50_DoubleChecked)
@@ -196,7 +197,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_51?.Release();
+            containerInstanceLock_1_51?.Release();
         }
         _containerInstanceLock_1_51 = null;
         return _containerInstanceFieldUrlLoggingFilter_1_50;
@@ -211,7 +212,8 @@ partial class Container
         {
             return containerInstanceFieldCurrentCultureInfo_1_52;
         }
-        _containerInstanceLock_1_53?.Wait();
+        var containerInstanceLock_1_53 = _containerInstanceLock_1_53;
+        containerInstanceLock_1_53?.Wait();
         try
         {
             if(_containerInstanceFieldCurrentCultureInfo_1_52 is { } containerInstanceFieldCurrentCultureInfo_1_52_DoubleChecked)
@@ -258,7 +260,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_53?.Release();
+            containerInstanceLock_1_53?.Release();
         }
         _containerInstanceLock_1_53 = null;
         return _containerInstanceFieldCurrentCultureInfo_1_52;
@@ -273,7 +275,8 @@ partial class Container
         {
             return containerInstanceFieldCurrentTextsViewModel_1_54;
         }
-        _containerInstanceLock_1_55?.Wait();
+        var containerInstanceLock_1_55 = _containerInstanceLock_1_55;
+        containerInstanceLock_1_55?.Wait();
         try
         {
             if(_containerInstanceFieldCurrentTextsViewModel_1_54 is { } containerInstanceFieldCurrentTextsViewModel_1_54_DoubleChecked)
@@ -316,7 +319,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_55?.Release();
+            containerInstanceLock_1_55?.Release();
         }
         _containerInstanceLock_1_55 = null;
         return _containerInstanceFieldCurrentTextsViewModel_1_54;
@@ -331,7 +334,8 @@ partial class Container
         {
             return containerInstanceFieldInstancePreferencesHandling_1_56;
         }
-        _containerInstanceLock_1_57?.Wait();
+        var containerInstanceLock_1_57 = _containerInstanceLock_1_57;
+        containerInstanceLock_1_57?.Wait();
         try
         {
             if(_containerInstanceFieldInstancePreferencesHandling_1_56 is { } containerInstanceFieldInstancePreferencesHandling_1_56_DoubleChecked)
@@ -378,7 +382,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_57?.Release();
+            containerInstanceLock_1_57?.Release();
         }
         _containerInstanceLock_1_57 = null;
         return _containerInstanceFieldInstancePreferencesHandling_1_56;
@@ -393,7 +397,8 @@ partial class Container
         {
             return containerInstanceFieldAppConfigurationCultureProxy_1_58;
         }
-        _containerInstanceLock_1_59?.Wait();
+        var containerInstanceLock_1_59 = _containerInstanceLock_1_59;
+        containerInstanceLock_1_59?.Wait();
         try
         {
             if(_containerInstanceFieldAppConfigurationCultureProxy_1_58 is { } containerInstanceFieldAppConfigurationCultureProxy_1_58_DoubleChecked)
@@ -440,7 +445,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_59?.Release();
+            containerInstanceLock_1_59?.Release();
         }
         _containerInstanceLock_1_59 = null;
         return _containerInstanceFieldAppConfigurationCultureProxy_1_58;
@@ -455,7 +460,8 @@ partial class Container
         {
             return containerInstanceFieldStatsigClientAdapter_1_60;
         }
-        _containerInstanceLock_1_61?.Wait();
+        var containerInstanceLock_1_61 = _containerInstanceLock_1_61;
+        containerInstanceLock_1_61?.Wait();
         try
         {
             if(_containerInstanceFieldStatsigClientAdapter_1_60 is { } containerInstanceFieldStatsigClientAdapter_1_60_DoubleChecked)
@@ -501,7 +507,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_61?.Release();
+            containerInstanceLock_1_61?.Release();
         }
         _containerInstanceLock_1_61 = null;
         return _containerInstanceFieldStatsigClientAdapter_1_60;
@@ -516,7 +522,8 @@ partial class Container
         {
             return containerInstanceFieldCurrentUser_1_62;
         }
-        _containerInstanceLock_1_63?.Wait();
+        var containerInstanceLock_1_63 = _containerInstanceLock_1_63;
+        containerInstanceLock_1_63?.Wait();
         try
         {
             if(_containerInstanceFieldCurrentUser_1_62 is { } containerInstanceFieldCurrentUser_1_62_DoubleChecked)
@@ -563,7 +570,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_63?.Release();
+            containerInstanceLock_1_63?.Release();
         }
         _containerInstanceLock_1_63 = null;
         return _containerInstanceFieldCurrentUser_1_62;
@@ -578,7 +585,8 @@ partial class Container
         {
             return containerInstanceFieldAppInfo_1_64;
         }
-        _containerInstanceLock_1_65?.Wait();
+        var containerInstanceLock_1_65 = _containerInstanceLock_1_65;
+        containerInstanceLock_1_65?.Wait();
         try
         {
             if(_containerInstanceFieldAppInfo_1_64 is { } containerInstanceFieldAppInfo_1_64_DoubleChecked)
@@ -625,7 +633,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_65?.Release();
+            containerInstanceLock_1_65?.Release();
         }
         _containerInstanceLock_1_65 = null;
         return _containerInstanceFieldAppInfo_1_64;

@@ -77,7 +77,8 @@ namespace DeepL.DI {
         return _containerInstanceFieldActiveWindowProvider_1_306;
       }
 
-      _containerInstanceLock_1_307?.Wait();
+      var containerInstanceLock_1_307 = _containerInstanceLock_1_307;
+      containerInstanceLock_1_307?.Wait();
       try
       {
         if (this._containerInstanceFieldActiveWindowProvider_1_306 is not null)
@@ -128,7 +129,7 @@ namespace DeepL.DI {
       }
       finally
       {
-        _containerInstanceLock_1_307?.Release();
+        containerInstanceLock_1_307?.Release();
       }
       _containerInstanceLock_1_307 = null;
       return _containerInstanceFieldActiveWindowProvider_1_306;
@@ -143,7 +144,8 @@ namespace DeepL.DI {
         return _containerInstanceFieldInactiveSubscriptionWarningPresenter_1_308;
       }
 
-      _containerInstanceLock_1_309?.Wait();
+      var containerInstanceLock_1_309 = _containerInstanceLock_1_309;
+      containerInstanceLock_1_309?.Wait();
       try
       {
         if (this._containerInstanceFieldInactiveSubscriptionWarningPresenter_1_308 is not null)
@@ -194,7 +196,7 @@ namespace DeepL.DI {
       }
       finally
       {
-        _containerInstanceLock_1_309?.Release();
+        containerInstanceLock_1_309?.Release();
       }
       _containerInstanceLock_1_309 = null;
       return _containerInstanceFieldInactiveSubscriptionWarningPresenter_1_308;

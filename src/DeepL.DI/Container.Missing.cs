@@ -8,7 +8,8 @@ partial class Container
     private global::DeepL.Persistence.Option.Handling.AccountPreferencesHandling GetContainerInstanceAccountPreferencesHandling_233_0()
     {
         if (_containerInstanceFieldAccountPreferencesHandling_1_272 is not null) return _containerInstanceFieldAccountPreferencesHandling_1_272;
-        _containerInstanceLock_1_273?.Wait();
+        var containerInstanceLock_1_273 = _containerInstanceLock_1_273;
+        containerInstanceLock_1_273?.Wait();
         try
         {
             if (_containerInstanceFieldAccountPreferencesHandling_1_272 is not null) return _containerInstanceFieldAccountPreferencesHandling_1_272;
@@ -51,7 +52,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_273?.Release();
+            containerInstanceLock_1_273?.Release();
         }
         _containerInstanceLock_1_273 = null;
         return _containerInstanceFieldAccountPreferencesHandling_1_272;
@@ -60,7 +61,8 @@ partial class Container
     private global::DeepL.ViewModels.Routing.BaseRouteConfiguration GetContainerInstanceBaseRouteConfiguration_237_0()
     {
         if (_containerInstanceFieldBaseRouteConfiguration_1_274 is not null) return _containerInstanceFieldBaseRouteConfiguration_1_274;
-        _containerInstanceLock_1_275?.Wait();
+        var containerInstanceLock_1_275 = _containerInstanceLock_1_275;
+        containerInstanceLock_1_275?.Wait();
         try
         {
             if (_containerInstanceFieldBaseRouteConfiguration_1_274 is not null) return _containerInstanceFieldBaseRouteConfiguration_1_274;
@@ -103,7 +105,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_275?.Release();
+            containerInstanceLock_1_275?.Release();
         }
         _containerInstanceLock_1_275 = null;
         return _containerInstanceFieldBaseRouteConfiguration_1_274;
@@ -112,7 +114,8 @@ partial class Container
     private global::DeepL.ViewModels.Clipboard.ClipboardReaderWriter GetContainerInstanceClipboardReaderWriter_239_0()
     {
         if (_containerInstanceFieldClipboardReaderWriter_1_276 is not null) return _containerInstanceFieldClipboardReaderWriter_1_276;
-        _containerInstanceLock_1_277?.Wait();
+        var containerInstanceLock_1_277 = _containerInstanceLock_1_277;
+        containerInstanceLock_1_277?.Wait();
         try
         {
             if (_containerInstanceFieldClipboardReaderWriter_1_276 is not null) return _containerInstanceFieldClipboardReaderWriter_1_276;
@@ -155,7 +158,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_277?.Release();
+            containerInstanceLock_1_277?.Release();
         }
         _containerInstanceLock_1_277 = null;
         return _containerInstanceFieldClipboardReaderWriter_1_276;
@@ -164,7 +167,8 @@ partial class Container
     private global::DeepL.Utilities.Shell.CurrentAdminStatus GetContainerInstanceCurrentAdminStatus_160_0()
     {
         if (_containerInstanceFieldCurrentAdminStatus_1_204 is not null) return _containerInstanceFieldCurrentAdminStatus_1_204;
-        _containerInstanceLock_1_205?.Wait();
+        var containerInstanceLock_1_205 = _containerInstanceLock_1_205;
+        containerInstanceLock_1_205?.Wait();
         try
         {
             if (_containerInstanceFieldCurrentAdminStatus_1_204 is not null) return _containerInstanceFieldCurrentAdminStatus_1_204;
@@ -207,7 +211,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_205?.Release();
+            containerInstanceLock_1_205?.Release();
         }
         _containerInstanceLock_1_205 = null;
         return _containerInstanceFieldCurrentAdminStatus_1_204;
@@ -216,7 +220,8 @@ partial class Container
     private global::DeepL.Models.Oidc.CurrentProCountryState GetContainerInstanceCurrentProCountryState_226_0()
     {
         if (_containerInstanceFieldCurrentProCountryState_1_264 is not null) return _containerInstanceFieldCurrentProCountryState_1_264;
-        _containerInstanceLock_1_265?.Wait();
+        var containerInstanceLock_1_265 = _containerInstanceLock_1_265;
+        containerInstanceLock_1_265?.Wait();
         try
         {
             if (_containerInstanceFieldCurrentProCountryState_1_264 is not null) return _containerInstanceFieldCurrentProCountryState_1_264;
@@ -259,7 +264,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_265?.Release();
+            containerInstanceLock_1_265?.Release();
         }
         _containerInstanceLock_1_265 = null;
         return _containerInstanceFieldCurrentProCountryState_1_264;
@@ -268,7 +273,8 @@ partial class Container
     private global::DeepL.Views.Installer.DeepLSchemeHandlerHealer GetContainerInstanceDeepLSchemeHandlerHealer_161_0()
     {
         if (_containerInstanceFieldDeepLSchemeHandlerHealer_1_206 is not null) return _containerInstanceFieldDeepLSchemeHandlerHealer_1_206;
-        _containerInstanceLock_1_207?.Wait();
+        var containerInstanceLock_1_207 = _containerInstanceLock_1_207;
+        containerInstanceLock_1_207?.Wait();
         try
         {
             if (_containerInstanceFieldDeepLSchemeHandlerHealer_1_206 is not null) return _containerInstanceFieldDeepLSchemeHandlerHealer_1_206;
@@ -311,7 +317,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_207?.Release();
+            containerInstanceLock_1_207?.Release();
         }
         _containerInstanceLock_1_207 = null;
         return _containerInstanceFieldDeepLSchemeHandlerHealer_1_206;
@@ -320,7 +326,8 @@ partial class Container
     private global::DeepL.Views.ContextualPopup.DisplayContextualPopup GetContainerInstanceDisplayContextualPopup_63_0()
     {
         if (_containerInstanceFieldDisplayContextualPopup_1_98 is not null) return _containerInstanceFieldDisplayContextualPopup_1_98;
-        _containerInstanceLock_1_99?.Wait();
+        var containerInstanceLock_1_99 = _containerInstanceLock_1_99;
+        containerInstanceLock_1_99?.Wait();
         try
         {
             if (_containerInstanceFieldDisplayContextualPopup_1_98 is not null) return _containerInstanceFieldDisplayContextualPopup_1_98;
@@ -363,7 +370,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_99?.Release();
+            containerInstanceLock_1_99?.Release();
         }
         _containerInstanceLock_1_99 = null;
         return _containerInstanceFieldDisplayContextualPopup_1_98;
@@ -372,7 +379,8 @@ partial class Container
     private global::DeepL.Views.Oidc.DisplayOidcSignUp GetContainerInstanceDisplayOidcSignUp_231_0()
     {
         if (_containerInstanceFieldDisplayOidcSignUp_1_268 is not null) return _containerInstanceFieldDisplayOidcSignUp_1_268;
-        _containerInstanceLock_1_269?.Wait();
+        var containerInstanceLock_1_269 = _containerInstanceLock_1_269;
+        containerInstanceLock_1_269?.Wait();
         try
         {
             if (_containerInstanceFieldDisplayOidcSignUp_1_268 is not null) return _containerInstanceFieldDisplayOidcSignUp_1_268;
@@ -453,7 +461,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_269?.Release();
+            containerInstanceLock_1_269?.Release();
         }
         _containerInstanceLock_1_269 = null;
         return _containerInstanceFieldDisplayOidcSignUp_1_268;
@@ -462,7 +470,8 @@ partial class Container
     private global::DeepL.Utilities.Events.EventAggregator GetContainerInstanceEventAggregator_61_0()
     {
         if (_containerInstanceFieldEventAggregator_1_94 is not null) return _containerInstanceFieldEventAggregator_1_94;
-        _containerInstanceLock_1_95?.Wait();
+        var containerInstanceLock_1_95 = _containerInstanceLock_1_95;
+        containerInstanceLock_1_95?.Wait();
         try
         {
             if (_containerInstanceFieldEventAggregator_1_94 is not null) return _containerInstanceFieldEventAggregator_1_94;
@@ -505,7 +514,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_95?.Release();
+            containerInstanceLock_1_95?.Release();
         }
         _containerInstanceLock_1_95 = null;
         return _containerInstanceFieldEventAggregator_1_94;
@@ -514,7 +523,8 @@ partial class Container
     private global::DeepL.ViewModels.FeaturesModal.FeaturesModalReadState GetContainerInstanceFeaturesModalReadState_225_0()
     {
         if (_containerInstanceFieldFeaturesModalReadState_1_262 is not null) return _containerInstanceFieldFeaturesModalReadState_1_262;
-        _containerInstanceLock_1_263?.Wait();
+        var containerInstanceLock_1_263 = _containerInstanceLock_1_263;
+        containerInstanceLock_1_263?.Wait();
         try
         {
             if (_containerInstanceFieldFeaturesModalReadState_1_262 is not null) return _containerInstanceFieldFeaturesModalReadState_1_262;
@@ -557,7 +567,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_263?.Release();
+            containerInstanceLock_1_263?.Release();
         }
         _containerInstanceLock_1_263 = null;
         return _containerInstanceFieldFeaturesModalReadState_1_262;
@@ -566,7 +576,8 @@ partial class Container
     private global::DeepL.ViewModels.Installer.InstallationDateProvider GetContainerInstanceInstallationDateProvider_159_0()
     {
         if (_containerInstanceFieldInstallationDateProvider_1_202 is not null) return _containerInstanceFieldInstallationDateProvider_1_202;
-        _containerInstanceLock_1_203?.Wait();
+        var containerInstanceLock_1_203 = _containerInstanceLock_1_203;
+        containerInstanceLock_1_203?.Wait();
         try
         {
             if (_containerInstanceFieldInstallationDateProvider_1_202 is not null) return _containerInstanceFieldInstallationDateProvider_1_202;
@@ -609,7 +620,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_203?.Release();
+            containerInstanceLock_1_203?.Release();
         }
         _containerInstanceLock_1_203 = null;
         return _containerInstanceFieldInstallationDateProvider_1_202;
@@ -618,7 +629,8 @@ partial class Container
     private global::DeepL.Models.App.InstallationSourceManager GetContainerInstanceInstallationSourceManager_27_0()
     {
         if (_containerInstanceFieldInstallationSourceManager_1_30 is not null) return _containerInstanceFieldInstallationSourceManager_1_30;
-        _containerInstanceLock_1_31?.Wait();
+        var containerInstanceLock_1_31 = _containerInstanceLock_1_31;
+        containerInstanceLock_1_31?.Wait();
         try
         {
             if (_containerInstanceFieldInstallationSourceManager_1_30 is not null) return _containerInstanceFieldInstallationSourceManager_1_30;
@@ -661,7 +673,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_31?.Release();
+            containerInstanceLock_1_31?.Release();
         }
         _containerInstanceLock_1_31 = null;
         return _containerInstanceFieldInstallationSourceManager_1_30;
@@ -670,7 +682,8 @@ partial class Container
     private global::DeepL.ViewModels.Installer.InstallerViewModel GetContainerInstanceInstallerViewModel_158_0()
     {
         if (_containerInstanceFieldInstallerViewModel_1_200 is not null) return _containerInstanceFieldInstallerViewModel_1_200;
-        _containerInstanceLock_1_201?.Wait();
+        var containerInstanceLock_1_201 = _containerInstanceLock_1_201;
+        containerInstanceLock_1_201?.Wait();
         try
         {
             if (_containerInstanceFieldInstallerViewModel_1_200 is not null) return _containerInstanceFieldInstallerViewModel_1_200;
@@ -714,7 +727,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_201?.Release();
+            containerInstanceLock_1_201?.Release();
         }
         _containerInstanceLock_1_201 = null;
         return _containerInstanceFieldInstallerViewModel_1_200;
@@ -723,7 +736,8 @@ partial class Container
     private global::DeepL.ViewModels.MainWindow.MainWindowMinimizedObserver GetContainerInstanceMainWindowMinimizedObserver_232_0()
     {
         if (_containerInstanceFieldMainWindowMinimizedObserver_1_270 is not null) return _containerInstanceFieldMainWindowMinimizedObserver_1_270;
-        _containerInstanceLock_1_271?.Wait();
+        var containerInstanceLock_1_271 = _containerInstanceLock_1_271;
+        containerInstanceLock_1_271?.Wait();
         try
         {
             if (_containerInstanceFieldMainWindowMinimizedObserver_1_270 is not null) return _containerInstanceFieldMainWindowMinimizedObserver_1_270;
@@ -766,7 +780,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_271?.Release();
+            containerInstanceLock_1_271?.Release();
         }
         _containerInstanceLock_1_271 = null;
         return _containerInstanceFieldMainWindowMinimizedObserver_1_270;
@@ -775,7 +789,8 @@ partial class Container
     private global::DeepL.Utilities.Environment.RunMode GetContainerInstanceRunMode_162_0()
     {
         if (_containerInstanceFieldRunMode_1_208 is not null) return _containerInstanceFieldRunMode_1_208;
-        _containerInstanceLock_1_209?.Wait();
+        var containerInstanceLock_1_209 = _containerInstanceLock_1_209;
+        containerInstanceLock_1_209?.Wait();
         try
         {
             if (_containerInstanceFieldRunMode_1_208 is not null) return _containerInstanceFieldRunMode_1_208;
@@ -818,7 +833,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_209?.Release();
+            containerInstanceLock_1_209?.Release();
         }
         _containerInstanceLock_1_209 = null;
         return _containerInstanceFieldRunMode_1_208;
@@ -827,7 +842,8 @@ partial class Container
     private global::DeepL.Persistence.Option.ShortcutStatusChanger GetContainerInstanceShortcutStatusChanger_128_0()
     {
         if (_containerInstanceFieldShortcutStatusChanger_1_168 is not null) return _containerInstanceFieldShortcutStatusChanger_1_168;
-        _containerInstanceLock_1_169?.Wait();
+        var containerInstanceLock_1_169 = _containerInstanceLock_1_169;
+        containerInstanceLock_1_169?.Wait();
         try
         {
             if (_containerInstanceFieldShortcutStatusChanger_1_168 is not null) return _containerInstanceFieldShortcutStatusChanger_1_168;
@@ -870,7 +886,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_169?.Release();
+            containerInstanceLock_1_169?.Release();
         }
         _containerInstanceLock_1_169 = null;
         return _containerInstanceFieldShortcutStatusChanger_1_168;
@@ -879,7 +895,8 @@ partial class Container
     private global::DeepL.ViewModels.Translator.TextTranslatorStore GetContainerInstanceTextTranslatorStore_227_0()
     {
         if (_containerInstanceFieldTextTranslatorStore_1_266 is not null) return _containerInstanceFieldTextTranslatorStore_1_266;
-        _containerInstanceLock_1_267?.Wait();
+        var containerInstanceLock_1_267 = _containerInstanceLock_1_267;
+        containerInstanceLock_1_267?.Wait();
         try
         {
             if (_containerInstanceFieldTextTranslatorStore_1_266 is not null) return _containerInstanceFieldTextTranslatorStore_1_266;
@@ -922,7 +939,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_267?.Release();
+            containerInstanceLock_1_267?.Release();
         }
         _containerInstanceLock_1_267 = null;
         return _containerInstanceFieldTextTranslatorStore_1_266;
@@ -931,7 +948,8 @@ partial class Container
     private global::DeepL.ViewModels.Translator.Browser.TextTranslatorViewModel GetContainerInstanceTextTranslatorViewModel_60_0()
     {
         if (_containerInstanceFieldTextTranslatorViewModel_1_92 is not null) return _containerInstanceFieldTextTranslatorViewModel_1_92;
-        _containerInstanceLock_1_93?.Wait();
+        var containerInstanceLock_1_93 = _containerInstanceLock_1_93;
+        containerInstanceLock_1_93?.Wait();
         try
         {
             if (_containerInstanceFieldTextTranslatorViewModel_1_92 is not null) return _containerInstanceFieldTextTranslatorViewModel_1_92;
@@ -975,7 +993,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_93?.Release();
+            containerInstanceLock_1_93?.Release();
         }
         _containerInstanceLock_1_93 = null;
         return _containerInstanceFieldTextTranslatorViewModel_1_92;
@@ -984,7 +1002,8 @@ partial class Container
     private global::DeepL.Persistence.TranslationHistory.TranslationHistoryConsent GetContainerInstanceTranslationHistoryConsent_131_0()
     {
         if (_containerInstanceFieldTranslationHistoryConsent_1_172 is not null) return _containerInstanceFieldTranslationHistoryConsent_1_172;
-        _containerInstanceLock_1_173?.Wait();
+        var containerInstanceLock_1_173 = _containerInstanceLock_1_173;
+        containerInstanceLock_1_173?.Wait();
         try
         {
             if (_containerInstanceFieldTranslationHistoryConsent_1_172 is not null) return _containerInstanceFieldTranslationHistoryConsent_1_172;
@@ -1027,7 +1046,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_173?.Release();
+            containerInstanceLock_1_173?.Release();
         }
         _containerInstanceLock_1_173 = null;
         return _containerInstanceFieldTranslationHistoryConsent_1_172;
@@ -1036,7 +1055,8 @@ partial class Container
     private global::DeepL.Persistence.TranslationHistory.TranslationHistoryHandling GetContainerInstanceTranslationHistoryHandling_130_0()
     {
         if (_containerInstanceFieldTranslationHistoryHandling_1_170 is not null) return _containerInstanceFieldTranslationHistoryHandling_1_170;
-        _containerInstanceLock_1_171?.Wait();
+        var containerInstanceLock_1_171 = _containerInstanceLock_1_171;
+        containerInstanceLock_1_171?.Wait();
         try
         {
             if (_containerInstanceFieldTranslationHistoryHandling_1_170 is not null) return _containerInstanceFieldTranslationHistoryHandling_1_170;
@@ -1117,7 +1137,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_171?.Release();
+            containerInstanceLock_1_171?.Release();
         }
         _containerInstanceLock_1_171 = null;
         return _containerInstanceFieldTranslationHistoryHandling_1_170;
@@ -1126,7 +1146,8 @@ partial class Container
     private global::DeepL.ViewModels.TranslationHistory.TranslationHistoryViewModel GetContainerInstanceTranslationHistoryViewModel_59_0()
     {
         if (_containerInstanceFieldTranslationHistoryViewModel_1_90 is not null) return _containerInstanceFieldTranslationHistoryViewModel_1_90;
-        _containerInstanceLock_1_91?.Wait();
+        var containerInstanceLock_1_91 = _containerInstanceLock_1_91;
+        containerInstanceLock_1_91?.Wait();
         try
         {
             if (_containerInstanceFieldTranslationHistoryViewModel_1_90 is not null) return _containerInstanceFieldTranslationHistoryViewModel_1_90;
@@ -1245,7 +1266,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_91?.Release();
+            containerInstanceLock_1_91?.Release();
         }
         _containerInstanceLock_1_91 = null;
         return _containerInstanceFieldTranslationHistoryViewModel_1_90;
@@ -1254,7 +1275,8 @@ partial class Container
     private global::DeepL.ViewModels.Translator.Browser.TranslationRequestHandler GetContainerInstanceTranslationRequestHandler_62_0()
     {
         if (_containerInstanceFieldTranslationRequestHandler_1_96 is not null) return _containerInstanceFieldTranslationRequestHandler_1_96;
-        _containerInstanceLock_1_97?.Wait();
+        var containerInstanceLock_1_97 = _containerInstanceLock_1_97;
+        containerInstanceLock_1_97?.Wait();
         try
         {
             if (_containerInstanceFieldTranslationRequestHandler_1_96 is not null) return _containerInstanceFieldTranslationRequestHandler_1_96;
@@ -1297,7 +1319,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_97?.Release();
+            containerInstanceLock_1_97?.Release();
         }
         _containerInstanceLock_1_97 = null;
         return _containerInstanceFieldTranslationRequestHandler_1_96;
@@ -1306,7 +1328,8 @@ partial class Container
     private global::DeepL.Views.Ui.Themes.UiThemeApplier GetContainerInstanceUiThemeApplier_240_0()
     {
         if (_containerInstanceFieldUiThemeApplier_1_278 is not null) return _containerInstanceFieldUiThemeApplier_1_278;
-        _containerInstanceLock_1_279?.Wait();
+        var containerInstanceLock_1_279 = _containerInstanceLock_1_279;
+        containerInstanceLock_1_279?.Wait();
         try
         {
             if (_containerInstanceFieldUiThemeApplier_1_278 is not null) return _containerInstanceFieldUiThemeApplier_1_278;
@@ -1349,7 +1372,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_279?.Release();
+            containerInstanceLock_1_279?.Release();
         }
         _containerInstanceLock_1_279 = null;
         return _containerInstanceFieldUiThemeApplier_1_278;
@@ -1358,7 +1381,8 @@ partial class Container
     private global::DeepL.Views.App GetContainerInstanceApp_26_0()
     {
         if (_containerInstanceFieldApp_1_28 is not null) return _containerInstanceFieldApp_1_28;
-        _containerInstanceLock_1_29?.Wait();
+        var containerInstanceLock_1_29 = _containerInstanceLock_1_29;
+        containerInstanceLock_1_29?.Wait();
         try
         {
             if (_containerInstanceFieldApp_1_28 is not null) return _containerInstanceFieldApp_1_28;
@@ -1633,7 +1657,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_29?.Release();
+            containerInstanceLock_1_29?.Release();
         }
         _containerInstanceLock_1_29 = null;
         return _containerInstanceFieldApp_1_28;
@@ -1931,7 +1955,8 @@ partial class Container
     private global::DeepL.Views.MainWindow.MainWindow GetContainerInstanceMainWindow_287_0()
     {
         if (_containerInstanceFieldMainWindow_1_310 is not null) return _containerInstanceFieldMainWindow_1_310;
-        _containerInstanceLock_1_311?.Wait();
+        var containerInstanceLock_1_311 = _containerInstanceLock_1_311;
+        containerInstanceLock_1_311?.Wait();
         try
         {
             if (_containerInstanceFieldMainWindow_1_310 is not null) return _containerInstanceFieldMainWindow_1_310;
@@ -1980,7 +2005,7 @@ partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_311?.Release();
+            containerInstanceLock_1_311?.Release();
         }
         _containerInstanceLock_1_311 = null;
         return _containerInstanceFieldMainWindow_1_310;
@@ -1991,7 +2016,8 @@ partial class Container
         private global::DeepL.ViewModels.MiniDeepL.QuickTranslate.Nudge.QuickTranslateNudgeViewModel GetScopeInstanceQuickTranslateNudgeViewModel_933_0()
         {
             if (_scopeInstanceFieldQuickTranslateNudgeViewModel_214_101 is not null) return _scopeInstanceFieldQuickTranslateNudgeViewModel_214_101;
-            _scopeInstanceLock_214_102?.Wait();
+            var scopeInstanceLock_214_102 = _scopeInstanceLock_214_102;
+            scopeInstanceLock_214_102?.Wait();
             try
             {
                 if (_scopeInstanceFieldQuickTranslateNudgeViewModel_214_101 is not null) return _scopeInstanceFieldQuickTranslateNudgeViewModel_214_101;
@@ -2034,7 +2060,7 @@ partial class Container
             }
             finally
             {
-                _scopeInstanceLock_214_102?.Release();
+                scopeInstanceLock_214_102?.Release();
             }
             _scopeInstanceLock_214_102 = null;
             return _scopeInstanceFieldQuickTranslateNudgeViewModel_214_101;
@@ -2043,7 +2069,8 @@ partial class Container
         private global::DeepL.ViewModels.MiniDeepL.QuickWrite.Nudge.QuickWriteNudgeViewModel GetScopeInstanceQuickWriteNudgeViewModel_925_0()
         {
             if (_scopeInstanceFieldQuickWriteNudgeViewModel_214_99 is not null) return _scopeInstanceFieldQuickWriteNudgeViewModel_214_99;
-            _scopeInstanceLock_214_100?.Wait();
+            var scopeInstanceLock_214_100 = _scopeInstanceLock_214_100;
+            scopeInstanceLock_214_100?.Wait();
             try
             {
                 if (_scopeInstanceFieldQuickWriteNudgeViewModel_214_99 is not null) return _scopeInstanceFieldQuickWriteNudgeViewModel_214_99;
@@ -2086,7 +2113,7 @@ partial class Container
             }
             finally
             {
-                _scopeInstanceLock_214_100?.Release();
+                scopeInstanceLock_214_100?.Release();
             }
             _scopeInstanceLock_214_100 = null;
             return _scopeInstanceFieldQuickWriteNudgeViewModel_214_99;
@@ -2095,7 +2122,8 @@ partial class Container
         private global::DeepL.ViewModels.MiniDeepL.QuickTranslate.TargetLanguage.QuickTranslateTargetLanguageViewModel GetScopeInstanceQuickTranslateTargetLanguageViewModel_834_1(global::DeepL.ViewModels.MiniDeepL.IMiniDeepLViewModel iMiniDeepLViewModel_834_0)
         {
             if (_scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63 is not null) return _scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63;
-            _scopeInstanceLock_214_64?.Wait();
+            var scopeInstanceLock_214_64 = _scopeInstanceLock_214_64;
+            scopeInstanceLock_214_64?.Wait();
             try
             {
                 if (_scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63 is not null) return _scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63;
@@ -2178,7 +2206,7 @@ partial class Container
             }
             finally
             {
-                _scopeInstanceLock_214_64?.Release();
+                scopeInstanceLock_214_64?.Release();
             }
             _scopeInstanceLock_214_64 = null;
             return _scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63;
@@ -2187,7 +2215,8 @@ partial class Container
         private global::DeepL.ViewModels.MiniDeepL.QuickTranslate.TargetLanguage.QuickTranslateTargetLanguageViewModel GetScopeInstanceQuickTranslateTargetLanguageViewModel_912_0()
         {
             if (_scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63 is not null) return _scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63;
-            _scopeInstanceLock_214_64?.Wait();
+            var scopeInstanceLock_214_64 = _scopeInstanceLock_214_64;
+            scopeInstanceLock_214_64?.Wait();
             try
             {
                 if (_scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63 is not null) return _scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63;
@@ -2270,7 +2299,7 @@ partial class Container
             }
             finally
             {
-                _scopeInstanceLock_214_64?.Release();
+                scopeInstanceLock_214_64?.Release();
             }
             _scopeInstanceLock_214_64 = null;
             return _scopeInstanceFieldQuickTranslateTargetLanguageViewModel_214_63;
@@ -2279,7 +2308,8 @@ partial class Container
         private global::DeepL.ViewModels.MiniDeepL.QuickTranslate.Translation.QuickTranslateTranslationViewModel GetScopeInstanceQuickTranslateTranslationViewModel_835_1(global::DeepL.ViewModels.MiniDeepL.IMiniDeepLViewModel iMiniDeepLViewModel_835_0)
         {
             if (_scopeInstanceFieldQuickTranslateTranslationViewModel_214_65 is not null) return _scopeInstanceFieldQuickTranslateTranslationViewModel_214_65;
-            _scopeInstanceLock_214_66?.Wait();
+            var scopeInstanceLock_214_66 = _scopeInstanceLock_214_66;
+            scopeInstanceLock_214_66?.Wait();
             try
             {
                 if (_scopeInstanceFieldQuickTranslateTranslationViewModel_214_65 is not null) return _scopeInstanceFieldQuickTranslateTranslationViewModel_214_65;
@@ -2322,7 +2352,7 @@ partial class Container
             }
             finally
             {
-                _scopeInstanceLock_214_66?.Release();
+                scopeInstanceLock_214_66?.Release();
             }
             _scopeInstanceLock_214_66 = null;
             return _scopeInstanceFieldQuickTranslateTranslationViewModel_214_65;
@@ -2331,7 +2361,8 @@ partial class Container
         private global::DeepL.ViewModels.MiniDeepL.QuickTranslate.Translation.QuickTranslateTranslationViewModel GetScopeInstanceQuickTranslateTranslationViewModel_911_0()
         {
             if (_scopeInstanceFieldQuickTranslateTranslationViewModel_214_65 is not null) return _scopeInstanceFieldQuickTranslateTranslationViewModel_214_65;
-            _scopeInstanceLock_214_66?.Wait();
+            var scopeInstanceLock_214_66 = _scopeInstanceLock_214_66;
+            scopeInstanceLock_214_66?.Wait();
             try
             {
                 if (_scopeInstanceFieldQuickTranslateTranslationViewModel_214_65 is not null) return _scopeInstanceFieldQuickTranslateTranslationViewModel_214_65;
@@ -2374,7 +2405,7 @@ partial class Container
             }
             finally
             {
-                _scopeInstanceLock_214_66?.Release();
+                scopeInstanceLock_214_66?.Release();
             }
             _scopeInstanceLock_214_66 = null;
             return _scopeInstanceFieldQuickTranslateTranslationViewModel_214_65;

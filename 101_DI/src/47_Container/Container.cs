@@ -67,7 +67,8 @@ namespace DeepL.DI
                 return fieldValue_3;
             }
 
-            _containerInstanceLock_1_83?.Wait();
+            var containerInstanceLock_1_83 = _containerInstanceLock_1_83;
+            containerInstanceLock_1_83?.Wait();
             try
             {
                 if(_containerInstanceFieldMainWindowBlockStateToggler_1_82 is { } fieldValue_4)
@@ -117,7 +118,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_83?.Release();
+                containerInstanceLock_1_83?.Release();
             }
 
             _containerInstanceLock_1_83 = null;
@@ -134,7 +135,8 @@ namespace DeepL.DI
                 return fieldValue_5;
             }
 
-            _containerInstanceLock_1_85?.Wait();
+            var containerInstanceLock_1_85 = _containerInstanceLock_1_85;
+            containerInstanceLock_1_85?.Wait();
             try
             {
                 if(_containerInstanceFieldDisplayOnboardingWizard_1_84 is { } fieldValue_6)
@@ -223,7 +225,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_85?.Release();
+                containerInstanceLock_1_85?.Release();
             }
 
             _containerInstanceLock_1_85 = null;
@@ -240,7 +242,8 @@ namespace DeepL.DI
                 return fieldValue_7;
             }
 
-            _containerInstanceLock_1_87?.Wait();
+            var containerInstanceLock_1_87 = _containerInstanceLock_1_87;
+            containerInstanceLock_1_87?.Wait();
             try
             {
                 if(_containerInstanceFieldTranslatorShortcutListener_1_86 is { } fieldValue_8)
@@ -461,7 +464,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_87?.Release();
+                containerInstanceLock_1_87?.Release();
             }
 
             _containerInstanceLock_1_87 = null;
@@ -478,7 +481,8 @@ namespace DeepL.DI
                 return fieldValue_9;
             }
 
-            _containerInstanceLock_1_89?.Wait();
+            var containerInstanceLock_1_89 = _containerInstanceLock_1_89;
+            containerInstanceLock_1_89?.Wait();
             try
             {
                 if(_containerInstanceFieldProcessBlacklistHandling_1_88 is { } fieldValue_10)
@@ -529,7 +533,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_89?.Release();
+                containerInstanceLock_1_89?.Release();
             }
 
             _containerInstanceLock_1_89 = null;

@@ -126,7 +126,8 @@ internal sealed partial class Container
 		{
 			return this._containerInstanceFieldAbManageExperiments_1_210;
 		}
-		this._containerInstanceLock_1_211?.Wait();
+		var containerInstanceLock_1_211 = this._containerInstanceLock_1_211;
+		containerInstanceLock_1_211?.Wait();
 		try
 		{
 			if (!(this._containerInstanceFieldAbManageExperiments_1_210 is null))
@@ -404,7 +405,7 @@ internal sealed partial class Container
 		}
 		finally
 		{
-			this._containerInstanceLock_1_211?.Release();
+			containerInstanceLock_1_211?.Release();
 		}
 
 		this._containerInstanceLock_1_211 = null/* Reset lock for dispose */;
@@ -421,7 +422,8 @@ internal sealed partial class Container
 		{
 			return this._containerInstanceFieldAppConfigurationStoragesProvider_1_212;
 		}
-		this._containerInstanceLock_1_213?.Wait();
+		var containerInstanceLock_1_213 = this._containerInstanceLock_1_213;
+		containerInstanceLock_1_213?.Wait();
 		try
 		{
 			if (!(this._containerInstanceFieldAppConfigurationStoragesProvider_1_212 is null))
@@ -462,7 +464,7 @@ internal sealed partial class Container
 		}
 		finally
 		{
-			this._containerInstanceLock_1_213?.Release();
+			containerInstanceLock_1_213?.Release();
 		}
 
 		this._containerInstanceLock_1_213 = null/* Reset lock for dispose */;
@@ -479,7 +481,8 @@ internal sealed partial class Container
 		{
 			return this._containerInstanceFieldGetSettings_1_214;
 		}
-		this._containerInstanceLock_1_215?.Wait();
+		var containerInstanceLock_1_215 = this._containerInstanceLock_1_215;
+		containerInstanceLock_1_215?.Wait();
 		try
 		{
 			if (!(this._containerInstanceFieldGetSettings_1_214 is null))
@@ -519,7 +522,7 @@ internal sealed partial class Container
 		}
 		finally
 		{
-			this._containerInstanceLock_1_215?.Release();
+			containerInstanceLock_1_215?.Release();
 		}
 
 		this._containerInstanceLock_1_215 = null/* Reset lock for dispose */;

@@ -10,10 +10,11 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
 		{
 			var list_label_0 = new System.Collections.Generic.List<object>();
 			var concurrentStack_label_0_disposal = new System.Collections.Concurrent.ConcurrentStack<object>();
+			var scopeInstanceLock_214_68 = _scopeInstanceLock_214_68;
 			if( !(_scopeInstanceFieldQuickTranslateCopyViewModel_214_67 is null ) )
 				return _scopeInstanceFieldQuickTranslateCopyViewModel_214_67;
 			else
-				_scopeInstanceLock_214_68?.Wait();
+				scopeInstanceLock_214_68?.Wait();
 			try
 			{
 				if( !(_scopeInstanceFieldQuickTranslateCopyViewModel_214_67 is null ) )
@@ -54,7 +55,7 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
 			}
 			finally
 			{
-				_scopeInstanceLock_214_68?.Release();
+				scopeInstanceLock_214_68?.Release();
 			}
 			_scopeInstanceLock_214_68 = null;
 			return _scopeInstanceFieldQuickTranslateCopyViewModel_214_67;
@@ -63,10 +64,11 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
 		{
 			var list_label_0 = new System.Collections.Generic.List<object>();
 			var concurrentStack_label_0_disposal = new System.Collections.Concurrent.ConcurrentStack<object>();
+			var scopeInstanceLock_214_70 = _scopeInstanceLock_214_70;
 			if( !(_scopeInstanceFieldQuickTranslateToWebViewModel_214_69 is null ) )
 				return _scopeInstanceFieldQuickTranslateToWebViewModel_214_69;
 			else
-				_scopeInstanceLock_214_70?.Wait();
+				scopeInstanceLock_214_70?.Wait();
 			try
 			{
 				if( !(_scopeInstanceFieldQuickTranslateToWebViewModel_214_69 is null ) )
@@ -179,7 +181,7 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
 			}
 			finally
 			{
-				_scopeInstanceLock_214_70?.Release();
+				scopeInstanceLock_214_70?.Release();
 			}
 			_scopeInstanceLock_214_70 = null;
 			return _scopeInstanceFieldQuickTranslateToWebViewModel_214_69;
@@ -188,10 +190,11 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
 		{
 			var list_label_0 = new System.Collections.Generic.List<object>();
 			var concurrentStack_label_0_disposal = new System.Collections.Concurrent.ConcurrentStack<object>();
+			var scopeInstanceLock_214_72 = _scopeInstanceLock_214_72;
 			if( !(_scopeInstanceFieldQuickTranslateReplaceViewModelFactory_214_71 is null ) )
 				return _scopeInstanceFieldQuickTranslateReplaceViewModelFactory_214_71;
 			else
-				_scopeInstanceLock_214_72?.Wait();
+				scopeInstanceLock_214_72?.Wait();
 			try
 			{
 				if( !(_scopeInstanceFieldQuickTranslateReplaceViewModelFactory_214_71 is null ) )
@@ -296,7 +299,7 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
 			}
 			finally
 			{
-				_scopeInstanceLock_214_72?.Release();
+				scopeInstanceLock_214_72?.Release();
 			}
 			_scopeInstanceLock_214_72 = null;
 			return _scopeInstanceFieldQuickTranslateReplaceViewModelFactory_214_71;
@@ -305,10 +308,11 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
 		{
 			var list_label_0 = new System.Collections.Generic.List<object>();
 			var concurrentStack_label_0_disposal = new System.Collections.Concurrent.ConcurrentStack<object>();
+			var scopeInstanceLock_214_74 = _scopeInstanceLock_214_74;
 			if( !(_scopeInstanceFieldMiniDeepLBlockedForLegalReasonsViewModel_214_73 is null ) )
 				return _scopeInstanceFieldMiniDeepLBlockedForLegalReasonsViewModel_214_73;
 			else
-				_scopeInstanceLock_214_74?.Wait();
+				scopeInstanceLock_214_74?.Wait();
 			try
 			{
 				if( !(_scopeInstanceFieldMiniDeepLBlockedForLegalReasonsViewModel_214_73 is null ) )
@@ -347,7 +351,7 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
 			}
 			finally
 			{
-				_scopeInstanceLock_214_74?.Release();
+				scopeInstanceLock_214_74?.Release();
 			}
 			_scopeInstanceLock_214_74 = null;
 			return _scopeInstanceFieldMiniDeepLBlockedForLegalReasonsViewModel_214_73;

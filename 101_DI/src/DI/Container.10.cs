@@ -10,7 +10,8 @@ namespace DeepL.DI
               {
                 return this._containerInstanceFieldHiddenMenuViewModel_1_566;
               }
-              this._containerInstanceLock_1_567?.Wait();
+              var containerInstanceLock_1_567 = this._containerInstanceLock_1_567;
+              containerInstanceLock_1_567?.Wait();
               try
               {
                 if (!(this._containerInstanceFieldHiddenMenuViewModel_1_566 is null))
@@ -200,7 +201,7 @@ namespace DeepL.DI
               }
               finally
               {
-                this._containerInstanceLock_1_567?.Release();
+                containerInstanceLock_1_567?.Release();
               }
               this._containerInstanceLock_1_567 = null;
               return this._containerInstanceFieldHiddenMenuViewModel_1_566;
@@ -213,7 +214,8 @@ namespace DeepL.DI
               {
                 return this._containerInstanceFieldMiniDeepLStatisticsSenderFactory_1_568;
               }
-              this._containerInstanceLock_1_569?.Wait();
+              var containerInstanceLock_1_569 = this._containerInstanceLock_1_569;
+              containerInstanceLock_1_569?.Wait();
               try
               {
                 if (!(this._containerInstanceFieldMiniDeepLStatisticsSenderFactory_1_568 is null))
@@ -332,7 +334,7 @@ namespace DeepL.DI
               }
               finally
               {
-                this._containerInstanceLock_1_569?.Release();
+                containerInstanceLock_1_569?.Release();
               }
               this._containerInstanceLock_1_569 = null;
               return this._containerInstanceFieldMiniDeepLStatisticsSenderFactory_1_568;

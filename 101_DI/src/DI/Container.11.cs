@@ -23,7 +23,8 @@ internal sealed partial class Container : IDisposableRange_0_9, Container.ITrans
         var transientScopeDisposal = new List<object>();
         var disposal = new ConcurrentStack<object>();
         if (_containerInstanceFieldVoiceGrpcClient_1_622 != null) return _containerInstanceFieldVoiceGrpcClient_1_622;
-        _containerInstanceLock_1_623?.Wait();
+        var containerInstanceLock_1_623 = _containerInstanceLock_1_623;
+        containerInstanceLock_1_623?.Wait();
         try
         {
             if (_containerInstanceFieldVoiceGrpcClient_1_622 != null) return _containerInstanceFieldVoiceGrpcClient_1_622;
@@ -229,7 +230,7 @@ internal sealed partial class Container : IDisposableRange_0_9, Container.ITrans
         }
         finally
         {
-            _containerInstanceLock_1_623?.Release();
+            containerInstanceLock_1_623?.Release();
         }
         _containerInstanceLock_1_623 = null;
         return _containerInstanceFieldVoiceGrpcClient_1_622;
@@ -239,7 +240,8 @@ internal sealed partial class Container : IDisposableRange_0_9, Container.ITrans
         var transientScopeDisposal = new List<object>();
         var disposal = new ConcurrentStack<object>();
         if (_containerInstanceFieldInteractiveTextClient_1_624 != null) return _containerInstanceFieldInteractiveTextClient_1_624;
-        _containerInstanceLock_1_625?.Wait();
+        var containerInstanceLock_1_625 = _containerInstanceLock_1_625;
+        containerInstanceLock_1_625?.Wait();
         try
         {
             if (_containerInstanceFieldInteractiveTextClient_1_624 != null) return _containerInstanceFieldInteractiveTextClient_1_624;
@@ -327,7 +329,7 @@ internal sealed partial class Container : IDisposableRange_0_9, Container.ITrans
         }
         finally
         {
-            _containerInstanceLock_1_625?.Release();
+            containerInstanceLock_1_625?.Release();
         }
         _containerInstanceLock_1_625 = null;
         return _containerInstanceFieldInteractiveTextClient_1_624;

@@ -16,7 +16,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldInteractiveTextClient_1_624!;
             }
             
-            _containerInstanceLock_1_625?.Wait();
+            var containerInstanceLock_1_625 = _containerInstanceLock_1_625;
+            containerInstanceLock_1_625?.Wait();
             try
             {
                 if(_containerInstanceFieldInteractiveTextClient_1_624 is not null)
@@ -119,7 +120,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_625?.Release();
+                containerInstanceLock_1_625?.Release();
             }
             _containerInstanceLock_1_625 = null;
             return _containerInstanceFieldInteractiveTextClient_1_624!;
@@ -134,7 +135,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldContextualPopupPreferencesHandling_1_626!;
             }
             
-            _containerInstanceLock_1_627?.Wait();
+            var containerInstanceLock_1_627 = _containerInstanceLock_1_627;
+            containerInstanceLock_1_627?.Wait();
             try
             {
                 if(_containerInstanceFieldContextualPopupPreferencesHandling_1_626 is not null)
@@ -179,7 +181,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_627?.Release();
+                containerInstanceLock_1_627?.Release();
             }
             _containerInstanceLock_1_627 = null;
             return _containerInstanceFieldContextualPopupPreferencesHandling_1_626!;
@@ -194,7 +196,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldTextDiffer_1_628!;
             }
             
-            _containerInstanceLock_1_629?.Wait();
+            var containerInstanceLock_1_629 = _containerInstanceLock_1_629;
+            containerInstanceLock_1_629?.Wait();
             try
             {
                 if(_containerInstanceFieldTextDiffer_1_628 is not null)
@@ -238,7 +241,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_629?.Release();
+                containerInstanceLock_1_629?.Release();
             }
             _containerInstanceLock_1_629 = null;
             return _containerInstanceFieldTextDiffer_1_628!;
@@ -253,7 +256,8 @@ namespace DeepL.DI
                 return _scopeInstanceFieldMiniDeepLLogger_1_630!;
             }
             
-            _scopeInstanceLock_1_631?.Wait();
+            var scopeInstanceLock_1_631 = _scopeInstanceLock_1_631;
+            scopeInstanceLock_1_631?.Wait();
             try
             {
                 if(_scopeInstanceFieldMiniDeepLLogger_1_630 is not null)
@@ -302,7 +306,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _scopeInstanceLock_1_631?.Release();
+                scopeInstanceLock_1_631?.Release();
             }
             _scopeInstanceLock_1_631 = null;
             return _scopeInstanceFieldMiniDeepLLogger_1_630!;
@@ -317,7 +321,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldWriteStyleInfoProvider_1_632!;
             }
             
-            _containerInstanceLock_1_633?.Wait();
+            var containerInstanceLock_1_633 = _containerInstanceLock_1_633;
+            containerInstanceLock_1_633?.Wait();
             try
             {
                 if(_containerInstanceFieldWriteStyleInfoProvider_1_632 is not null)
@@ -362,7 +367,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_633?.Release();
+                containerInstanceLock_1_633?.Release();
             }
             _containerInstanceLock_1_633 = null;
             return _containerInstanceFieldWriteStyleInfoProvider_1_632!;
@@ -377,7 +382,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldUrlResolverFactory_1_634!;
             }
             
-            _containerInstanceLock_1_635?.Wait();
+            var containerInstanceLock_1_635 = _containerInstanceLock_1_635;
+            containerInstanceLock_1_635?.Wait();
             try
             {
                 if(_containerInstanceFieldUrlResolverFactory_1_634 is not null)
@@ -423,7 +429,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_635?.Release();
+                containerInstanceLock_1_635?.Release();
             }
             _containerInstanceLock_1_635 = null;
             return _containerInstanceFieldUrlResolverFactory_1_634!;
@@ -438,7 +444,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldUrlResolverFactory_1_634!;
             }
             
-            _containerInstanceLock_1_635?.Wait();
+            var containerInstanceLock_1_635 = _containerInstanceLock_1_635;
+            containerInstanceLock_1_635?.Wait();
             try
             {
                 if(_containerInstanceFieldUrlResolverFactory_1_634 is not null)
@@ -484,7 +491,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_635?.Release();
+                containerInstanceLock_1_635?.Release();
             }
             _containerInstanceLock_1_635 = null;
             return _containerInstanceFieldUrlResolverFactory_1_634!;
@@ -499,7 +506,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldInteractiveTextClientRequestFactory_1_636!;
             }
             
-            _containerInstanceLock_1_637?.Wait();
+            var containerInstanceLock_1_637 = _containerInstanceLock_1_637;
+            containerInstanceLock_1_637?.Wait();
             try
             {
                 if(_containerInstanceFieldInteractiveTextClientRequestFactory_1_636 is not null)
@@ -546,7 +554,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_637?.Release();
+                containerInstanceLock_1_637?.Release();
             }
             _containerInstanceLock_1_637 = null;
             return _containerInstanceFieldInteractiveTextClientRequestFactory_1_636!;

@@ -14,7 +14,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         {
             return _containerInstanceFieldInteractiveTextClientRequestFactory_1_636;
         }
-        _containerInstanceLock_1_637?.Wait();
+        var containerInstanceLock_1_637 = _containerInstanceLock_1_637;
+        containerInstanceLock_1_637?.Wait();
         try
         {
             if (_containerInstanceFieldInteractiveTextClientRequestFactory_1_636 is not null)
@@ -63,7 +64,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         }
         finally
         {
-            _containerInstanceLock_1_637?.Release();
+            containerInstanceLock_1_637?.Release();
         }
         {
             _containerInstanceLock_1_637 = null;
@@ -84,7 +85,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         {
             return _containerInstanceFieldRegionalizedServiceMapper_1_638;
         }
-        _containerInstanceLock_1_639?.Wait();
+        var containerInstanceLock_1_639 = _containerInstanceLock_1_639;
+        containerInstanceLock_1_639?.Wait();
         try
         {
             if (_containerInstanceFieldRegionalizedServiceMapper_1_638 is not null)
@@ -128,7 +130,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         }
         finally
         {
-            _containerInstanceLock_1_639?.Release();
+            containerInstanceLock_1_639?.Release();
         }
         {
             _containerInstanceLock_1_639 = null;
@@ -148,7 +150,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         {
             return _containerInstanceFieldRegionalizedServiceMapper_1_638;
         }
-        _containerInstanceLock_1_639?.Wait();
+        var containerInstanceLock_1_639 = _containerInstanceLock_1_639;
+        containerInstanceLock_1_639?.Wait();
         try
         {
             if (_containerInstanceFieldRegionalizedServiceMapper_1_638 is not null)
@@ -192,7 +195,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         }
         finally
         {
-            _containerInstanceLock_1_639?.Release();
+            containerInstanceLock_1_639?.Release();
         }
         {
             _containerInstanceLock_1_639 = null;

@@ -28,7 +28,8 @@ internal sealed partial class Container
             var disposables = new ConcurrentStack<object>();
             if (_scopeInstanceFieldProxyPreferencesViewModel_214_49 is not null)
                 return _scopeInstanceFieldProxyPreferencesViewModel_214_49;
-            _scopeInstanceLock_214_50?.Wait();
+            var scopeInstanceLock_214_50 = _scopeInstanceLock_214_50;
+            scopeInstanceLock_214_50?.Wait();
             try
             {
                 if (_scopeInstanceFieldProxyPreferencesViewModel_214_49 is not null)
@@ -103,7 +104,7 @@ internal sealed partial class Container
             }
             finally
             {
-                _scopeInstanceLock_214_50?.Release();
+                scopeInstanceLock_214_50?.Release();
             }
             _scopeInstanceLock_214_50 = null;
             return _scopeInstanceFieldProxyPreferencesViewModel_214_49;
@@ -116,7 +117,8 @@ internal sealed partial class Container
             var disposables = new ConcurrentStack<object>();
             if (_scopeInstanceFieldScreenCaptureShortcutPreferenceViewModel_214_51 is not null)
                 return _scopeInstanceFieldScreenCaptureShortcutPreferenceViewModel_214_51;
-            _scopeInstanceLock_214_52?.Wait();
+            var scopeInstanceLock_214_52 = _scopeInstanceLock_214_52;
+            scopeInstanceLock_214_52?.Wait();
             try
             {
                 if (_scopeInstanceFieldScreenCaptureShortcutPreferenceViewModel_214_51 is not null)
@@ -163,7 +165,7 @@ internal sealed partial class Container
             }
             finally
             {
-                _scopeInstanceLock_214_52?.Release();
+                scopeInstanceLock_214_52?.Release();
             }
             _scopeInstanceLock_214_52 = null;
             return _scopeInstanceFieldScreenCaptureShortcutPreferenceViewModel_214_51;
@@ -176,7 +178,8 @@ internal sealed partial class Container
             var disposables = new ConcurrentStack<object>();
             if (_scopeInstanceFieldTranslateShortcutPreferenceViewModel_214_53 is not null)
                 return _scopeInstanceFieldTranslateShortcutPreferenceViewModel_214_53;
-            _scopeInstanceLock_214_54?.Wait();
+            var scopeInstanceLock_214_54 = _scopeInstanceLock_214_54;
+            scopeInstanceLock_214_54?.Wait();
             try
             {
                 if (_scopeInstanceFieldTranslateShortcutPreferenceViewModel_214_53 is not null)
@@ -223,7 +226,7 @@ internal sealed partial class Container
             }
             finally
             {
-                _scopeInstanceLock_214_54?.Release();
+                scopeInstanceLock_214_54?.Release();
             }
             _scopeInstanceLock_214_54 = null;
             return _scopeInstanceFieldTranslateShortcutPreferenceViewModel_214_53;
@@ -236,7 +239,8 @@ internal sealed partial class Container
             var disposables = new ConcurrentStack<object>();
             if (_scopeInstanceFieldRewriteTextShortcutPreferenceViewModel_214_55 is not null)
                 return _scopeInstanceFieldRewriteTextShortcutPreferenceViewModel_214_55;
-            _scopeInstanceLock_214_56?.Wait();
+            var scopeInstanceLock_214_56 = _scopeInstanceLock_214_56;
+            scopeInstanceLock_214_56?.Wait();
             try
             {
                 if (_scopeInstanceFieldRewriteTextShortcutPreferenceViewModel_214_55 is not null)
@@ -282,7 +286,7 @@ internal sealed partial class Container
             }
             finally
             {
-                _scopeInstanceLock_214_56?.Release();
+                scopeInstanceLock_214_56?.Release();
             }
             _scopeInstanceLock_214_56 = null;
             return _scopeInstanceFieldRewriteTextShortcutPreferenceViewModel_214_55;
@@ -295,7 +299,8 @@ internal sealed partial class Container
             var disposables = new ConcurrentStack<object>();
             if (_scopeInstanceFieldShortcutTextsProvider_214_57 is not null)
                 return _scopeInstanceFieldShortcutTextsProvider_214_57;
-            _scopeInstanceLock_214_58?.Wait();
+            var scopeInstanceLock_214_58 = _scopeInstanceLock_214_58;
+            scopeInstanceLock_214_58?.Wait();
             try
             {
                 if (_scopeInstanceFieldShortcutTextsProvider_214_57 is not null)
@@ -332,7 +337,7 @@ internal sealed partial class Container
             }
             finally
             {
-                _scopeInstanceLock_214_58?.Release();
+                scopeInstanceLock_214_58?.Release();
             }
             _scopeInstanceLock_214_58 = null;
             return _scopeInstanceFieldShortcutTextsProvider_214_57;

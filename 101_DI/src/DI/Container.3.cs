@@ -14,7 +14,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldRewriteShortcutListener_1_110;
             }
-            _containerInstanceLock_1_111?.Wait();
+            var containerInstanceLock_1_111 = _containerInstanceLock_1_111;
+            containerInstanceLock_1_111?.Wait();
             try
             {
                 if ((object)_containerInstanceFieldRewriteShortcutListener_1_110 != null)
@@ -213,7 +214,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_111?.Release();
+                containerInstanceLock_1_111?.Release();
             }
             _containerInstanceLock_1_111 = null;
             return _containerInstanceFieldRewriteShortcutListener_1_110;
@@ -226,7 +227,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldWriteViewModel_1_112;
             }
-            _containerInstanceLock_1_113?.Wait();
+            var containerInstanceLock_1_113 = _containerInstanceLock_1_113;
+            containerInstanceLock_1_113?.Wait();
             try
             {
                 if ((object)_containerInstanceFieldWriteViewModel_1_112 != null)
@@ -327,7 +329,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_113?.Release();
+                containerInstanceLock_1_113?.Release();
             }
             _containerInstanceLock_1_113 = null;
             return _containerInstanceFieldWriteViewModel_1_112;
@@ -340,7 +342,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldDocTransShortcutUsageSpecification_1_114;
             }
-            _containerInstanceLock_1_115?.Wait();
+            var containerInstanceLock_1_115 = _containerInstanceLock_1_115;
+            containerInstanceLock_1_115?.Wait();
             try
             {
                 if ((object)_containerInstanceFieldDocTransShortcutUsageSpecification_1_114 != null)
@@ -385,7 +388,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_115?.Release();
+                containerInstanceLock_1_115?.Release();
             }
             _containerInstanceLock_1_115 = null;
             return _containerInstanceFieldDocTransShortcutUsageSpecification_1_114;
@@ -398,7 +401,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldWindowsToastActivationObserver_1_116;
             }
-            _containerInstanceLock_1_117?.Wait();
+            var containerInstanceLock_1_117 = _containerInstanceLock_1_117;
+            containerInstanceLock_1_117?.Wait();
             try
             {
                 if ((object)_containerInstanceFieldWindowsToastActivationObserver_1_116 != null)
@@ -443,7 +447,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_117?.Release();
+                containerInstanceLock_1_117?.Release();
             }
             _containerInstanceLock_1_117 = null;
             return _containerInstanceFieldWindowsToastActivationObserver_1_116;

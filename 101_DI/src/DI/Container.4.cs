@@ -19,7 +19,8 @@ namespace DeepL.DI
             {
                 return instance;
             }
-            _containerInstanceLock_1_187?.Wait();
+            var containerInstanceLock_1_187 = _containerInstanceLock_1_187;
+            containerInstanceLock_1_187?.Wait();
             try
             {
                 if(_containerInstanceFieldUiThemingViewModel_1_186 is { } instance_ContainerDisposedCheck)
@@ -77,7 +78,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_187?.Release();
+                containerInstanceLock_1_187?.Release();
             }
             _containerInstanceLock_1_187 = null;
             return _containerInstanceFieldUiThemingViewModel_1_186;
@@ -91,7 +92,8 @@ namespace DeepL.DI
             {
                 return instance;
             }
-            _containerInstanceLock_1_189?.Wait();
+            var containerInstanceLock_1_189 = _containerInstanceLock_1_189;
+            containerInstanceLock_1_189?.Wait();
             try
             {
                 if(_containerInstanceFieldFeatureIntroductionDisplayTrigger_1_188 is { } instance_ContainerDisposedCheck)
@@ -142,7 +144,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_189?.Release();
+                containerInstanceLock_1_189?.Release();
             }
             _containerInstanceLock_1_189 = null;
             return _containerInstanceFieldFeatureIntroductionDisplayTrigger_1_188;
@@ -156,7 +158,8 @@ namespace DeepL.DI
             {
                 return instance;
             }
-            _containerInstanceLock_1_191?.Wait();
+            var containerInstanceLock_1_191 = _containerInstanceLock_1_191;
+            containerInstanceLock_1_191?.Wait();
             try
             {
                 if(_containerInstanceFieldPointTransformer_1_190 is { } instance_ContainerDisposedCheck)
@@ -203,7 +206,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_191?.Release();
+                containerInstanceLock_1_191?.Release();
             }
             _containerInstanceLock_1_191 = null;
             return _containerInstanceFieldPointTransformer_1_190;
@@ -217,7 +220,8 @@ namespace DeepL.DI
             {
                 return instance;
             }
-            _containerInstanceLock_1_193?.Wait();
+            var containerInstanceLock_1_193 = _containerInstanceLock_1_193;
+            containerInstanceLock_1_193?.Wait();
             try
             {
                 if(_containerInstanceFieldReservedShortcuts_1_192 is { } instance_ContainerDisposedCheck)
@@ -261,7 +265,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_193?.Release();
+                containerInstanceLock_1_193?.Release();
             }
             _containerInstanceLock_1_193 = null;
             return _containerInstanceFieldReservedShortcuts_1_192;
@@ -275,7 +279,8 @@ namespace DeepL.DI
             {
                 return instance;
             }
-            _containerInstanceLock_1_195?.Wait();
+            var containerInstanceLock_1_195 = _containerInstanceLock_1_195;
+            containerInstanceLock_1_195?.Wait();
             try
             {
                 if(_containerInstanceFieldWriteRouteConfiguration_1_194 is { } instance_ContainerDisposedCheck)
@@ -334,7 +339,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_195?.Release();
+                containerInstanceLock_1_195?.Release();
             }
             _containerInstanceLock_1_195 = null;
             return _containerInstanceFieldWriteRouteConfiguration_1_194;

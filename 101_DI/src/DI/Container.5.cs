@@ -23,7 +23,8 @@ internal sealed partial class Container
             return _containerInstanceFieldStartMainWindow_1_216;
         }
         
-        _containerInstanceLock_1_217?.Wait();
+        var containerInstanceLock_1_217 = _containerInstanceLock_1_217;
+        containerInstanceLock_1_217?.Wait();
 
         try
         {
@@ -90,7 +91,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_217?.Release();
+            containerInstanceLock_1_217?.Release();
         }
 
         _containerInstanceLock_1_217 = null;
@@ -106,7 +107,8 @@ internal sealed partial class Container
             return _containerInstanceFieldAssistantListener_1_218;
         }
         
-        _containerInstanceLock_1_219?.Wait();
+        var containerInstanceLock_1_219 = _containerInstanceLock_1_219;
+        containerInstanceLock_1_219?.Wait();
 
         try
         {
@@ -176,7 +178,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_219?.Release();
+            containerInstanceLock_1_219?.Release();
         }
 
         _containerInstanceLock_1_219 = null;
@@ -192,7 +194,8 @@ internal sealed partial class Container
             return _containerInstanceFieldTrayIcon_1_220;
         }
         
-        _containerInstanceLock_1_221?.Wait();
+        var containerInstanceLock_1_221 = _containerInstanceLock_1_221;
+        containerInstanceLock_1_221?.Wait();
 
         try
         {
@@ -297,7 +300,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_221?.Release();
+            containerInstanceLock_1_221?.Release();
         }
 
         _containerInstanceLock_1_221 = null;
@@ -313,7 +316,8 @@ internal sealed partial class Container
             return _containerInstanceFieldInstanceProxyHandling_1_222;
         }
         
-        _containerInstanceLock_1_223?.Wait();
+        var containerInstanceLock_1_223 = _containerInstanceLock_1_223;
+        containerInstanceLock_1_223?.Wait();
 
         try
         {
@@ -370,7 +374,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_223?.Release();
+            containerInstanceLock_1_223?.Release();
         }
 
         _containerInstanceLock_1_223 = null;
@@ -386,7 +390,8 @@ internal sealed partial class Container
             return _containerInstanceFieldJsonPersistenceSerializer_1_224;
         }
         
-        _containerInstanceLock_1_225?.Wait();
+        var containerInstanceLock_1_225 = _containerInstanceLock_1_225;
+        containerInstanceLock_1_225?.Wait();
 
         try
         {
@@ -441,7 +446,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_225?.Release();
+            containerInstanceLock_1_225?.Release();
         }
 
         _containerInstanceLock_1_225 = null;

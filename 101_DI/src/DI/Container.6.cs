@@ -19,7 +19,8 @@ namespace DeepL.DI
             {
                 return val;
             }
-            this._containerInstanceLock_1_237?.Wait();
+            var containerInstanceLock_1_237 = this._containerInstanceLock_1_237;
+            containerInstanceLock_1_237?.Wait();
             #pragma warning disable
             try
             {
@@ -61,7 +62,7 @@ namespace DeepL.DI
             }
             finally
             {
-                this._containerInstanceLock_1_237?.Release();
+                containerInstanceLock_1_237?.Release();
             }
             #pragma warning restore
             this._containerInstanceLock_1_237 = null;
@@ -76,7 +77,8 @@ namespace DeepL.DI
             {
                 return val;
             }
-            this._containerInstanceLock_1_239?.Wait();
+            var containerInstanceLock_1_239 = this._containerInstanceLock_1_239;
+            containerInstanceLock_1_239?.Wait();
             #pragma warning disable
             try
             {
@@ -125,7 +127,7 @@ namespace DeepL.DI
             }
             finally
             {
-                this._containerInstanceLock_1_239?.Release();
+                containerInstanceLock_1_239?.Release();
             }
             #pragma warning restore
             this._containerInstanceLock_1_239 = null;
@@ -140,7 +142,8 @@ namespace DeepL.DI
             {
                 return val;
             }
-            this._containerInstanceLock_1_241?.Wait();
+            var containerInstanceLock_1_241 = this._containerInstanceLock_1_241;
+            containerInstanceLock_1_241?.Wait();
             #pragma warning disable
             try
             {
@@ -187,7 +190,7 @@ namespace DeepL.DI
             }
             finally
             {
-                this._containerInstanceLock_1_241?.Release();
+                containerInstanceLock_1_241?.Release();
             }
             #pragma warning restore
             this._containerInstanceLock_1_241 = null;
@@ -202,7 +205,8 @@ namespace DeepL.DI
             {
                 return val;
             }
-            this._containerInstanceLock_1_243?.Wait();
+            var containerInstanceLock_1_243 = this._containerInstanceLock_1_243;
+            containerInstanceLock_1_243?.Wait();
             #pragma warning disable
             try
             {
@@ -320,7 +324,7 @@ namespace DeepL.DI
             }
             finally
             {
-                this._containerInstanceLock_1_243?.Release();
+                containerInstanceLock_1_243?.Release();
             }
             #pragma warning restore
             this._containerInstanceLock_1_243 = null;
@@ -335,7 +339,8 @@ namespace DeepL.DI
             {
                 return val;
             }
-            this._containerInstanceLock_1_245?.Wait();
+            var containerInstanceLock_1_245 = this._containerInstanceLock_1_245;
+            containerInstanceLock_1_245?.Wait();
             #pragma warning disable
             try
             {
@@ -389,7 +394,7 @@ namespace DeepL.DI
             }
             finally
             {
-                this._containerInstanceLock_1_245?.Release();
+                containerInstanceLock_1_245?.Release();
             }
             #pragma warning restore
             this._containerInstanceLock_1_245 = null;
@@ -404,7 +409,8 @@ namespace DeepL.DI
             {
                 return val;
             }
-            this._containerInstanceLock_1_247?.Wait();
+            var containerInstanceLock_1_247 = this._containerInstanceLock_1_247;
+            containerInstanceLock_1_247?.Wait();
             #pragma warning disable
             try
             {
@@ -446,7 +452,7 @@ namespace DeepL.DI
             }
             finally
             {
-                this._containerInstanceLock_1_247?.Release();
+                containerInstanceLock_1_247?.Release();
             }
             #pragma warning restore
             this._containerInstanceLock_1_247 = null;

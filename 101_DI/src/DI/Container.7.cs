@@ -32,7 +32,8 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, D
         {
             return _containerInstanceFieldSpeechPlayer_1_386;
         }
-        _containerInstanceLock_1_387?.Wait();
+        var containerInstanceLock_1_387 = _containerInstanceLock_1_387;
+        containerInstanceLock_1_387?.Wait();
         try
         {
             if ((object)_containerInstanceFieldSpeechPlayer_1_386 != null)
@@ -123,7 +124,7 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, D
         }
         finally
         {
-            _containerInstanceLock_1_387?.Release();
+            containerInstanceLock_1_387?.Release();
         }
         _containerInstanceLock_1_387 = null;
         return _containerInstanceFieldSpeechPlayer_1_386;
@@ -136,7 +137,8 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, D
         {
             return _containerInstanceFieldDisplayUserMigrationView_1_388;
         }
-        _containerInstanceLock_1_389?.Wait();
+        var containerInstanceLock_1_389 = _containerInstanceLock_1_389;
+        containerInstanceLock_1_389?.Wait();
         try
         {
             if ((object)_containerInstanceFieldDisplayUserMigrationView_1_388 != null)
@@ -255,7 +257,7 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, D
         }
         finally
         {
-            _containerInstanceLock_1_389?.Release();
+            containerInstanceLock_1_389?.Release();
         }
         _containerInstanceLock_1_389 = null;
         return _containerInstanceFieldDisplayUserMigrationView_1_388;
@@ -268,7 +270,8 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, D
         {
             return _containerInstanceFieldCloseApplicationBehaviour_1_390;
         }
-        _containerInstanceLock_1_391?.Wait();
+        var containerInstanceLock_1_391 = _containerInstanceLock_1_391;
+        containerInstanceLock_1_391?.Wait();
         try
         {
             if ((object)_containerInstanceFieldCloseApplicationBehaviour_1_390 != null)
@@ -316,7 +319,7 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, D
         }
         finally
         {
-            _containerInstanceLock_1_391?.Release();
+            containerInstanceLock_1_391?.Release();
         }
         _containerInstanceLock_1_391 = null;
         return _containerInstanceFieldCloseApplicationBehaviour_1_390;
@@ -329,7 +332,8 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, D
         {
             return _containerInstanceFieldExternalBrowserStrategy_1_392;
         }
-        _containerInstanceLock_1_393?.Wait();
+        var containerInstanceLock_1_393 = _containerInstanceLock_1_393;
+        containerInstanceLock_1_393?.Wait();
         try
         {
             if ((object)_containerInstanceFieldExternalBrowserStrategy_1_392 != null)
@@ -421,7 +425,7 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, D
         }
         finally
         {
-            _containerInstanceLock_1_393?.Release();
+            containerInstanceLock_1_393?.Release();
         }
         _containerInstanceLock_1_393 = null;
         return _containerInstanceFieldExternalBrowserStrategy_1_392;

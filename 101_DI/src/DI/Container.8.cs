@@ -16,7 +16,8 @@ namespace DeepL.DI
             List<object> resolutionTransientTrackingDisposableObjects_506_0 = new List<object>();
             var resolutionRootDisposeCollector_506_0 = new ConcurrentStack<object>();
             if (_containerInstanceFieldDisplaySpeechRestartAsAdminView_1_484 != null) return _containerInstanceFieldDisplaySpeechRestartAsAdminView_1_484;
-            _containerInstanceLock_1_485?.Wait();
+            var containerInstanceLock_1_485 = _containerInstanceLock_1_485;
+            containerInstanceLock_1_485?.Wait();
             try
             {
                 if (_containerInstanceFieldDisplaySpeechRestartAsAdminView_1_484 != null) return _containerInstanceFieldDisplaySpeechRestartAsAdminView_1_484;
@@ -115,7 +116,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_485?.Release();
+                containerInstanceLock_1_485?.Release();
             }
             _containerInstanceLock_1_485 = null;
             return _containerInstanceFieldDisplaySpeechRestartAsAdminView_1_484;
@@ -125,7 +126,8 @@ namespace DeepL.DI
             List<object> resolutionTransientTrackingDisposableObjects_507_0 = new List<object>();
             var resolutionRootDisposeCollector_507_0 = new ConcurrentStack<object>();
             if (_containerInstanceFieldDisplaySpeechInstallView_1_486 != null) return _containerInstanceFieldDisplaySpeechInstallView_1_486;
-            _containerInstanceLock_1_487?.Wait();
+            var containerInstanceLock_1_487 = _containerInstanceLock_1_487;
+            containerInstanceLock_1_487?.Wait();
             try
             {
                 if (_containerInstanceFieldDisplaySpeechInstallView_1_486 != null) return _containerInstanceFieldDisplaySpeechInstallView_1_486;
@@ -224,7 +226,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_487?.Release();
+                containerInstanceLock_1_487?.Release();
             }
             _containerInstanceLock_1_487 = null;
             return _containerInstanceFieldDisplaySpeechInstallView_1_486;
@@ -234,7 +236,8 @@ namespace DeepL.DI
             List<object> resolutionTransientTrackingDisposableObjects_511_0 = new List<object>();
             var resolutionRootDisposeCollector_511_0 = new ConcurrentStack<object>();
             if (_containerInstanceFieldEdgeExtensionBlacklist_1_488 != null) return _containerInstanceFieldEdgeExtensionBlacklist_1_488;
-            _containerInstanceLock_1_489?.Wait();
+            var containerInstanceLock_1_489 = _containerInstanceLock_1_489;
+            containerInstanceLock_1_489?.Wait();
             try
             {
                 if (_containerInstanceFieldEdgeExtensionBlacklist_1_488 != null) return _containerInstanceFieldEdgeExtensionBlacklist_1_488;
@@ -268,7 +271,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_489?.Release();
+                containerInstanceLock_1_489?.Release();
             }
             _containerInstanceLock_1_489 = null;
             return _containerInstanceFieldEdgeExtensionBlacklist_1_488;
@@ -278,7 +281,8 @@ namespace DeepL.DI
             List<object> resolutionTransientTrackingDisposableObjects_512_0 = new List<object>();
             var resolutionRootDisposeCollector_512_0 = new ConcurrentStack<object>();
             if (_containerInstanceFieldFirefoxExtensionBlacklist_1_490 != null) return _containerInstanceFieldFirefoxExtensionBlacklist_1_490;
-            _containerInstanceLock_1_491?.Wait();
+            var containerInstanceLock_1_491 = _containerInstanceLock_1_491;
+            containerInstanceLock_1_491?.Wait();
             try
             {
                 if (_containerInstanceFieldFirefoxExtensionBlacklist_1_490 != null) return _containerInstanceFieldFirefoxExtensionBlacklist_1_490;
@@ -312,7 +316,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_491?.Release();
+                containerInstanceLock_1_491?.Release();
             }
             _containerInstanceLock_1_491 = null;
             return _containerInstanceFieldFirefoxExtensionBlacklist_1_490;
@@ -322,7 +326,8 @@ namespace DeepL.DI
             List<object> resolutionTransientTrackingDisposableObjects_513_0 = new List<object>();
             var resolutionRootDisposeCollector_513_0 = new ConcurrentStack<object>();
             if (_containerInstanceFieldChromeExtensionBlacklist_1_492 != null) return _containerInstanceFieldChromeExtensionBlacklist_1_492;
-            _containerInstanceLock_1_493?.Wait();
+            var containerInstanceLock_1_493 = _containerInstanceLock_1_493;
+            containerInstanceLock_1_493?.Wait();
             try
             {
                 if (_containerInstanceFieldChromeExtensionBlacklist_1_492 != null) return _containerInstanceFieldChromeExtensionBlacklist_1_492;
@@ -356,7 +361,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_493?.Release();
+                containerInstanceLock_1_493?.Release();
             }
             _containerInstanceLock_1_493 = null;
             return _containerInstanceFieldChromeExtensionBlacklist_1_492;
@@ -366,7 +371,8 @@ namespace DeepL.DI
             List<object> resolutionTransientTrackingDisposableObjects_514_0 = new List<object>();
             var resolutionRootDisposeCollector_514_0 = new ConcurrentStack<object>();
             if (_containerInstanceFieldCloseApplicationHandler_1_494 != null) return _containerInstanceFieldCloseApplicationHandler_1_494;
-            _containerInstanceLock_1_495?.Wait();
+            var containerInstanceLock_1_495 = _containerInstanceLock_1_495;
+            containerInstanceLock_1_495?.Wait();
             try
             {
                 if (_containerInstanceFieldCloseApplicationHandler_1_494 != null) return _containerInstanceFieldCloseApplicationHandler_1_494;
@@ -400,7 +406,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_495?.Release();
+                containerInstanceLock_1_495?.Release();
             }
             _containerInstanceLock_1_495 = null;
             return _containerInstanceFieldCloseApplicationHandler_1_494;

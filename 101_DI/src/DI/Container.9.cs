@@ -24,7 +24,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldFirefoxExtensionDetector_1_540;
             }
-            _containerInstanceLock_1_541?.Wait();
+            var containerInstanceLock_1_541 = _containerInstanceLock_1_541;
+            containerInstanceLock_1_541?.Wait();
             try
             {
                 if(_containerInstanceFieldFirefoxExtensionDetector_1_540 != null)
@@ -107,7 +108,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_541?.Release();
+                containerInstanceLock_1_541?.Release();
             }
             _containerInstanceLock_1_541 = null;
             return _containerInstanceFieldFirefoxExtensionDetector_1_540;
@@ -121,7 +122,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldChromeExtensionDetector_1_542;
             }
-            _containerInstanceLock_1_543?.Wait();
+            var containerInstanceLock_1_543 = _containerInstanceLock_1_543;
+            containerInstanceLock_1_543?.Wait();
             try
             {
                 if(_containerInstanceFieldChromeExtensionDetector_1_542 != null)
@@ -203,7 +205,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_543?.Release();
+                containerInstanceLock_1_543?.Release();
             }
             _containerInstanceLock_1_543 = null;
             return _containerInstanceFieldChromeExtensionDetector_1_542;
@@ -217,7 +219,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldGeneralPreferencesHandling_1_544;
             }
-            _containerInstanceLock_1_545?.Wait();
+            var containerInstanceLock_1_545 = _containerInstanceLock_1_545;
+            containerInstanceLock_1_545?.Wait();
             try
             {
                 if(_containerInstanceFieldGeneralPreferencesHandling_1_544 != null)
@@ -261,7 +264,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_545?.Release();
+                containerInstanceLock_1_545?.Release();
             }
             _containerInstanceLock_1_545 = null;
             return _containerInstanceFieldGeneralPreferencesHandling_1_544;
@@ -275,7 +278,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldBrowserExtensionStatisticEnricher_1_546;
             }
-            _containerInstanceLock_1_547?.Wait();
+            var containerInstanceLock_1_547 = _containerInstanceLock_1_547;
+            containerInstanceLock_1_547?.Wait();
             try
             {
                 if(_containerInstanceFieldBrowserExtensionStatisticEnricher_1_546 != null)
@@ -321,7 +325,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_547?.Release();
+                containerInstanceLock_1_547?.Release();
             }
             _containerInstanceLock_1_547 = null;
             return _containerInstanceFieldBrowserExtensionStatisticEnricher_1_546;
@@ -335,7 +339,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldAbExperimentsViewModel_1_548;
             }
-            _containerInstanceLock_1_549?.Wait();
+            var containerInstanceLock_1_549 = _containerInstanceLock_1_549;
+            containerInstanceLock_1_549?.Wait();
             try
             {
                 if(_containerInstanceFieldAbExperimentsViewModel_1_548 != null)
@@ -382,7 +387,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_549?.Release();
+                containerInstanceLock_1_549?.Release();
             }
             _containerInstanceLock_1_549 = null;
             return _containerInstanceFieldAbExperimentsViewModel_1_548;
@@ -396,7 +401,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldWebViewDownloadsViewModel_1_550;
             }
-            _containerInstanceLock_1_551?.Wait();
+            var containerInstanceLock_1_551 = _containerInstanceLock_1_551;
+            containerInstanceLock_1_551?.Wait();
             try
             {
                 if(_containerInstanceFieldWebViewDownloadsViewModel_1_550 != null)
@@ -478,7 +484,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_551?.Release();
+                containerInstanceLock_1_551?.Release();
             }
             _containerInstanceLock_1_551 = null;
             return _containerInstanceFieldWebViewDownloadsViewModel_1_550;
@@ -492,7 +498,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldDisplayChooseFileDialog_1_552;
             }
-            _containerInstanceLock_1_553?.Wait();
+            var containerInstanceLock_1_553 = _containerInstanceLock_1_553;
+            containerInstanceLock_1_553?.Wait();
             try
             {
                 if(_containerInstanceFieldDisplayChooseFileDialog_1_552 != null)
@@ -535,7 +542,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_553?.Release();
+                containerInstanceLock_1_553?.Release();
             }
             _containerInstanceLock_1_553 = null;
             return _containerInstanceFieldDisplayChooseFileDialog_1_552;

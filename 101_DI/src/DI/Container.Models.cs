@@ -22,7 +22,8 @@ sealed partial class Container
             {
                 return this._scopeInstanceFieldOnboardingLoginPageViewModel_214_19;
             }
-            this._scopeInstanceLock_214_20?.Wait();
+            var scopeInstanceLock_214_20 = this._scopeInstanceLock_214_20;
+            scopeInstanceLock_214_20?.Wait();
             try
             {
                 if (this._scopeInstanceFieldOnboardingLoginPageViewModel_214_19 != null)
@@ -75,7 +76,7 @@ sealed partial class Container
             }
             finally
             {
-                this._scopeInstanceLock_214_20?.Release();
+                scopeInstanceLock_214_20?.Release();
             }
             this._scopeInstanceLock_214_20 = null;
             return this._scopeInstanceFieldOnboardingLoginPageViewModel_214_19;
@@ -88,7 +89,8 @@ sealed partial class Container
             {
                 return this._scopeInstanceFieldBlockUsageWizardPageViewModel_214_21;
             }
-            this._scopeInstanceLock_214_22?.Wait();
+            var scopeInstanceLock_214_22 = this._scopeInstanceLock_214_22;
+            scopeInstanceLock_214_22?.Wait();
             try
             {
                 if (this._scopeInstanceFieldBlockUsageWizardPageViewModel_214_21 != null)
@@ -146,7 +148,7 @@ sealed partial class Container
             }
             finally
             {
-                this._scopeInstanceLock_214_22?.Release();
+                scopeInstanceLock_214_22?.Release();
             }
             this._scopeInstanceLock_214_22 = null;
             return this._scopeInstanceFieldBlockUsageWizardPageViewModel_214_21;
@@ -159,7 +161,8 @@ sealed partial class Container
             {
                 return this._scopeInstanceFieldOnboardingTranslateShortcutPageViewModel_214_23;
             }
-            this._scopeInstanceLock_214_24?.Wait();
+            var scopeInstanceLock_214_24 = this._scopeInstanceLock_214_24;
+            scopeInstanceLock_214_24?.Wait();
             try
             {
                 if (this._scopeInstanceFieldOnboardingTranslateShortcutPageViewModel_214_23 != null)
@@ -215,7 +218,7 @@ sealed partial class Container
             }
             finally
             {
-                this._scopeInstanceLock_214_24?.Release();
+                scopeInstanceLock_214_24?.Release();
             }
             this._scopeInstanceLock_214_24 = null;
             return this._scopeInstanceFieldOnboardingTranslateShortcutPageViewModel_214_23;
@@ -228,7 +231,8 @@ sealed partial class Container
             {
                 return this._scopeInstanceFieldEmptyPreferencesPageViewModel_214_25;
             }
-            this._scopeInstanceLock_214_26?.Wait();
+            var scopeInstanceLock_214_26 = this._scopeInstanceLock_214_26;
+            scopeInstanceLock_214_26?.Wait();
             try
             {
                 if (this._scopeInstanceFieldEmptyPreferencesPageViewModel_214_25 != null)
@@ -275,7 +279,7 @@ sealed partial class Container
             }
             finally
             {
-                this._scopeInstanceLock_214_26?.Release();
+                scopeInstanceLock_214_26?.Release();
             }
             this._scopeInstanceLock_214_26 = null;
             return this._scopeInstanceFieldEmptyPreferencesPageViewModel_214_25;
@@ -288,7 +292,8 @@ sealed partial class Container
             {
                 return this._scopeInstanceFieldEmptyPreferencesPageViewModel_214_25;
             }
-            this._scopeInstanceLock_214_26?.Wait();
+            var scopeInstanceLock_214_26 = this._scopeInstanceLock_214_26;
+            scopeInstanceLock_214_26?.Wait();
             try
             {
                 if (this._scopeInstanceFieldEmptyPreferencesPageViewModel_214_25 != null)
@@ -335,7 +340,7 @@ sealed partial class Container
             }
             finally
             {
-                this._scopeInstanceLock_214_26?.Release();
+                scopeInstanceLock_214_26?.Release();
             }
             this._scopeInstanceLock_214_26 = null;
             return this._scopeInstanceFieldEmptyPreferencesPageViewModel_214_25;

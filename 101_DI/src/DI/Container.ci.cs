@@ -38,7 +38,8 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange_0_9, glo
 		{
 			return this._containerInstanceFieldMachineRegistryAppConfigurationStorage_1_368;
 		}
-		this._containerInstanceLock_1_369?.Wait();
+		var containerInstanceLock_1_369 = this._containerInstanceLock_1_369;
+		containerInstanceLock_1_369?.Wait();
 		try
 		{
 			if (this._containerInstanceFieldMachineRegistryAppConfigurationStorage_1_368 is not null)
@@ -83,7 +84,7 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange_0_9, glo
 		}
 		finally
 		{
-			this._containerInstanceLock_1_369?.Release();
+			containerInstanceLock_1_369?.Release();
 		}
 		this._containerInstanceLock_1_369 = default(global::System.Threading.SemaphoreSlim?);
 		return this._containerInstanceFieldMachineRegistryAppConfigurationStorage_1_368;
@@ -96,7 +97,8 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange_0_9, glo
 		{
 			return this._containerInstanceFieldBlockAccountViewModelFactory_1_370;
 		}
-		this._containerInstanceLock_1_371?.Wait();
+		var containerInstanceLock_1_371 = this._containerInstanceLock_1_371;
+		containerInstanceLock_1_371?.Wait();
 		try
 		{
 			if (this._containerInstanceFieldBlockAccountViewModelFactory_1_370 is not null)
@@ -253,7 +255,7 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange_0_9, glo
 		}
 		finally
 		{
-			this._containerInstanceLock_1_371?.Release();
+			containerInstanceLock_1_371?.Release();
 		}
 		this._containerInstanceLock_1_371 = default(global::System.Threading.SemaphoreSlim?);
 		return this._containerInstanceFieldBlockAccountViewModelFactory_1_370;
@@ -266,7 +268,8 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange_0_9, glo
 		{
 			return this._containerInstanceFieldDisplayInactiveSubscriptionView_1_372;
 		}
-		this._containerInstanceLock_1_373?.Wait();
+		var containerInstanceLock_1_373 = this._containerInstanceLock_1_373;
+		containerInstanceLock_1_373?.Wait();
 		try
 		{
 			if (this._containerInstanceFieldDisplayInactiveSubscriptionView_1_372 is not null)
@@ -388,7 +391,7 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange_0_9, glo
 		}
 		finally
 		{
-			this._containerInstanceLock_1_373?.Release();
+			containerInstanceLock_1_373?.Release();
 		}
 		this._containerInstanceLock_1_373 = default(global::System.Threading.SemaphoreSlim?);
 		return this._containerInstanceFieldDisplayInactiveSubscriptionView_1_372;
@@ -401,7 +404,8 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange_0_9, glo
 		{
 			return this._containerInstanceFieldCefConfigurationHandling_1_374;
 		}
-		this._containerInstanceLock_1_375?.Wait();
+		var containerInstanceLock_1_375 = this._containerInstanceLock_1_375;
+		containerInstanceLock_1_375?.Wait();
 		try
 		{
 			if (this._containerInstanceFieldCefConfigurationHandling_1_374 is not null)
@@ -448,7 +452,7 @@ sealed partial class Container: global::MrMeeseeks.DIE.IDisposableRange_0_9, glo
 		}
 		finally
 		{
-			this._containerInstanceLock_1_375?.Release();
+			containerInstanceLock_1_375?.Release();
 		}
 		this._containerInstanceLock_1_375 = default(global::System.Threading.SemaphoreSlim?);
 		return this._containerInstanceFieldCefConfigurationHandling_1_374;

@@ -18,7 +18,8 @@ namespace DeepL.DI
             if (_containerInstanceFieldTextTranslatorBridge_1_174 is not null)
                 return _containerInstanceFieldTextTranslatorBridge_1_174;
 
-            _containerInstanceLock_1_175?.Wait();
+            var containerInstanceLock_1_175 = _containerInstanceLock_1_175;
+            containerInstanceLock_1_175?.Wait();
             try
             {
                 if (_containerInstanceFieldTextTranslatorBridge_1_174 is not null)
@@ -456,7 +457,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_175?.Release();
+                containerInstanceLock_1_175?.Release();
             }
             _containerInstanceLock_1_175 = null;
             return _containerInstanceFieldTextTranslatorBridge_1_174;

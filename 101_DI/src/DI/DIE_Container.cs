@@ -41,7 +41,8 @@ namespace DeepL.DI
                 var disposableList = new global::System.Collections.Generic.List<object>();
                 var disposalList = new global::System.Collections.Concurrent.ConcurrentStack<object>();
                 if (null != (object)_scopeInstanceFieldFilesAndTranslationPreferencesPageViewModel_214_35) return _scopeInstanceFieldFilesAndTranslationPreferencesPageViewModel_214_35;
-                _scopeInstanceLock_214_36?.Wait();
+                var scopeInstanceLock_214_36 = _scopeInstanceLock_214_36;
+                scopeInstanceLock_214_36?.Wait();
                 try
                 {
                     if (null != (object)_scopeInstanceFieldFilesAndTranslationPreferencesPageViewModel_214_35) return _scopeInstanceFieldFilesAndTranslationPreferencesPageViewModel_214_35;
@@ -126,7 +127,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _scopeInstanceLock_214_36?.Release();
+                    scopeInstanceLock_214_36?.Release();
                 }
                 _scopeInstanceLock_214_36 = null;
                 return _scopeInstanceFieldFilesAndTranslationPreferencesPageViewModel_214_35!;
@@ -138,7 +139,8 @@ namespace DeepL.DI
                 var disposableList = new global::System.Collections.Generic.List<object>();
                 var disposalList = new global::System.Collections.Concurrent.ConcurrentStack<object>();
                 if (null != (object)_scopeInstanceFieldAdvancedPreferencesPageViewModel_214_37) return _scopeInstanceFieldAdvancedPreferencesPageViewModel_214_37;
-                _scopeInstanceLock_214_38?.Wait();
+                var scopeInstanceLock_214_38 = _scopeInstanceLock_214_38;
+                scopeInstanceLock_214_38?.Wait();
                 try
                 {
                     if (null != (object)_scopeInstanceFieldAdvancedPreferencesPageViewModel_214_37) return _scopeInstanceFieldAdvancedPreferencesPageViewModel_214_37;
@@ -286,7 +288,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _scopeInstanceLock_214_38?.Release();
+                    scopeInstanceLock_214_38?.Release();
                 }
                 _scopeInstanceLock_214_38 = null;
                 return _scopeInstanceFieldAdvancedPreferencesPageViewModel_214_37!;
@@ -298,7 +300,8 @@ namespace DeepL.DI
                 var disposableList = new global::System.Collections.Generic.List<object>();
                 var disposalList = new global::System.Collections.Concurrent.ConcurrentStack<object>();
                 if (null != (object)_scopeInstanceFieldGeneralPreferencesPageViewModel_214_39) return _scopeInstanceFieldGeneralPreferencesPageViewModel_214_39;
-                _scopeInstanceLock_214_40?.Wait();
+                var scopeInstanceLock_214_40 = _scopeInstanceLock_214_40;
+                scopeInstanceLock_214_40?.Wait();
                 try
                 {
                     if (null != (object)_scopeInstanceFieldGeneralPreferencesPageViewModel_214_39) return _scopeInstanceFieldGeneralPreferencesPageViewModel_214_39;
@@ -342,7 +345,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _scopeInstanceLock_214_40?.Release();
+                    scopeInstanceLock_214_40?.Release();
                 }
                 _scopeInstanceLock_214_40 = null;
                 return _scopeInstanceFieldGeneralPreferencesPageViewModel_214_39!;

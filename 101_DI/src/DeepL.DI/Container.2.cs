@@ -33,7 +33,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         {
             return _containerInstanceFieldScreenCapturePageViewModel_1_408;
         }
-        _containerInstanceLock_1_409?.Wait();
+        var containerInstanceLock_1_409 = _containerInstanceLock_1_409;
+        containerInstanceLock_1_409?.Wait();
         try
         {
             if (null != _containerInstanceFieldScreenCapturePageViewModel_1_408)
@@ -82,7 +83,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         }
         finally
         {
-            _containerInstanceLock_1_409?.Release();
+            containerInstanceLock_1_409?.Release();
         }
         _containerInstanceLock_1_409 = null;
         return _containerInstanceFieldScreenCapturePageViewModel_1_408;
@@ -96,7 +97,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         {
             return _containerInstanceFieldShortcutPageViewModel_1_410;
         }
-        _containerInstanceLock_1_411?.Wait();
+        var containerInstanceLock_1_411 = _containerInstanceLock_1_411;
+        containerInstanceLock_1_411?.Wait();
         try
         {
             if (null != _containerInstanceFieldShortcutPageViewModel_1_410)
@@ -145,7 +147,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         }
         finally
         {
-            _containerInstanceLock_1_411?.Release();
+            containerInstanceLock_1_411?.Release();
         }
         _containerInstanceLock_1_411 = null;
         return _containerInstanceFieldShortcutPageViewModel_1_410;
@@ -159,7 +161,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         {
             return _containerInstanceFieldDocumentTranslationPageViewModel_1_412;
         }
-        _containerInstanceLock_1_413?.Wait();
+        var containerInstanceLock_1_413 = _containerInstanceLock_1_413;
+        containerInstanceLock_1_413?.Wait();
         try
         {
             if (null != _containerInstanceFieldDocumentTranslationPageViewModel_1_412)
@@ -211,7 +214,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         }
         finally
         {
-            _containerInstanceLock_1_413?.Release();
+            containerInstanceLock_1_413?.Release();
         }
         _containerInstanceLock_1_413 = null;
         return _containerInstanceFieldDocumentTranslationPageViewModel_1_412;
@@ -225,7 +228,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         {
             return _containerInstanceFieldEmptyPageViewModel_1_414;
         }
-        _containerInstanceLock_1_415?.Wait();
+        var containerInstanceLock_1_415 = _containerInstanceLock_1_415;
+        containerInstanceLock_1_415?.Wait();
         try
         {
             if (null != _containerInstanceFieldEmptyPageViewModel_1_414)
@@ -270,7 +274,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         }
         finally
         {
-            _containerInstanceLock_1_415?.Release();
+            containerInstanceLock_1_415?.Release();
         }
         _containerInstanceLock_1_415 = null;
         return _containerInstanceFieldEmptyPageViewModel_1_414;
@@ -284,7 +288,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         {
             return _containerInstanceFieldInsertPageViewModel_1_416;
         }
-        _containerInstanceLock_1_417?.Wait();
+        var containerInstanceLock_1_417 = _containerInstanceLock_1_417;
+        containerInstanceLock_1_417?.Wait();
         try
         {
             if (null != _containerInstanceFieldInsertPageViewModel_1_416)
@@ -331,7 +336,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         }
         finally
         {
-            _containerInstanceLock_1_417?.Release();
+            containerInstanceLock_1_417?.Release();
         }
         _containerInstanceLock_1_417 = null;
         return _containerInstanceFieldInsertPageViewModel_1_416;
@@ -345,7 +350,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         {
             return _containerInstanceFieldGlossaryPageViewModel_1_418;
         }
-        _containerInstanceLock_1_419?.Wait();
+        var containerInstanceLock_1_419 = _containerInstanceLock_1_419;
+        containerInstanceLock_1_419?.Wait();
         try
         {
             if (null != _containerInstanceFieldGlossaryPageViewModel_1_418)
@@ -395,7 +401,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         }
         finally
         {
-            _containerInstanceLock_1_419?.Release();
+            containerInstanceLock_1_419?.Release();
         }
         _containerInstanceLock_1_419 = null;
         return _containerInstanceFieldGlossaryPageViewModel_1_418;

@@ -17,7 +17,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldDisplayFolderDialog_1_554;
             }
-            _containerInstanceLock_1_555?.Wait();
+            var containerInstanceLock_1_555 = _containerInstanceLock_1_555;
+            containerInstanceLock_1_555?.Wait();
             try
             {
                 if(!(_containerInstanceFieldDisplayFolderDialog_1_554 is null))
@@ -60,7 +61,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_555?.Release();
+                containerInstanceLock_1_555?.Release();
             }
             _containerInstanceLock_1_555 = null;
             return _containerInstanceFieldDisplayFolderDialog_1_554;
@@ -74,7 +75,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldDisplaySaveFileDialog_1_556;
             }
-            _containerInstanceLock_1_557?.Wait();
+            var containerInstanceLock_1_557 = _containerInstanceLock_1_557;
+            containerInstanceLock_1_557?.Wait();
             try
             {
                 if(!(_containerInstanceFieldDisplaySaveFileDialog_1_556 is null))
@@ -117,7 +119,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_557?.Release();
+                containerInstanceLock_1_557?.Release();
             }
             _containerInstanceLock_1_557 = null;
             return _containerInstanceFieldDisplaySaveFileDialog_1_556;
@@ -131,7 +133,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldCulturesViewModel_1_558;
             }
-            _containerInstanceLock_1_559?.Wait();
+            var containerInstanceLock_1_559 = _containerInstanceLock_1_559;
+            containerInstanceLock_1_559?.Wait();
             try
             {
                 if(!(_containerInstanceFieldCulturesViewModel_1_558 is null))
@@ -217,7 +220,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_559?.Release();
+                containerInstanceLock_1_559?.Release();
             }
             _containerInstanceLock_1_559 = null;
             return _containerInstanceFieldCulturesViewModel_1_558;
@@ -231,7 +234,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldImageTextExtractor_1_560;
             }
-            _containerInstanceLock_1_561?.Wait();
+            var containerInstanceLock_1_561 = _containerInstanceLock_1_561;
+            containerInstanceLock_1_561?.Wait();
             try
             {
                 if(!(_containerInstanceFieldImageTextExtractor_1_560 is null))
@@ -320,7 +324,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_561?.Release();
+                containerInstanceLock_1_561?.Release();
             }
             _containerInstanceLock_1_561 = null;
             return _containerInstanceFieldImageTextExtractor_1_560;
@@ -334,7 +338,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldAbExperimentationOverridesRepository_1_562;
             }
-            _containerInstanceLock_1_563?.Wait();
+            var containerInstanceLock_1_563 = _containerInstanceLock_1_563;
+            containerInstanceLock_1_563?.Wait();
             try
             {
                 if(!(_containerInstanceFieldAbExperimentationOverridesRepository_1_562 is null))
@@ -418,7 +423,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_563?.Release();
+                containerInstanceLock_1_563?.Release();
             }
             _containerInstanceLock_1_563 = null;
             return _containerInstanceFieldAbExperimentationOverridesRepository_1_562;
@@ -432,7 +437,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldMouseHelper_1_564;
             }
-            _containerInstanceLock_1_565?.Wait();
+            var containerInstanceLock_1_565 = _containerInstanceLock_1_565;
+            containerInstanceLock_1_565?.Wait();
             try
             {
                 if(!(_containerInstanceFieldMouseHelper_1_564 is null))
@@ -475,7 +481,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_565?.Release();
+                containerInstanceLock_1_565?.Release();
             }
             _containerInstanceLock_1_565 = null;
             return _containerInstanceFieldMouseHelper_1_564;

@@ -98,7 +98,8 @@ internal sealed partial class Container
                 return scopeInstance;
             }
 
-            _scopeInstanceLock_214_10?.Wait();
+            var scopeInstanceLock_214_10 = _scopeInstanceLock_214_10;
+            scopeInstanceLock_214_10?.Wait();
             try
             {
                 if (_scopeInstanceFieldOnboardingWizardViewModel_214_9 is { } scopeInstance_1)
@@ -153,7 +154,7 @@ internal sealed partial class Container
             }
             finally
             {
-                _scopeInstanceLock_214_10?.Release();
+                scopeInstanceLock_214_10?.Release();
             }
 
             _scopeInstanceLock_214_10 = null;
@@ -169,7 +170,8 @@ internal sealed partial class Container
                 return scopeInstance;
             }
 
-            _scopeInstanceLock_214_12?.Wait();
+            var scopeInstanceLock_214_12 = _scopeInstanceLock_214_12;
+            scopeInstanceLock_214_12?.Wait();
             try
             {
                 if (_scopeInstanceFieldAssistantViewModel_214_11 is { } scopeInstance_1)
@@ -218,7 +220,7 @@ internal sealed partial class Container
             }
             finally
             {
-                _scopeInstanceLock_214_12?.Release();
+                scopeInstanceLock_214_12?.Release();
             }
 
             _scopeInstanceLock_214_12 = null;
@@ -234,7 +236,8 @@ internal sealed partial class Container
                 return scopeInstance;
             }
 
-            _scopeInstanceLock_214_14?.Wait();
+            var scopeInstanceLock_214_14 = _scopeInstanceLock_214_14;
+            scopeInstanceLock_214_14?.Wait();
             try
             {
                 if (_scopeInstanceFieldPreferencesViewModel_214_13 is { } scopeInstance_1)
@@ -297,7 +300,7 @@ internal sealed partial class Container
             }
             finally
             {
-                _scopeInstanceLock_214_14?.Release();
+                scopeInstanceLock_214_14?.Release();
             }
 
             _scopeInstanceLock_214_14 = null;
@@ -313,7 +316,8 @@ internal sealed partial class Container
                 return scopeInstance;
             }
 
-            _scopeInstanceLock_214_16?.Wait();
+            var scopeInstanceLock_214_16 = _scopeInstanceLock_214_16;
+            scopeInstanceLock_214_16?.Wait();
             try
             {
                 if (_scopeInstanceFieldAssistantViewContext_214_15 is { } scopeInstance_1)
@@ -365,7 +369,7 @@ internal sealed partial class Container
             }
             finally
             {
-                _scopeInstanceLock_214_16?.Release();
+                scopeInstanceLock_214_16?.Release();
             }
 
             _scopeInstanceLock_214_16 = null;
@@ -381,7 +385,8 @@ internal sealed partial class Container
                 return scopeInstance;
             }
 
-            _scopeInstanceLock_214_18?.Wait();
+            var scopeInstanceLock_214_18 = _scopeInstanceLock_214_18;
+            scopeInstanceLock_214_18?.Wait();
             try
             {
                 if (_scopeInstanceFieldAssistantFeatureIntroductionViewModel_214_17 is { } scopeInstance_1)
@@ -434,7 +439,7 @@ internal sealed partial class Container
             }
             finally
             {
-                _scopeInstanceLock_214_18?.Release();
+                scopeInstanceLock_214_18?.Release();
             }
 
             _scopeInstanceLock_214_18 = null;

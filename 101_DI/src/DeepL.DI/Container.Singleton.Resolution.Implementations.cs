@@ -51,7 +51,8 @@ namespace DeepL.DI
             if (this._containerInstanceFieldAboutControlContext_1_434 != default) return this._containerInstanceFieldAboutControlContext_1_434;
             // Lock (this.ContainerInstances)
             // ReSharper disable once ConditionIsAlwaysTrueOrFalseAccordingToNullableAPIContract
-            _containerInstanceLock_1_435?.Wait();
+            var containerInstanceLock_1_435 = _containerInstanceLock_1_435;
+            containerInstanceLock_1_435?.Wait();
             try
             {
                 // IfCreated (this.ContainerInstances)
@@ -117,7 +118,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_435?.Release();
+                containerInstanceLock_1_435?.Release();
             }
             _containerInstanceLock_1_435 = null;
             return _containerInstanceFieldAboutControlContext_1_434;
@@ -144,7 +145,8 @@ namespace DeepL.DI
             if (this._containerInstanceFieldAccountBarViewModel_1_436 != default) return this._containerInstanceFieldAccountBarViewModel_1_436;
             // Lock (this.ContainerInstances)
             // ReSharper disable once ConditionIsAlwaysTrueOrFalseAccordingToNullableAPIContract
-            _containerInstanceLock_1_437?.Wait();
+            var containerInstanceLock_1_437 = _containerInstanceLock_1_437;
+            containerInstanceLock_1_437?.Wait();
             try
             {
                 // IfCreated (this.ContainerInstances)
@@ -233,7 +235,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_437?.Release();
+                containerInstanceLock_1_437?.Release();
             }
             _containerInstanceLock_1_437 = null;
             return _containerInstanceFieldAccountBarViewModel_1_436;
@@ -260,7 +262,8 @@ namespace DeepL.DI
             if (this._containerInstanceFieldNotificationsViewModel_1_438 != default) return this._containerInstanceFieldNotificationsViewModel_1_438;
             // Lock (this.ContainerInstances)
             // ReSharper disable once ConditionIsAlwaysTrueOrFalseAccordingToNullableAPIContract
-            _containerInstanceLock_1_439?.Wait();
+            var containerInstanceLock_1_439 = _containerInstanceLock_1_439;
+            containerInstanceLock_1_439?.Wait();
             try
             {
                 // IfCreated (this.ContainerInstances)
@@ -313,7 +316,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_439?.Release();
+                containerInstanceLock_1_439?.Release();
             }
             _containerInstanceLock_1_439 = null;
             return _containerInstanceFieldNotificationsViewModel_1_438;
@@ -340,7 +343,8 @@ namespace DeepL.DI
             if (this._containerInstanceFieldBurgerMenuContext_1_440 != default) return this._containerInstanceFieldBurgerMenuContext_1_440;
             // Lock (this.ContainerInstances)
             // ReSharper disable once ConditionIsAlwaysTrueOrFalseAccordingToNullableAPIContract
-            _containerInstanceLock_1_441?.Wait();
+            var containerInstanceLock_1_441 = _containerInstanceLock_1_441;
+            containerInstanceLock_1_441?.Wait();
             try
             {
                 // IfCreated (this.ContainerInstances)
@@ -396,7 +400,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_441?.Release();
+                containerInstanceLock_1_441?.Release();
             }
             _containerInstanceLock_1_441 = null;
             return _containerInstanceFieldBurgerMenuContext_1_440;
@@ -423,7 +427,8 @@ namespace DeepL.DI
             if (this._containerInstanceFieldImageTranslationControlContext_1_442 != default) return this._containerInstanceFieldImageTranslationControlContext_1_442;
             // Lock (this.ContainerInstances)
             // ReSharper disable once ConditionIsAlwaysTrueOrFalseAccordingToNullableAPIContract
-            _containerInstanceLock_1_443?.Wait();
+            var containerInstanceLock_1_443 = _containerInstanceLock_1_443;
+            containerInstanceLock_1_443?.Wait();
             try
             {
                 // IfCreated (this.ContainerInstances)
@@ -517,7 +522,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_443?.Release();
+                containerInstanceLock_1_443?.Release();
             }
             _containerInstanceLock_1_443 = null;
             return _containerInstanceFieldImageTranslationControlContext_1_442;
@@ -544,7 +549,8 @@ namespace DeepL.DI
             if (this._containerInstanceFieldOidcSchemeCallDelegation_1_444 != default) return this._containerInstanceFieldOidcSchemeCallDelegation_1_444;
             // Lock (this.ContainerInstances)
             // ReSharper disable once ConditionIsAlwaysTrueOrFalseAccordingToNullableAPIContract
-            _containerInstanceLock_1_445?.Wait();
+            var containerInstanceLock_1_445 = _containerInstanceLock_1_445;
+            containerInstanceLock_1_445?.Wait();
             try
             {
                 // IfCreated (this.ContainerInstances)
@@ -592,7 +598,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_445?.Release();
+                containerInstanceLock_1_445?.Release();
             }
             _containerInstanceLock_1_445 = null;
             return _containerInstanceFieldOidcSchemeCallDelegation_1_444;

@@ -13,7 +13,8 @@ namespace DeepL.DI
             ConcurrentStack<object> resultInstances = [];
             if (_containerInstanceFieldWriteWebViewContext_1_468 is not null)
                 return _containerInstanceFieldWriteWebViewContext_1_468;
-            _containerInstanceLock_1_469?.Wait();
+            var containerInstanceLock_1_469 = _containerInstanceLock_1_469;
+            containerInstanceLock_1_469?.Wait();
             try
             {
                 if (_containerInstanceFieldWriteWebViewContext_1_468 is not null)
@@ -53,7 +54,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_469?.Release();
+                containerInstanceLock_1_469?.Release();
             }
             _containerInstanceLock_1_469 = null;
             return _containerInstanceFieldWriteWebViewContext_1_468;
@@ -65,7 +66,8 @@ namespace DeepL.DI
             ConcurrentStack<object> resultInstances = [];
             if (_containerInstanceFieldDocTransDeepLBrowser_1_470 is not null)
                 return _containerInstanceFieldDocTransDeepLBrowser_1_470;
-            _containerInstanceLock_1_471?.Wait();
+            var containerInstanceLock_1_471 = _containerInstanceLock_1_471;
+            containerInstanceLock_1_471?.Wait();
             try
             {
                 if (_containerInstanceFieldDocTransDeepLBrowser_1_470 is not null)
@@ -221,7 +223,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_471?.Release();
+                containerInstanceLock_1_471?.Release();
             }
             _containerInstanceLock_1_471 = null;
             return _containerInstanceFieldDocTransDeepLBrowser_1_470;
@@ -233,7 +235,8 @@ namespace DeepL.DI
             ConcurrentStack<object> resultInstances = [];
             if (_containerInstanceFieldDocTransWebViewContext_1_472 is not null)
                 return _containerInstanceFieldDocTransWebViewContext_1_472;
-            _containerInstanceLock_1_473?.Wait();
+            var containerInstanceLock_1_473 = _containerInstanceLock_1_473;
+            containerInstanceLock_1_473?.Wait();
             try
             {
                 if (_containerInstanceFieldDocTransWebViewContext_1_472 is not null)
@@ -281,7 +284,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_473?.Release();
+                containerInstanceLock_1_473?.Release();
             }
             _containerInstanceLock_1_473 = null;
             return _containerInstanceFieldDocTransWebViewContext_1_472;
@@ -293,7 +296,8 @@ namespace DeepL.DI
             ConcurrentStack<object> resultInstances = [];
             if (_containerInstanceFieldUserBadgeMenuContext_1_474 is not null)
                 return _containerInstanceFieldUserBadgeMenuContext_1_474;
-            _containerInstanceLock_1_475?.Wait();
+            var containerInstanceLock_1_475 = _containerInstanceLock_1_475;
+            containerInstanceLock_1_475?.Wait();
             try
             {
                 if (_containerInstanceFieldUserBadgeMenuContext_1_474 is not null)
@@ -332,7 +336,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_475?.Release();
+                containerInstanceLock_1_475?.Release();
             }
             _containerInstanceLock_1_475 = null;
             return _containerInstanceFieldUserBadgeMenuContext_1_474;

@@ -45,7 +45,8 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
             {
                 return _containerInstanceFieldUserConfigurationHandling_1_32;
             }
-            _containerInstanceLock_1_33?.Wait();
+            var containerInstanceLock_1_33 = _containerInstanceLock_1_33;
+            containerInstanceLock_1_33?.Wait();
             try
             {
                 if (_containerInstanceFieldUserConfigurationHandling_1_32 is not null)
@@ -110,7 +111,7 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
             }
             finally
             {
-                _containerInstanceLock_1_33?.Release();
+                containerInstanceLock_1_33?.Release();
             }
             _containerInstanceLock_1_33 = null;
             return _containerInstanceFieldUserConfigurationHandling_1_32;
@@ -124,7 +125,8 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
             {
                 return _containerInstanceFieldAppConfiguration_1_34;
             }
-            _containerInstanceLock_1_35?.Wait();
+            var containerInstanceLock_1_35 = _containerInstanceLock_1_35;
+            containerInstanceLock_1_35?.Wait();
             try
             {
                 if (_containerInstanceFieldAppConfiguration_1_34 is not null)
@@ -179,7 +181,7 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
             }
             finally
             {
-                _containerInstanceLock_1_35?.Release();
+                containerInstanceLock_1_35?.Release();
             }
             _containerInstanceLock_1_35 = null;
             return _containerInstanceFieldAppConfiguration_1_34;
@@ -193,7 +195,8 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
             {
                 return _containerInstanceFieldAppConfigurationRegistry_1_36;
             }
-            _containerInstanceLock_1_37?.Wait();
+            var containerInstanceLock_1_37 = _containerInstanceLock_1_37;
+            containerInstanceLock_1_37?.Wait();
             try
             {
                 if (_containerInstanceFieldAppConfigurationRegistry_1_36 is not null)
@@ -241,7 +244,7 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
             }
             finally
             {
-                _containerInstanceLock_1_37?.Release();
+                containerInstanceLock_1_37?.Release();
             }
             _containerInstanceLock_1_37 = null;
             return _containerInstanceFieldAppConfigurationRegistry_1_36;
@@ -255,7 +258,8 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
             {
                 return _containerInstanceFieldOidcBusyIndicator_1_38;
             }
-            _containerInstanceLock_1_39?.Wait();
+            var containerInstanceLock_1_39 = _containerInstanceLock_1_39;
+            containerInstanceLock_1_39?.Wait();
             try
             {
                 if (_containerInstanceFieldOidcBusyIndicator_1_38 is not null)
@@ -303,7 +307,7 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
             }
             finally
             {
-                _containerInstanceLock_1_39?.Release();
+                containerInstanceLock_1_39?.Release();
             }
             _containerInstanceLock_1_39 = null;
             return _containerInstanceFieldOidcBusyIndicator_1_38;
@@ -317,7 +321,8 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
             {
                 return _containerInstanceFieldIdentityManager_1_40;
             }
-            _containerInstanceLock_1_41?.Wait();
+            var containerInstanceLock_1_41 = _containerInstanceLock_1_41;
+            containerInstanceLock_1_41?.Wait();
             try
             {
                 if (_containerInstanceFieldIdentityManager_1_40 is not null)
@@ -390,7 +395,7 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
             }
             finally
             {
-                _containerInstanceLock_1_41?.Release();
+                containerInstanceLock_1_41?.Release();
             }
             _containerInstanceLock_1_41 = null;
             return _containerInstanceFieldIdentityManager_1_40;
@@ -404,7 +409,8 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
             {
                 return _containerInstanceFieldServerInformation_1_42;
             }
-            _containerInstanceLock_1_43?.Wait();
+            var containerInstanceLock_1_43 = _containerInstanceLock_1_43;
+            containerInstanceLock_1_43?.Wait();
             try
             {
                 if (_containerInstanceFieldServerInformation_1_42 is not null)
@@ -453,7 +459,7 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
             }
             finally
             {
-                _containerInstanceLock_1_43?.Release();
+                containerInstanceLock_1_43?.Release();
             }
             _containerInstanceLock_1_43 = null;
             return _containerInstanceFieldServerInformation_1_42;
@@ -467,7 +473,8 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
             {
                 return _containerInstanceFieldLogger_1_44;
             }
-            _containerInstanceLock_1_45?.Wait();
+            var containerInstanceLock_1_45 = _containerInstanceLock_1_45;
+            containerInstanceLock_1_45?.Wait();
             try
             {
                 if (_containerInstanceFieldLogger_1_44 is not null)
@@ -563,7 +570,7 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
             }
             finally
             {
-                _containerInstanceLock_1_45?.Release();
+                containerInstanceLock_1_45?.Release();
             }
             _containerInstanceLock_1_45 = null;
             return _containerInstanceFieldLogger_1_44;
@@ -577,7 +584,8 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
             {
                 return _containerInstanceFieldCefPathProvider_1_46;
             }
-            _containerInstanceLock_1_47?.Wait();
+            var containerInstanceLock_1_47 = _containerInstanceLock_1_47;
+            containerInstanceLock_1_47?.Wait();
             try
             {
                 if (_containerInstanceFieldCefPathProvider_1_46 is not null)
@@ -627,7 +635,7 @@ internal sealed partial class Container : MrMeeseeks.DIE.IDisposableRange_0_9, C
             }
             finally
             {
-                _containerInstanceLock_1_47?.Release();
+                containerInstanceLock_1_47?.Release();
             }
             _containerInstanceLock_1_47 = null;
             return _containerInstanceFieldCefPathProvider_1_46;

@@ -7,7 +7,8 @@ namespace DeepL.DI {
             if ((object)this._containerInstanceFieldMainWindowViewModel_1_312 != null) {
                 return this._containerInstanceFieldMainWindowViewModel_1_312;
             }
-            this._containerInstanceLock_1_313?.Wait();
+            var containerInstanceLock_1_313 = this._containerInstanceLock_1_313;
+            containerInstanceLock_1_313?.Wait();
             try {
                 if ((object)this._containerInstanceFieldMainWindowViewModel_1_312 != null) {
                     return this._containerInstanceFieldMainWindowViewModel_1_312;
@@ -131,7 +132,7 @@ namespace DeepL.DI {
                 }
             }
             finally {
-                this._containerInstanceLock_1_313?.Release();
+                containerInstanceLock_1_313?.Release();
             }
             this._containerInstanceLock_1_313 = null;
             return this._containerInstanceFieldMainWindowViewModel_1_312;
@@ -143,7 +144,8 @@ namespace DeepL.DI {
             if ((object)this._containerInstanceFieldAppUpdater_1_314 != null) {
                 return this._containerInstanceFieldAppUpdater_1_314;
             }
-            this._containerInstanceLock_1_315?.Wait();
+            var containerInstanceLock_1_315 = this._containerInstanceLock_1_315;
+            containerInstanceLock_1_315?.Wait();
             try {
                 if ((object)this._containerInstanceFieldAppUpdater_1_314 != null) {
                     return this._containerInstanceFieldAppUpdater_1_314;
@@ -179,7 +181,7 @@ namespace DeepL.DI {
                 }
             }
             finally {
-                this._containerInstanceLock_1_315?.Release();
+                containerInstanceLock_1_315?.Release();
             }
             this._containerInstanceLock_1_315 = null;
             return this._containerInstanceFieldAppUpdater_1_314;
@@ -191,7 +193,8 @@ namespace DeepL.DI {
             if ((object)this._containerInstanceFieldAutomationManager_1_316 != null) {
                 return this._containerInstanceFieldAutomationManager_1_316;
             }
-            this._containerInstanceLock_1_317?.Wait();
+            var containerInstanceLock_1_317 = this._containerInstanceLock_1_317;
+            containerInstanceLock_1_317?.Wait();
             try {
                 if ((object)this._containerInstanceFieldAutomationManager_1_316 != null) {
                     return this._containerInstanceFieldAutomationManager_1_316;
@@ -260,7 +263,7 @@ namespace DeepL.DI {
                 }
             }
             finally {
-                this._containerInstanceLock_1_317?.Release();
+                containerInstanceLock_1_317?.Release();
             }
             this._containerInstanceLock_1_317 = null;
             return this._containerInstanceFieldAutomationManager_1_316;
@@ -272,7 +275,8 @@ namespace DeepL.DI {
             if ((object)this._containerInstanceFieldForegroundBlockedObserver_1_318 != null) {
                 return this._containerInstanceFieldForegroundBlockedObserver_1_318;
             }
-            this._containerInstanceLock_1_319?.Wait();
+            var containerInstanceLock_1_319 = this._containerInstanceLock_1_319;
+            containerInstanceLock_1_319?.Wait();
             try {
                 if ((object)this._containerInstanceFieldForegroundBlockedObserver_1_318 != null) {
                     return this._containerInstanceFieldForegroundBlockedObserver_1_318;
@@ -309,7 +313,7 @@ namespace DeepL.DI {
                 }
             }
             finally {
-                this._containerInstanceLock_1_319?.Release();
+                containerInstanceLock_1_319?.Release();
             }
             this._containerInstanceLock_1_319 = null;
             return this._containerInstanceFieldForegroundBlockedObserver_1_318;
@@ -321,7 +325,8 @@ namespace DeepL.DI {
             if ((object)this._containerInstanceFieldAssistantBlacklistHandling_1_320 != null) {
                 return this._containerInstanceFieldAssistantBlacklistHandling_1_320;
             }
-            this._containerInstanceLock_1_321?.Wait();
+            var containerInstanceLock_1_321 = this._containerInstanceLock_1_321;
+            containerInstanceLock_1_321?.Wait();
             try {
                 if ((object)this._containerInstanceFieldAssistantBlacklistHandling_1_320 != null) {
                     return this._containerInstanceFieldAssistantBlacklistHandling_1_320;
@@ -356,7 +361,7 @@ namespace DeepL.DI {
                 }
             }
             finally {
-                this._containerInstanceLock_1_321?.Release();
+                containerInstanceLock_1_321?.Release();
             }
             this._containerInstanceLock_1_321 = null;
             return this._containerInstanceFieldAssistantBlacklistHandling_1_320;

@@ -12,7 +12,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldDisplayScreenCaptureView_1_254;
             }
 
-            _containerInstanceLock_1_255?.Wait();
+            var containerInstanceLock_1_255 = _containerInstanceLock_1_255;
+            containerInstanceLock_1_255?.Wait();
             try
             {
                 if (null != (global::DeepL.Views.Ocr.DisplayScreenCaptureView?)(object?)_containerInstanceFieldDisplayScreenCaptureView_1_254)
@@ -176,7 +177,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_255?.Release();
+                containerInstanceLock_1_255?.Release();
             }
 
             _containerInstanceLock_1_255 = null;
@@ -192,7 +193,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldTextTranslatorConfigurationHandling_1_256;
             }
 
-            _containerInstanceLock_1_257?.Wait();
+            var containerInstanceLock_1_257 = _containerInstanceLock_1_257;
+            containerInstanceLock_1_257?.Wait();
             try
             {
                 if (null != (global::DeepL.Persistence.Option.Handling.TextTranslatorConfigurationHandling?)(object?)_containerInstanceFieldTextTranslatorConfigurationHandling_1_256)
@@ -238,7 +240,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_257?.Release();
+                containerInstanceLock_1_257?.Release();
             }
 
             _containerInstanceLock_1_257 = null;
@@ -254,7 +256,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldWebViewConfigurationProvider_1_258;
             }
 
-            _containerInstanceLock_1_259?.Wait();
+            var containerInstanceLock_1_259 = _containerInstanceLock_1_259;
+            containerInstanceLock_1_259?.Wait();
             try
             {
                 if (null != (global::DeepL.ViewModels.Browser.WebViewConfigurationProvider?)(object?)_containerInstanceFieldWebViewConfigurationProvider_1_258)
@@ -301,7 +304,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_259?.Release();
+                containerInstanceLock_1_259?.Release();
             }
 
             _containerInstanceLock_1_259 = null;
@@ -317,7 +320,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldDisplayFeaturesModalView_1_260;
             }
 
-            _containerInstanceLock_1_261?.Wait();
+            var containerInstanceLock_1_261 = _containerInstanceLock_1_261;
+            containerInstanceLock_1_261?.Wait();
             try
             {
                 if (null != (global::DeepL.Views.FeaturesModal.DisplayFeaturesModalView?)(object?)_containerInstanceFieldDisplayFeaturesModalView_1_260)
@@ -449,7 +453,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_261?.Release();
+                containerInstanceLock_1_261?.Release();
             }
 
             _containerInstanceLock_1_261 = null;

@@ -23,7 +23,8 @@ internal sealed partial class Container
             return this._containerInstanceFieldDisplayAssistantFeatureIntroduction_1_248;
         }
 
-        this._containerInstanceLock_1_249?.Wait();
+        var containerInstanceLock_1_249 = this._containerInstanceLock_1_249;
+        containerInstanceLock_1_249?.Wait();
         try
         {
             if (!(this._containerInstanceFieldDisplayAssistantFeatureIntroduction_1_248 is null))
@@ -113,7 +114,7 @@ internal sealed partial class Container
         }
         finally
         {
-            this._containerInstanceLock_1_249?.Release();
+            containerInstanceLock_1_249?.Release();
         }
 
         this._containerInstanceLock_1_249 = null;
@@ -132,7 +133,8 @@ internal sealed partial class Container
             return this._containerInstanceFieldDocTransBridge_1_250;
         }
 
-        this._containerInstanceLock_1_251?.Wait();
+        var containerInstanceLock_1_251 = this._containerInstanceLock_1_251;
+        containerInstanceLock_1_251?.Wait();
         try
         {
             if (!(this._containerInstanceFieldDocTransBridge_1_250 is null))
@@ -426,7 +428,7 @@ internal sealed partial class Container
         }
         finally
         {
-            this._containerInstanceLock_1_251?.Release();
+            containerInstanceLock_1_251?.Release();
         }
 
         this._containerInstanceLock_1_251 = null;
@@ -445,7 +447,8 @@ internal sealed partial class Container
             return this._containerInstanceFieldCultures_1_252;
         }
 
-        this._containerInstanceLock_1_253?.Wait();
+        var containerInstanceLock_1_253 = this._containerInstanceLock_1_253;
+        containerInstanceLock_1_253?.Wait();
         try
         {
             if (!(this._containerInstanceFieldCultures_1_252 is null))
@@ -496,7 +499,7 @@ internal sealed partial class Container
         }
         finally
         {
-            this._containerInstanceLock_1_253?.Release();
+            containerInstanceLock_1_253?.Release();
         }
 
         this._containerInstanceLock_1_253 = null;

@@ -55,7 +55,8 @@ namespace DeepL
                     return this._containerInstanceFieldAutomationClickTrigger_1_322;
                 }
 
-                this._containerInstanceLock_1_323?.Wait();
+                var containerInstanceLock_1_323 = this._containerInstanceLock_1_323;
+                containerInstanceLock_1_323?.Wait();
                 try {
                     if (this._containerInstanceFieldAutomationClickTrigger_1_322 is not null) {
                         return this._containerInstanceFieldAutomationClickTrigger_1_322;
@@ -97,7 +98,7 @@ var containerInstanceFieldAutomationClickTrigger_1_322 = new AutomationClickTrig
                     }
 
                 } finally {
-                    this._containerInstanceLock_1_323?.Release();
+                    containerInstanceLock_1_323?.Release();
                 }
 
                 this._containerInstanceLock_1_323 = null;
@@ -112,7 +113,8 @@ var containerInstanceFieldAutomationClickTrigger_1_322 = new AutomationClickTrig
                     return this._containerInstanceFieldMainWindowFocusedObserver_1_324;
                 }
 
-                this._containerInstanceLock_1_325?.Wait();
+                var containerInstanceLock_1_325 = this._containerInstanceLock_1_325;
+                containerInstanceLock_1_325?.Wait();
                 try {
                     if (this._containerInstanceFieldMainWindowFocusedObserver_1_324 is not null) {
                         return this._containerInstanceFieldMainWindowFocusedObserver_1_324;
@@ -148,7 +150,7 @@ var containerInstanceFieldAutomationClickTrigger_1_322 = new AutomationClickTrig
                     }
 
                 } finally {
-                    this._containerInstanceLock_1_325?.Release();
+                    containerInstanceLock_1_325?.Release();
                 }
 
                 this._containerInstanceLock_1_325 = null;
@@ -163,7 +165,8 @@ var containerInstanceFieldAutomationClickTrigger_1_322 = new AutomationClickTrig
                     return this._containerInstanceFieldTrayIconViewModel_1_326;
                 }
 
-                this._containerInstanceLock_1_327?.Wait();
+                var containerInstanceLock_1_327 = this._containerInstanceLock_1_327;
+                containerInstanceLock_1_327?.Wait();
                 try {
                     if (this._containerInstanceFieldTrayIconViewModel_1_326 is not null) {
                         return this._containerInstanceFieldTrayIconViewModel_1_326;
@@ -216,7 +219,7 @@ var containerInstanceFieldTrayIconViewModel_1_326 = new TrayIconViewModel(curren
                     }
 
                 } finally {
-                    this._containerInstanceLock_1_327?.Release();
+                    containerInstanceLock_1_327?.Release();
                 }
 
                 this._containerInstanceLock_1_327 = null;
@@ -231,7 +234,8 @@ var containerInstanceFieldTrayIconViewModel_1_326 = new TrayIconViewModel(curren
                     return this._containerInstanceFieldAbExperimentationRepository_1_328;
                 }
 
-                this._containerInstanceLock_1_329?.Wait();
+                var containerInstanceLock_1_329 = this._containerInstanceLock_1_329;
+                containerInstanceLock_1_329?.Wait();
                 try {
                     if (this._containerInstanceFieldAbExperimentationRepository_1_328 is not null) {
                         return this._containerInstanceFieldAbExperimentationRepository_1_328;
@@ -306,7 +310,7 @@ var containerInstanceFieldAbExperimentationRepository_1_328 = new AbExperimentat
                     }
 
                 } finally {
-                    this._containerInstanceLock_1_329?.Release();
+                    containerInstanceLock_1_329?.Release();
                 }
 
                 this._containerInstanceLock_1_329 = null;
@@ -321,7 +325,8 @@ var containerInstanceFieldAbExperimentationRepository_1_328 = new AbExperimentat
                     return this._containerInstanceFieldRemoteDiscoveryDataProvider_1_330;
                 }
 
-                this._containerInstanceLock_1_331?.Wait();
+                var containerInstanceLock_1_331 = this._containerInstanceLock_1_331;
+                containerInstanceLock_1_331?.Wait();
                 try {
                     if (this._containerInstanceFieldRemoteDiscoveryDataProvider_1_330 is not null) {
                         return this._containerInstanceFieldRemoteDiscoveryDataProvider_1_330;
@@ -363,7 +368,7 @@ var containerInstanceFieldRemoteDiscoveryDataProvider_1_330 = new RemoteDiscover
                     }
 
                 } finally {
-                    this._containerInstanceLock_1_331?.Release();
+                    containerInstanceLock_1_331?.Release();
                 }
 
                 this._containerInstanceLock_1_331 = null;
@@ -378,7 +383,8 @@ var containerInstanceFieldRemoteDiscoveryDataProvider_1_330 = new RemoteDiscover
                     return this._containerInstanceFieldNonInteractiveLogin_1_332;
                 }
 
-                this._containerInstanceLock_1_333?.Wait();
+                var containerInstanceLock_1_333 = this._containerInstanceLock_1_333;
+                containerInstanceLock_1_333?.Wait();
                 try {
                     if (this._containerInstanceFieldNonInteractiveLogin_1_332 is not null) {
                         return this._containerInstanceFieldNonInteractiveLogin_1_332;
@@ -413,7 +419,7 @@ var containerInstanceFieldRemoteDiscoveryDataProvider_1_330 = new RemoteDiscover
                     }
 
                 } finally {
-                    this._containerInstanceLock_1_333?.Release();
+                    containerInstanceLock_1_333?.Release();
                 }
 
                 this._containerInstanceLock_1_333 = null;
@@ -428,7 +434,8 @@ var containerInstanceFieldRemoteDiscoveryDataProvider_1_330 = new RemoteDiscover
                     return this._containerInstanceFieldMetadataProvider_1_334;
                 }
 
-                this._containerInstanceLock_1_335?.Wait();
+                var containerInstanceLock_1_335 = this._containerInstanceLock_1_335;
+                containerInstanceLock_1_335?.Wait();
                 try {
                     if (this._containerInstanceFieldMetadataProvider_1_334 is not null) {
                         return this._containerInstanceFieldMetadataProvider_1_334;
@@ -474,7 +481,7 @@ var containerInstanceFieldMetadataProvider_1_334 = new MetadataProvider(AppInfo_
                     }
 
                 } finally {
-                    this._containerInstanceLock_1_335?.Release();
+                    containerInstanceLock_1_335?.Release();
                 }
 
                 this._containerInstanceLock_1_335 = null;

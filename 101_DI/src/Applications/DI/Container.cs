@@ -83,7 +83,8 @@ internal sealed partial class Container
         #endregion
         
         if(_containerInstanceFieldAccountInfoViewModel_1_476 is not null) return _containerInstanceFieldAccountInfoViewModel_1_476;
-        _containerInstanceLock_1_477?.Wait();
+        var containerInstanceLock_1_477 = _containerInstanceLock_1_477;
+        containerInstanceLock_1_477?.Wait();
         try
         {
             #region Scope Creation
@@ -141,7 +142,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_477?.Release();
+            containerInstanceLock_1_477?.Release();
         }
         _containerInstanceLock_1_477 = null;
         return _containerInstanceFieldAccountInfoViewModel_1_476;
@@ -161,7 +162,8 @@ internal sealed partial class Container
         #endregion
         
         if(_containerInstanceFieldAutomationIdToolTipChecker_1_478 is not null) return _containerInstanceFieldAutomationIdToolTipChecker_1_478;
-        _containerInstanceLock_1_479?.Wait();
+        var containerInstanceLock_1_479 = _containerInstanceLock_1_479;
+        containerInstanceLock_1_479?.Wait();
         try
         {
             #region Scope Creation
@@ -214,7 +216,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_479?.Release();
+            containerInstanceLock_1_479?.Release();
         }
         _containerInstanceLock_1_479 = null;
         return _containerInstanceFieldAutomationIdToolTipChecker_1_478;
@@ -234,7 +236,8 @@ internal sealed partial class Container
         #endregion
         
         if(_containerInstanceFieldSpeechManager_1_480 is not null) return _containerInstanceFieldSpeechManager_1_480;
-        _containerInstanceLock_1_481?.Wait();
+        var containerInstanceLock_1_481 = _containerInstanceLock_1_481;
+        containerInstanceLock_1_481?.Wait();
         try
         {
             #region Scope Creation
@@ -328,7 +331,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_481?.Release();
+            containerInstanceLock_1_481?.Release();
         }
         _containerInstanceLock_1_481 = null;
         return _containerInstanceFieldSpeechManager_1_480;
@@ -348,7 +351,8 @@ internal sealed partial class Container
         #endregion
         
         if(_containerInstanceFieldDisplaySpeechNotAvailableView_1_482 is not null) return _containerInstanceFieldDisplaySpeechNotAvailableView_1_482;
-        _containerInstanceLock_1_483?.Wait();
+        var containerInstanceLock_1_483 = _containerInstanceLock_1_483;
+        containerInstanceLock_1_483?.Wait();
         try
         {
             #region Scope Creation
@@ -483,7 +487,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_483?.Release();
+            containerInstanceLock_1_483?.Release();
         }
         _containerInstanceLock_1_483 = null;
         return _containerInstanceFieldDisplaySpeechNotAvailableView_1_482;

@@ -17,7 +17,8 @@ namespace DeepL.DI
 			if(this._containerInstanceFieldHiddenMenuExperimentViewModel_1_582 != null)
 				return this._containerInstanceFieldHiddenMenuExperimentViewModel_1_582;
             
-			this._containerInstanceLock_1_583?.Wait();
+			var containerInstanceLock_1_583 = this._containerInstanceLock_1_583;
+			containerInstanceLock_1_583?.Wait();
             
 			try
 			{
@@ -257,7 +258,7 @@ namespace DeepL.DI
 			}
 			finally
 			{
-				this._containerInstanceLock_1_583?.Release();
+				containerInstanceLock_1_583?.Release();
 			}
             
 			this._containerInstanceLock_1_583 = null;
@@ -279,7 +280,8 @@ namespace DeepL.DI
 			if(this._containerInstanceFieldHiddenMenuAudioViewModel_1_584 != null)
 				return this._containerInstanceFieldHiddenMenuAudioViewModel_1_584;
             
-			this._containerInstanceLock_1_585?.Wait();
+			var containerInstanceLock_1_585 = this._containerInstanceLock_1_585;
+			containerInstanceLock_1_585?.Wait();
             
 			try
 			{
@@ -379,7 +381,7 @@ namespace DeepL.DI
 			}
 			finally
 			{
-				this._containerInstanceLock_1_585?.Release();
+				containerInstanceLock_1_585?.Release();
 			}
             
 			this._containerInstanceLock_1_585 = null;
@@ -401,7 +403,8 @@ namespace DeepL.DI
 			if(this._containerInstanceFieldHiddenMenuBrExtViewModel_1_586 != null)
 				return this._containerInstanceFieldHiddenMenuBrExtViewModel_1_586;
             
-			this._containerInstanceLock_1_587?.Wait();
+			var containerInstanceLock_1_587 = this._containerInstanceLock_1_587;
+			containerInstanceLock_1_587?.Wait();
             
 			try
 			{
@@ -495,7 +498,7 @@ namespace DeepL.DI
 			}
 			finally
 			{
-				this._containerInstanceLock_1_587?.Release();
+				containerInstanceLock_1_587?.Release();
 			}
             
 			this._containerInstanceLock_1_587 = null;

@@ -69,7 +69,8 @@ namespace @DeepL.DI
 					return _containerInstanceFieldCurrentIdentity_1_118;
 				}
 
-				_containerInstanceLock_1_119?.Wait();
+				var containerInstanceLock_1_119 = _containerInstanceLock_1_119;
+				containerInstanceLock_1_119?.Wait();
 
 				try
 				{
@@ -114,7 +115,7 @@ namespace @DeepL.DI
 				}
 				finally
 				{
-					_containerInstanceLock_1_119?.Release();
+					containerInstanceLock_1_119?.Release();
 				}
 
 				_containerInstanceLock_1_119 = null;
@@ -134,7 +135,8 @@ namespace @DeepL.DI
 					return _containerInstanceFieldDisplayOidcLogin_1_120;
 				}
 
-				_containerInstanceLock_1_121?.Wait();
+				var containerInstanceLock_1_121 = _containerInstanceLock_1_121;
+				containerInstanceLock_1_121?.Wait();
 
 				try
 				{
@@ -218,7 +220,7 @@ namespace @DeepL.DI
 				}
 				finally
 				{
-					_containerInstanceLock_1_121?.Release();
+					containerInstanceLock_1_121?.Release();
 				}
 
 				_containerInstanceLock_1_121 = null;
@@ -238,7 +240,8 @@ namespace @DeepL.DI
 					return _containerInstanceFieldDisplayAssistantView_1_122;
 				}
 
-				_containerInstanceLock_1_123?.Wait();
+				var containerInstanceLock_1_123 = _containerInstanceLock_1_123;
+				containerInstanceLock_1_123?.Wait();
 
 				try
 				{
@@ -324,7 +327,7 @@ namespace @DeepL.DI
 				}
 				finally
 				{
-					_containerInstanceLock_1_123?.Release();
+					containerInstanceLock_1_123?.Release();
 				}
 
 				_containerInstanceLock_1_123 = null;
@@ -344,7 +347,8 @@ namespace @DeepL.DI
 					return _containerInstanceFieldInstaller_1_124;
 				}
 
-				_containerInstanceLock_1_125?.Wait();
+				var containerInstanceLock_1_125 = _containerInstanceLock_1_125;
+				containerInstanceLock_1_125?.Wait();
 
 				try
 				{
@@ -389,7 +393,7 @@ namespace @DeepL.DI
 				}
 				finally
 				{
-					_containerInstanceLock_1_125?.Release();
+					containerInstanceLock_1_125?.Release();
 				}
 
 				_containerInstanceLock_1_125 = null;
@@ -409,7 +413,8 @@ namespace @DeepL.DI
 					return _containerInstanceFieldStatisticHub_1_126;
 				}
 
-				_containerInstanceLock_1_127?.Wait();
+				var containerInstanceLock_1_127 = _containerInstanceLock_1_127;
+				containerInstanceLock_1_127?.Wait();
 
 				try
 				{
@@ -454,7 +459,7 @@ namespace @DeepL.DI
 				}
 				finally
 				{
-					_containerInstanceLock_1_127?.Release();
+					containerInstanceLock_1_127?.Release();
 				}
 
 				_containerInstanceLock_1_127 = null;
@@ -474,7 +479,8 @@ namespace @DeepL.DI
 					return _containerInstanceFieldAppSpecificPaths_1_128;
 				}
 
-				_containerInstanceLock_1_129?.Wait();
+				var containerInstanceLock_1_129 = _containerInstanceLock_1_129;
+				containerInstanceLock_1_129?.Wait();
 
 				try
 				{
@@ -517,7 +523,7 @@ namespace @DeepL.DI
 				}
 				finally
 				{
-					_containerInstanceLock_1_129?.Release();
+					containerInstanceLock_1_129?.Release();
 				}
 
 				_containerInstanceLock_1_129 = null;
@@ -537,7 +543,8 @@ namespace @DeepL.DI
 					return _containerInstanceFieldUiTestManager_1_130;
 				}
 
-				_containerInstanceLock_1_131?.Wait();
+				var containerInstanceLock_1_131 = _containerInstanceLock_1_131;
+				containerInstanceLock_1_131?.Wait();
 
 				try
 				{
@@ -580,7 +587,7 @@ namespace @DeepL.DI
 				}
 				finally
 				{
-					_containerInstanceLock_1_131?.Release();
+					containerInstanceLock_1_131?.Release();
 				}
 
 				_containerInstanceLock_1_131 = null;

@@ -97,7 +97,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldMiniDeepLStatisticsSenderFactory_1_568;
             }
-            _containerInstanceLock_1_569?.Wait();
+            var containerInstanceLock_1_569 = _containerInstanceLock_1_569;
+            containerInstanceLock_1_569?.Wait();
             try
             {
                 if(!(_containerInstanceFieldMiniDeepLStatisticsSenderFactory_1_568 is null))
@@ -216,7 +217,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_569?.Release();
+                containerInstanceLock_1_569?.Release();
             }
             _containerInstanceLock_1_569 = null;
             return _containerInstanceFieldMiniDeepLStatisticsSenderFactory_1_568;
@@ -229,7 +230,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldScreenSizeObserver_1_570;
             }
-            _containerInstanceLock_1_571?.Wait();
+            var containerInstanceLock_1_571 = _containerInstanceLock_1_571;
+            containerInstanceLock_1_571?.Wait();
             try
             {
                 if(!(_containerInstanceFieldScreenSizeObserver_1_570 is null))
@@ -273,7 +275,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_571?.Release();
+                containerInstanceLock_1_571?.Release();
             }
             _containerInstanceLock_1_571 = null;
             return _containerInstanceFieldScreenSizeObserver_1_570;
@@ -286,7 +288,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldCefToWpfKeyEventRaiser_1_572;
             }
-            _containerInstanceLock_1_573?.Wait();
+            var containerInstanceLock_1_573 = _containerInstanceLock_1_573;
+            containerInstanceLock_1_573?.Wait();
             try
             {
                 if(!(_containerInstanceFieldCefToWpfKeyEventRaiser_1_572 is null))
@@ -331,7 +334,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_573?.Release();
+                containerInstanceLock_1_573?.Release();
             }
             _containerInstanceLock_1_573 = null;
             return _containerInstanceFieldCefToWpfKeyEventRaiser_1_572;
@@ -344,7 +347,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldDisplayImageTranslationFailedView_1_574;
             }
-            _containerInstanceLock_1_575?.Wait();
+            var containerInstanceLock_1_575 = _containerInstanceLock_1_575;
+            containerInstanceLock_1_575?.Wait();
             try
             {
                 if(!(_containerInstanceFieldDisplayImageTranslationFailedView_1_574 is null))
@@ -465,7 +469,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_575?.Release();
+                containerInstanceLock_1_575?.Release();
             }
             _containerInstanceLock_1_575 = null;
             return _containerInstanceFieldDisplayImageTranslationFailedView_1_574;

@@ -17,7 +17,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldOidcBrowserStrategyFactory_1_226;
             }
-            _containerInstanceLock_1_227?.Wait();
+            var containerInstanceLock_1_227 = _containerInstanceLock_1_227;
+            containerInstanceLock_1_227?.Wait();
             try
             {
                 if(_containerInstanceFieldOidcBrowserStrategyFactory_1_226 is not null)
@@ -136,7 +137,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_227?.Release();
+                containerInstanceLock_1_227?.Release();
             }
             _containerInstanceLock_1_227 = null;
             return _containerInstanceFieldOidcBrowserStrategyFactory_1_226;
@@ -150,7 +151,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldOidcRouteConfiguration_1_228;
             }
-            _containerInstanceLock_1_229?.Wait();
+            var containerInstanceLock_1_229 = _containerInstanceLock_1_229;
+            containerInstanceLock_1_229?.Wait();
             try
             {
                 if(_containerInstanceFieldOidcRouteConfiguration_1_228 is not null)
@@ -196,7 +198,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_229?.Release();
+                containerInstanceLock_1_229?.Release();
             }
             _containerInstanceLock_1_229 = null;
             return _containerInstanceFieldOidcRouteConfiguration_1_228;
@@ -210,7 +212,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldOidcHttpClientFactory_1_230;
             }
-            _containerInstanceLock_1_231?.Wait();
+            var containerInstanceLock_1_231 = _containerInstanceLock_1_231;
+            containerInstanceLock_1_231?.Wait();
             try
             {
                 if(_containerInstanceFieldOidcHttpClientFactory_1_230 is not null)
@@ -300,7 +303,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_231?.Release();
+                containerInstanceLock_1_231?.Release();
             }
             _containerInstanceLock_1_231 = null;
             return _containerInstanceFieldOidcHttpClientFactory_1_230;
@@ -314,7 +317,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldRenewTokenHandler_1_232;
             }
-            _containerInstanceLock_1_233?.Wait();
+            var containerInstanceLock_1_233 = _containerInstanceLock_1_233;
+            containerInstanceLock_1_233?.Wait();
             try
             {
                 if(_containerInstanceFieldRenewTokenHandler_1_232 is not null)
@@ -397,7 +401,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_233?.Release();
+                containerInstanceLock_1_233?.Release();
             }
             _containerInstanceLock_1_233 = null;
             return _containerInstanceFieldRenewTokenHandler_1_232;
@@ -411,7 +415,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldRenewLegacyTokenHandler_1_234;
             }
-            _containerInstanceLock_1_235?.Wait();
+            var containerInstanceLock_1_235 = _containerInstanceLock_1_235;
+            containerInstanceLock_1_235?.Wait();
             try
             {
                 if(_containerInstanceFieldRenewLegacyTokenHandler_1_234 is not null)
@@ -494,7 +499,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_235?.Release();
+                containerInstanceLock_1_235?.Release();
             }
             _containerInstanceLock_1_235 = null;
             return _containerInstanceFieldRenewLegacyTokenHandler_1_234;

@@ -84,7 +84,8 @@ namespace DeepL.DI
                var safeTransientCollection = new List<object>();
                var disposalStack = new ConcurrentStack<object>();
                if(_containerInstanceFieldWritePromotionBannerViewModel_1_528 is not null) return _containerInstanceFieldWritePromotionBannerViewModel_1_528;
-               _containerInstanceLock_1_529?.Wait();
+               var containerInstanceLock_1_529 = _containerInstanceLock_1_529;
+               containerInstanceLock_1_529?.Wait();
                try
                {
                  if (_containerInstanceFieldWritePromotionBannerViewModel_1_528 is not null) return _containerInstanceFieldWritePromotionBannerViewModel_1_528;
@@ -107,7 +108,7 @@ namespace DeepL.DI
                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                  }
                }
-               finally { _containerInstanceLock_1_529?.Release(); }
+               finally { containerInstanceLock_1_529?.Release(); }
                _containerInstanceLock_1_529 = null;
                return _containerInstanceFieldWritePromotionBannerViewModel_1_528;
             }
@@ -117,7 +118,8 @@ namespace DeepL.DI
                var safeTransientCollection = new List<object>();
                var disposalStack = new ConcurrentStack<object>();
                if(_containerInstanceFieldDocTransViewModel_1_530 is not null) return _containerInstanceFieldDocTransViewModel_1_530;
-               _containerInstanceLock_1_531?.Wait();
+               var containerInstanceLock_1_531 = _containerInstanceLock_1_531;
+               containerInstanceLock_1_531?.Wait();
                try
                {
                  if (_containerInstanceFieldDocTransViewModel_1_530 is not null) return _containerInstanceFieldDocTransViewModel_1_530;
@@ -140,7 +142,7 @@ namespace DeepL.DI
                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                  }
                }
-               finally { _containerInstanceLock_1_531?.Release(); }
+               finally { containerInstanceLock_1_531?.Release(); }
                _containerInstanceLock_1_531 = null;
                return _containerInstanceFieldDocTransViewModel_1_530;
             }
@@ -150,7 +152,8 @@ namespace DeepL.DI
                var safeTransientCollection = new List<object>();
                var disposalStack = new ConcurrentStack<object>();
                if(_containerInstanceFieldUserBadgeViewModel_1_532 is not null) return _containerInstanceFieldUserBadgeViewModel_1_532;
-               _containerInstanceLock_1_533?.Wait();
+               var containerInstanceLock_1_533 = _containerInstanceLock_1_533;
+               containerInstanceLock_1_533?.Wait();
                try
                {
                  if (_containerInstanceFieldUserBadgeViewModel_1_532 is not null) return _containerInstanceFieldUserBadgeViewModel_1_532;
@@ -173,7 +176,7 @@ namespace DeepL.DI
                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                  }
                }
-               finally { _containerInstanceLock_1_533?.Release(); }
+               finally { containerInstanceLock_1_533?.Release(); }
                _containerInstanceLock_1_533 = null;
                return _containerInstanceFieldUserBadgeViewModel_1_532;
             }
@@ -183,7 +186,8 @@ namespace DeepL.DI
                var safeTransientCollection = new List<object>();
                var disposalStack = new ConcurrentStack<object>();
                if(_containerInstanceFieldInvoluntarilyLogoutBannerViewModel_1_534 is not null) return _containerInstanceFieldInvoluntarilyLogoutBannerViewModel_1_534;
-               _containerInstanceLock_1_535?.Wait();
+               var containerInstanceLock_1_535 = _containerInstanceLock_1_535;
+               containerInstanceLock_1_535?.Wait();
                try
                {
                  if (_containerInstanceFieldInvoluntarilyLogoutBannerViewModel_1_534 is not null) return _containerInstanceFieldInvoluntarilyLogoutBannerViewModel_1_534;
@@ -206,7 +210,7 @@ namespace DeepL.DI
                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                  }
                }
-               finally { _containerInstanceLock_1_535?.Release(); }
+               finally { containerInstanceLock_1_535?.Release(); }
                _containerInstanceLock_1_535 = null;
                return _containerInstanceFieldInvoluntarilyLogoutBannerViewModel_1_534;
             }
@@ -216,7 +220,8 @@ namespace DeepL.DI
                var safeTransientCollection = new List<object>();
                var disposalStack = new ConcurrentStack<object>();
                if(_containerInstanceFieldUserMigrationViewModel_1_536 is not null) return _containerInstanceFieldUserMigrationViewModel_1_536;
-               _containerInstanceLock_1_537?.Wait();
+               var containerInstanceLock_1_537 = _containerInstanceLock_1_537;
+               containerInstanceLock_1_537?.Wait();
                try
                {
                  if (_containerInstanceFieldUserMigrationViewModel_1_536 is not null) return _containerInstanceFieldUserMigrationViewModel_1_536;
@@ -239,7 +244,7 @@ namespace DeepL.DI
                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                  }
                }
-               finally { _containerInstanceLock_1_537?.Release(); }
+               finally { containerInstanceLock_1_537?.Release(); }
                _containerInstanceLock_1_537 = null;
                return _containerInstanceFieldUserMigrationViewModel_1_536;
             }
@@ -249,7 +254,8 @@ namespace DeepL.DI
                var safeTransientCollection = new List<object>();
                var disposalStack = new ConcurrentStack<object>();
                if(_containerInstanceFieldEdgeExtensionDetector_1_538 is not null) return _containerInstanceFieldEdgeExtensionDetector_1_538;
-               _containerInstanceLock_1_539?.Wait();
+               var containerInstanceLock_1_539 = _containerInstanceLock_1_539;
+               containerInstanceLock_1_539?.Wait();
                try
                {
                  if (_containerInstanceFieldEdgeExtensionDetector_1_538 is not null) return _containerInstanceFieldEdgeExtensionDetector_1_538;
@@ -293,7 +299,7 @@ namespace DeepL.DI
                    DisposeUtility_0_0.ReleaseDisposeAsync_0_21(ref _disposed_1_0, ref resolutionCounter_1_21, releaseDisposeAsync_1_22);
                  }
                }
-               finally { _containerInstanceLock_1_539?.Release(); }
+               finally { containerInstanceLock_1_539?.Release(); }
                _containerInstanceLock_1_539 = null;
                return _containerInstanceFieldEdgeExtensionDetector_1_538;
             }

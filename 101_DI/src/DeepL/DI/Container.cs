@@ -98,7 +98,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
 		{
 			return _containerInstanceFieldBrowserDeveloperToolsAvailable_1_292!;
 		}
-		_containerInstanceLock_1_293?.Wait();
+		var containerInstanceLock_1_293 = _containerInstanceLock_1_293;
+		containerInstanceLock_1_293?.Wait();
 		try
 		{
 			if (_containerInstanceFieldBrowserDeveloperToolsAvailable_1_292 is not null)
@@ -157,7 +158,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
 		}
 		finally
 		{
-			_containerInstanceLock_1_293?.Release();
+			containerInstanceLock_1_293?.Release();
 		}
 
 		_containerInstanceLock_1_293 = null;
@@ -180,7 +181,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
 		{
 			return _containerInstanceFieldCefWrapper_1_294!;
 		}
-		_containerInstanceLock_1_295?.Wait();
+		var containerInstanceLock_1_295 = _containerInstanceLock_1_295;
+		containerInstanceLock_1_295?.Wait();
 		try
 		{
 			if (_containerInstanceFieldCefWrapper_1_294 is not null)
@@ -262,7 +264,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
 		}
 		finally
 		{
-			_containerInstanceLock_1_295?.Release();
+			containerInstanceLock_1_295?.Release();
 		}
 
 		_containerInstanceLock_1_295 = null;
@@ -285,7 +287,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
 		{
 			return _containerInstanceFieldInstallerHandling_1_296!;
 		}
-		_containerInstanceLock_1_297?.Wait();
+		var containerInstanceLock_1_297 = _containerInstanceLock_1_297;
+		containerInstanceLock_1_297?.Wait();
 		try
 		{
 			if (_containerInstanceFieldInstallerHandling_1_296 is not null)
@@ -340,7 +343,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
 		}
 		finally
 		{
-			_containerInstanceLock_1_297?.Release();
+			containerInstanceLock_1_297?.Release();
 		}
 
 		_containerInstanceLock_1_297 = null;
@@ -363,7 +366,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
 		{
 			return _containerInstanceFieldPowerShellExecutor_1_298!;
 		}
-		_containerInstanceLock_1_299?.Wait();
+		var containerInstanceLock_1_299 = _containerInstanceLock_1_299;
+		containerInstanceLock_1_299?.Wait();
 		try
 		{
 			if (_containerInstanceFieldPowerShellExecutor_1_298 is not null)
@@ -415,7 +419,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
 		}
 		finally
 		{
-			_containerInstanceLock_1_299?.Release();
+			containerInstanceLock_1_299?.Release();
 		}
 
 		_containerInstanceLock_1_299 = null;
@@ -438,7 +442,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
 		{
 			return _containerInstanceFieldDisplayOidcBrowser_1_300!;
 		}
-		_containerInstanceLock_1_301?.Wait();
+		var containerInstanceLock_1_301 = _containerInstanceLock_1_301;
+		containerInstanceLock_1_301?.Wait();
 		try
 		{
 			if (_containerInstanceFieldDisplayOidcBrowser_1_300 is not null)
@@ -606,7 +611,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
 		}
 		finally
 		{
-			_containerInstanceLock_1_301?.Release();
+			containerInstanceLock_1_301?.Release();
 		}
 
 		_containerInstanceLock_1_301 = null;
@@ -629,7 +634,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
 		{
 			return _containerInstanceFieldLogActivityExporter_1_302!;
 		}
-		_containerInstanceLock_1_303?.Wait();
+		var containerInstanceLock_1_303 = _containerInstanceLock_1_303;
+		containerInstanceLock_1_303?.Wait();
 		try
 		{
 			if (_containerInstanceFieldLogActivityExporter_1_302 is not null)
@@ -690,7 +696,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
 		}
 		finally
 		{
-			_containerInstanceLock_1_303?.Release();
+			containerInstanceLock_1_303?.Release();
 		}
 
 		_containerInstanceLock_1_303 = null;
@@ -713,7 +719,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
 		{
 			return _containerInstanceFieldTelemetryDataViewModel_1_304!;
 		}
-		_containerInstanceLock_1_305?.Wait();
+		var containerInstanceLock_1_305 = _containerInstanceLock_1_305;
+		containerInstanceLock_1_305?.Wait();
 		try
 		{
 			if (_containerInstanceFieldTelemetryDataViewModel_1_304 is not null)
@@ -764,7 +771,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
 		}
 		finally
 		{
-			_containerInstanceLock_1_305?.Release();
+			containerInstanceLock_1_305?.Release();
 		}
 
 		_containerInstanceLock_1_305 = null;

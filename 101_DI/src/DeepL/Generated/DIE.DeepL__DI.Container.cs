@@ -27,7 +27,8 @@ namespace DeepL.DI
 			{
 				return _containerInstanceFieldRegionInfoViewModel_1_588;
 			}
-			_containerInstanceLock_1_589?.Wait();
+			var containerInstanceLock_1_589 = _containerInstanceLock_1_589;
+			containerInstanceLock_1_589?.Wait();
 			try
 			{
 				if(_containerInstanceFieldRegionInfoViewModel_1_588 is not null)
@@ -79,7 +80,7 @@ namespace DeepL.DI
 			}
 			finally
 			{
-				_containerInstanceLock_1_589?.Release();
+				containerInstanceLock_1_589?.Release();
 			}
 			_containerInstanceLock_1_589 = null; // Not longer needed since only executed once per instance type.
 			return _containerInstanceFieldRegionInfoViewModel_1_588;
@@ -95,7 +96,8 @@ namespace DeepL.DI
 			{
 				return _containerInstanceFieldOverwriteUserFeaturesViewModel_1_590;
 			}
-			_containerInstanceLock_1_591?.Wait();
+			var containerInstanceLock_1_591 = _containerInstanceLock_1_591;
+			containerInstanceLock_1_591?.Wait();
 			try
 			{
 				if(_containerInstanceFieldOverwriteUserFeaturesViewModel_1_590 is not null)
@@ -203,7 +205,7 @@ namespace DeepL.DI
 			}
 			finally
 			{
-				_containerInstanceLock_1_591?.Release();
+				containerInstanceLock_1_591?.Release();
 			}
 			_containerInstanceLock_1_591 = null; // Not longer needed since only executed once per instance type.
 			return _containerInstanceFieldOverwriteUserFeaturesViewModel_1_590;
@@ -219,7 +221,8 @@ namespace DeepL.DI
 			{
 				return _containerInstanceFieldLocalizationEditViewModel_1_592;
 			}
-			_containerInstanceLock_1_593?.Wait();
+			var containerInstanceLock_1_593 = _containerInstanceLock_1_593;
+			containerInstanceLock_1_593?.Wait();
 			try
 			{
 				if(_containerInstanceFieldLocalizationEditViewModel_1_592 is not null)
@@ -322,7 +325,7 @@ namespace DeepL.DI
 			}
 			finally
 			{
-				_containerInstanceLock_1_593?.Release();
+				containerInstanceLock_1_593?.Release();
 			}
 			_containerInstanceLock_1_593 = null; // Not longer needed since only executed once per instance type.
 			return _containerInstanceFieldLocalizationEditViewModel_1_592;
@@ -338,7 +341,8 @@ namespace DeepL.DI
 			{
 				return _containerInstanceFieldSentStatisticsViewModel_1_594;
 			}
-			_containerInstanceLock_1_595?.Wait();
+			var containerInstanceLock_1_595 = _containerInstanceLock_1_595;
+			containerInstanceLock_1_595?.Wait();
 			try
 			{
 				if(_containerInstanceFieldSentStatisticsViewModel_1_594 is not null)
@@ -442,7 +446,7 @@ namespace DeepL.DI
 			}
 			finally
 			{
-				_containerInstanceLock_1_595?.Release();
+				containerInstanceLock_1_595?.Release();
 			}
 			_containerInstanceLock_1_595 = null; // Not longer needed since only executed once per instance type.
 			return _containerInstanceFieldSentStatisticsViewModel_1_594;
@@ -458,7 +462,8 @@ namespace DeepL.DI
 			{
 				return _containerInstanceFieldDisplayFocusedExternalElementView_1_596;
 			}
-			_containerInstanceLock_1_597?.Wait();
+			var containerInstanceLock_1_597 = _containerInstanceLock_1_597;
+			containerInstanceLock_1_597?.Wait();
 			try
 			{
 				if(_containerInstanceFieldDisplayFocusedExternalElementView_1_596 is not null)
@@ -611,7 +616,7 @@ namespace DeepL.DI
 			}
 			finally
 			{
-				_containerInstanceLock_1_597?.Release();
+				containerInstanceLock_1_597?.Release();
 			}
 			_containerInstanceLock_1_597 = null; // Not longer needed since only executed once per instance type.
 			return _containerInstanceFieldDisplayFocusedExternalElementView_1_596;

@@ -17,7 +17,8 @@ namespace DeepL.DI
             var transientDisposalStack = new ConcurrentStack<object>();
             if (_containerInstanceFieldTraceDataSentryEventEnricher_1_456 is not null)
                 return _containerInstanceFieldTraceDataSentryEventEnricher_1_456;
-            _containerInstanceLock_1_457?.Wait();
+            var containerInstanceLock_1_457 = _containerInstanceLock_1_457;
+            containerInstanceLock_1_457?.Wait();
             try
             {
                 if (_containerInstanceFieldTraceDataSentryEventEnricher_1_456 is not null)
@@ -55,7 +56,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_457?.Release();
+                containerInstanceLock_1_457?.Release();
             }
 
             _containerInstanceLock_1_457 = null;
@@ -68,7 +69,8 @@ namespace DeepL.DI
             var transientDisposalStack = new ConcurrentStack<object>();
             if (_containerInstanceFieldTesseractTextDetector_1_458 is not null)
                 return _containerInstanceFieldTesseractTextDetector_1_458;
-            _containerInstanceLock_1_459?.Wait();
+            var containerInstanceLock_1_459 = _containerInstanceLock_1_459;
+            containerInstanceLock_1_459?.Wait();
             try
             {
                 if (_containerInstanceFieldTesseractTextDetector_1_458 is not null)
@@ -112,7 +114,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_459?.Release();
+                containerInstanceLock_1_459?.Release();
             }
 
             _containerInstanceLock_1_459 = null;
@@ -125,7 +127,8 @@ namespace DeepL.DI
             var transientDisposalStack = new ConcurrentStack<object>();
             if (_containerInstanceFieldTesseractTextDetector_1_458 is not null)
                 return _containerInstanceFieldTesseractTextDetector_1_458;
-            _containerInstanceLock_1_459?.Wait();
+            var containerInstanceLock_1_459 = _containerInstanceLock_1_459;
+            containerInstanceLock_1_459?.Wait();
             try
             {
                 if (_containerInstanceFieldTesseractTextDetector_1_458 is not null)
@@ -169,7 +172,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_459?.Release();
+                containerInstanceLock_1_459?.Release();
             }
 
             _containerInstanceLock_1_459 = null;
@@ -182,7 +185,8 @@ namespace DeepL.DI
             var transientDisposalStack = new ConcurrentStack<object>();
             if (_containerInstanceFieldScreenSizeHelper_1_460 is not null)
                 return _containerInstanceFieldScreenSizeHelper_1_460;
-            _containerInstanceLock_1_461?.Wait();
+            var containerInstanceLock_1_461 = _containerInstanceLock_1_461;
+            containerInstanceLock_1_461?.Wait();
             try
             {
                 if (_containerInstanceFieldScreenSizeHelper_1_460 is not null)
@@ -221,7 +225,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_461?.Release();
+                containerInstanceLock_1_461?.Release();
             }
 
             _containerInstanceLock_1_461 = null;
@@ -234,7 +238,8 @@ namespace DeepL.DI
             var transientDisposalStack = new ConcurrentStack<object>();
             if (_containerInstanceFieldDisplayHiddenMenu_1_462 is not null)
                 return _containerInstanceFieldDisplayHiddenMenu_1_462;
-            _containerInstanceLock_1_463?.Wait();
+            var containerInstanceLock_1_463 = _containerInstanceLock_1_463;
+            containerInstanceLock_1_463?.Wait();
             try
             {
                 if (_containerInstanceFieldDisplayHiddenMenu_1_462 is not null)
@@ -342,7 +347,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_463?.Release();
+                containerInstanceLock_1_463?.Release();
             }
 
             _containerInstanceLock_1_463 = null;

@@ -14,7 +14,8 @@ namespace DeepL.DI
                 {
                     return this._scopeInstanceFieldKeyboardShortcutsPreferencesPageViewModel_214_41;
                 }
-                this._scopeInstanceLock_214_42?.Wait();
+                var scopeInstanceLock_214_42 = this._scopeInstanceLock_214_42;
+                scopeInstanceLock_214_42?.Wait();
                 try
                 {
                     if (!!(this._scopeInstanceFieldKeyboardShortcutsPreferencesPageViewModel_214_41 != null))
@@ -63,7 +64,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    this._scopeInstanceLock_214_42?.Release();
+                    scopeInstanceLock_214_42?.Release();
                 }
 
                 this._scopeInstanceLock_214_42 = null;
@@ -78,7 +79,8 @@ namespace DeepL.DI
                 {
                     return this._scopeInstanceFieldDeveloperPreferencesPageViewModel_214_43;
                 }
-                this._scopeInstanceLock_214_44?.Wait();
+                var scopeInstanceLock_214_44 = this._scopeInstanceLock_214_44;
+                scopeInstanceLock_214_44?.Wait();
                 try
                 {
                     if (!!(this._scopeInstanceFieldDeveloperPreferencesPageViewModel_214_43 != null))
@@ -128,7 +130,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    this._scopeInstanceLock_214_44?.Release();
+                    scopeInstanceLock_214_44?.Release();
                 }
 
                 this._scopeInstanceLock_214_44 = null;
@@ -143,7 +145,8 @@ namespace DeepL.DI
                 {
                     return this._scopeInstanceFieldMiniDeepLLogger_214_45;
                 }
-                this._scopeInstanceLock_214_46?.Wait();
+                var scopeInstanceLock_214_46 = this._scopeInstanceLock_214_46;
+                scopeInstanceLock_214_46?.Wait();
                 try
                 {
                     if (!!(this._scopeInstanceFieldMiniDeepLLogger_214_45 != null))
@@ -189,7 +192,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    this._scopeInstanceLock_214_46?.Release();
+                    scopeInstanceLock_214_46?.Release();
                 }
 
                 this._scopeInstanceLock_214_46 = null;
@@ -204,7 +207,8 @@ namespace DeepL.DI
                 {
                     return this._scopeInstanceFieldMiniDeepLLogger_214_45;
                 }
-                this._scopeInstanceLock_214_46?.Wait();
+                var scopeInstanceLock_214_46 = this._scopeInstanceLock_214_46;
+                scopeInstanceLock_214_46?.Wait();
                 try
                 {
                     if (!!(this._scopeInstanceFieldMiniDeepLLogger_214_45 != null))
@@ -251,7 +255,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    this._scopeInstanceLock_214_46?.Release();
+                    scopeInstanceLock_214_46?.Release();
                 }
 
                 this._scopeInstanceLock_214_46 = null;
@@ -266,7 +270,8 @@ namespace DeepL.DI
                 {
                     return this._scopeInstanceFieldMiniDeepLLogger_214_45;
                 }
-                this._scopeInstanceLock_214_46?.Wait();
+                var scopeInstanceLock_214_46 = this._scopeInstanceLock_214_46;
+                scopeInstanceLock_214_46?.Wait();
                 try
                 {
                     if (!!(this._scopeInstanceFieldMiniDeepLLogger_214_45 != null))
@@ -313,7 +318,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    this._scopeInstanceLock_214_46?.Release();
+                    scopeInstanceLock_214_46?.Release();
                 }
 
                 this._scopeInstanceLock_214_46 = null;
@@ -328,7 +333,8 @@ namespace DeepL.DI
                 {
                     return this._scopeInstanceFieldMiniDeepLViewContext_214_47;
                 }
-                this._scopeInstanceLock_214_48?.Wait();
+                var scopeInstanceLock_214_48 = this._scopeInstanceLock_214_48;
+                scopeInstanceLock_214_48?.Wait();
                 try
                 {
                     if (!!(this._scopeInstanceFieldMiniDeepLViewContext_214_47 != null))
@@ -413,7 +419,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    this._scopeInstanceLock_214_48?.Release();
+                    scopeInstanceLock_214_48?.Release();
                 }
 
                 this._scopeInstanceLock_214_48 = null;

@@ -23,7 +23,8 @@ internal sealed partial class Container
         var local_transientScopeDisposalStack_1_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
         if (_containerInstanceFieldWritePageViewModel_1_420 is not null)
             return _containerInstanceFieldWritePageViewModel_1_420;
-        _containerInstanceLock_1_421?.Wait();
+        var containerInstanceLock_1_421 = _containerInstanceLock_1_421;
+        containerInstanceLock_1_421?.Wait();
         try
         {
             // Another thread could already have reached this point before, so check again
@@ -77,7 +78,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_421?.Release();
+            containerInstanceLock_1_421?.Release();
         }
         _containerInstanceLock_1_421 = null;
         return _containerInstanceFieldWritePageViewModel_1_420;
@@ -89,7 +90,8 @@ internal sealed partial class Container
         var local_transientScopeDisposalStack_1_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
         if (_containerInstanceFieldDictionaryAndAlternativesPageViewModel_1_422 is not null)
             return _containerInstanceFieldDictionaryAndAlternativesPageViewModel_1_422;
-        _containerInstanceLock_1_423?.Wait();
+        var containerInstanceLock_1_423 = _containerInstanceLock_1_423;
+        containerInstanceLock_1_423?.Wait();
         try
         {
             // Another thread could already have reached this point before, so check again
@@ -138,7 +140,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_423?.Release();
+            containerInstanceLock_1_423?.Release();
         }
         _containerInstanceLock_1_423 = null;
         return _containerInstanceFieldDictionaryAndAlternativesPageViewModel_1_422;
@@ -150,7 +152,8 @@ internal sealed partial class Container
         var local_transientScopeDisposalStack_1_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
         if (_containerInstanceFieldWindowsStatisticConverter_1_426 is not null)
             return _containerInstanceFieldWindowsStatisticConverter_1_426;
-        _containerInstanceLock_1_427?.Wait();
+        var containerInstanceLock_1_427 = _containerInstanceLock_1_427;
+        containerInstanceLock_1_427?.Wait();
         try
         {
             // Another thread could already have reached this point before, so check again
@@ -189,7 +192,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_427?.Release();
+            containerInstanceLock_1_427?.Release();
         }
         _containerInstanceLock_1_427 = null;
         return _containerInstanceFieldWindowsStatisticConverter_1_426;
@@ -201,7 +204,8 @@ internal sealed partial class Container
         var local_transientScopeDisposalStack_1_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
         if (_containerInstanceFieldSentStatisticManager_1_424 is not null)
             return _containerInstanceFieldSentStatisticManager_1_424;
-        _containerInstanceLock_1_425?.Wait();
+        var containerInstanceLock_1_425 = _containerInstanceLock_1_425;
+        containerInstanceLock_1_425?.Wait();
         try
         {
             // Another thread could already have reached this point before, so check again
@@ -273,7 +277,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_425?.Release();
+            containerInstanceLock_1_425?.Release();
         }
         _containerInstanceLock_1_425 = null;
         return _containerInstanceFieldSentStatisticManager_1_424;
@@ -285,7 +289,8 @@ internal sealed partial class Container
         var local_transientScopeDisposalStack_1_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
         if (_containerInstanceFieldMultiStatisticEnricher_1_428 is not null)
             return _containerInstanceFieldMultiStatisticEnricher_1_428;
-        _containerInstanceLock_1_429?.Wait();
+        var containerInstanceLock_1_429 = _containerInstanceLock_1_429;
+        containerInstanceLock_1_429?.Wait();
         try
         {
             // Another thread could already have reached this point before, so check again
@@ -326,7 +331,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_429?.Release();
+            containerInstanceLock_1_429?.Release();
         }
         _containerInstanceLock_1_429 = null;
         return _containerInstanceFieldMultiStatisticEnricher_1_428;
@@ -338,7 +343,8 @@ internal sealed partial class Container
         var local_transientScopeDisposalStack_1_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
         if (_containerInstanceFieldPushStatisticRetryPolicy_1_430 is not null)
             return _containerInstanceFieldPushStatisticRetryPolicy_1_430;
-        _containerInstanceLock_1_431?.Wait();
+        var containerInstanceLock_1_431 = _containerInstanceLock_1_431;
+        containerInstanceLock_1_431?.Wait();
         try
         {
             // Another thread could already have reached this point before, so check again
@@ -377,7 +383,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_431?.Release();
+            containerInstanceLock_1_431?.Release();
         }
         _containerInstanceLock_1_431 = null;
         return _containerInstanceFieldPushStatisticRetryPolicy_1_430;
@@ -389,7 +395,8 @@ internal sealed partial class Container
         var local_transientScopeDisposalStack_1_0 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
         if (_containerInstanceFieldMainWindowTitleViewModel_1_432 is not null)
             return _containerInstanceFieldMainWindowTitleViewModel_1_432;
-        _containerInstanceLock_1_433?.Wait();
+        var containerInstanceLock_1_433 = _containerInstanceLock_1_433;
+        containerInstanceLock_1_433?.Wait();
         try
         {
             // Another thread could already have reached this point before, so check again
@@ -432,7 +439,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_433?.Release();
+            containerInstanceLock_1_433?.Release();
         }
         _containerInstanceLock_1_433 = null;
         return _containerInstanceFieldMainWindowTitleViewModel_1_432;

@@ -12,7 +12,8 @@ namespace DeepL.DI
             var deferreds = new List<object>();
             var newStackElements_1_22 = new ConcurrentStack<object>();
             if(!(_containerInstanceFieldContextualPopupActivator_1_576 is null)) return _containerInstanceFieldContextualPopupActivator_1_576;
-            _containerInstanceLock_1_577?.Wait();
+            var containerInstanceLock_1_577 = _containerInstanceLock_1_577;
+            containerInstanceLock_1_577?.Wait();
             try
             {
                 if(!(_containerInstanceFieldContextualPopupActivator_1_576 is null)) return _containerInstanceFieldContextualPopupActivator_1_576;
@@ -124,7 +125,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_577?.Release();
+                containerInstanceLock_1_577?.Release();
             }
             _containerInstanceLock_1_577 = null;
             return _containerInstanceFieldContextualPopupActivator_1_576;
@@ -134,7 +135,8 @@ namespace DeepL.DI
             var deferreds = new List<object>();
             var newStackElements_1_22 = new ConcurrentStack<object>();
             if(!(_containerInstanceFieldHiddenMenuEnvironmentViewModel_1_578 is null)) return _containerInstanceFieldHiddenMenuEnvironmentViewModel_1_578;
-            _containerInstanceLock_1_579?.Wait();
+            var containerInstanceLock_1_579 = _containerInstanceLock_1_579;
+            containerInstanceLock_1_579?.Wait();
             try
             {
                 if(!(_containerInstanceFieldHiddenMenuEnvironmentViewModel_1_578 is null)) return _containerInstanceFieldHiddenMenuEnvironmentViewModel_1_578;
@@ -209,7 +211,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_579?.Release();
+                containerInstanceLock_1_579?.Release();
             }
             _containerInstanceLock_1_579 = null;
             return _containerInstanceFieldHiddenMenuEnvironmentViewModel_1_578;
@@ -219,7 +221,8 @@ namespace DeepL.DI
             var deferreds = new List<object>();
             var newStackElements_1_22 = new ConcurrentStack<object>();
             if(!(_containerInstanceFieldHiddenMenuGeneralViewModel_1_580 is null)) return _containerInstanceFieldHiddenMenuGeneralViewModel_1_580;
-            _containerInstanceLock_1_581?.Wait();
+            var containerInstanceLock_1_581 = _containerInstanceLock_1_581;
+            containerInstanceLock_1_581?.Wait();
             try
             {
                 if(!(_containerInstanceFieldHiddenMenuGeneralViewModel_1_580 is null)) return _containerInstanceFieldHiddenMenuGeneralViewModel_1_580;
@@ -275,7 +278,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_581?.Release();
+                containerInstanceLock_1_581?.Release();
             }
             _containerInstanceLock_1_581 = null;
             return _containerInstanceFieldHiddenMenuGeneralViewModel_1_580;

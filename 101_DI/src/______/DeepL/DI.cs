@@ -10,7 +10,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldAboutViewModel_1_506;
             }
-            _containerInstanceLock_1_507?.Wait();
+            var containerInstanceLock_1_507 = _containerInstanceLock_1_507;
+            containerInstanceLock_1_507?.Wait();
             try
             {
                 if (_containerInstanceFieldAboutViewModel_1_506 != null)
@@ -94,7 +95,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_507?.Release();
+                containerInstanceLock_1_507?.Release();
             }
             _containerInstanceLock_1_507 = null;
 
@@ -109,7 +110,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldLoggingViewModel_1_508;
             }
-            _containerInstanceLock_1_509?.Wait();
+            var containerInstanceLock_1_509 = _containerInstanceLock_1_509;
+            containerInstanceLock_1_509?.Wait();
             try
             {
                 if (_containerInstanceFieldLoggingViewModel_1_508 != null)
@@ -158,7 +160,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_509?.Release();
+                containerInstanceLock_1_509?.Release();
             }
             _containerInstanceLock_1_509 = null;
 
@@ -173,7 +175,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldVoiceRouteConfiguration_1_510;
             }
-            _containerInstanceLock_1_511?.Wait();
+            var containerInstanceLock_1_511 = _containerInstanceLock_1_511;
+            containerInstanceLock_1_511?.Wait();
             try
             {
                 if (_containerInstanceFieldVoiceRouteConfiguration_1_510 != null)
@@ -212,7 +215,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_511?.Release();
+                containerInstanceLock_1_511?.Release();
             }
             _containerInstanceLock_1_511 = null;
 
@@ -227,7 +230,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldDocTransRouteConfiguration_1_512;
             }
-            _containerInstanceLock_1_513?.Wait();
+            var containerInstanceLock_1_513 = _containerInstanceLock_1_513;
+            containerInstanceLock_1_513?.Wait();
             try
             {
                 if (_containerInstanceFieldDocTransRouteConfiguration_1_512 != null)
@@ -275,7 +279,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_513?.Release();
+                containerInstanceLock_1_513?.Release();
             }
             _containerInstanceLock_1_513 = null;
 
@@ -290,7 +294,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldBurgerMenuViewModel_1_514;
             }
-            _containerInstanceLock_1_515?.Wait();
+            var containerInstanceLock_1_515 = _containerInstanceLock_1_515;
+            containerInstanceLock_1_515?.Wait();
             try
             {
                 if (_containerInstanceFieldBurgerMenuViewModel_1_514 != null)
@@ -349,7 +354,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_515?.Release();
+                containerInstanceLock_1_515?.Release();
             }
             _containerInstanceLock_1_515 = null;
 

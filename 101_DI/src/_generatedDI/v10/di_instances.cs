@@ -15,7 +15,8 @@ internal sealed partial class Container
         {
             return _containerInstanceFieldCefVersionProvider_1_356;
         }
-        _containerInstanceLock_1_357?.Wait();
+        var containerInstanceLock_1_357 = _containerInstanceLock_1_357;
+        containerInstanceLock_1_357?.Wait();
         try
         {
             if(_containerInstanceFieldCefVersionProvider_1_356 != null)
@@ -58,7 +59,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_357?.Release();
+            containerInstanceLock_1_357?.Release();
         }
         _containerInstanceLock_1_357 = null;
         return _containerInstanceFieldCefVersionProvider_1_356;
@@ -76,7 +77,8 @@ internal sealed partial class Container
         {
             return _containerInstanceFieldAbFlagSystem_1_358;
         }
-        _containerInstanceLock_1_359?.Wait();
+        var containerInstanceLock_1_359 = _containerInstanceLock_1_359;
+        containerInstanceLock_1_359?.Wait();
         try
         {
             if(_containerInstanceFieldAbFlagSystem_1_358 != null)
@@ -274,7 +276,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_359?.Release();
+            containerInstanceLock_1_359?.Release();
         }
         _containerInstanceLock_1_359 = null;
         return _containerInstanceFieldAbFlagSystem_1_358;
@@ -292,7 +294,8 @@ internal sealed partial class Container
         {
             return _containerInstanceFieldEnvironmentAppConfigurationStorage_1_360;
         }
-        _containerInstanceLock_1_361?.Wait();
+        var containerInstanceLock_1_361 = _containerInstanceLock_1_361;
+        containerInstanceLock_1_361?.Wait();
         try
         {
             if(_containerInstanceFieldEnvironmentAppConfigurationStorage_1_360 != null)
@@ -335,7 +338,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_361?.Release();
+            containerInstanceLock_1_361?.Release();
         }
         _containerInstanceLock_1_361 = null;
         return _containerInstanceFieldEnvironmentAppConfigurationStorage_1_360;
@@ -353,7 +356,8 @@ internal sealed partial class Container
         {
             return _containerInstanceFieldUserRegistryAppConfigurationStorage_1_362;
         }
-        _containerInstanceLock_1_363?.Wait();
+        var containerInstanceLock_1_363 = _containerInstanceLock_1_363;
+        containerInstanceLock_1_363?.Wait();
         try
         {
             if(_containerInstanceFieldUserRegistryAppConfigurationStorage_1_362 != null)
@@ -398,7 +402,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_363?.Release();
+            containerInstanceLock_1_363?.Release();
         }
         _containerInstanceLock_1_363 = null;
         return _containerInstanceFieldUserRegistryAppConfigurationStorage_1_362;
@@ -416,7 +420,8 @@ internal sealed partial class Container
         {
             return _containerInstanceFieldCliAppConfigurationStorage_1_364;
         }
-        _containerInstanceLock_1_365?.Wait();
+        var containerInstanceLock_1_365 = _containerInstanceLock_1_365;
+        containerInstanceLock_1_365?.Wait();
         try
         {
             if(_containerInstanceFieldCliAppConfigurationStorage_1_364 != null)
@@ -459,7 +464,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_365?.Release();
+            containerInstanceLock_1_365?.Release();
         }
         _containerInstanceLock_1_365 = null;
         return _containerInstanceFieldCliAppConfigurationStorage_1_364;
@@ -477,7 +482,8 @@ internal sealed partial class Container
         {
             return _containerInstanceFieldLocalAppProxyConfigurationStorage_1_366;
         }
-        _containerInstanceLock_1_367?.Wait();
+        var containerInstanceLock_1_367 = _containerInstanceLock_1_367;
+        containerInstanceLock_1_367?.Wait();
         try
         {
             if(_containerInstanceFieldLocalAppProxyConfigurationStorage_1_366 != null)
@@ -524,7 +530,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_367?.Release();
+            containerInstanceLock_1_367?.Release();
         }
         _containerInstanceLock_1_367 = null;
         return _containerInstanceFieldLocalAppProxyConfigurationStorage_1_366;

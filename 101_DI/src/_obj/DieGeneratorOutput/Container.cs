@@ -16,7 +16,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldAppIndependentSchedulersOwner_1_66;
             }
 
-            _containerInstanceLock_1_67?.Wait();
+            var containerInstanceLock_1_67 = _containerInstanceLock_1_67;
+            containerInstanceLock_1_67?.Wait();
 
             try
             {
@@ -70,7 +71,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_67?.Release();
+                containerInstanceLock_1_67?.Release();
             }
 
             _containerInstanceLock_1_67 = null;
@@ -88,7 +89,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldFeatureGatesPersistence_1_68;
             }
 
-            _containerInstanceLock_1_69?.Wait();
+            var containerInstanceLock_1_69 = _containerInstanceLock_1_69;
+            containerInstanceLock_1_69?.Wait();
 
             try
             {
@@ -153,7 +155,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_69?.Release();
+                containerInstanceLock_1_69?.Release();
             }
 
             _containerInstanceLock_1_69 = null;
@@ -171,7 +173,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldSleepModeViewModel_1_70;
             }
 
-            _containerInstanceLock_1_71?.Wait();
+            var containerInstanceLock_1_71 = _containerInstanceLock_1_71;
+            containerInstanceLock_1_71?.Wait();
 
             try
             {
@@ -226,7 +229,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_71?.Release();
+                containerInstanceLock_1_71?.Release();
             }
 
             _containerInstanceLock_1_71 = null;
@@ -244,7 +247,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldDispatcherSchedulerOwner_1_72;
             }
 
-            _containerInstanceLock_1_73?.Wait();
+            var containerInstanceLock_1_73 = _containerInstanceLock_1_73;
+            containerInstanceLock_1_73?.Wait();
 
             try
             {
@@ -299,7 +303,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_73?.Release();
+                containerInstanceLock_1_73?.Release();
             }
 
             _containerInstanceLock_1_73 = null;
@@ -317,7 +321,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldDisplayBlockUsageView_1_74;
             }
 
-            _containerInstanceLock_1_75?.Wait();
+            var containerInstanceLock_1_75 = _containerInstanceLock_1_75;
+            containerInstanceLock_1_75?.Wait();
 
             try
             {
@@ -468,7 +473,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_75?.Release();
+                containerInstanceLock_1_75?.Release();
             }
 
             _containerInstanceLock_1_75 = null;
@@ -486,7 +491,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldManageMainWindow_1_76;
             }
 
-            _containerInstanceLock_1_77?.Wait();
+            var containerInstanceLock_1_77 = _containerInstanceLock_1_77;
+            containerInstanceLock_1_77?.Wait();
 
             try
             {
@@ -541,7 +547,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_77?.Release();
+                containerInstanceLock_1_77?.Release();
             }
 
             _containerInstanceLock_1_77 = null;
@@ -559,7 +565,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldMainWindowActivationObserver_1_78;
             }
 
-            _containerInstanceLock_1_79?.Wait();
+            var containerInstanceLock_1_79 = _containerInstanceLock_1_79;
+            containerInstanceLock_1_79?.Wait();
 
             try
             {
@@ -615,7 +622,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_79?.Release();
+                containerInstanceLock_1_79?.Release();
             }
 
             _containerInstanceLock_1_79 = null;
@@ -633,7 +640,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldB2BFreeUsageAllowedSpecification_1_80;
             }
 
-            _containerInstanceLock_1_81?.Wait();
+            var containerInstanceLock_1_81 = _containerInstanceLock_1_81;
+            containerInstanceLock_1_81?.Wait();
 
             try
             {
@@ -689,7 +697,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_81?.Release();
+                containerInstanceLock_1_81?.Release();
             }
 
             _containerInstanceLock_1_81 = null;

@@ -101,7 +101,8 @@ internal sealed partial class Container :
         var concreteInstance_32 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
         if(_containerInstanceFieldScreenCaptureShortcutListener_1_446 != null)
             return _containerInstanceFieldScreenCaptureShortcutListener_1_446;
-        _containerInstanceLock_1_447?.Wait();
+        var containerInstanceLock_1_447 = _containerInstanceLock_1_447;
+        containerInstanceLock_1_447?.Wait();
         try
         {
             if(_containerInstanceFieldScreenCaptureShortcutListener_1_446 != null)
@@ -254,7 +255,7 @@ internal sealed partial class Container :
         }
         finally
         {
-            _containerInstanceLock_1_447?.Release();
+            containerInstanceLock_1_447?.Release();
         }
         _containerInstanceLock_1_447 = null;
         return _containerInstanceFieldScreenCaptureShortcutListener_1_446;
@@ -266,7 +267,8 @@ internal sealed partial class Container :
         var concreteInstance_37 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
         if(_containerInstanceFieldMainWindowTabSwitchObserver_1_448 != null)
             return _containerInstanceFieldMainWindowTabSwitchObserver_1_448;
-        _containerInstanceLock_1_449?.Wait();
+        var containerInstanceLock_1_449 = _containerInstanceLock_1_449;
+        containerInstanceLock_1_449?.Wait();
         try
         {
             if(_containerInstanceFieldMainWindowTabSwitchObserver_1_448 != null)
@@ -307,7 +309,7 @@ internal sealed partial class Container :
         }
         finally
         {
-            _containerInstanceLock_1_449?.Release();
+            containerInstanceLock_1_449?.Release();
         }
         _containerInstanceLock_1_449 = null;
         return _containerInstanceFieldMainWindowTabSwitchObserver_1_448;
@@ -319,7 +321,8 @@ internal sealed partial class Container :
         var concreteInstance_40 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
         if(_containerInstanceFieldMainWindowInactiveSubscriptionCheckTrigger_1_450 != null)
             return _containerInstanceFieldMainWindowInactiveSubscriptionCheckTrigger_1_450;
-        _containerInstanceLock_1_451?.Wait();
+        var containerInstanceLock_1_451 = _containerInstanceLock_1_451;
+        containerInstanceLock_1_451?.Wait();
         try
         {
             if(_containerInstanceFieldMainWindowInactiveSubscriptionCheckTrigger_1_450 != null)
@@ -364,7 +367,7 @@ internal sealed partial class Container :
         }
         finally
         {
-            _containerInstanceLock_1_451?.Release();
+            containerInstanceLock_1_451?.Release();
         }
         _containerInstanceLock_1_451 = null;
         return _containerInstanceFieldMainWindowInactiveSubscriptionCheckTrigger_1_450;
@@ -376,7 +379,8 @@ internal sealed partial class Container :
         var concreteInstance_42 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
         if(_containerInstanceFieldSupportedImageFileExtensions_1_452 != null)
             return _containerInstanceFieldSupportedImageFileExtensions_1_452;
-        _containerInstanceLock_1_453?.Wait();
+        var containerInstanceLock_1_453 = _containerInstanceLock_1_453;
+        containerInstanceLock_1_453?.Wait();
         try
         {
             if(_containerInstanceFieldSupportedImageFileExtensions_1_452 != null)
@@ -413,7 +417,7 @@ internal sealed partial class Container :
         }
         finally
         {
-            _containerInstanceLock_1_453?.Release();
+            containerInstanceLock_1_453?.Release();
         }
         _containerInstanceLock_1_453 = null;
         return _containerInstanceFieldSupportedImageFileExtensions_1_452;
@@ -425,7 +429,8 @@ internal sealed partial class Container :
         var concreteInstance_45 = new global::System.Collections.Concurrent.ConcurrentStack<object>();
         if(_containerInstanceFieldHttpClientBuilderStore_1_454 != null)
             return _containerInstanceFieldHttpClientBuilderStore_1_454;
-        _containerInstanceLock_1_455?.Wait();
+        var containerInstanceLock_1_455 = _containerInstanceLock_1_455;
+        containerInstanceLock_1_455?.Wait();
         try
         {
             if(_containerInstanceFieldHttpClientBuilderStore_1_454 != null)
@@ -496,7 +501,7 @@ internal sealed partial class Container :
         }
         finally
         {
-            _containerInstanceLock_1_455?.Release();
+            containerInstanceLock_1_455?.Release();
         }
         _containerInstanceLock_1_455 = null;
         return _containerInstanceFieldHttpClientBuilderStore_1_454;

@@ -90,7 +90,8 @@ internal sealed partial class Container
             return this._containerInstanceFieldWindowFlowDirectionUpdater_1_132;
         }
 
-        this._containerInstanceLock_1_133?.Wait();
+        var containerInstanceLock_1_133 = this._containerInstanceLock_1_133;
+        containerInstanceLock_1_133?.Wait();
 
         try
         {
@@ -188,7 +189,7 @@ internal sealed partial class Container
         }
         finally
         {
-            this._containerInstanceLock_1_133?.Release();
+            containerInstanceLock_1_133?.Release();
         }
 
         this._containerInstanceLock_1_133 = null;
@@ -204,7 +205,8 @@ internal sealed partial class Container
             return this._containerInstanceFieldFileSystem_1_134;
         }
 
-        this._containerInstanceLock_1_135?.Wait();
+        var containerInstanceLock_1_135 = this._containerInstanceLock_1_135;
+        containerInstanceLock_1_135?.Wait();
 
         try
         {
@@ -301,7 +303,7 @@ internal sealed partial class Container
         }
         finally
         {
-            this._containerInstanceLock_1_135?.Release();
+            containerInstanceLock_1_135?.Release();
         }
 
         this._containerInstanceLock_1_135 = null;
@@ -317,7 +319,8 @@ internal sealed partial class Container
             return this._containerInstanceFieldOptionsRepository_1_136;
         }
 
-        this._containerInstanceLock_1_137?.Wait();
+        var containerInstanceLock_1_137 = this._containerInstanceLock_1_137;
+        containerInstanceLock_1_137?.Wait();
 
         try
         {
@@ -415,7 +418,7 @@ internal sealed partial class Container
         }
         finally
         {
-            this._containerInstanceLock_1_137?.Release();
+            containerInstanceLock_1_137?.Release();
         }
 
         this._containerInstanceLock_1_137 = null;
@@ -431,7 +434,8 @@ internal sealed partial class Container
             return this._containerInstanceFieldWindowsDataProtector_1_138;
         }
 
-        this._containerInstanceLock_1_139?.Wait();
+        var containerInstanceLock_1_139 = this._containerInstanceLock_1_139;
+        containerInstanceLock_1_139?.Wait();
 
         try
         {
@@ -482,7 +486,7 @@ internal sealed partial class Container
         }
         finally
         {
-            this._containerInstanceLock_1_139?.Release();
+            containerInstanceLock_1_139?.Release();
         }
 
         this._containerInstanceLock_1_139 = null;
@@ -498,7 +502,8 @@ internal sealed partial class Container
             return this._containerInstanceFieldOidcService_1_140;
         }
 
-        this._containerInstanceLock_1_141?.Wait();
+        var containerInstanceLock_1_141 = this._containerInstanceLock_1_141;
+        containerInstanceLock_1_141?.Wait();
 
         try
         {
@@ -598,7 +603,7 @@ internal sealed partial class Container
         }
         finally
         {
-            this._containerInstanceLock_1_141?.Release();
+            containerInstanceLock_1_141?.Release();
         }
 
         this._containerInstanceLock_1_141 = null;

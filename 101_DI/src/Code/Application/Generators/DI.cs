@@ -22,7 +22,8 @@ namespace DeepL.DI
             }
             else
             {
-                this._containerInstanceLock_1_615?.Wait();
+                var containerInstanceLock_1_615 = this._containerInstanceLock_1_615;
+                containerInstanceLock_1_615?.Wait();
                 try
                 {
                     if (this._containerInstanceFieldDisplayQuickTranslateNudge_1_614 is not null)
@@ -114,7 +115,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    this._containerInstanceLock_1_615?.Release();
+                    containerInstanceLock_1_615?.Release();
                 }
             }
             this._containerInstanceLock_1_615 = null;
@@ -131,7 +132,8 @@ namespace DeepL.DI
             }
             else
             {
-                this._containerInstanceLock_1_617?.Wait();
+                var containerInstanceLock_1_617 = this._containerInstanceLock_1_617;
+                containerInstanceLock_1_617?.Wait();
                 try
                 {
                     if (this._containerInstanceFieldVoiceService_1_616 is not null)
@@ -357,7 +359,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    this._containerInstanceLock_1_617?.Release();
+                    containerInstanceLock_1_617?.Release();
                 }
             }
             this._containerInstanceLock_1_617 = null;
@@ -374,7 +376,8 @@ namespace DeepL.DI
             }
             else
             {
-                this._containerInstanceLock_1_619?.Wait();
+                var containerInstanceLock_1_619 = this._containerInstanceLock_1_619;
+                containerInstanceLock_1_619?.Wait();
                 try
                 {
                     if (this._containerInstanceFieldWriteDiffer_1_618 is not null)
@@ -426,7 +429,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    this._containerInstanceLock_1_619?.Release();
+                    containerInstanceLock_1_619?.Release();
                 }
             }
             this._containerInstanceLock_1_619 = null;
@@ -443,7 +446,8 @@ namespace DeepL.DI
             }
             else
             {
-                this._containerInstanceLock_1_621?.Wait();
+                var containerInstanceLock_1_621 = this._containerInstanceLock_1_621;
+                containerInstanceLock_1_621?.Wait();
                 try
                 {
                     if (this._containerInstanceFieldQuickWriteStatisticSender_1_620 is not null)
@@ -492,7 +496,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    this._containerInstanceLock_1_621?.Release();
+                    containerInstanceLock_1_621?.Release();
                 }
             }
             this._containerInstanceLock_1_621 = null;

@@ -43,7 +43,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldDisplayMessageBox_1_176;
             }
-            _containerInstanceLock_1_177?.Wait();
+            var containerInstanceLock_1_177 = _containerInstanceLock_1_177;
+            containerInstanceLock_1_177?.Wait();
             try
             {
                 if (_containerInstanceFieldDisplayMessageBox_1_176 != null)
@@ -201,7 +202,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_177?.Release();
+                containerInstanceLock_1_177?.Release();
             }
             _containerInstanceLock_1_177 = null;
             return _containerInstanceFieldDisplayMessageBox_1_176;
@@ -214,7 +215,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldDisplayExternalSites_1_178;
             }
-            _containerInstanceLock_1_179?.Wait();
+            var containerInstanceLock_1_179 = _containerInstanceLock_1_179;
+            containerInstanceLock_1_179?.Wait();
             try
             {
                 if (_containerInstanceFieldDisplayExternalSites_1_178 != null)
@@ -263,7 +265,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_179?.Release();
+                containerInstanceLock_1_179?.Release();
             }
             _containerInstanceLock_1_179 = null;
             return _containerInstanceFieldDisplayExternalSites_1_178;
@@ -276,7 +278,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldSystemTimeObserver_1_180;
             }
-            _containerInstanceLock_1_181?.Wait();
+            var containerInstanceLock_1_181 = _containerInstanceLock_1_181;
+            containerInstanceLock_1_181?.Wait();
             try
             {
                 if (_containerInstanceFieldSystemTimeObserver_1_180 != null)
@@ -320,7 +323,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_181?.Release();
+                containerInstanceLock_1_181?.Release();
             }
             _containerInstanceLock_1_181 = null;
             return _containerInstanceFieldSystemTimeObserver_1_180;
@@ -333,7 +336,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldDisplayPreferencesView_1_182;
             }
-            _containerInstanceLock_1_183?.Wait();
+            var containerInstanceLock_1_183 = _containerInstanceLock_1_183;
+            containerInstanceLock_1_183?.Wait();
             try
             {
                 if (_containerInstanceFieldDisplayPreferencesView_1_182 != null)
@@ -415,7 +419,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_183?.Release();
+                containerInstanceLock_1_183?.Release();
             }
             _containerInstanceLock_1_183 = null;
             return _containerInstanceFieldDisplayPreferencesView_1_182;
@@ -428,7 +432,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldTextTranslatorRouteConfiguration_1_184;
             }
-            _containerInstanceLock_1_185?.Wait();
+            var containerInstanceLock_1_185 = _containerInstanceLock_1_185;
+            containerInstanceLock_1_185?.Wait();
             try
             {
                 if (_containerInstanceFieldTextTranslatorRouteConfiguration_1_184 != null)
@@ -481,7 +486,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_185?.Release();
+                containerInstanceLock_1_185?.Release();
             }
             _containerInstanceLock_1_185 = null;
             return _containerInstanceFieldTextTranslatorRouteConfiguration_1_184;

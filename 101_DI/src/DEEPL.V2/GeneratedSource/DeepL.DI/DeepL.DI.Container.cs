@@ -22,7 +22,8 @@ namespace DeepL.DI
             global::System.Collections.Concurrent.ConcurrentStack<global::System.Object> localContainerInstanceDisposal = new global::System.Collections.Concurrent.ConcurrentStack<global::System.Object>();
             if (_containerInstanceFieldTextTranslatorDeepLBrowser_1_464 != null)
                 return _containerInstanceFieldTextTranslatorDeepLBrowser_1_464;
-            _containerInstanceLock_1_465?.Wait();
+            var containerInstanceLock_1_465 = _containerInstanceLock_1_465;
+            containerInstanceLock_1_465?.Wait();
             try
             {
                 if (_containerInstanceFieldTextTranslatorDeepLBrowser_1_464 != null)
@@ -188,7 +189,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_465?.Release();
+                containerInstanceLock_1_465?.Release();
             }
             _containerInstanceLock_1_465 = null;
             return _containerInstanceFieldTextTranslatorDeepLBrowser_1_464;
@@ -200,7 +201,8 @@ namespace DeepL.DI
             global::System.Collections.Concurrent.ConcurrentStack<global::System.Object> localContainerInstanceDisposal = new global::System.Collections.Concurrent.ConcurrentStack<global::System.Object>();
             if (_containerInstanceFieldWriteDeepLBrowser_1_466 != null)
                 return _containerInstanceFieldWriteDeepLBrowser_1_466;
-            _containerInstanceLock_1_467?.Wait();
+            var containerInstanceLock_1_467 = _containerInstanceLock_1_467;
+            containerInstanceLock_1_467?.Wait();
             try
             {
                 if (_containerInstanceFieldWriteDeepLBrowser_1_466 != null)
@@ -354,7 +356,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_467?.Release();
+                containerInstanceLock_1_467?.Release();
             }
             _containerInstanceLock_1_467 = null;
             return _containerInstanceFieldWriteDeepLBrowser_1_466;

@@ -13,7 +13,8 @@ internal sealed partial class Container
         {
             return _containerInstanceFieldCurrentUserFeatures_1_100;
         }
-        _containerInstanceLock_1_101?.Wait();
+        var containerInstanceLock_1_101 = _containerInstanceLock_1_101;
+        containerInstanceLock_1_101?.Wait();
         try
         {
             if(this._containerInstanceFieldCurrentUserFeatures_1_100 is not null)
@@ -59,7 +60,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_101?.Release();
+            containerInstanceLock_1_101?.Release();
         }
         _containerInstanceLock_1_101 = null;
         return _containerInstanceFieldCurrentUserFeatures_1_100;
@@ -73,7 +74,8 @@ internal sealed partial class Container
         {
             return _containerInstanceFieldShortcutPreferencesHandling_1_102;
         }
-        _containerInstanceLock_1_103?.Wait();
+        var containerInstanceLock_1_103 = _containerInstanceLock_1_103;
+        containerInstanceLock_1_103?.Wait();
         try
         {
             if(this._containerInstanceFieldShortcutPreferencesHandling_1_102 is not null)
@@ -119,7 +121,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_103?.Release();
+            containerInstanceLock_1_103?.Release();
         }
         _containerInstanceLock_1_103 = null;
         return _containerInstanceFieldShortcutPreferencesHandling_1_102;
@@ -133,7 +135,8 @@ internal sealed partial class Container
         {
             return _containerInstanceFieldDeveloperOptions_1_104;
         }
-        _containerInstanceLock_1_105?.Wait();
+        var containerInstanceLock_1_105 = _containerInstanceLock_1_105;
+        containerInstanceLock_1_105?.Wait();
         try
         {
             if(this._containerInstanceFieldDeveloperOptions_1_104 is not null)
@@ -217,7 +220,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_105?.Release();
+            containerInstanceLock_1_105?.Release();
         }
         _containerInstanceLock_1_105 = null;
         return _containerInstanceFieldDeveloperOptions_1_104;
@@ -231,7 +234,8 @@ internal sealed partial class Container
         {
             return _containerInstanceFieldCurrentAssistantLocation_1_106;
         }
-        _containerInstanceLock_1_107?.Wait();
+        var containerInstanceLock_1_107 = _containerInstanceLock_1_107;
+        containerInstanceLock_1_107?.Wait();
         try
         {
             if(this._containerInstanceFieldCurrentAssistantLocation_1_106 is not null)
@@ -274,7 +278,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_107?.Release();
+            containerInstanceLock_1_107?.Release();
         }
         _containerInstanceLock_1_107 = null;
         return _containerInstanceFieldCurrentAssistantLocation_1_106;
@@ -288,7 +292,8 @@ internal sealed partial class Container
         {
             return _containerInstanceFieldFeatureUsageHistory_1_108;
         }
-        _containerInstanceLock_1_109?.Wait();
+        var containerInstanceLock_1_109 = _containerInstanceLock_1_109;
+        containerInstanceLock_1_109?.Wait();
         try
         {
             if(this._containerInstanceFieldFeatureUsageHistory_1_108 is not null)
@@ -341,7 +346,7 @@ internal sealed partial class Container
         }
         finally
         {
-            _containerInstanceLock_1_109?.Release();
+            containerInstanceLock_1_109?.Release();
         }
         _containerInstanceLock_1_109 = null;
         return _containerInstanceFieldFeatureUsageHistory_1_108;

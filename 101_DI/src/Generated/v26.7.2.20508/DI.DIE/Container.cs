@@ -81,7 +81,8 @@ namespace DeepL.DI
                 var temporaryDisposalStack = new global::System.Collections.Generic.List<object>();
                 var disposalStack = new global::System.Collections.Concurrent.ConcurrentStack<object>();
                 if(_scopeInstanceFieldRewriteService_214_75 is not null) return _scopeInstanceFieldRewriteService_214_75;
-                _scopeInstanceLock_214_76?.Wait();
+                var scopeInstanceLock_214_76 = _scopeInstanceLock_214_76;
+                scopeInstanceLock_214_76?.Wait();
                 try
                 { 
                     if(_scopeInstanceFieldRewriteService_214_75 is not null) return _scopeInstanceFieldRewriteService_214_75;
@@ -121,7 +122,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _scopeInstanceLock_214_76?.Release();
+                    scopeInstanceLock_214_76?.Release();
                 }
                 _scopeInstanceLock_214_76 = null;
                 return _scopeInstanceFieldRewriteService_214_75;
@@ -131,7 +132,8 @@ namespace DeepL.DI
                 var temporaryDisposalStack = new global::System.Collections.Generic.List<object>();
                 var disposalStack = new global::System.Collections.Concurrent.ConcurrentStack<object>();
                 if(_scopeInstanceFieldQuickWriteErrorViewModel_214_77 is not null) return _scopeInstanceFieldQuickWriteErrorViewModel_214_77;
-                _scopeInstanceLock_214_78?.Wait();
+                var scopeInstanceLock_214_78 = _scopeInstanceLock_214_78;
+                scopeInstanceLock_214_78?.Wait();
                 try
                 { 
                     if(_scopeInstanceFieldQuickWriteErrorViewModel_214_77 is not null) return _scopeInstanceFieldQuickWriteErrorViewModel_214_77;
@@ -179,7 +181,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _scopeInstanceLock_214_78?.Release();
+                    scopeInstanceLock_214_78?.Release();
                 }
                 _scopeInstanceLock_214_78 = null;
                 return _scopeInstanceFieldQuickWriteErrorViewModel_214_77;
@@ -189,7 +191,8 @@ namespace DeepL.DI
                 var temporaryDisposalStack = new global::System.Collections.Generic.List<object>();
                 var disposalStack = new global::System.Collections.Concurrent.ConcurrentStack<object>();
                 if(_scopeInstanceFieldWriteStyleSelectionViewModel_214_79 is not null) return _scopeInstanceFieldWriteStyleSelectionViewModel_214_79;
-                _scopeInstanceLock_214_80?.Wait();
+                var scopeInstanceLock_214_80 = _scopeInstanceLock_214_80;
+                scopeInstanceLock_214_80?.Wait();
                 try
                 { 
                     if(_scopeInstanceFieldWriteStyleSelectionViewModel_214_79 is not null) return _scopeInstanceFieldWriteStyleSelectionViewModel_214_79;
@@ -228,7 +231,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _scopeInstanceLock_214_80?.Release();
+                    scopeInstanceLock_214_80?.Release();
                 }
                 _scopeInstanceLock_214_80 = null;
                 return _scopeInstanceFieldWriteStyleSelectionViewModel_214_79;
@@ -238,7 +241,8 @@ namespace DeepL.DI
                 var temporaryDisposalStack = new global::System.Collections.Generic.List<object>();
                 var disposalStack = new global::System.Collections.Concurrent.ConcurrentStack<object>();
                 if(_scopeInstanceFieldQuickWriteCopyViewModel_214_81 is not null) return _scopeInstanceFieldQuickWriteCopyViewModel_214_81;
-                _scopeInstanceLock_214_82?.Wait();
+                var scopeInstanceLock_214_82 = _scopeInstanceLock_214_82;
+                scopeInstanceLock_214_82?.Wait();
                 try
                 { 
                     if(_scopeInstanceFieldQuickWriteCopyViewModel_214_81 is not null) return _scopeInstanceFieldQuickWriteCopyViewModel_214_81;
@@ -276,7 +280,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _scopeInstanceLock_214_82?.Release();
+                    scopeInstanceLock_214_82?.Release();
                 }
                 _scopeInstanceLock_214_82 = null;
                 return _scopeInstanceFieldQuickWriteCopyViewModel_214_81;

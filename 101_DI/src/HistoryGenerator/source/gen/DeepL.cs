@@ -50,7 +50,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldOsPreferencesObserver_1_280;
             }
-            _containerInstanceLock_1_281?.Wait();
+            var containerInstanceLock_1_281 = _containerInstanceLock_1_281;
+            containerInstanceLock_1_281?.Wait();
             try
             {
                 if(_containerInstanceFieldOsPreferencesObserver_1_280 is not null)
@@ -98,7 +99,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_281?.Release();
+                containerInstanceLock_1_281?.Release();
             }
             _containerInstanceLock_1_281 = null;
             return _containerInstanceFieldOsPreferencesObserver_1_280;
@@ -112,7 +113,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldFeatureIntroductionUsageSpecification_1_282;
             }
-            _containerInstanceLock_1_283?.Wait();
+            var containerInstanceLock_1_283 = _containerInstanceLock_1_283;
+            containerInstanceLock_1_283?.Wait();
             try
             {
                 if(_containerInstanceFieldFeatureIntroductionUsageSpecification_1_282 is not null)
@@ -174,7 +176,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_283?.Release();
+                containerInstanceLock_1_283?.Release();
             }
             _containerInstanceLock_1_283 = null;
             return _containerInstanceFieldFeatureIntroductionUsageSpecification_1_282;
@@ -188,7 +190,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldMiniDeepLContextualPopup_1_284;
             }
-            _containerInstanceLock_1_285?.Wait();
+            var containerInstanceLock_1_285 = _containerInstanceLock_1_285;
+            containerInstanceLock_1_285?.Wait();
             try
             {
                 if(_containerInstanceFieldMiniDeepLContextualPopup_1_284 is not null)
@@ -279,7 +282,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_285?.Release();
+                containerInstanceLock_1_285?.Release();
             }
             _containerInstanceLock_1_285 = null;
             return _containerInstanceFieldMiniDeepLContextualPopup_1_284;
@@ -292,7 +295,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldDeveloperOptionsRepository_1_286;
             }
-            _containerInstanceLock_1_287?.Wait();
+            var containerInstanceLock_1_287 = _containerInstanceLock_1_287;
+            containerInstanceLock_1_287?.Wait();
             try
             {
                 if(_containerInstanceFieldDeveloperOptionsRepository_1_286 is not null)
@@ -395,7 +399,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_287?.Release();
+                containerInstanceLock_1_287?.Release();
             }
             _containerInstanceLock_1_287 = null;
             return _containerInstanceFieldDeveloperOptionsRepository_1_286;
@@ -409,7 +413,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldWriteConfigurationHandling_1_288;
             }
-            _containerInstanceLock_1_289?.Wait();
+            var containerInstanceLock_1_289 = _containerInstanceLock_1_289;
+            containerInstanceLock_1_289?.Wait();
             try
             {
                 if(_containerInstanceFieldWriteConfigurationHandling_1_288 is not null)
@@ -457,7 +462,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_289?.Release();
+                containerInstanceLock_1_289?.Release();
             }
             _containerInstanceLock_1_289 = null;
             return _containerInstanceFieldWriteConfigurationHandling_1_288;
@@ -471,7 +476,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldOidcViewModel_1_290;
             }
-            _containerInstanceLock_1_291?.Wait();
+            var containerInstanceLock_1_291 = _containerInstanceLock_1_291;
+            containerInstanceLock_1_291?.Wait();
             try
             {
                 if(_containerInstanceFieldOidcViewModel_1_290 is not null)
@@ -559,7 +565,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_291?.Release();
+                containerInstanceLock_1_291?.Release();
             }
             _containerInstanceLock_1_291 = null;
             return _containerInstanceFieldOidcViewModel_1_290;

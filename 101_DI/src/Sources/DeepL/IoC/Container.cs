@@ -100,7 +100,8 @@ namespace DeepL.DI
                 var disposables_822_0 = new List<object>();
                 var createdDisposables_822_0 = new ConcurrentStack<object>();
                 if (_scopeInstanceFieldQuickWriteMiniDeepLPageViewModel_214_59 != null) return _scopeInstanceFieldQuickWriteMiniDeepLPageViewModel_214_59;
-                _scopeInstanceLock_214_60?.Wait();
+                var scopeInstanceLock_214_60 = _scopeInstanceLock_214_60;
+                scopeInstanceLock_214_60?.Wait();
                 try
                 {
                     if (_scopeInstanceFieldQuickWriteMiniDeepLPageViewModel_214_59 != null) return _scopeInstanceFieldQuickWriteMiniDeepLPageViewModel_214_59;
@@ -153,7 +154,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _scopeInstanceLock_214_60?.Release();
+                    scopeInstanceLock_214_60?.Release();
                 }
 
                 _scopeInstanceLock_214_60 = null;
@@ -165,7 +166,8 @@ namespace DeepL.DI
                 var disposables_833_0 = new List<object>();
                 var createdDisposables_833_0 = new ConcurrentStack<object>();
                 if (_scopeInstanceFieldQuickTranslateMiniDeepLPageViewModel_214_61 != null) return _scopeInstanceFieldQuickTranslateMiniDeepLPageViewModel_214_61;
-                _scopeInstanceLock_214_62?.Wait();
+                var scopeInstanceLock_214_62 = _scopeInstanceLock_214_62;
+                scopeInstanceLock_214_62?.Wait();
                 try
                 {
                     if (_scopeInstanceFieldQuickTranslateMiniDeepLPageViewModel_214_61 != null) return _scopeInstanceFieldQuickTranslateMiniDeepLPageViewModel_214_61;
@@ -215,7 +217,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _scopeInstanceLock_214_62?.Release();
+                    scopeInstanceLock_214_62?.Release();
                 }
 
                 _scopeInstanceLock_214_62 = null;
@@ -227,7 +229,8 @@ namespace DeepL.DI
                 var disposables_913_0 = new List<object>();
                 var createdDisposables_913_0 = new ConcurrentStack<object>();
                 if (_scopeInstanceFieldQuickTranslateMiniDeepLPageViewModel_214_61 != null) return _scopeInstanceFieldQuickTranslateMiniDeepLPageViewModel_214_61;
-                _scopeInstanceLock_214_62?.Wait();
+                var scopeInstanceLock_214_62 = _scopeInstanceLock_214_62;
+                scopeInstanceLock_214_62?.Wait();
                 try
                 {
                     if (_scopeInstanceFieldQuickTranslateMiniDeepLPageViewModel_214_61 != null) return _scopeInstanceFieldQuickTranslateMiniDeepLPageViewModel_214_61;
@@ -278,7 +281,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _scopeInstanceLock_214_62?.Release();
+                    scopeInstanceLock_214_62?.Release();
                 }
 
                 _scopeInstanceLock_214_62 = null;

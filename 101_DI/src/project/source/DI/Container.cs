@@ -16,7 +16,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldLogFileProvider_1_152;
             }
-            _containerInstanceLock_1_153?.Wait();
+            var containerInstanceLock_1_153 = _containerInstanceLock_1_153;
+            containerInstanceLock_1_153?.Wait();
             try
             {
                 if (_containerInstanceFieldLogFileProvider_1_152 is not null)
@@ -71,7 +72,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_153?.Release();
+                containerInstanceLock_1_153?.Release();
             }
             _containerInstanceLock_1_153 = null;
             return _containerInstanceFieldLogFileProvider_1_152;
@@ -85,7 +86,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldDateDateTimeSource_1_154;
             }
-            _containerInstanceLock_1_155?.Wait();
+            var containerInstanceLock_1_155 = _containerInstanceLock_1_155;
+            containerInstanceLock_1_155?.Wait();
             try
             {
                 if (_containerInstanceFieldDateDateTimeSource_1_154 is not null)
@@ -140,7 +142,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_155?.Release();
+                containerInstanceLock_1_155?.Release();
             }
             _containerInstanceLock_1_155 = null;
             return _containerInstanceFieldDateDateTimeSource_1_154;
@@ -154,7 +156,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldStatsigStorageFolderProvider_1_156;
             }
-            _containerInstanceLock_1_157?.Wait();
+            var containerInstanceLock_1_157 = _containerInstanceLock_1_157;
+            containerInstanceLock_1_157?.Wait();
             try
             {
                 if (_containerInstanceFieldStatsigStorageFolderProvider_1_156 is not null)
@@ -214,7 +217,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_157?.Release();
+                containerInstanceLock_1_157?.Release();
             }
             _containerInstanceLock_1_157 = null;
             return _containerInstanceFieldStatsigStorageFolderProvider_1_156;
@@ -228,7 +231,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldUserFeaturesOverride_1_158;
             }
-            _containerInstanceLock_1_159?.Wait();
+            var containerInstanceLock_1_159 = _containerInstanceLock_1_159;
+            containerInstanceLock_1_159?.Wait();
             try
             {
                 if (_containerInstanceFieldUserFeaturesOverride_1_158 is not null)
@@ -283,7 +287,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_159?.Release();
+                containerInstanceLock_1_159?.Release();
             }
             _containerInstanceLock_1_159 = null;
             return _containerInstanceFieldUserFeaturesOverride_1_158;
@@ -297,7 +301,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldInstanceIdRepository_1_160;
             }
-            _containerInstanceLock_1_161?.Wait();
+            var containerInstanceLock_1_161 = _containerInstanceLock_1_161;
+            containerInstanceLock_1_161?.Wait();
             try
             {
                 if (_containerInstanceFieldInstanceIdRepository_1_160 is not null)
@@ -408,7 +413,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_161?.Release();
+                containerInstanceLock_1_161?.Release();
             }
             _containerInstanceLock_1_161 = null;
             return _containerInstanceFieldInstanceIdRepository_1_160;
@@ -422,7 +427,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldCurrentActiveWindow_1_162;
             }
-            _containerInstanceLock_1_163?.Wait();
+            var containerInstanceLock_1_163 = _containerInstanceLock_1_163;
+            containerInstanceLock_1_163?.Wait();
             try
             {
                 if (_containerInstanceFieldCurrentActiveWindow_1_162 is not null)
@@ -477,7 +483,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_163?.Release();
+                containerInstanceLock_1_163?.Release();
             }
             _containerInstanceLock_1_163 = null;
             return _containerInstanceFieldCurrentActiveWindow_1_162;
@@ -491,7 +497,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldMainWindowStateViewModel_1_164;
             }
-            _containerInstanceLock_1_165?.Wait();
+            var containerInstanceLock_1_165 = _containerInstanceLock_1_165;
+            containerInstanceLock_1_165?.Wait();
             try
             {
                 if (_containerInstanceFieldMainWindowStateViewModel_1_164 is not null)
@@ -563,7 +570,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_165?.Release();
+                containerInstanceLock_1_165?.Release();
             }
             _containerInstanceLock_1_165 = null;
             return _containerInstanceFieldMainWindowStateViewModel_1_164;
@@ -577,7 +584,8 @@ namespace DeepL.DI
             {
                 return _containerInstanceFieldB2BAdminConfigurationHandling_1_166;
             }
-            _containerInstanceLock_1_167?.Wait();
+            var containerInstanceLock_1_167 = _containerInstanceLock_1_167;
+            containerInstanceLock_1_167?.Wait();
             try
             {
                 if (_containerInstanceFieldB2BAdminConfigurationHandling_1_166 is not null)
@@ -637,7 +645,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_167?.Release();
+                containerInstanceLock_1_167?.Release();
             }
             _containerInstanceLock_1_167 = null;
             return _containerInstanceFieldB2BAdminConfigurationHandling_1_166;

@@ -90,7 +90,8 @@ namespace DeepL.DI
           return _scopeInstanceFieldQuickTranslateTrackerFactory_214_87;
         }
 
-        _scopeInstanceLock_214_88?.Wait();
+        var scopeInstanceLock_214_88 = _scopeInstanceLock_214_88;
+        scopeInstanceLock_214_88?.Wait();
         try
         {
           if (_scopeInstanceFieldQuickTranslateTrackerFactory_214_87 is not null)
@@ -216,7 +217,7 @@ namespace DeepL.DI
           }
         }
         finally {
-          _scopeInstanceLock_214_88?.Release();
+          scopeInstanceLock_214_88?.Release();
         }
         
         _scopeInstanceLock_214_88 = default;
@@ -232,7 +233,8 @@ namespace DeepL.DI
           return _scopeInstanceFieldScreenCaptureShortcutTexts_214_89;
         }
 
-        _scopeInstanceLock_214_90?.Wait();
+        var scopeInstanceLock_214_90 = _scopeInstanceLock_214_90;
+        scopeInstanceLock_214_90?.Wait();
         try
         {
           if (_scopeInstanceFieldScreenCaptureShortcutTexts_214_89 is not null)
@@ -281,7 +283,7 @@ namespace DeepL.DI
           }
         }
         finally {
-          _scopeInstanceLock_214_90?.Release();
+          scopeInstanceLock_214_90?.Release();
         }
         
         _scopeInstanceLock_214_90 = default;
@@ -296,7 +298,8 @@ namespace DeepL.DI
           return _scopeInstanceFieldTranslateShortcutTexts_214_91;
         }
 
-        _scopeInstanceLock_214_92?.Wait();
+        var scopeInstanceLock_214_92 = _scopeInstanceLock_214_92;
+        scopeInstanceLock_214_92?.Wait();
         try
         {
           if (_scopeInstanceFieldTranslateShortcutTexts_214_91 is not null)
@@ -345,7 +348,7 @@ namespace DeepL.DI
           }
         }
         finally {
-          _scopeInstanceLock_214_92?.Release();
+          scopeInstanceLock_214_92?.Release();
         }
         
         _scopeInstanceLock_214_92 = default;
@@ -360,7 +363,8 @@ namespace DeepL.DI
           return _scopeInstanceFieldRewriteShortcutTexts_214_93;
         }
 
-        _scopeInstanceLock_214_94?.Wait();
+        var scopeInstanceLock_214_94 = _scopeInstanceLock_214_94;
+        scopeInstanceLock_214_94?.Wait();
         try
         {
           if (_scopeInstanceFieldRewriteShortcutTexts_214_93 is not null)
@@ -409,7 +413,7 @@ namespace DeepL.DI
           }
         }
         finally {
-          _scopeInstanceLock_214_94?.Release();
+          scopeInstanceLock_214_94?.Release();
         }
         
         _scopeInstanceLock_214_94 = default;
@@ -424,7 +428,8 @@ namespace DeepL.DI
           return _scopeInstanceFieldRewriteCache_214_95;
         }
 
-        _scopeInstanceLock_214_96?.Wait();
+        var scopeInstanceLock_214_96 = _scopeInstanceLock_214_96;
+        scopeInstanceLock_214_96?.Wait();
         try
         {
           if (_scopeInstanceFieldRewriteCache_214_95 is not null)
@@ -469,7 +474,7 @@ namespace DeepL.DI
           }
         }
         finally {
-          _scopeInstanceLock_214_96?.Release();
+          scopeInstanceLock_214_96?.Release();
         }
         
         _scopeInstanceLock_214_96 = default;
@@ -485,7 +490,8 @@ namespace DeepL.DI
           return _scopeInstanceFieldShortcutKeysTexts_214_97;
         }
 
-        _scopeInstanceLock_214_98?.Wait();
+        var scopeInstanceLock_214_98 = _scopeInstanceLock_214_98;
+        scopeInstanceLock_214_98?.Wait();
         try
         {
           if (_scopeInstanceFieldShortcutKeysTexts_214_97 is not null)
@@ -533,7 +539,7 @@ namespace DeepL.DI
           }
         }
         finally {
-          _scopeInstanceLock_214_98?.Release();
+          scopeInstanceLock_214_98?.Release();
         }
         
         _scopeInstanceLock_214_98 = default;

@@ -20,7 +20,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldDisplayCloseDialog_1_496;
             }
 
-            _containerInstanceLock_1_497?.Wait();
+            var containerInstanceLock_1_497 = _containerInstanceLock_1_497;
+            containerInstanceLock_1_497?.Wait();
             try
             {
                 if (!ReferenceEquals(_containerInstanceFieldDisplayCloseDialog_1_496, null))
@@ -155,7 +156,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_497?.Release();
+                containerInstanceLock_1_497?.Release();
             }
             _containerInstanceLock_1_497 = default;
             return _containerInstanceFieldDisplayCloseDialog_1_496;
@@ -174,7 +175,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldAbFlagSystemOverwriteContainer_1_498;
             }
 
-            _containerInstanceLock_1_499?.Wait();
+            var containerInstanceLock_1_499 = _containerInstanceLock_1_499;
+            containerInstanceLock_1_499?.Wait();
             try
             {
                 if (!ReferenceEquals(_containerInstanceFieldAbFlagSystemOverwriteContainer_1_498, null))
@@ -270,7 +272,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_499?.Release();
+                containerInstanceLock_1_499?.Release();
             }
             _containerInstanceLock_1_499 = default;
             return _containerInstanceFieldAbFlagSystemOverwriteContainer_1_498;
@@ -289,7 +291,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldUiTestAbFlagSystemOverrideContainer_1_500;
             }
 
-            _containerInstanceLock_1_501?.Wait();
+            var containerInstanceLock_1_501 = _containerInstanceLock_1_501;
+            containerInstanceLock_1_501?.Wait();
             try
             {
                 if (!ReferenceEquals(_containerInstanceFieldUiTestAbFlagSystemOverrideContainer_1_500, null))
@@ -385,7 +388,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_501?.Release();
+                containerInstanceLock_1_501?.Release();
             }
             _containerInstanceLock_1_501 = default;
             return _containerInstanceFieldUiTestAbFlagSystemOverrideContainer_1_500;
@@ -404,7 +407,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldClosePromptViewModel_1_502;
             }
 
-            _containerInstanceLock_1_503?.Wait();
+            var containerInstanceLock_1_503 = _containerInstanceLock_1_503;
+            containerInstanceLock_1_503?.Wait();
             try
             {
                 if (!ReferenceEquals(_containerInstanceFieldClosePromptViewModel_1_502, null))
@@ -461,7 +465,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_503?.Release();
+                containerInstanceLock_1_503?.Release();
             }
             _containerInstanceLock_1_503 = default;
             return _containerInstanceFieldClosePromptViewModel_1_502;
@@ -480,7 +484,8 @@ namespace DeepL.DI
                 return _containerInstanceFieldTextTranslatorPromotionBannerViewModel_1_504;
             }
 
-            _containerInstanceLock_1_505?.Wait();
+            var containerInstanceLock_1_505 = _containerInstanceLock_1_505;
+            containerInstanceLock_1_505?.Wait();
             try
             {
                 if (!ReferenceEquals(_containerInstanceFieldTextTranslatorPromotionBannerViewModel_1_504, null))
@@ -564,7 +569,7 @@ namespace DeepL.DI
             }
             finally
             {
-                _containerInstanceLock_1_505?.Release();
+                containerInstanceLock_1_505?.Release();
             }
             _containerInstanceLock_1_505 = default;
             return _containerInstanceFieldTextTranslatorPromotionBannerViewModel_1_504;

@@ -10,7 +10,8 @@ namespace DeepL.DI {
                     return this._containerInstanceFieldCultureInfoSettingsViewModel_1_598;
                 }
                 {
-                    this._containerInstanceLock_1_599?.Wait();
+                    var containerInstanceLock_1_599 = this._containerInstanceLock_1_599;
+                    containerInstanceLock_1_599?.Wait();
                     try {
                         if (this._containerInstanceFieldCultureInfoSettingsViewModel_1_598 is not null) {
                             return this._containerInstanceFieldCultureInfoSettingsViewModel_1_598;
@@ -42,7 +43,7 @@ namespace DeepL.DI {
                         }
                     }
                     finally {
-                        this._containerInstanceLock_1_599?.Release();
+                        containerInstanceLock_1_599?.Release();
                     }
                 }
             }
@@ -61,7 +62,8 @@ namespace DeepL.DI {
                     return this._containerInstanceFieldDisplayTranslationHistoryOptInDialog_1_600;
                 }
                 {
-                    this._containerInstanceLock_1_601?.Wait();
+                    var containerInstanceLock_1_601 = this._containerInstanceLock_1_601;
+                    containerInstanceLock_1_601?.Wait();
                     try {
                         if (this._containerInstanceFieldDisplayTranslationHistoryOptInDialog_1_600 is not null) {
                             return this._containerInstanceFieldDisplayTranslationHistoryOptInDialog_1_600;
@@ -165,7 +167,7 @@ namespace DeepL.DI {
                         }
                     }
                     finally {
-                        this._containerInstanceLock_1_601?.Release();
+                        containerInstanceLock_1_601?.Release();
                     }
                 }
             }
@@ -184,7 +186,8 @@ namespace DeepL.DI {
                     return this._containerInstanceFieldDisplayTranslationHistoryOptInDialog_1_600;
                 }
                 {
-                    this._containerInstanceLock_1_601?.Wait();
+                    var containerInstanceLock_1_601 = this._containerInstanceLock_1_601;
+                    containerInstanceLock_1_601?.Wait();
                     try {
                         if (this._containerInstanceFieldDisplayTranslationHistoryOptInDialog_1_600 is not null) {
                             return this._containerInstanceFieldDisplayTranslationHistoryOptInDialog_1_600;
@@ -288,7 +291,7 @@ namespace DeepL.DI {
                         }
                     }
                     finally {
-                        this._containerInstanceLock_1_601?.Release();
+                        containerInstanceLock_1_601?.Release();
                     }
                 }
             }
@@ -307,7 +310,8 @@ namespace DeepL.DI {
                     return this._containerInstanceFieldMiniDeepLPageOrder_1_602;
                 }
                 {
-                    this._containerInstanceLock_1_603?.Wait();
+                    var containerInstanceLock_1_603 = this._containerInstanceLock_1_603;
+                    containerInstanceLock_1_603?.Wait();
                     try {
                         if (this._containerInstanceFieldMiniDeepLPageOrder_1_602 is not null) {
                             return this._containerInstanceFieldMiniDeepLPageOrder_1_602;
@@ -340,7 +344,7 @@ namespace DeepL.DI {
                         }
                     }
                     finally {
-                        this._containerInstanceLock_1_603?.Release();
+                        containerInstanceLock_1_603?.Release();
                     }
                 }
             }

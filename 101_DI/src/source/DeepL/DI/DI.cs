@@ -13,7 +13,8 @@ namespace DeepL.DI
                 var localOwnedDisposalStack_1_18 = new System.Collections.Generic.List<object>();
                 var resolutionDisposal = new System.Collections.Concurrent.ConcurrentStack<object>();
                 if(_containerInstanceFieldInternalBrowserStrategy_1_394 is not null) return _containerInstanceFieldInternalBrowserStrategy_1_394;
-                _containerInstanceLock_1_395?.Wait();
+                var containerInstanceLock_1_395 = _containerInstanceLock_1_395;
+                containerInstanceLock_1_395?.Wait();
                 try
                 {
                     if(_containerInstanceFieldInternalBrowserStrategy_1_394 is not null) return _containerInstanceFieldInternalBrowserStrategy_1_394;
@@ -96,7 +97,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _containerInstanceLock_1_395?.Release();
+                    containerInstanceLock_1_395?.Release();
                 }
                 _containerInstanceLock_1_395 = null;
                 return _containerInstanceFieldInternalBrowserStrategy_1_394;
@@ -107,7 +108,8 @@ namespace DeepL.DI
                 var localOwnedDisposalStack_1_18 = new System.Collections.Generic.List<object>();
                 var resolutionDisposal = new System.Collections.Concurrent.ConcurrentStack<object>();
                 if(_containerInstanceFieldRenewRetryPolicy_1_396 is not null) return _containerInstanceFieldRenewRetryPolicy_1_396;
-                _containerInstanceLock_1_397?.Wait();
+                var containerInstanceLock_1_397 = _containerInstanceLock_1_397;
+                containerInstanceLock_1_397?.Wait();
                 try
                 {
                     if(_containerInstanceFieldRenewRetryPolicy_1_396 is not null) return _containerInstanceFieldRenewRetryPolicy_1_396;
@@ -149,7 +151,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _containerInstanceLock_1_397?.Release();
+                    containerInstanceLock_1_397?.Release();
                 }
                 _containerInstanceLock_1_397 = null;
                 return _containerInstanceFieldRenewRetryPolicy_1_396;
@@ -160,7 +162,8 @@ namespace DeepL.DI
                 var localOwnedDisposalStack_1_18 = new System.Collections.Generic.List<object>();
                 var resolutionDisposal = new System.Collections.Concurrent.ConcurrentStack<object>();
                 if(_containerInstanceFieldRenewLegacyRetryPolicy_1_398 is not null) return _containerInstanceFieldRenewLegacyRetryPolicy_1_398;
-                _containerInstanceLock_1_399?.Wait();
+                var containerInstanceLock_1_399 = _containerInstanceLock_1_399;
+                containerInstanceLock_1_399?.Wait();
                 try
                 {
                     if(_containerInstanceFieldRenewLegacyRetryPolicy_1_398 is not null) return _containerInstanceFieldRenewLegacyRetryPolicy_1_398;
@@ -202,7 +205,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _containerInstanceLock_1_399?.Release();
+                    containerInstanceLock_1_399?.Release();
                 }
                 _containerInstanceLock_1_399 = null;
                 return _containerInstanceFieldRenewLegacyRetryPolicy_1_398;
@@ -213,7 +216,8 @@ namespace DeepL.DI
                 var localOwnedDisposalStack_1_18 = new System.Collections.Generic.List<object>();
                 var resolutionDisposal = new System.Collections.Concurrent.ConcurrentStack<object>();
                 if(_containerInstanceFieldOidcRemoteDiscoveryRequester_1_400 is not null) return _containerInstanceFieldOidcRemoteDiscoveryRequester_1_400;
-                _containerInstanceLock_1_401?.Wait();
+                var containerInstanceLock_1_401 = _containerInstanceLock_1_401;
+                containerInstanceLock_1_401?.Wait();
                 try
                 {
                     if(_containerInstanceFieldOidcRemoteDiscoveryRequester_1_400 is not null) return _containerInstanceFieldOidcRemoteDiscoveryRequester_1_400;
@@ -259,7 +263,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _containerInstanceLock_1_401?.Release();
+                    containerInstanceLock_1_401?.Release();
                 }
                 _containerInstanceLock_1_401 = null;
                 return _containerInstanceFieldOidcRemoteDiscoveryRequester_1_400;
@@ -270,7 +274,8 @@ namespace DeepL.DI
                 var localOwnedDisposalStack_1_18 = new System.Collections.Generic.List<object>();
                 var resolutionDisposal = new System.Collections.Concurrent.ConcurrentStack<object>();
                 if(_containerInstanceFieldSentryLoggerConfigFactory_1_402 is not null) return _containerInstanceFieldSentryLoggerConfigFactory_1_402;
-                _containerInstanceLock_1_403?.Wait();
+                var containerInstanceLock_1_403 = _containerInstanceLock_1_403;
+                containerInstanceLock_1_403?.Wait();
                 try
                 {
                     if(_containerInstanceFieldSentryLoggerConfigFactory_1_402 is not null) return _containerInstanceFieldSentryLoggerConfigFactory_1_402;
@@ -311,7 +316,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _containerInstanceLock_1_403?.Release();
+                    containerInstanceLock_1_403?.Release();
                 }
                 _containerInstanceLock_1_403 = null;
                 return _containerInstanceFieldSentryLoggerConfigFactory_1_402;
@@ -322,7 +327,8 @@ namespace DeepL.DI
                 var localOwnedDisposalStack_1_18 = new System.Collections.Generic.List<object>();
                 var resolutionDisposal = new System.Collections.Concurrent.ConcurrentStack<object>();
                 if(_containerInstanceFieldTesseractUtils_1_404 is not null) return _containerInstanceFieldTesseractUtils_1_404;
-                _containerInstanceLock_1_405?.Wait();
+                var containerInstanceLock_1_405 = _containerInstanceLock_1_405;
+                containerInstanceLock_1_405?.Wait();
                 try
                 {
                     if(_containerInstanceFieldTesseractUtils_1_404 is not null) return _containerInstanceFieldTesseractUtils_1_404;
@@ -364,7 +370,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _containerInstanceLock_1_405?.Release();
+                    containerInstanceLock_1_405?.Release();
                 }
                 _containerInstanceLock_1_405 = null;
                 return _containerInstanceFieldTesseractUtils_1_404;
@@ -375,7 +381,8 @@ namespace DeepL.DI
                 var localOwnedDisposalStack_1_18 = new System.Collections.Generic.List<object>();
                 var resolutionDisposal = new System.Collections.Concurrent.ConcurrentStack<object>();
                 if(_containerInstanceFieldFormalityPageViewModel_1_406 is not null) return _containerInstanceFieldFormalityPageViewModel_1_406;
-                _containerInstanceLock_1_407?.Wait();
+                var containerInstanceLock_1_407 = _containerInstanceLock_1_407;
+                containerInstanceLock_1_407?.Wait();
                 try
                 {
                     if(_containerInstanceFieldFormalityPageViewModel_1_406 is not null) return _containerInstanceFieldFormalityPageViewModel_1_406;
@@ -425,7 +432,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _containerInstanceLock_1_407?.Release();
+                    containerInstanceLock_1_407?.Release();
                 }
                 _containerInstanceLock_1_407 = null;
                 return _containerInstanceFieldFormalityPageViewModel_1_406;

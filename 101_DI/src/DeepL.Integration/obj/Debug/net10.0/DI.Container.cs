@@ -14,7 +14,8 @@ namespace DeepL.DI
                 return this._containerInstanceFieldWebView_1_376;
             }
         
-            this._containerInstanceLock_1_377?.Wait();
+            var containerInstanceLock_1_377 = this._containerInstanceLock_1_377;
+            containerInstanceLock_1_377?.Wait();
             try
             {
                 if (this._containerInstanceFieldWebView_1_376 is not null)
@@ -107,7 +108,7 @@ namespace DeepL.DI
             }
             finally
             {
-                this._containerInstanceLock_1_377?.Release();
+                containerInstanceLock_1_377?.Release();
             }
         
             this._containerInstanceLock_1_377 = null;
@@ -124,7 +125,8 @@ namespace DeepL.DI
                 return this._containerInstanceFieldWriteWebView_1_378;
             }
         
-            this._containerInstanceLock_1_379?.Wait();
+            var containerInstanceLock_1_379 = this._containerInstanceLock_1_379;
+            containerInstanceLock_1_379?.Wait();
             try
             {
                 if (this._containerInstanceFieldWriteWebView_1_378 is not null)
@@ -214,7 +216,7 @@ namespace DeepL.DI
             }
             finally
             {
-                this._containerInstanceLock_1_379?.Release();
+                containerInstanceLock_1_379?.Release();
             }
         
             this._containerInstanceLock_1_379 = null;
@@ -231,7 +233,8 @@ namespace DeepL.DI
                 return this._containerInstanceFieldDocTransWebView_1_380;
             }
         
-            this._containerInstanceLock_1_381?.Wait();
+            var containerInstanceLock_1_381 = this._containerInstanceLock_1_381;
+            containerInstanceLock_1_381?.Wait();
             try
             {
                 if (this._containerInstanceFieldDocTransWebView_1_380 is not null)
@@ -321,7 +324,7 @@ namespace DeepL.DI
             }
             finally
             {
-                this._containerInstanceLock_1_381?.Release();
+                containerInstanceLock_1_381?.Release();
             }
         
             this._containerInstanceLock_1_381 = null;
@@ -338,7 +341,8 @@ namespace DeepL.DI
                 return this._containerInstanceFieldVoiceInstallationHandling_1_382;
             }
         
-            this._containerInstanceLock_1_383?.Wait();
+            var containerInstanceLock_1_383 = this._containerInstanceLock_1_383;
+            containerInstanceLock_1_383?.Wait();
             try
             {
                 if (this._containerInstanceFieldVoiceInstallationHandling_1_382 is not null)
@@ -382,7 +386,7 @@ namespace DeepL.DI
             }
             finally
             {
-                this._containerInstanceLock_1_383?.Release();
+                containerInstanceLock_1_383?.Release();
             }
         
             this._containerInstanceLock_1_383 = null;
@@ -399,7 +403,8 @@ namespace DeepL.DI
                 return this._containerInstanceFieldShrinkModeViewModel_1_384;
             }
         
-            this._containerInstanceLock_1_385?.Wait();
+            var containerInstanceLock_1_385 = this._containerInstanceLock_1_385;
+            containerInstanceLock_1_385?.Wait();
             try
             {
                 if (this._containerInstanceFieldShrinkModeViewModel_1_384 is not null)
@@ -446,7 +451,7 @@ namespace DeepL.DI
             }
             finally
             {
-                this._containerInstanceLock_1_385?.Release();
+                containerInstanceLock_1_385?.Release();
             }
         
             this._containerInstanceLock_1_385 = null;

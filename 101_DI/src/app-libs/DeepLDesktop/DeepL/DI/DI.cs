@@ -25,7 +25,8 @@ namespace DeepL.DI
                 {
                     return this._scopeInstanceFieldQuickWriteReplaceViewModel_214_83;
                 }
-                _scopeInstanceLock_214_84?.Wait();
+                var scopeInstanceLock_214_84 = _scopeInstanceLock_214_84;
+                scopeInstanceLock_214_84?.Wait();
                 try
                 {
                     if(this._scopeInstanceFieldQuickWriteReplaceViewModel_214_83 is not null)
@@ -157,7 +158,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _scopeInstanceLock_214_84?.Release();
+                    scopeInstanceLock_214_84?.Release();
                 }
                 _scopeInstanceLock_214_84 = null;
                 return this._scopeInstanceFieldQuickWriteReplaceViewModel_214_83;
@@ -170,7 +171,8 @@ namespace DeepL.DI
                 {
                     return this._scopeInstanceFieldEditInDeepLCommandViewModel_214_85;
                 }
-                _scopeInstanceLock_214_86?.Wait();
+                var scopeInstanceLock_214_86 = _scopeInstanceLock_214_86;
+                scopeInstanceLock_214_86?.Wait();
                 try
                 {
                     if(this._scopeInstanceFieldEditInDeepLCommandViewModel_214_85 is not null)
@@ -292,7 +294,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _scopeInstanceLock_214_86?.Release();
+                    scopeInstanceLock_214_86?.Release();
                 }
                 _scopeInstanceLock_214_86 = null;
                 return this._scopeInstanceFieldEditInDeepLCommandViewModel_214_85;
@@ -305,7 +307,8 @@ namespace DeepL.DI
                 {
                     return this._scopeInstanceFieldQuickTranslateTrackerFactory_214_87;
                 }
-                _scopeInstanceLock_214_88?.Wait();
+                var scopeInstanceLock_214_88 = _scopeInstanceLock_214_88;
+                scopeInstanceLock_214_88?.Wait();
                 try
                 {
                     if(this._scopeInstanceFieldQuickTranslateTrackerFactory_214_87 is not null)
@@ -424,7 +427,7 @@ namespace DeepL.DI
                 }
                 finally
                 {
-                    _scopeInstanceLock_214_88?.Release();
+                    scopeInstanceLock_214_88?.Release();
                 }
                 _scopeInstanceLock_214_88 = null;
                 return this._scopeInstanceFieldQuickTranslateTrackerFactory_214_87;

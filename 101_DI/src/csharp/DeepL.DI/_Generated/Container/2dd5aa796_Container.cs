@@ -17,7 +17,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
             return _containerInstanceFieldWriteBridge_1_196;
         }
 
-        _containerInstanceLock_1_197?.Wait();
+        var containerInstanceLock_1_197 = _containerInstanceLock_1_197;
+        containerInstanceLock_1_197?.Wait();
         try
         {
             if ((object?)_containerInstanceFieldWriteBridge_1_196 != null)
@@ -251,7 +252,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         }
         finally
         {
-            _containerInstanceLock_1_197?.Release();
+            containerInstanceLock_1_197?.Release();
         }
 
         _containerInstanceLock_1_197 = null;
@@ -268,7 +269,8 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
             return _containerInstanceFieldStatisticSenderFactory_1_198;
         }
 
-        _containerInstanceLock_1_199?.Wait();
+        var containerInstanceLock_1_199 = _containerInstanceLock_1_199;
+        containerInstanceLock_1_199?.Wait();
         try
         {
             if ((object?)_containerInstanceFieldStatisticSenderFactory_1_198 != null)
@@ -388,7 +390,7 @@ internal sealed partial class Container : global::MrMeeseeks.DIE.IDisposableRang
         }
         finally
         {
-            _containerInstanceLock_1_199?.Release();
+            containerInstanceLock_1_199?.Release();
         }
 
         _containerInstanceLock_1_199 = null;
