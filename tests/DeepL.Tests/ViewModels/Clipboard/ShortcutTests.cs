@@ -1,6 +1,8 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
 using System.Threading.Tasks;
 using DeepL.Models.Browser;
 using DeepL.Models.ContextualPopup;
@@ -82,6 +84,10 @@ public class ShortcutTests
         var popup = join.OpenPopup(request, out _);
         popup.SetPossiblePages([quickWrite, quickTranslate]);
         Assert.Same(quickTranslate, popup.SelectedPage);
+        // Its open statistic does not take the shortcut for the overlay's button.
+        var opened = join.Events.Observe<MiniDeepLWindowStatistic>().FirstAsync().ToTask();
+        popup.OnWindowOpen();
+        Assert.Equal(MiniDeepLWindowStatistic.OpenType.Unspecified, (await opened).OpenReason);
 
         // The rewrite shortcut's request (RewriteShortcutObserver) opens it on Quick Write.
         var rewrite = join.OpenPopup(request with { Page = ContextualPopupPageIdentifier.RewritePage }, out _);
@@ -139,8 +145,9 @@ public class ShortcutTests
                 app.Desktop, app.Clipboard, app.Logger, app.Desktop, app.Schedulers, app.Schedulers, app.Desktop.ListenToClipboard, app.SessionManager),
             app.ShortcutPreferences);
         var writeViewModel = CallRecorder.Create<IWriteViewModel>(); // its class is not in the build yet
+        var mainWindow = CallRecorder.Create<IDisplayMainWindow>();
         var observer = new RewriteShortcutObserver(new CurrentTextsViewModel(), rewriteListener, app.Blacklist, new OidcBusyIndicator(),
-            CallRecorder.Create<ITranslationHistoryViewModel>(), CallRecorder.Create<IDisplayMainWindow>(), app.Events,
+            CallRecorder.Create<ITranslationHistoryViewModel>(), mainWindow, app.Events,
             CallRecorder.Create<IDisplayContextualPopup>(), app.FreeUser, CallRecorder.Create<IMainWindowActivationObserver>(), app.Instance, app.Logger,
             app.B2BUsage, app.ShortcutPreferences, writeViewModel, new HiddenMenuAvailable(new TempAppSpecificPaths(Environment.CurrentDirectory)),
             new NoDeveloperOptions(), new CurrentAssistantLocation(), new RewriteShortcutUsageSpecification(app.FreeUser, app.Logger),
@@ -152,6 +159,13 @@ public class ShortcutTests
         var call = await CallRecorder.Of(writeViewModel).NextCallAsync(nameof(IWriteViewModel.PerformRewriteInAppAsync));
         Assert.Equal("me and him goes to the office tomorow", ((ITextTransformationRequest)call[0]!).TextToTransform);
         Assert.Equal(WriteStyle.Neutral, call[1]);
+
+        // With nothing selected, the shortcut opens the Write page.
+        await Task.Delay(600); // past the shortcut's throttle
+        app.Desktop.Selection = ClipboardContents.Empty;
+        app.Shortcuts.Press(ShortcutKey.DefaultRewriteTextShortcutKey);
+
+        Assert.Equal(MainWindowPage.Write, (await CallRecorder.Of(mainWindow).NextCallAsync(nameof(IDisplayMainWindow.DisplayWindow)))[0]);
     }
 
     [Fact]

@@ -55,6 +55,15 @@ public sealed class QuickWriteTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task ARewrittenTextOfSeveralLinesIsShownWithItsLineBreaks()
+    {
+        var page = Show(join.QuickWrite("Dear team\nthe meeting is   tomorrow")).Page;
+        await MiniDeepLJoin.Until(() => page.QuickWriteState == QuickWriteState.RewriteFinished);
+
+        Assert.Equal("Dear team\nThe meeting is tomorrow.", page.WriteFormattedText.ToString());
+    }
+
+    [Fact]
     public async Task ALanguageTheServiceCannotImproveShowsLanguageNotSupported()
     {
         var quickWrite = Show(join.QuickWrite("Dit is een tekst van mij"));

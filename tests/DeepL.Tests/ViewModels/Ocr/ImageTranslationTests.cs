@@ -77,8 +77,15 @@ public class ImageTranslationTests
     public async Task ScreenCaptureShortcutOpensTheCaptureViewAndSendsItsResultToTheTranslator()
     {
         using var app = new ShortcutApp();
-        // The tessdata folder beside the program (TesseractUtils reads TESS_DATA_PATH before the program's own folder).
-        Environment.SetEnvironmentVariable("TESS_DATA_PATH", Path.Combine(AppContext.BaseDirectory, "tessdata"));
+        // The tessdata folder beside the program (TesseractUtils reads TESS_DATA_PATH before the program's own folder),
+        // with a language file named by no culture beside them.
+        var tessdata = Directory.CreateTempSubdirectory("deepl-tessdata-").FullName;
+        foreach (var file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "tessdata")))
+        {
+            File.Copy(file, Path.Combine(tessdata, Path.GetFileName(file)));
+        }
+        File.WriteAllBytes(Path.Combine(tessdata, "chi_sim_vert.traineddata"), []);
+        Environment.SetEnvironmentVariable("TESS_DATA_PATH", tessdata);
         var ocrLanguages = new DeepL.Views.Ocr.SupportedOcrLanguages(
             new DeepL.Views.Ocr.TesseractUtils(new DeepL.Utilities.Environment.EnvironmentVariableManager(app.Logger), app.Logger), app.Logger);
         // The overlay's view model as DisplayScreenCaptureView has the container make it; no OCR language chosen in the preferences.
