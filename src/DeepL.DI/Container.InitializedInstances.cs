@@ -1,5 +1,5 @@
 // The creators of the first seven [InitializedInstances] (function ids 7 to 13; those of the other eight, ids 14 to 21,
-// are generated ones in 101_DI). Each takes the dependencies whose container instances carry the ids right after it.
+// are generated ones beside them). Each takes the dependencies whose container instances carry the ids right after it.
 #nullable enable
 namespace DeepL.DI;
 

@@ -1,4 +1,4 @@
-// The runtime plumbing of the generated container that was not shipped with the fragments in 101_DI: disposal state,
+// The runtime plumbing of the generated container that was not shipped with the fragments beside it: disposal state,
 // the instance locks, the scope marker interfaces, Dispose/DisposeAsync, the constructor, DIE_CreateContainer with the
 // initialized instances, and the four create functions of the configuration ([CreateFunction]). Written in the
 // generator's style; the inner functions they call (CreateApp_22_2 ...) are generated ones.

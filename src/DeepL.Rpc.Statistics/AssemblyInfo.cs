@@ -1,6 +1,6 @@
 namespace DeepL.Rpc.Statistics;
 
-// Marks the module for the container's list of assemblies (101_DI i18n-tool/DiContext.cs).
+// Marks the module for the container's list of assemblies (src/DeepL.DI/DiContext.cs).
 internal class AssemblyInfo
 {
 }

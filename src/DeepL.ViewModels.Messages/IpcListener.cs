@@ -1,15 +1,36 @@
+using System.Reactive.Disposables;
 using System.Reactive.Linq;
+using DeepL.Utilities.Constants;
+using DeepL.Utilities.Events;
+using DeepL.Utilities.Ipc;
+using DeepL.Utilities.Scheduling;
 
 namespace DeepL.ViewModels.Messages;
 
-// The half of IpcListener the first commit lacks: the pipe server of this instance. Every message another instance
-// sends (its program arguments, see AppRemovalContext) is published on the main thread as an InterProcessCallMessage.
-internal sealed partial class IpcListener
+public interface IIpcListener
 {
-    public void StartListening()
+    public void StartListening();
+}
+
+internal sealed partial class IpcListener : IIpcListener, IDisposable
+{
+    private readonly IpcFacade ipcFacade;
+    private readonly IHaveBackgroundScheduler haveBackgroundScheduler;
+    private readonly Lazy<IHaveMainScheduler> haveMainScheduler;
+    private readonly IEventPublisher eventPublisher;
+    readonly CompositeDisposable compositeDisposable = new();
+
+    public IpcListener(
+        IpcFacade ipcFacade,
+        IHaveBackgroundScheduler haveBackgroundScheduler,
+        Lazy<IHaveMainScheduler> haveMainScheduler,
+        IEventPublisher eventPublisher)
     {
-        compositeDisposable.Add(ipcFacade.GetExternalMessagesAs<InterProcessCallMessage>(haveBackgroundScheduler.BackgroundScheduler)
-            .ObserveOn(haveMainScheduler.Value.MainScheduler)
-            .Subscribe(message => eventPublisher.Publish(message)));
+        this.ipcFacade = ipcFacade;
+        this.haveBackgroundScheduler = haveBackgroundScheduler;
+        this.haveMainScheduler = haveMainScheduler;
+        this.eventPublisher = eventPublisher;
     }
+
+    public void Dispose() => compositeDisposable.Dispose();
 }

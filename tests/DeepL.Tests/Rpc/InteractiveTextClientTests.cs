@@ -81,7 +81,7 @@ public sealed class InteractiveTextClientTests : IAsyncLifetime
         Assert.Equal("[DE] Hello", result.TargetText);
     }
 
-    // InteractiveTextClient as the container joins it (101_DI), on the settings of the stand-in's environment file.
+    // InteractiveTextClient as the container joins it (src/DeepL.DI), on the settings of the stand-in's environment file.
     // programArguments: the command line's --config: settings (e.g. the proxy preference).
     private InteractiveTextClient CreateClient(Func<SettingsDto, SettingsDto>? changeSettings = null, params string[] programArguments)
     {

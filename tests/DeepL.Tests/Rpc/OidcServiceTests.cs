@@ -70,7 +70,7 @@ public class OidcServiceTests : IDisposable
         Assert.NotEqual(login.RefreshToken, currentIdentity.RefreshToken.Token);
     }
 
-    // OidcService as the container joins it (101_DI), on the settings of the stand-in's environment file; an
+    // OidcService as the container joins it (src/DeepL.DI), on the settings of the stand-in's environment file; an
     // interactive sign-in in the internal browser opens the given browser, one in the system browser the given strategy;
     // the configuration reads the command line.
     internal static (OidcService, CurrentIdentity, CurrentUser, AppConfiguration, AppConfigurationRegistry) Create(

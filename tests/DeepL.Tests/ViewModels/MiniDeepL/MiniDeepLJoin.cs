@@ -59,7 +59,7 @@ using Newtonsoft.Json;
 
 namespace DeepL.Tests.ViewModels.MiniDeepL;
 
-// The MiniDeepL popup's view models joined as the container joins them (101_DI), against the local stand-in server.
+// The MiniDeepL popup's view models joined as the container joins them (src/DeepL.DI), against the local stand-in server.
 // Fakes only at the edges: the clipboard, pasting into the source program, the feature-usage database, the theme, and
 // the windows the pages can open (null: not opened by these tests).
 internal sealed class MiniDeepLJoin : IAsyncDisposable
