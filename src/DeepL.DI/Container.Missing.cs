@@ -1,4 +1,4 @@
-// Resolution functions that the generated fragments call and none of them defines (reference/di.md section 3.5),
+// Resolution functions that the generated fragments call and none of them defines,
 // in the generator's style: each creates what its field type and its callers show, with the constructor of the class.
 #nullable enable
 namespace DeepL.DI;
@@ -1974,7 +1974,7 @@ partial class Container
                 global::DeepL.Views.ImageTranslation.ImageTranslationControlContext imageTranslationControlContext_287_5 = GetContainerInstanceImageTranslationControlContext_450_0();
                 global::System.Windows.Controls.ContentControl imageTranslationView_287_3 = new global::DeepL.Views.ImageTranslation.ImageTranslationControl(imageTranslationControlContext_287_5, CreateImageSourceLanguageSelectionControl_499_3(imageTranslationControlContext_287_5.ImageTranslationViewModel, concurrentStack_287_0, list_287_0), CreateImageTargetLanguageSelectionControl_500_3(imageTranslationControlContext_287_5.ImageTranslationViewModel, concurrentStack_287_0, list_287_0));
                 global::System.Windows.UIElement historyView_287_4 = (global::System.Windows.UIElement)CreateITranslationHistoryItemViewModelPositionProvider_178_2(concurrentStack_287_0, list_287_0);
-                CreateIAutomationIdToolTipChecker_447_2(concurrentStack_287_0, list_287_0); // a container instance: lives with the main window (J39)
+                CreateIAutomationIdToolTipChecker_447_2(concurrentStack_287_0, list_287_0); // a container instance: lives with the main window
                 global::DeepL.Views.MainWindow.MainWindow localReturnValue_287_0 = new global::DeepL.Views.MainWindow.MainWindow(GetContainerInstanceMainWindowViewModel_288_0(), GetContainerInstanceMainWindowStateViewModel_124_0(), GetContainerInstanceMainWindowTitleViewModel_442_0(), GetContainerInstanceManageMainWindow_51_0(), mainWindowHiddenMenuViewModel_287_2, GetContainerInstanceCloseApplicationBehaviour_402_0(), GetContainerInstanceAccountBarViewModel_444_0(), GetContainerInstanceBurgerMenuContext_446_0(), GetContainerInstanceUserBadgeMenuContext_495_0(), notificationPresenter_287_1, GetContainerInstanceDispatcherSchedulerOwner_49_0(), GetContainerInstanceWebView_393_0(), imageTranslationView_287_3, GetContainerInstanceDocTransWebView_395_0(), GetContainerInstanceWriteWebView_394_0(), historyView_287_4, new global::DeepL.Views.About.AboutControl(GetContainerInstanceAboutControlContext_443_0()));
                 concurrentStack_287_0.Push(localReturnValue_287_0);
                 if (Disposed_1_2)

@@ -34,8 +34,8 @@ using Xunit;
 
 namespace DeepL.Tests.Start;
 
-// The start's own decisions (Program.Main) and what the running instance does with another instance's arguments
-// (J27, J29), below the container and App (WPF): the pipe listener, MainWindowViewModelContext and the tabs joined as
+// The start's own decisions (Program.Main) and what the running instance does with another instance's arguments,
+// below the container and App (WPF): the pipe listener, MainWindowViewModelContext and the tabs joined as
 // the container joins them.
 public sealed class StartTests : IDisposable
 {

@@ -38,7 +38,7 @@ using Xunit;
 
 namespace DeepL.Tests.ViewModels;
 
-// Sign-in, sign-out and session state (J18-J20): the OIDC view models on IdentityManager, OidcService and the
+// Sign-in, sign-out and session state: the OIDC view models on IdentityManager, OidcService and the
 // account service as the container joins them, against the stand-in server. At the edges: the sign-in window (it
 // follows the stand-in's pages the way the window's browser does), the dialogs, the OS data protection.
 public sealed class AccountTests : IDisposable

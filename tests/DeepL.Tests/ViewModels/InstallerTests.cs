@@ -38,7 +38,7 @@ using ZeroInstall.Model.Selection;
 
 namespace DeepL.Tests.ViewModels;
 
-// Updates and autorun (J31): Installer and InstallerViewModel as the container joins them. At the edges: the 0install
+// Updates and autorun: Installer and InstallerViewModel as the container joins them. At the edges: the 0install
 // host program (its stand-in, or a recording one), the Windows registry and the admin check.
 public sealed class InstallerTests : IDisposable
 {

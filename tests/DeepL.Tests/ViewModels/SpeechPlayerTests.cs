@@ -22,7 +22,7 @@ using Xunit;
 
 namespace DeepL.Tests.ViewModels;
 
-// Listen (J13): SpeechPlayer as the container joins it. At the edges: the OS voices, the admin check, the restart,
+// Listen: SpeechPlayer as the container joins it. At the edges: the OS voices, the admin check, the restart,
 // the speech windows and the translator page.
 public sealed class SpeechPlayerTests : IDisposable
 {

@@ -30,7 +30,7 @@ using Xunit;
 
 namespace DeepL.Tests.ViewModels;
 
-// The history tab (J21): TranslationHistoryViewModel on the history and consent files as the container joins them.
+// The history tab: TranslationHistoryViewModel on the history and consent files as the container joins them.
 // At the edges: the translator page's bridge, the main window, the dialogs and the system clock.
 public sealed class TranslationHistoryViewModelTests : IDisposable
 {

@@ -16,7 +16,7 @@ using Xunit;
 
 namespace DeepL.Tests.ViewModels.About;
 
-// J34: the burger menu's "About DeepL" shows the About page as the main window's overlay (MainWindowStateViewModel), and
+// The burger menu's "About DeepL" shows the About page as the main window's overlay (MainWindowStateViewModel), and
 // its close button clears the overlay again.
 public sealed class AboutOverlayTests
 {

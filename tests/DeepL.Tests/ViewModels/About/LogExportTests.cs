@@ -18,7 +18,7 @@ using Xunit;
 
 namespace DeepL.Tests.ViewModels.About;
 
-// J34: "export log files" of the About page, as the container joins LoggingViewModel.
+// "Export log files" of the About page, as the container joins LoggingViewModel.
 public sealed class LogExportTests : IDisposable
 {
     private readonly string directory = Directory.CreateTempSubdirectory("deepl-tests-").FullName;

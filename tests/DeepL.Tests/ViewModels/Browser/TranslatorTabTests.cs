@@ -108,7 +108,7 @@ public class TranslatorTabTests
         }
     }
 
-    // J21: the page's init report comes before the browser sets the page loaded (AbstractDeepLBrowser.OnJavaScriptInitReady
+    // The page's init report comes before the browser sets the page loaded (AbstractDeepLBrowser.OnJavaScriptInitReady
     // schedules it); the user's history choice and glossary reach the page once it is.
     [Fact]
     public void TheHistoryChoiceAndGlossaryReachThePageOnceItIsReady()

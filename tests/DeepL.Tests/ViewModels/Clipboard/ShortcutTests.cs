@@ -66,7 +66,7 @@ public class ShortcutTests
         Assert.Equal(TranslateRequestSource.ShortcutMainWindow, call[1]);
     }
 
-    // J4: the translate shortcut opens the MiniDeepL popup on Quick Translate, with Quick Write beside it.
+    // The translate shortcut opens the MiniDeepL popup on Quick Translate, with Quick Write beside it.
     [Fact]
     public async Task TranslateShortcutOpensThePopupOnQuickTranslate()
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace DeepL.Tests.ViewModels.MiniDeepL;
 
-// J4: the Quick Translate page of the MiniDeepL popup translates the selected text through the one-shot service.
+// The Quick Translate page of the MiniDeepL popup translates the selected text through the one-shot service.
 public sealed class QuickTranslateTests : IAsyncLifetime
 {
     private readonly MiniDeepLJoin join = new();

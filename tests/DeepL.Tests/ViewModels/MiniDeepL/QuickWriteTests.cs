@@ -7,7 +7,7 @@ using Xunit;
 
 namespace DeepL.Tests.ViewModels.MiniDeepL;
 
-// J5: the Quick Write page of the MiniDeepL popup rewrites the selected text through the one-shot service.
+// The Quick Write page of the MiniDeepL popup rewrites the selected text through the one-shot service.
 public sealed class QuickWriteTests : IAsyncLifetime
 {
     private readonly MiniDeepLJoin join = new();

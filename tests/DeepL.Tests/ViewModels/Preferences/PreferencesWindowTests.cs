@@ -32,7 +32,7 @@ using static DeepL.Tests.ViewModels.Preferences.ProxyPreferencesTests;
 
 namespace DeepL.Tests.ViewModels.Preferences;
 
-// J26: the preferences window and its pages as the container joins them, on the settings file.
+// The preferences window and its pages as the container joins them, on the settings file.
 public sealed class PreferencesWindowTests : IDisposable
 {
     private readonly string directory = Directory.CreateTempSubdirectory("deepl-tests-").FullName;

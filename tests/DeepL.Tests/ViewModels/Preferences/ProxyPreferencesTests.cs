@@ -35,7 +35,7 @@ using Xunit;
 
 namespace DeepL.Tests.ViewModels.Preferences;
 
-// J33: the Advanced page's proxy section, as the container joins it: AppConfiguration with the settings-file storage.
+// The Advanced page's proxy section, as the container joins it: AppConfiguration with the settings-file storage.
 public sealed class ProxyPreferencesTests : IAsyncLifetime
 {
     private readonly string directory = Path.Combine(Path.GetTempPath(), "deepl-tests-" + Guid.NewGuid());
