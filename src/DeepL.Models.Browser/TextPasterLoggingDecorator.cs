@@ -50,7 +50,6 @@ public class TextPasterLoggingDecorator : ITextPaster, IDecorator<ITextPaster>
         catch (Exception e)
         {
             logger.Warning("{Method} failed: {Exception}", nameof(WriteToClipboardAsync), e);
-            return;
         }
     }
 }
