@@ -14,6 +14,8 @@ public static class UtmMediumExtensions
         utmMedium switch
 		{
 			UtmMedium.App => "app",
+			UtmMedium.Windows => "windows",
+			UtmMedium.MenuApp => "menu-app",
 			_ => string.Empty
 		};
 }

@@ -46,7 +46,7 @@ internal sealed class OidcViewModelStatisticSender(IEventPublisher eventPublishe
 
     public void SendAuthorizationSuccessfulStatistic(AuthorizationMode authorizationMode)
     {
-        if (authorizationMode == AuthorizationMode.Signup)
+        if (authorizationMode == AuthorizationMode.SignUp)
         {
             var statistic = new SignUpStatistic(SignUpStatistic.Action.Successful);
             eventPublisher.Publish(statistic);

@@ -88,7 +88,7 @@ public class BurgerMenuViewModelTests
             baseRoutes, routes, nobody, nobody, nobody, null!, null!);
 
         burgerMenu.CopyShareLinkCommand.Execute(null);
-        Assert.Equal("https://www.translator.example/app?utm_source=windows&utm_campaign=share-with-friends&utm_medium=", shell.Clipboard);
+        Assert.Equal("https://www.translator.example/app?utm_source=windows&utm_campaign=share-with-friends&utm_medium=menu-app", shell.Clipboard);
         Assert.Equal(texts.CurrentTexts.app_shareWithFriends_notification, Assert.Single(notifications.ObserveNotifications.FirstAsync().Wait()).Text);
 
         burgerMenu.ShowPrivacyCommand.Execute(null);
@@ -97,6 +97,7 @@ public class BurgerMenuViewModelTests
         Assert.StartsWith("https://www.translator.example/en/privacy?windows_app_version=3.4.5&utm_source=windows&cid=", shell.Opened[0]);
         Assert.EndsWith("#section_11", shell.Opened[0]);
         Assert.StartsWith("https://support.translator.example/hc?utm_source=windows&cid=", shell.Opened[1]);
+        Assert.EndsWith("&utm_medium=windows", shell.Opened[1]);
         Assert.Equal([ViewOpenedKind.TextTranslation, ViewOpenedKind.Desktop], clickouts.Select(clickout => clickout.ViewOpenedKind));
         Assert.Equal(shell.Opened, clickouts.Select(clickout => clickout.VisitedUrl!.FullPathWithQuery));
     }
